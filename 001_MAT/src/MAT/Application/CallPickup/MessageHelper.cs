@@ -1,0 +1,287 @@
+using System;
+
+namespace MAT.Application.CallPickup
+{
+    /// <summary>
+    /// Builds message text from resources or the shared message catalog and shows it in a message
+    /// box owned by the given form.
+    /// </summary>
+    internal static class MessageHelper
+    {
+        /// <summary>
+        /// Type picks which MessageBox.Show overload runs; Btn and Icon are cast directly to
+        /// MessageBoxButtons and MessageBoxIcon.
+        /// </summary>
+        private class MsgList
+        {
+            private int _Type;
+            private int _BtnType;
+            private int _IconType;
+
+            public int Type
+            {
+                get
+                {
+                    return this._Type;
+                }
+                set
+                {
+                    this._Type = value;
+                }
+            }
+
+            public int Btn
+            {
+                get
+                {
+                    return this._BtnType;
+                }
+                set
+                {
+                    this._BtnType = value;
+                }
+            }
+
+            public int Icon
+            {
+                get
+                {
+                    return this._IconType;
+                }
+                set
+                {
+                    this._IconType = value;
+                }
+            }
+        }
+
+        private const string RESFILE = "MAT.Application.Properties.Resources";
+
+        private static global::System.Resources.ResourceManager s_resourceManager;
+
+        /// <summary>
+        /// Looks up "MESSAGE" plus the index, so 1 gives "MESSAGE1". Only an exception becomes an
+        /// empty string; ResourceManager returns null for a missing key.
+        /// </summary>
+        public static string MSG(int idx)
+        {
+            string result;
+            try
+            {
+                result = MessageHelper.GetResourceManager.GetString("MESSAGE" + idx.ToString());
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+
+        public static string MSG(string Key)
+        {
+            string result;
+            try
+            {
+                result = global::NORREVO.Common.Message.GetMessage(Key);
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+
+        private static string MSGBOX(int idx)
+        {
+            string result;
+            try
+            {
+                result = MessageHelper.GetResourceManager.GetString("MSG" + idx.ToString());
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+
+        public static int DispMessage(global::System.Windows.Forms.Form argParent, int MsgType, string MSGKey, string Tag)
+        {
+            string text = "";
+            int result = -1;
+            // Off the UI thread, the call re-enters itself on the form's thread and waits for it.
+            // The box is therefore always shown on that thread, and its result is passed back.
+            if (argParent.InvokeRequired)
+            {
+                int iLastResult = -1;
+                argParent.Invoke(new global::System.Windows.Forms.MethodInvoker(delegate
+                {
+                    iLastResult = MessageHelper.DispMessage(argParent, MsgType, MSGKey, Tag);
+                }));
+                return iLastResult;
+            }
+            MessageHelper.MsgList msgList = new MessageHelper.MsgList();
+            int msgType = MsgType;
+            switch (msgType)
+            {
+                case 1:
+                    MessageHelper.SetMSGList(ref msgList, MSGKey);
+                    // Type 1 needs a key that parses as an int; a parse failure is not caught
+                    // here.
+                    text = MessageHelper.SetStrings(MessageHelper.MSGBOX(int.Parse(MSGKey)), Tag);
+                    break;
+                case 2:
+                    MessageHelper.SetMSGList(ref msgList, MSGKey);
+                    text = global::NORREVO.Common.StringCheck.GetMessageString(MessageHelper.MSG(MSGKey), new string[]
+                    {
+                        Tag
+                    });
+                    break;
+            }
+            // Any MsgType other than 1 or 2 leaves Type 0 and the text empty. Type 6 shows nothing
+            // and returns -1.
+            switch (msgList.Type)
+            {
+                case 0:
+                    // The result is the DialogResult as an int, or -1 when no box is shown.
+                    result = (int)global::System.Windows.Forms.MessageBox.Show(argParent, text, argParent.Text);
+                    break;
+                case 5:
+                    result = (int)global::System.Windows.Forms.MessageBox.Show(argParent, text, argParent.Text, (global::System.Windows.Forms.MessageBoxButtons)msgList.Btn);
+                    break;
+                case 6:
+                    break;
+                case 7:
+                    result = (int)global::System.Windows.Forms.MessageBox.Show(argParent, text, argParent.Text, (global::System.Windows.Forms.MessageBoxButtons)msgList.Btn, (global::System.Windows.Forms.MessageBoxIcon)msgList.Icon);
+                    break;
+            }
+            return result;
+        }
+
+        private static void SetMSGList(ref MessageHelper.MsgList ml, string No)
+        {
+            string text = No;
+            switch (text)
+            {
+                case "1":
+                case "2":
+                case "M014":
+                case "M015":
+                case "M018":
+                case "M024":
+                case "M025":
+                    // 4 and 64 cast to YesNo buttons and the Information icon.
+                    ml.Type = 7;
+                    ml.Btn = 4;
+                    ml.Icon = 64;
+                    return;
+                default:
+                    // Other keys get an OK button. Keys starting with "M" get the Information
+                    // icon; all others fall through to 48, the exclamation icon.
+                    ml.Type = 7;
+                    ml.Btn = 0;
+                    if (No.Substring(0, 1) == "M")
+                    {
+                        ml.Icon = 64;
+                        return;
+                    }
+                    break;
+            }
+            ml.Icon = 48;
+        }
+
+        /// <summary>
+        /// メッセージ文字列内のパラメータ部に、項目を入れ替える
+        /// </summary>
+        public static string SetStrings(string CHGstrings, string STRings)
+        {
+            string result;
+            try
+            {
+                string[] array = new string[]
+                {
+                    "&%"
+                };
+                // "&%CR" is turned into a line break before splitting, because the split on "&%"
+                // would otherwise leave it as a literal "CR" segment.
+                string[] array2 = CHGstrings.Replace("&%CR", "\r\n").Split(array, global::System.StringSplitOptions.RemoveEmptyEntries);
+                string[] array3 = STRings.Split(new char[]
+                {
+                    '%'
+                });
+                string text = "";
+                for (int i = 0; i < array2.Length; i++)
+                {
+                    string text2 = "";
+                    if (array2[i].Length > 1)
+                    {
+                        text2 = array2[i].Substring(0, 2);
+                    }
+                    // A segment "STn..." replaces its first three characters with argument n,
+                    // counting from 0. For example, "Hello &%ST1 world" with "a%b" gives "Hello b
+                    // world". An index past the last argument adds nothing, and a non-digit after
+                    // "ST" drops the whole segment.
+                    if (text2 == "ST")
+                    {
+                        string text3 = array2[i].Substring(2, 1);
+                        if (MessageHelper.IsNumeric(text3))
+                        {
+                            int num = int.Parse(text3);
+                            if (array3.Length > num && array3[num] != null)
+                            {
+                                text += array3[num].ToString();
+                            }
+                            if (array2[i].Length > 2)
+                            {
+                                text += array2[i].Substring(3);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        text += array2[i].ToString();
+                    }
+                }
+                return text;
+            }
+            catch
+            {
+                // Any exception, such as a null argument, makes the whole result empty.
+                result = "";
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Created on first use and replaceable through the setter. It reads the same resource name
+        /// as Resources.ResourceManager but is a separate instance.
+        /// </summary>
+        public static global::System.Resources.ResourceManager GetResourceManager
+        {
+            get
+            {
+                if (MessageHelper.s_resourceManager == null)
+                {
+                    Type typeFromHandle = typeof(global::MAT.Application.Properties.Resources);
+                    MessageHelper.s_resourceManager = new global::System.Resources.ResourceManager("MAT.Application.Properties.Resources", typeFromHandle.Assembly);
+                }
+                return MessageHelper.s_resourceManager;
+            }
+            set
+            {
+                MessageHelper.s_resourceManager = value;
+            }
+        }
+
+        /// <summary>
+        /// 数値の文字列かチェック
+        /// </summary>
+        /// <param name="stTarget">調査する文字列</param>
+        /// <returns>数値の文字列 : true、それ以外 : false</returns>
+        public static bool IsNumeric(string stTarget)
+        {
+            double num;
+            return double.TryParse(stTarget, global::System.Globalization.NumberStyles.Any, null, out num);
+        }
+    }
+}

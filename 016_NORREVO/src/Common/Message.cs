@@ -1,0 +1,17 @@
+using System.Text;
+using NORREVO.Properties;
+namespace NORREVO.Common{
+    /// <summary>
+    /// リソースからメッセージを取得
+    /// </summary>
+    public class Message{
+        /// <summary>
+        /// メッセージを取得
+        /// </summary>
+        /// <returns>メッセージ</returns>
+        public static string GetMessage(string key){
+            System.Resources.ResourceManager resMng = Resources.ResourceManager;
+            return resMng.GetString(key);
+        }
+    }
+}

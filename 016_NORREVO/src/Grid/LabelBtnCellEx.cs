@@ -1,0 +1,41 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Grid{
+    public class LabelBtnCellEx : DataGridViewTextBoxCell{
+        public LabelBtnCellEx() { }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle){
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+
+            LabelBtnEditingControlEx labelBtnCmb = this.DataGridView.EditingControl as LabelBtnEditingControlEx;
+            if (null != labelBtnCmb)
+                labelBtnCmb.Text = (this.Value != null) ? this.Value.ToString() : "";
+        }
+
+        public override Type EditType{
+            get { return typeof(LabelBtnEditingControlEx); }
+        }
+
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, 
+                                                        int rowIndex, DataGridViewElementStates cellState, object value, 
+                                                        object formattedValue, string errorText, 
+                                                        DataGridViewCellStyle cellStyle, 
+                                                        DataGridViewAdvancedBorderStyle advancedBorderStyle,
+                                                        DataGridViewPaintParts paintParts){
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, 
+                value, formattedValue, errorText, cellStyle, 
+                advancedBorderStyle, paintParts);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e, int rowIndex){
+            base.OnKeyDown(e, rowIndex);
+        }
+
+        public override object Clone(){
+            LabelBtnCellEx cell = base.Clone() as LabelBtnCellEx;
+            return cell;
+        }
+    }
+}

@@ -1,0 +1,625 @@
+using System;
+using MAT.Common.ErrorCode;
+
+namespace MAT.Cygnus
+{
+	#region "enum定義"
+	public interface IReqIdenti
+	{
+		string ObjectID
+		{
+			get;
+		}
+		int ErrCode
+		{
+			get;
+			set;
+		}
+		string LoginID
+		{
+			get;
+			set;
+		}
+		string ConnectionAccount
+		{
+			get;
+			set;
+		}
+		string RequestID
+		{
+			get;
+			set;
+		}
+
+		bool WaitFlag
+		{
+			get;
+			set;
+		}
+		IntPtr Parent
+		{
+			get;
+			set;
+		}
+		bool BusyNoChange
+		{
+			get;
+			set;
+		}
+		bool ShowBusy
+		{
+			get;
+			set;
+		}
+		int BusyStyle
+		{
+			get;
+			set;
+		}
+		string BusyMessage
+		{
+			get;
+			set;
+		}
+	}
+	/// <summary>
+	/// 共通のエラーコード定義
+	/// </summary>
+	public enum ErrCD
+	{
+		/// <summary>PBX実行エラー</summary>
+		etDATATYPE = -1,
+		/// <summary>正常完了</summary>
+		pmOK = 0x1000,
+		/// <summary>タイムアウト</summary>
+		pmTIMEOUT = 0x1001,
+		/// <summary>ユーザによるキャンセル</summary>
+		pmUSERCANCEL = 0x1002,
+		/// <summary>回線切断</summary>
+		pmCLOSEDLINE = 0x1003,
+		/// <summary>入力不足</summary>
+		pmLACKINPUT = 0x1004,
+		/// <summary>データ転送エラー</summary>
+		pmDATATRANSERROR = 0x1005,
+		/// <summary>PBXデータ読込中にエラー</summary>
+		pmCMDRERR = 0x1006,
+		/// <summary>PBXデータ書込中にエラー</summary>
+		pmCMDWERR = 0x1007,
+		/// <summary>該当レコードなし</summary>
+		pmFILE_NONE = 0x1008,
+		/// <summary>重複エラー</summary>
+		pmFILE_UPDATE_ERROR = 0x1010,
+		/// <summary>ファイルパターン不一致</summary>
+		pmFILE_UNMACH = 0x1011,
+		/// <summary>ファイル終了</summary>
+		pmFILE_END = 0x1012,
+		/// <summary>ファイルフォーマットエラー</summary>
+		pmFILE_FORMATERROR = 0x1013,
+		/// <summary>ファイルエラー</summary>
+		pmFILE_ERROR = 0x1015,
+		/// <summary>関数が不正</summary>
+		pmINVALID = 0x1016,
+		/// <summary>通信中</summary>
+		pmCOMMNG = 0x1017,
+		/// <summary>接続中</summary>
+		pmALREADY_CONNECTED = 0x1018,
+		/// <summary>通信時間中</summary>
+		pmCOMMUSED = 0x1019,
+		/// <summary>通信不可能</summary>
+		pmCABLEDOWN = 0x101A,
+		/// <summary>ポート未生成</summary>
+		pmNORESPONSE = 0x101B, //これだったPCProではNOT RESPONSEと表示していたので残して一応動くようにしておいた
+		/// <summary>回線が閉じられた</summary>
+		pmPORTCLOSED = 0x101C,
+		/// <summary>ポートが閉じられた</summary>
+		pmCONNRESET = 0x101D,
+		/// <summary>ソケットにエラー</summary>
+		pmSOCKETERROR = 0x101F,
+		/// <summary>バックアップ失敗</summary>
+		pmBACKUP_NG = 0x1020,
+		/// <summary>閉塞中</summary>
+		pmNG = 0x1039,
+		/// <summary>処理できない</summary>
+		pmBUSY = 0x1040,
+		/// <summary>データ異常</summary>
+		pmDATA_ERROR = 0x1061,
+		/// <summary>ダウンロードの対象外</summary>
+		pmAREA_ERROR = 0x107F,
+		/// <summary>フォーマットエラー</summary>
+		pmFORMAT_ERROR = 0x1080,
+		/// <summary>非対象エリア</summary>
+		pmVERIFY_NON_TARGET_AREA = 0x1081,
+		/// <summary>プログラムレベルロック</summary>
+		pmPASS_LOCK = 0x1099,
+		/// <summary>隠蔽チェックNG</summary>
+		pmPASS_UNMACH = 0x1100,
+		/// <summary>グループ移行装置が閉塞</summary>
+		pmGROUP_BROKEN = 0x1110,
+		/// <summary>グループシステム数アップするもプログラム容量不足</summary>
+		pmGROUP_OVER_LIMIT = 0x1111,
+		/// <summary>IMAGO側でタイムアウト</summary>
+		pmABNORMAL = 0x1201,
+		/// <summary>リモート通信エラー</summary>
+		pcomREMOTINGERROR = 0x9000,
+		/// <summary>
+		/// 外部グループ対応ようにメッセージ情報を取り込んだもの
+		/// でもメッセージ情報側に戻りもいれたのは失敗だった
+		/// </summary>
+
+		/// <summary>PCPro応答情報：OK</summary>
+		pbxOK = 0x0000,
+		/// <summary>メッセージ情報：NONE</summary>
+		pbxNONE = 0x0001,
+		/// <summary>PCPro応答情報：WRONG COMMAND</summary>
+		pbxWRONG = 0x0002,
+		/// <summary>PCPro応答情報：MEMORY CLEAR</summary>
+		pbxMEMCLEAR = 0x0003,
+		/// <summary>PCPro応答情報：PBX ERROR</summary>
+		pbxERROR = 0x0004,
+		/// <summary>PCPro応答情報：Initialize</summary>
+		pbxINITIAL = 0x0005,
+		/// <summary>PCPro応答情報：COMMAND OK</summary>
+		pbxCOMMAND = 0x0006,
+		/// <summary>PCPro応答情報：CM間通信FREE</summary>
+		pbxFREERES = 0x0010,
+		/// <summary>PCPro応答情報：従属ます終了通知</summary>
+		pbxSLV_END = 0x0070,
+		/// <summary>PCPro応答情報：ﾊﾞｰｼﾞｮﾝﾁｪｯｸｴﾗｰ</summary>
+		pbxCHECK_VERSION_ERROR = 0x0078,
+		/// <summary>PCPro応答情報：ﾁｪｯｸｻﾑｴﾗｰ</summary>
+		pbxCHECK_SUM_ERROR = 0x0079,
+		/// <summary>PCPro応答情報：WDｴﾗｰ</summary>
+		pbxWD_ERROR = 0x007A,
+		/// <summary>PCPro応答情報：従属ますｴﾗｰ異常終了通知</summary>
+		pbxSLV_ABORT = 0x007B,
+		/// <summary>PCPro応答情報：非対象ｴﾘｱ</summary>
+		pbxKEY_DATA_ERROR = 0x007D,
+		/// <summary>PCPro応答情報：ﾃﾞｰﾀ入力ｴﾘｱ END</summary>
+		pbxAREA_FULL = 0x007E,
+		/// <summary>PCPro応答情報：ﾃﾞｰﾀ入力ｴﾘｱ END</summary>
+		pbxAREA_ERROR = 0x007F,
+		/// <summary>PCPro応答情報：CM数値文字異常</summary>
+		pbxCM_DIGIT_ERROR = 0x0080,
+		/// <summary>PCPro応答情報：FD数値文字異常</summary>
+		pbxFD_DIGIT_ERROR = 0x0081,
+		/// <summary>PCPro応答情報：SD数値文字異常</summary>
+		pbxSD_DIGIT_ERROR = 0x0082,
+		/// <summary>PCPro応答情報：FDﾃﾞｰﾀ異常</summary>
+		pbxFD_DATA_ERROR = 0x0083,
+		/// <summary>PCPro応答情報：SDﾃﾞｰﾀ異常</summary>
+		pbxSD_DATA_ERROR = 0x0084,
+		/// <summary>PCPro応答情報：CMｺｰﾄﾞ使用不可</summary>
+		pbxCM_CODE_NOT_ALLOWED = 0x0085,
+		/// <summary>PCPro応答情報：FDｺｰﾄﾞ使用不可</summary>
+		pbxFD_CODE_NOT_ALLOWED = 0x0086,
+		/// <summary>PCPro応答情報：SDｺｰﾄﾞ使用不可</summary>
+		pbxSD_CODE_NOT_ALLOWED = 0x0087,
+		/// <summary>PCPro応答情報：CMｺｰﾄﾞ未使用</summary>
+		pbxCM_CODE_NOT_USED = 0x0088,
+		/// <summary>PCPro応答情報：FDｺｰﾄﾞ未使用</summary>
+		pbxFD_CODE_NOT_USED = 0x0089,
+		/// <summary>PCPro応答情報：SDｺｰﾄﾞ未使用</summary>
+		pbxSD_CODE_NOT_USED = 0x008A,
+		/// <summary>PCPro応答情報：参照ﾃﾞｰﾀなし</summary>
+		pbxDATA_NOT_FOUND = 0x008B,
+		/// <summary>PCPro応答情報：忙殺中</summary>
+		pbxWAIT_BUSY_NOW = 0x008C,
+		/// <summary>PCPro応答情報：割付済み</summary>
+		pbxASSIGNED_ALREADY = 0x008D,
+		/// <summary>PCPro応答情報：HWの故障</summary>
+		pbxHARD_WARE_ERROR = 0x008E,
+		/// <summary>PCPro応答情報：WDのｴﾗｰ</summary>
+		pbxWD_ERROR2 = 0x008F,
+		/// <summary>PCPro応答情報：CM 12/13/14を使用</summary>
+		pbxUSE_CMxx = 0x0090,
+		/// <summary>PCPro応答情報：宛先TRKが未割当</summary>
+		pbxTRK_NOT_ASSIGNED = 0x0091,
+		/// <summary>PCPro応答情報：４桁で割付済み</summary>
+		pbxASSIGNED_TOxxx = 0x0092,
+		/// <summary>PCPro応答情報：ﾒﾓﾘ一杯(情報用)</summary>
+		pbxMEMORY_FULL = 0x0093,
+		/// <summary>PCPro応答情報：ﾃﾞｰﾀ未設定</summary>
+		pbxDATA_NOT_SET = 0x0094,
+		/// <summary>PCPro応答情報：END</summary>
+		pbxEnd = 0x0095,
+		/// <summary>PCPro応答情報：CMを見よ</summary>
+		pbxSEE_CM = 0x0096,
+		/// <summary>PCPro応答情報：PBX番号指定異常</summary>
+		pbxINVALID_PBX_NUM = 0x0097,
+		/// <summary>PCPro応答情報：HUMT以外にTGを割付た場合</summary>
+		pbxNOT_HUMT_PORT = 0x0098,
+		/// <summary>PCPro応答情報：文字種別不一致</summary>
+		pbxCHARACTER_SET_UNMATCHED = 0x0099,
+		/// <summary>PCPro応答情報：ﾃﾞｰﾀ数値文字異常</summary>
+		pbxDIGIT_ERROR = 0x00A0,
+		/// <summary>PCPro応答情報：ﾃﾞｰﾀ異常</summary>
+		pbxDATA_ERROR = 0x00A1,
+		/// <summary>PCPro応答情報：ｺｰﾄﾞ見使用不可</summary>
+		pbxCODE_NOT_ALLOWED = 0x00A2,
+		/// <summary>PCPro応答情報：ｺｰﾄﾞ未使用</summary>
+		pbxCODE_NOT_USED = 0x00A3,
+	}
+	/// <summary>駅種別</summary>
+	public enum StationTtpe : byte
+	{
+		STATION = 0x01,
+		DTERM = 0x02,
+		VIRTUAL = 0x03,
+		IP = 0x05,
+		PS = 0x06,
+		MODEM = 0x07,
+		ISDN = 0x08,
+	}
+	/// <summary>ユーザリクエスト情報複写部の対象メモリ区分定義</summary>
+	public enum PIMMEMORYKIND
+	{
+		ALL = 0,
+		ATSTN = 1,
+		ATTRK = 2,
+	}
+	/// <summary>ユーザリクエスト情報複写部のリクエスト種別定義</summary>
+	public enum PIMREQUESTTYPE
+	{
+		PIMMEMORYCLEAR = 1,
+		ISPIMMEMORY = 2,
+	}
+	/// <summary>Message内容記憶クラス</summary>
+	public enum Cygnusdm
+	{
+		dmCONNECT = 0,				// Connection Message
+		dmREAD = 1,					// Read Message
+		dmWRITE = 2,				// Write Message
+		dmDEL = 3,					// Delete Message
+		dmRS = 4,					// ReadStation Message
+		dmWS = 5,					// WriteStation Message
+		dmAREAREAD = 17,			// ReadArea Message
+		dmMEMREAD = 19,				// ReadMemory Message
+		dmMEMWRITE = 22,			// WriteMemory Message
+		dmMEMERR = 24,				// ErrorMemory Message
+		dmTRACE = 32,				// Trace Message
+		dmLicence = 48,				// ライセンスメッセージ
+	}
+	/// <summary>
+	/// MATシステムメッセージ
+	/// MATシステム制御用のメッセージです。
+	/// アプリケーションでは通知メッセージ用としてご利用ください。
+	/// </summary>
+	public enum ReqObjectID
+	{
+		LIST = 1,
+		SLVSave = 2,
+		SLVLoad = 3,
+		SLVVerify = 4,
+		LCN = 5,
+	}
+	/// <summary>
+	/// MATシステムメッセージ
+	/// MATシステム制御用のメッセージです。
+	/// アプリケーションでは通知メッセージ用としてご利用ください。
+	/// </summary>
+	public enum PAM
+	{
+		/// <summary>
+		/// Messageプロパティ
+		/// </summary>
+		CONNECT = (int)MAT.Events.PBX.BASE,
+		/// <summary>
+		/// Messageプロパティ
+		/// </summary>
+		DISCONNECT,
+		SENDREQUEST,
+		CANCELREQUEST,
+		TRACEVISIBLE,//Boolean
+		LOGVISIBLE,	//Boolean
+		GETINFO,
+		GETPBXINFO,
+		CLOSEDLINE,
+		REQUESTCALLBACK,
+		TRANSACTMESSAGE,//PBX Command SENDがMessageプロパティにセットされます。
+		COMMMONITORMESSAGE,
+		RESULTCONNECT,
+		MATLOG,
+		CHECKFORPASSWORD,
+		SETPASSWORD,
+		CANCELPASSWORD,
+		OPTIONUPDATE,//Optionが更新されました。
+		RECONNECT,
+		DISCONNECTED,
+		BUSYVISIBLE,
+		BUSYTITLE,
+		BUSYMESSAGE,
+		BUSYMODEMMESSAGE,
+		BUSYPROGRESS,
+		BUSYTYPE,
+		BUSYPER,
+		BUSYCANCEL,
+		PIMREQUEST,
+		PIMREQUESTCALLBACK,
+	}
+	/// <summary>モジュール駅種別検索用</summary>
+	public enum BusyType
+	{
+		/// <summary>通常</summary>
+		NOMAL = 00,
+		/// <summary>DET専用(70-9X)</summary>
+		DET = 01,
+		/// <summary>モデム付キャビネット(36-XX)</summary>
+		MODEM = 02,
+		/// <summary>WM-XXの検索に失敗</summary>
+		DEF = 99,
+	}
+
+	#endregion
+}
+
+namespace MAT.Events
+{
+	/// <summary>共通メッセージ定義</summary>
+	public enum Base
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x40000000,
+		/// <summary>子画面を開く</summary>
+		OPEN_CHILD,
+		/// <summary>ログオフ</summary>
+		LOG_OFF,
+		/// <summary>終了</summary>
+		QUIT,
+		/// <summary>ツールチップ表示</summary>
+		DISP_TOOLTIP,
+		/// <summary>MATバージョン</summary>
+		MAT_VERSION,
+		/// <summary>プラグインの実行表示</summary>
+		DISP_PLUGIN,
+		/// <summary>PBXの状態</summary>
+		PBX_STATE,
+		/// <summary>ユーザー変更</summary>
+		USER_CHANGE,
+		/// <summary>全てのプラグインを閉じる</summary>
+		CLOSEALL_PLUGIN,
+		/// <summary>プラグインの一覧を返す</summary>
+		LISTUP_PLUGINS,
+		/// <summary>タイトル変更</summary>
+		SET_TITLE,
+		/// <summary>プラグインのフォーカスセット</summary>
+		SET_FOCUS_PLUGIN,
+		/// <summary>プラグイン終了</summary>
+		CLOSE_PLUGIN,
+		/// <summary>PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>PBX 切断要求</summary>
+		DISCONNECT_PBX,
+		/// <summary>PBX 接続完了通知</summary>
+		CONNECTED_PBX,
+		/// <summary>PBX 切断完了通知</summary>
+		DISCONNECTED_PBX,
+	}
+	/// <summary>メニューのメッセージ定義</summary>
+	public enum Menu
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x20000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>メニューバー表示</summary>
+		SHOW,
+		/// <summary>メニュー生成</summary>
+		CREATE,
+		/// <summary>DBのパス取得</summary>
+		GET_DB_PATH,
+		/// <summary>ユーザDBを変更する</summary>
+		CHANGE_USER_DB,
+		/// <summary>DBを変更する</summary>
+		OPEN_OTHER_DB,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING,
+		/// <summary>新規作成</summary>
+		FILE_NEW,
+		/// <summary>ファイルオープン</summary>
+		FILE_OPEN,
+		/// <summary>名前をつけて保存</summary>
+		FILE_SAVE,
+		/// <summary>ユーザーDBのパス取得</summary>
+		GET_USER_DB_PATH,
+		/// <summary>PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>PBX 切断要求</summary>
+		DISCONNECT_PBX,
+	}
+	/// <summary>ナビゲーションのメッセージ定義</summary>
+	public enum Navi
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x10000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>ナビ表示(オーソドックス)</summary>
+		OPEN_STANDARD,
+		/// <summary>ナビ表示(システムデータ)</summary>
+		OPEN_SYSTEM_DATA,
+		/// <summary>ナビ表示(コマンド)</summary>
+		OPEN_COMMAND,
+		/// <summary>ナビ表示(ウィザード)</summary>
+		OPEN_WIZARD,
+		/// <summary>ナビ表示</summary>
+		DISP,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING,
+		/// <summary>ナビゲーションの切替</summary>
+		CHANGE_NAVI,
+		/// <summary>ウィザードに応じてメニューとナビ変更 [ARG1]:メニュー番号</summary>
+		CHANGE_WIZARD_MENU,
+		/// <summary>PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>PBX 切断要求</summary>
+		DISCONNECT_PBX,
+	}
+	/// <summary>ステータスのメッセージ定義</summary>
+	public enum Status
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x04000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>文字設定(左寄せ用)</summary>
+		SET_TEXT1,
+		/// <summary>文字設定(右寄せ用)</summary>
+		SET_TEXT2,
+		/// <summary>文字設定(ステータスに表示する文字)</summary>
+		SET_TEXT3,
+		/// <summary>文字設定(文字をクリアして待機中にする)</summary>
+		SET_TEXT4,
+		/// <summary>ステータス表示</summary>
+		DISP,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING,
+		/// <summary>PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>PBX 切断要求</summary>
+		DISCONNECT_PBX, 
+		/// <summary>文字設定(追加ステータス用)</summary>
+		SET_TEXT5,
+	}
+	/// <summary>ツールバーのメッセージ定義</summary>
+	public enum ToolBar
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x00800000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>ツールバー表示</summary>
+		DISP,
+		/// <summary>ツールバー構成</summary>
+		CONFIG,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING,
+		/// <summary>PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>PBX 切断要求</summary>
+		DISCONNECT_PBX,
+	}
+	/// <summary>起動パスに関するメッセージ定義</summary>
+	public enum DB
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x02000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING
+	}
+
+	/// <summary>PBXメッセージ定義</summary>
+	public enum PBX
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x01000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>PBX部表示切替</summary>
+		DISP,
+		/// <summary>PBX接続要求(コネクション番号が必要)</summary>
+		CONNECT,
+		/// <summary>PBX切断要求(コネクション番号が必要)</summary>
+		DISCONNECT,
+		/// <summary>PBXコマンド送信</summary>
+		INVOKE,
+		/// <summary>PBX接続状態</summary>
+		CONNECT_STS,
+		/// <summary>PCPro終了時の通知</summary>
+		CLOSING,
+		/// <summary>接続へのリクエスト情報</summary>
+		CONNECT_ACCOUNT_LIST,
+	}
+
+	/// <summary>プラグインの制御に関するメッセージ定義</summary>
+	public enum Plugin
+	{
+		/// <summary>代表メッセージ</summary>
+		BASE = 0x08000000,
+		/// <summary>ツールチップ</summary>
+		DISP_TOOLTIP,
+		/// <summary>起動</summary>
+		CREATE,
+		/// <summary>DISPのプレ処理</summary>
+		DISPING,
+		/// <summary>表示</summary>
+		DISP,
+		/// <summary>外部から機能を実行</summary>
+		EXECUTE,	//[Arg1]:アクション名([Arg1]=確認後に実行,[Arg1]="")
+		/// <summary>ウィンドウ表示</summary>
+		SHOW,
+		/// <summary>非表示前の処理</summary>
+		HIDING,
+		/// <summary>終了</summary>
+		CLOSE,
+		/// <summary>上書き保存確認</summary>
+		SAVE,
+		/// <summary>初期ではない値にして、再DISPを行う</summary>
+		REDISPING,
+		/// <summary>更新確認</summary>
+		SAVE_CHECK,
+		/// <summary>
+		/// ID検索
+		/// ●要求（.Arg1=No(Sgrノードと同じ)）(.Arg2=ID）
+		/// </summary>
+		SEARCH,
+		/// <summary>ウィザードからプラグインを変更 [ARG1]:プラグイン名</summary>
+		CHANGE_WIZARD_PLUGIN,
+		/// <summary>通常のウィンドウからウィザードへ通知</summary>
+		SYSTEMDATA_ACT_TO_WIZARD,
+		/// <summary>移行元 PBX 接続要求</summary>
+		CONNECT_PBX,
+		/// <summary>移行元 PBX 切断要求</summary>
+		DISCONNECT_PBX,
+		/// <summary>移行元 PBX 接続完了通知</summary>
+		CONNECTED_PBX,
+		/// <summary>移行元 PBX 切断完了通知</summary>
+		DISCONNECTED_PBX,
+	}
+
+	/// <summary>ユーザーに関するメッセージ定義</summary>
+	public enum User
+	{
+		BASE = 0x00010000,
+	}
+}
+namespace MAT.Interface
+{
+	public interface IPlugin : IMATPluginBase
+	{
+		void ProcMessage(MAT.Events.Plugin message, ref MAT.Interface.CArgs args);
+	}
+	public delegate void CallBack(MAT.Interface.CArgs args);
+	public interface INavi : IMATPluginBase
+	{
+		void ProcMessage(Events.Navi message, ref CArgs args);
+	}
+	public interface IMenu : IMATPluginBase
+	{
+		void ProcMessage(Events.Menu message, ref CArgs args);
+	}
+	public interface IToolBar : IMATPluginBase
+	{
+		void ProcMessage(Events.ToolBar message, ref CArgs args);
+	}
+	public interface IStatus : IMATPluginBase
+	{
+		void ProcMessage(Events.Status message, ref CArgs args);
+	}
+	public interface IPBX : IMATPluginBase
+	{
+		void ProcMessage(Events.PBX message, ref CArgs args);
+	}
+	public interface IDB : IMATPluginBase
+	{
+		void ProcMessage(Events.DB message, ref CArgs args);
+	}
+	public delegate void PostMessageDelegate(int message, CArgs args, CallBack callBack);
+	public interface IMATBase : IMATPluginBase
+	{
+		void SendMessage(int message, ref CArgs args);
+		void PostMessage(int message, CArgs args, CallBack callBack);
+		void CallBackMessage(CArgs args);
+	}
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+namespace RENVINIX.Application
+{
+    /// <summary>
+    /// 文字数列設定クラス
+    /// </summary>
+    public class CellStyle
+    {
+
+    }
+}
