@@ -621,10 +621,10 @@ namespace MAT.Application
 			CArgs args = new CArgs();
 
 			args.SetInArguments((String)"MATMENUCONNECT", flg);	// enable	
-			base.SendMessage((int)MAT.Events.PAM.DISABLE_MENUITEM, ref args);
+			base.SendMessage((int)MAT.Cygnus.PAM.DISABLE_MENUITEM, ref args);
 
 			args.SetInArguments((String)"MATTOOLBARCONNECT", flg);	// enable
-			base.SendMessage((int)MAT.Events.PAM.DISABLE_TOOLITEM, ref args);
+			base.SendMessage((int)MAT.Cygnus.PAM.DISABLE_TOOLITEM, ref args);
 		}
 
 

@@ -1,5 +1,4 @@
 using System;
-using MAT.Common.ErrorCode;
 
 namespace MAT.Cygnus
 {
@@ -335,6 +334,125 @@ namespace MAT.Cygnus
 		BUSYCANCEL,
 		PIMREQUEST,
 		PIMREQUESTCALLBACK,
+		/// <summary>メニューとツールバーへの有効化指示 (In={コマンド文字列, bool})</summary>
+		DISABLE_MENUITEM = MAT.Events.Menu.BASE,
+		DISABLE_TOOLITEM = MAT.Events.ToolBar.BASE,
+		// Names the callers use, by the part that uses them first.
+		// 001
+		CYGNUS_REQUEST_MENU = CONNECT + 0x100,
+		CYGNUS_STATMODECONF_STOPRECEIVE = CONNECT + 0x101,
+		// 002
+		PAM_ACCESSCOM1 = CONNECT + 0x102,
+		// 004
+		IpcmDiskSetPlgn = CONNECT + 0x103,
+		// 005
+		PC_PAM_PCHDLMSG = CONNECT + 0x104,
+		USR_PC_RQ2 = CONNECT + 0x105,
+		// 011
+		PCHK_PLG = CONNECT + 0x106,
+		TRC_PLG = CONNECT + 0x107,
+		// 012
+		ID_TOOL_PAM = CONNECT + 0x108,
+		ID_TOOL_TRACEMENU = CONNECT + 0x109,
+		SEND_DATA = CONNECT + 0x10A,
+		// 013
+		ACTIVE_DISCONNECTED = CONNECT + 0x10B,
+		BUSYPROGRESSBARVALUE = CONNECT + 0x10C,
+		CONNECT_OK = CONNECT + 0x10D,
+		CONNECT_PBX = CONNECT + 0x10E,
+		CON_RECONNECT_CPUMODE = CONNECT + 0x10F,
+		HOST_DISCONNECTED = CONNECT + 0x112,
+		NOCONNECTED = CONNECT + 0x113,
+		OPERATION = CONNECT + 0x114,
+		REQUEST_CANCEL = CONNECT + 0x115,
+		RESPONCE_CPUMODE = CONNECT + 0x116,
+		RETURN = CONNECT + 0x117,
+		WAIT = CONNECT + 0x118,
+		exe = CONNECT + 0x119,
+		// 019
+		PAMBUSYMESSAGE = CONNECT + 0x11A,
+		PAMBUSYMODEMMESSAGE = CONNECT + 0x11B,
+		PAMBUSYPER = CONNECT + 0x11C,
+		PAMBUSYPROGVALUE = CONNECT + 0x11D,
+		PAMBUSYTITLE = CONNECT + 0x11E,
+		PAMBUSYTYPE = CONNECT + 0x11F,
+		PAMBUSYVISIBLE = CONNECT + 0x120,
+		PAMCANCELREQUEST = CONNECT + 0x121,
+		PAMCANCELTRANS = CONNECT + 0x122,
+		PAMCLIENTCALLBACK = CONNECT + 0x123,
+		PAMCLOSEDLINE = CONNECT + 0x124,
+		PAMCOMMMONITOR = CONNECT + 0x125,
+		PAMCONNECT = CONNECT + 0x126,
+		PAMCONNECTCHECK = CONNECT + 0x127,
+		PAMCONNECTSTATUS = CONNECT + 0x128,
+		PAMDISCONNECTED = CONNECT + 0x129,
+		PAMDISPLAYTRAN = CONNECT + 0x12A,
+		PAMLOGOUT = CONNECT + 0x12B,
+		PAMMATREQUEST = CONNECT + 0x12C,
+		PAMMEMORYSIZE = CONNECT + 0x12D,
+		PAMRESULTMATREQUEST = CONNECT + 0x12E,
+		PAMSENDREQUEST = CONNECT + 0x12F,
+		PAMTRACE = CONNECT + 0x130,
+		PAMTRANSACTIONLOG = CONNECT + 0x131,
+		// 020
+		ACC_CLOSED = CONNECT + 0x132,
+		ACC_CONNECT = CONNECT + 0x133,
+		ACC_DISCONNECT = CONNECT + 0x134,
+		ACC_LINK_DOWN = CONNECT + 0x135,
+		ACC_REQUEST = CONNECT + 0x136,
+		ACC_RESPONSE = CONNECT + 0x137,
+		BASE_REQUEST1 = CONNECT + 0x138,
+		BUSY_MESSAGE = CONNECT + 0x139,
+		BUSY_MODEM_MESSAGE = CONNECT + 0x13A,
+		BUSY_PER = CONNECT + 0x13B,
+		BUSY_PROGRESS = CONNECT + 0x13C,
+		BUSY_TITLE = CONNECT + 0x13D,
+		BUSY_TYPE = CONNECT + 0x13E,
+		BUSY_VISIBLE = CONNECT + 0x13F,
+		COMMAND = CONNECT + 0x140,
+		COMMAND_DISP = CONNECT + 0x141,
+		INTERFACE_COMI_ETC = CONNECT + 0x142,
+		INTERFACE_CONNECT = CONNECT + 0x143,
+		INTERFACE_DISCONNECT = CONNECT + 0x144,
+		PIM_COMMAND = CONNECT + 0x145,
+		// 022
+		COM_LISTREQUEST = CONNECT + 0x146,
+		// 024
+		EXECUTE = CONNECT + 0x147,
+		INTERNEL_SEND = CONNECT + 0x148,
+		LIST = CONNECT + 0x149,
+		// 025
+		SLV = CONNECT + 0x14A,
+		// 026
+		SERVICE_NOMAL = CONNECT + 0x14B,
+		SHDR_MPRO = CONNECT + 0x14C,
+		// 028
+		CLEAR = CONNECT + 0x14D,
+		GET_MULTI = CONNECT + 0x14E,
+		GetONLY = CONNECT + 0x14F,
+		LAPI = CONNECT + 0x150,
+		MATLINK_PC_REQUEST = CONNECT + 0x151,
+		MESSAGE = CONNECT + 0x152,
+		NOEXIST = CONNECT + 0x153,
+		NORMAL = CONNECT + 0x154,
+		SET2 = CONNECT + 0x155,
+		WARN = CONNECT + 0x156,
+		// 029
+		ACTION = CONNECT + 0x157,
+		CYGNUS_CANCEL = CONNECT + 0x158,
+		CYGNUS_LIST = CONNECT + 0x159,
+		// 031
+		LISTREQUEST = CONNECT + 0x15A,
+		// 032
+		CANCEL_REQUEST = CONNECT + 0x15B,
+		SEND_REQUEST = CONNECT + 0x15C,
+		// 034
+		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
+		// 035
+		UNDISPLACEPLUGIN = CONNECT + 0x15E,
+		// 037
+		EXECUTE_LISTREQ = CONNECT + 0x15F,
+		LISTREQ = CONNECT + 0x160,
 	}
 	/// <summary>モジュール駅種別検索用</summary>
 	public enum BusyType
@@ -393,6 +511,24 @@ namespace MAT.Events
 		CONNECTED_PBX,
 		/// <summary>PBX 切断完了通知</summary>
 		DISCONNECTED_PBX,
+		// Names the callers use; each equals the older name of the same message.
+		GetPCProVersion = MAT_VERSION,
+		DispToolTip = DISP_TOOLTIP,
+		LoadChildForm = DISP_PLUGIN,
+		LoadChildFormSingle = BASE + 0x12,
+		SomethingIsClose = BASE + 0x13,
+		Close = QUIT,
+		AddLogonForm = USER_CHANGE,
+		CloseChildForm = CLOSEALL_PLUGIN,
+		GetActivePluginDLL = LISTUP_PLUGINS,
+		SetTitle = SET_TITLE,
+		SetFocusPlugin = SET_FOCUS_PLUGIN,
+		ConnectPBX = CONNECT_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
+		ConnectedPBX = CONNECTED_PBX,
+		DisconnectedPBX = DISCONNECTED_PBX,
+		AutoConnectPBXAppMessage = BASE + 0x14,
+		AutoDisconnectPBXAppMessage = BASE + 0x15,
 	}
 	/// <summary>メニューのメッセージ定義</summary>
 	public enum Menu
@@ -425,6 +561,12 @@ namespace MAT.Events
 		CONNECT_PBX,
 		/// <summary>PBX 切断要求</summary>
 		DISCONNECT_PBX,
+		// Names the callers use. The bare BASE carries a command string in In[0].
+		Initialize = CREATE,
+		SetText = DISP_TOOLTIP,
+		ConnectPBX = CONNECT_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
+		FormClosing = CLOSING,
 	}
 	/// <summary>ナビゲーションのメッセージ定義</summary>
 	public enum Navi
@@ -453,6 +595,21 @@ namespace MAT.Events
 		CONNECT_PBX,
 		/// <summary>PBX 切断要求</summary>
 		DISCONNECT_PBX,
+		// Names the callers use.
+		SetText = DISP_TOOLTIP,
+		ConnectPBX = CONNECT_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
+		FormClosing = CLOSING,
+		/// <summary>タブの表示 In={タブ名, bool}</summary>
+		M_SGM_TAB = DISP,
+		M_STD_ACT = OPEN_STANDARD,
+		M_SYS_ACT = OPEN_SYSTEM_DATA,
+		M_OP2_ACT = OPEN_COMMAND,
+		M_WZD_ACT = OPEN_WIZARD,
+		MSG_PC_WIZARD_MENU = CHANGE_WIZARD_MENU,
+		MSG_PC_COMMAND_FIND = BASE + 0x0C,
+		MSG_PC_SYSDAT_SELECTED = BASE + 0x0D,
+		MSG_PC_SYSDAT_FIND = BASE + 0x0E,
 	}
 	/// <summary>ステータスのメッセージ定義</summary>
 	public enum Status
@@ -479,6 +636,18 @@ namespace MAT.Events
 		DISCONNECT_PBX, 
 		/// <summary>文字設定(追加ステータス用)</summary>
 		SET_TEXT5,
+		// Names the callers use.
+		SetText = DISP_TOOLTIP,
+		SET_TEXT = SET_TEXT3,
+		SetUser = BASE + 0x0B,
+		SetThreadInfo = BASE + 0x0C,
+		STSBAR_MATUSER = SetUser,
+		STSBAR_CONNACCOUNT = SET_TEXT1,
+		STSBAR_PBXMPVER = SET_TEXT2,
+		STSBAR_BIOSVER = SET_TEXT5,
+		ConnectPBX = CONNECT_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
+		FormClosing = CLOSING,
 	}
 	/// <summary>ツールバーのメッセージ定義</summary>
 	public enum ToolBar
@@ -497,6 +666,15 @@ namespace MAT.Events
 		CONNECT_PBX,
 		/// <summary>PBX 切断要求</summary>
 		DISCONNECT_PBX,
+		// Names the callers use. The bare BASE carries a command string in In[0].
+		BaseMessage = BASE,
+		BaseMessage2 = BASE + 0x07,
+		SetText = DISP_TOOLTIP,
+		Disp = DISP,
+		Config = CONFIG,
+		FormClosing = CLOSING,
+		ConnectPBX = CONNECT_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
 	}
 	/// <summary>起動パスに関するメッセージ定義</summary>
 	public enum DB
@@ -530,6 +708,22 @@ namespace MAT.Events
 		CLOSING,
 		/// <summary>接続へのリクエスト情報</summary>
 		CONNECT_ACCOUNT_LIST,
+		// Names the callers use (the host's names and the pbx module's are one message each).
+		/// <summary>PAMへの要求 In={PAMコード, 要求}</summary>
+		CALLPAM = INVOKE,
+		/// <summary>接続中のアカウント (Out[0] が空でなければ接続中)</summary>
+		GETCID = CONNECT_STS,
+		pbxisconnected = GETCID,
+		GETCONNACNTLIST = CONNECT_ACCOUNT_LIST,
+		/// <summary>PAMの起動とリンク (Out[0]=bool)</summary>
+		CONNECTSERVER = BASE + 0x09,
+		StartPAM = CONNECTSERVER,
+		/// <summary>PAMとのリンク解除</summary>
+		DISCONNECTSERVER = BASE + 0x0A,
+		StopPAM = DISCONNECTSERVER,
+		/// <summary>接続画面の要求 In={"connect"|"disconnect"|"config"|"setting"|"autoconnect"}</summary>
+		FRMREQUEST = BASE + 0x0B,
+		PcConsoleConnect = FRMREQUEST,
 	}
 
 	/// <summary>プラグインの制御に関するメッセージ定義</summary>
@@ -576,6 +770,95 @@ namespace MAT.Events
 		CONNECTED_PBX,
 		/// <summary>移行元 PBX 切断完了通知</summary>
 		DISCONNECTED_PBX,
+		// Names the callers use, by the part that uses them first; each equals the older name of
+		// the same message where there is one.
+		// 002
+		INIT_EV = BASE + 0x20,
+		START_REQ_EV = BASE + 0x21,
+		TOOLTIP_EV = BASE + 0x22,
+		TOOLTIP_UPDATE = BASE + 0x23,
+		// 003
+		EXTERNAL_RECVMESSAGE = BASE + 0x24,
+		// 004
+		ipSetLisToIpc = BASE + 0x25,
+		siDisplaySubWindow = BASE + 0x26,
+		// 006
+		MATINTERNAL_ADD = SHOW,
+		MATINTERNAL_EXE = EXECUTE,
+		// 008
+		PLUGIN_RECV_CMD = EXECUTE,
+		PLUGIN_RELOAD_CODE = BASE + 0x27,
+		// 010
+		OpenInterScript = EXECUTE,
+		Run = BASE + 0x28,
+		// 014
+		CloseCheck = SAVE_CHECK,
+		ConnectPBX = CONNECT_PBX,
+		ConnectedPBX = CONNECTED_PBX,
+		DisconnectPBX = DISCONNECT_PBX,
+		DisconnectedPBX = DISCONNECTED_PBX,
+		Load = CREATE,
+		SetText = DISP_TOOLTIP,
+		ShowDialog = SHOW,
+		// 021
+		Start = BASE + 0x29,
+		// 022
+		PLUGINPROTOCOL_CONNECTED_REMOTE = BASE + 0x2A,
+		PLUGINPROTOCOL_DISCONNECTED_REMOTE = BASE + 0x2B,
+		// 024
+		Active = BASE + 0x2C,
+		ExeForConfirm = BASE + 0x2D,
+		JmpActive = BASE + 0x2E,
+		ShowToolTip = BASE + 0x2F,
+		// 025
+		PCPRO_REQUEST_SLV = BASE + 0x30,
+		// 028
+		MATEventManager_ProcessEnable = BASE + 0x31,
+		MATEventManager_ProcessKeying = BASE + 0x32,
+		// 031
+		PINVISIBLE = BASE + 0x33,
+		POPFRONT = BASE + 0x34,
+		PVISIBLE = BASE + 0x35,
+		// 032
+		FINDID = BASE + 0x36,
+		TOOLTIPCTL = BASE + 0x37,
+		WIZARDMODE = BASE + 0x38,
+		// 034
+		TOOL_TIP_FLAG = BASE + 0x39,
+		// 036
+		Submenu = BASE + 0x3A,
+		TimerRun = BASE + 0x3B,
+		Wizard = BASE + 0x3C,
+		WizardAct = BASE + 0x3D,
+		// 037
+		SET_TRK = BASE + 0x3E,
+	}
+
+	/// <summary>メッセージの受け手を選ぶビット</summary>
+	public enum BitsMessage
+	{
+		Base = MAT.Events.Base.BASE,
+		/// <summary>予約 (受け手なし)</summary>
+		System = 0x00400000,
+		Menu = MAT.Events.Menu.BASE,
+		Navi = MAT.Events.Navi.BASE,
+		Status = MAT.Events.Status.BASE,
+		Plugin = MAT.Events.Plugin.BASE,
+		ToolBar = MAT.Events.ToolBar.BASE,
+		PBX = MAT.Events.PBX.BASE,
+	}
+
+	/// <summary>接続部からメイン画面への通知</summary>
+	public enum PARENT
+	{
+		SET_TITLE = Base.SetTitle,
+	}
+
+	/// <summary>接続部からの接続・切断の通知</summary>
+	public enum Melody
+	{
+		CONNECT_CHAT = Base.ConnectPBX,
+		DISCONNECT_CHAT = Base.DisconnectPBX,
 	}
 
 	/// <summary>ユーザーに関するメッセージ定義</summary>
@@ -586,6 +869,10 @@ namespace MAT.Events
 }
 namespace MAT.Interface
 {
+	/// <summary>Marker of every module the host loads; the host calls InitializeMATPlugin by reflection.</summary>
+	public interface IMATPluginBase
+	{
+	}
 	public interface IPlugin : IMATPluginBase
 	{
 		void ProcMessage(MAT.Events.Plugin message, ref MAT.Interface.CArgs args);

@@ -7,7 +7,7 @@ using System.Runtime.Remoting.Contexts;
 using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 
-namespace RENVINIX.Remote
+namespace MAT.Remote
 {
     [SecurityPermission(SecurityAction.Demand, Infrastructure = true)]
     public class OneWayRemotingMessage<T> : MarshalByRefObject, IDisposable, IRemoteObject, IBridgeGen<T>

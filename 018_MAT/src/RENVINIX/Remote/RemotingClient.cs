@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using RENVINIX.Interface;
+using MAT.Interface;
 
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -11,7 +11,7 @@ using System.Security.Permissions;
 using System.Collections;
 using System.Runtime.Serialization.Formatters;
 
-namespace RENVINIX.Remote
+namespace MAT.Remote
 {
     public class RemotingClient : IDisposable
     {

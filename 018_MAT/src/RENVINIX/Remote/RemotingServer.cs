@@ -10,9 +10,9 @@ using System.Collections;
 using System.Runtime.Serialization.Formatters;
 
 
-using RENVINIX.Interface;
+using MAT.Interface;
 
-namespace RENVINIX.Remote
+namespace MAT.Remote
 {
     public class RemotingServer : IDisposable
     {
