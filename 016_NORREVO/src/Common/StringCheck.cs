@@ -678,6 +678,19 @@ namespace NORREVO.Common
             DATA_EXTERMAL_KEY_INTERFACE = 22,
             DATA_DAT = 23,
             DATA_ADDON = 24,
+            // 032: kinds of the system data input checks
+            ST_4L_NB, ST_4L_NB_GRP, ST_5L_NB_HASP, ST_5L_NB_2MDG, ST_6L_NB_1MDG, ST_1L_NB_19MDG,
+            GenIDAccount, Ft_TL_AC_2digit, Fs_FL_AC_PRE, AccessCode, Text,
+            Length, Length_sp, Number, Number_sp, Station, Station_sp, Special, Special_sp, Special_Station,
+        }
+
+        /// <summary>入力制限パターンの番号 (システムデータの case type): 数字, 局番 (先頭/末尾), 範囲</summary>
+        public enum KeyPressPtn
+        {
+            NUM = 0,
+            TOP_80 = 4,
+            BOT_80 = 5,
+            FROM_TO = 6,
         }
 
         /// <summary>

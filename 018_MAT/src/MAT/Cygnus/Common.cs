@@ -306,8 +306,9 @@ namespace MAT.Cygnus
 		/// Messageプロパティ
 		/// </summary>
 		DISCONNECT,
-		SENDREQUEST,
-		CANCELREQUEST,
+		/// <summary>要求の送信 (013 は LISTREQUEST の応答を CONNECT で待つので同じ値)</summary>
+		SENDREQUEST = CONNECT,
+		CANCELREQUEST = DISCONNECT + 2,
 		TRACEVISIBLE,//Boolean
 		LOGVISIBLE,	//Boolean
 		GETINFO,
@@ -344,7 +345,7 @@ namespace MAT.Cygnus
 		// 002
 		PAM_ACCESSCOM1 = CONNECT + 0x102,
 		// 004
-		IpcmDiskSetPlgn = CONNECT + 0x103,
+		IpcmDiskSetPlgn = CONNECT,
 		// 005
 		PC_PAM_PCHDLMSG = CONNECT + 0x104,
 		USR_PC_RQ2 = CONNECT + 0x105,
@@ -444,15 +445,15 @@ namespace MAT.Cygnus
 		// 031
 		LISTREQUEST = CONNECT + 0x15A,
 		// 032
-		CANCEL_REQUEST = CONNECT + 0x15B,
-		SEND_REQUEST = CONNECT + 0x15C,
+		CANCEL_REQUEST = CANCELREQUEST,
+		SEND_REQUEST = SENDREQUEST,
 		// 034
 		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
 		// 035
 		UNDISPLACEPLUGIN = CONNECT + 0x15E,
 		// 037
-		EXECUTE_LISTREQ = CONNECT + 0x15F,
-		LISTREQ = CONNECT + 0x160,
+		EXECUTE_LISTREQ = MAT.Events.PBX.INVOKE,
+		LISTREQ = CONNECT,
 	}
 	/// <summary>モジュール駅種別検索用</summary>
 	public enum BusyType
@@ -780,7 +781,7 @@ namespace MAT.Events
 		// 003
 		EXTERNAL_RECVMESSAGE = BASE + 0x24,
 		// 004
-		ipSetLisToIpc = BASE + 0x25,
+		ipSetLisToIpc = MAT.Events.PBX.INVOKE,
 		siDisplaySubWindow = BASE + 0x26,
 		// 006
 		MATINTERNAL_ADD = SHOW,
@@ -820,18 +821,19 @@ namespace MAT.Events
 		POPFRONT = BASE + 0x34,
 		PVISIBLE = BASE + 0x35,
 		// 032
-		FINDID = BASE + 0x36,
-		TOOLTIPCTL = BASE + 0x37,
-		WIZARDMODE = BASE + 0x38,
+		FINDID = SEARCH,
+		TOOLTIPCTL = DISP_TOOLTIP,
+		WIZARDMODE = EXECUTE,
 		// 034
 		TOOL_TIP_FLAG = BASE + 0x39,
 		// 036
-		Submenu = BASE + 0x3A,
-		TimerRun = BASE + 0x3B,
-		Wizard = BASE + 0x3C,
-		WizardAct = BASE + 0x3D,
+		/// <summary>ナビのウィザードツリーの移動 In={"matsubmenu.dll", "1"|"-1"} (ナビへ届く)</summary>
+		Submenu = MAT.Events.Navi.MSG_PC_SYSDAT_SELECTED,
+		TimerRun = DISP_TOOLTIP,
+		Wizard = EXECUTE,
+		WizardAct = SYSTEMDATA_ACT_TO_WIZARD,
 		// 037
-		SET_TRK = BASE + 0x3E,
+		SET_TRK = EXECUTE,
 	}
 
 	/// <summary>メッセージの受け手を選ぶビット</summary>

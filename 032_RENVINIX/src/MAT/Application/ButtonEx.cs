@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Text;
 
-namespace MAT.Application
+namespace MAT.CustomControl
 {
     /// <summary>
     /// Flat button with no visible border that switches to Popup style while the mouse is over it.

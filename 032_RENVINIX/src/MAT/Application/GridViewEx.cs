@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Data;
 using NORREVO.Common;
+using sup = MAT.Application.TextSupport;
 
 namespace MAT.Application
 {

@@ -18,7 +18,8 @@ using MAT.Interface;
 
 using NORREVO;
 using NORREVO.Common;
-using PCPRO.XmlFile;
+using sup = MAT.Application.TextSupport;
+using Myitem = MAT.Application.MyStruct;
 
 namespace MAT.Application
 {
@@ -1298,7 +1299,7 @@ namespace MAT.Application
 							this.tlpDt.AutoSize = false;
 							this.tlpDt.AutoScroll = false;
 							this.tlpDt.Size = new Size(10, 10);
-							this.tlpDt.RowCount = this.cXML.Count - 1;
+							this.tlpDt.RowCount = this.cXML.Count;
 							this.tlpDt.SuspendLayout();
 							this.pnlDt.SuspendLayout();
 							break;

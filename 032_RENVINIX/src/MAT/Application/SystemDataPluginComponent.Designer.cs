@@ -128,6 +128,11 @@ namespace MAT.Application
 			this.tlpMain.Controls.Add(this.tlpTitle, 0, 1);
 			this.tlpMain.Controls.Add(this.panel1, 0, 0);
 			this.tlpMain.MinimumSize = new System.Drawing.Size(397, 185);
+			// Row and column styles are set here: Mono cannot read a TableLayoutSettings resource.
+			this.tlpMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tlpMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 48F));
+			this.tlpMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+			this.tlpMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.tlpMain.Name = "tlpMain";
 			this.tlpMain.TabStop = true;
 			// 

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using MAT.Application;
 using NORREVO;
+using sup = MAT.Application.TextSupport;
 
 namespace MAT.Application
 {

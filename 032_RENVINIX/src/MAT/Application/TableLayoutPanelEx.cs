@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace MAT.Application
+namespace MAT.CustomControl
 {
     public class TableLayoutPanelEx : TableLayoutPanel
     {

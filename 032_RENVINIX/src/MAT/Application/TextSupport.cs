@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using NORREVO;
 using NORREVO.Common;
-using PCPRO.MATCL;
 using System.Globalization;
 using DataKind = NORREVO.Common.StringCheck.DataKind;
 

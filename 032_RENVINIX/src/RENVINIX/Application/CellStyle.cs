@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// 文字数列設定クラス

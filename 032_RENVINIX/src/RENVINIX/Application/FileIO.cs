@@ -1,11 +1,11 @@
 using System;
 using System.Text;
-using RENVINIX.Cygnus;
+using MAT.Cygnus;
 using System.IO;
 using System.Windows.Forms;
 
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     public class FileIO
     {

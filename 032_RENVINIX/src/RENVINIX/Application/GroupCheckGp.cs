@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// チェックボタングループコントロール

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// データクラス

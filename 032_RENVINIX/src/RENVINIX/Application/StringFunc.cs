@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     public struct StringFunc
     {

@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
 using NORREVO.Common;
+using sup = MAT.Application.TextSupport;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// TextBoxセルクラス

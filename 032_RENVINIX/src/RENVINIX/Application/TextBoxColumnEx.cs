@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// TextBoxColumn拡張クラス

@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using NORREVO.Common;
-namespace RENVINIX.Application
+using sup = MAT.Application.TextSupport;
+namespace MAT.Application
 {
     /// <summary>
     /// TextBox拡張クラス
@@ -100,7 +101,7 @@ namespace RENVINIX.Application
         /// ウィンドウプロシージャ
         /// </summary>
         /// <param name="m"></param>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             switch (m.Msg)
             {

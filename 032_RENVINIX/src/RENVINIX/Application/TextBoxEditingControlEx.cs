@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
 using NORREVO.Common;
+using sup = MAT.Application.TextSupport;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// DataGridView上でTextBoxを編集するためのControl
@@ -177,7 +178,7 @@ namespace RENVINIX.Application
             base.OnTextChanged(e);
         }
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// データクラス

@@ -2,8 +2,9 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Resources;
+using sup = MAT.Application.TextSupport;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// メッセージを言語別に表示するクラス
@@ -255,7 +256,7 @@ namespace RENVINIX.Application
                 // different culture.
                 if ((s_resourceManager == null))
                 {
-                    global::System.Type ResourceClass = typeof(global::RENVINIX.Application.Properties.Resources);
+                    global::System.Type ResourceClass = typeof(global::MAT.Application.Properties.Resources);
                     s_resourceManager = new global::System.Resources.ResourceManager(RESFILE, ResourceClass.Assembly);
                 }
                 return s_resourceManager;
@@ -266,7 +267,7 @@ namespace RENVINIX.Application
 
             }
         }
-        const string RESFILE = "RENVINIX.Application.Properties.Resources";
+        const string RESFILE = "MAT.Application.Properties.Resources";
         static System.Resources.ResourceManager s_resourceManager;
     }
 
