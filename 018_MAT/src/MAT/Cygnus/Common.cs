@@ -306,9 +306,8 @@ namespace MAT.Cygnus
 		/// Messageプロパティ
 		/// </summary>
 		DISCONNECT,
-		/// <summary>要求の送信 (013 は LISTREQUEST の応答を CONNECT で待つので同じ値)</summary>
-		SENDREQUEST = CONNECT,
-		CANCELREQUEST = DISCONNECT + 2,
+		SENDREQUEST,
+		CANCELREQUEST,
 		TRACEVISIBLE,//Boolean
 		LOGVISIBLE,	//Boolean
 		GETINFO,
@@ -446,7 +445,8 @@ namespace MAT.Cygnus
 		LISTREQUEST = CONNECT + 0x15A,
 		// 032
 		CANCEL_REQUEST = CANCELREQUEST,
-		SEND_REQUEST = SENDREQUEST,
+		/// <summary>LISTREQUEST の送信: 013 はその応答を CONNECT の要求として待つ</summary>
+		SEND_REQUEST = CONNECT,
 		// 034
 		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
 		// 035

@@ -6,7 +6,6 @@ using System.Xml;
 using MAT.CustomControl;
 using MAT.Interface;
 using MAT.Events;
-using MAT.Common;
 using Plugin;
 
 namespace MAT.Application
@@ -30,17 +29,17 @@ namespace MAT.Application
         {
             switch (message)
             {
-                case Events.Plugin.Wizard:      // Wizard実行
+                case MAT.Events.Plugin.Wizard:      // Wizard実行
                     // In[1] holds the file and In[2] the page, parsed from its string form; the
                     // screen result is the only out argument.
                     args.SetOutArguments(new object[] { 
 							Submenu_Making_screen((string)args.In[1], int.Parse(args.In[2].ToString()))
 							});
                     break;
-                case Events.Plugin.TimerRun:
+                case MAT.Events.Plugin.TimerRun:
                     toolTip1.Active = (bool)args.In[0];
                     break;
-                case Events.Plugin.WizardAct:
+                case MAT.Events.Plugin.WizardAct:
                     Systemdata_act_set(int.Parse(args.In[1].ToString()));
                     break;
             }
@@ -277,7 +276,7 @@ namespace MAT.Application
                 CArgs args = new CArgs();
                 args.SetInArguments(new object[] { 
                                     "matsubmenu.dll",set });
-                SendMessage(Events.Plugin.Submenu, ref args);
+                SendMessage((int)MAT.Events.Plugin.Submenu, ref args);
             }
             catch { }
         }
