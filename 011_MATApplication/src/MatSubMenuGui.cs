@@ -1363,7 +1363,7 @@ namespace MAT.Application
 
 		#region MAT.Interface.IMATPluginBase åæñæ
 
-		bool IMATPluginBase.InitializeMATPlugin(IMATBase Base)
+		private bool InitializeMATPlugin(IMATBase Base)
 		{
 			// Must run before any Send/PostMessage, since both go through ObjMATBase.
 			this.ObjMATBase = Base;

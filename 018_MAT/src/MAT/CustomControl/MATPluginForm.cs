@@ -66,7 +66,8 @@ namespace MAT.CustomControl
 			NAVI,		// ナビゲーションに登録するプラグイン
 			TOOL,		// ツールバーに登録するプラグイン
 			STATUS,		// ステータスバーに登録するプラグイン
-			PBX			// 交換機毎に生成するプラグイン
+			PBX,		// 交換機毎に生成するプラグイン
+			TOOLBAR = TOOL	// ツールバー (012 の名前)
 		}
 
 		[Category("Custom"), Description("プラグインのタイプを設定します")]
