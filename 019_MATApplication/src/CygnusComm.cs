@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
@@ -43,6 +43,19 @@ namespace MAT.Application {
         /// </summary>
         private volatile bool mRevRunning = false;
         enum RevEv : int { CLOSEDLINE = 1, DATAARRIVAL, USERCANCELED, COMMERROR } ;//受信イベント
+        // Results of the list-up commands, as the MAT codes that ConvErrMsg names.
+        public const int CPM_NORMAL = (int)MsgCode.NORMAL;
+        public const int CPM_ACK = (int)ErrorCode.NORMAL;
+        public const int CPM_FAIL = (int)MsgCode.TIMEOUT11;
+        public const int CPM_ERROR_END = (int)MsgCode.CHKREFAIL;
+        public const int NO_COMMAND = (int)MsgCode.CHKREFAIL;
+        public const int NO_EXIST_DATA = (int)ErrorCode.MATERROR;
+        public const int FD_NONEXIST = (int)ErrorCode.MATERROR;
+        public const int FILE_OPEN_ERROR = 0x1015;
+        public const int FILE_OPEN_FAIL = 0x1015;
+        public const int FILE_FORMAT_ERROR = 0x1013;
+        public const int NOMERIC_ERROR = 0xA0;
+        public const int OVERFLOW_ERROR = 0x1016;
         ResLog resLogger;
         MaintenanceLog resMaintenanceLogger;
 

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
-using PCPRO.PbxcData;
-using MAT.MAIN.Parser;
 using System.Collections.Generic;
 
 namespace MAT.Application
@@ -369,7 +367,7 @@ namespace MAT.Application
                         req.OfficeName = new byte[] { };
                         req.ConnectionAccount = _Request.ConnectionAccount;
 
-                        Office.Slv run = new Office.Slv(_Parent);
+                        Slv run = new Slv(_Parent);
 
                         result = run.TaskList(req);
                     }
@@ -428,7 +426,7 @@ namespace MAT.Application
                         req.FileName = syldatafile;
                         req.ConnectionAccount = _Request.ConnectionAccount;
 
-                        Office.Slv run = new Office.Slv(_Parent);
+                        Slv run = new Slv(_Parent);
 
                         result = run.TaskList(req);
                     }
@@ -496,7 +494,7 @@ namespace MAT.Application
                             catch { }
                         }
 
-                        Office.Slv run = new Office.Slv(_Parent);
+                        Slv run = new Slv(_Parent);
 
                         result = run.TaskList(req, ref ed);
 
@@ -1146,7 +1144,7 @@ namespace MAT.Application
             req.OfficeName = new byte[31];
             req.FileName = filename;
 
-            Office.Slv run = new Office.Slv(_Parent);
+            Slv run = new Slv(_Parent);
 
             result = run.TaskList(req);
 

@@ -7,7 +7,6 @@ using NORREVO;
 using NORREVO.Common;
 
 using MAT.Cygnus;
-using CygnusMAT;
 
 namespace MAT.Application
 {

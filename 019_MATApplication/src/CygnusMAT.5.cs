@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Xml;
 using NORREVO;
 using NORREVO.Common;
-using MAT.Common;
 using MAT.Cygnus;
 using MAT.Application.Interface;
 using NORREVO.Card;

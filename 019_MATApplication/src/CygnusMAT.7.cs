@@ -4,10 +4,7 @@ namespace MAT.Application
     using System.Collections.Generic;
     using System.Text;
     using MAT.Application.Interface;
-    using MAT.ApplicationFile;
     using MAT.Cygnus;
-    using PCPro.FDINFO;
-    using MAT.FORM;
 
     public partial class CygnusMAT : IMATtoCMD
     {

@@ -11,7 +11,6 @@ namespace MAT.Application
     using NORREVO.Common;
     using NORREVO.Common.File;
 
-    using PCPRO.Management;
 
     /// <summary>
     /// 端末置局データ作成・設定

@@ -1,17 +1,11 @@
-using AEONMSG;
 using MAT.Cygnus;
-using MAT.ExtraExecute;
-using MAT.Forms;
-using MAT.COM;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using PCPro.Common;
 using NorreVo.FaultDisplay;
 using NORREVO;
 using System.Text.RegularExpressions;
-using PCProIF.COMM;
 using System.Threading;
 using NORREVO.Card;
 using MAT.Application.Interface;

@@ -1,4 +1,4 @@
-using NorreVo.Common;
+using MAT.Cygnus;
 using System;
 using System.IO;
 

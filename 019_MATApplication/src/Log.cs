@@ -4,6 +4,7 @@ using NORREVO;
 using NORREVO.Common.File;
 using System.Text;
 using System.IO;
+using Path = System.IO.Path;
 
 namespace MAT.Application
 {

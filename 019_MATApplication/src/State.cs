@@ -3,8 +3,6 @@ using System.Management;
 using MAT.Cygnus;
 using NORREVO;
 using NORREVO.Common;
-using PCPRO.UI.FaultDisplay;
-using PCPRO.DB;
 
 namespace MAT.Application
 {

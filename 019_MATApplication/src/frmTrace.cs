@@ -784,7 +784,7 @@ namespace MAT.Application
             conf.Dispose();
         }
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {

@@ -678,6 +678,11 @@ namespace NORREVO.Common
             DATA_EXTERMAL_KEY_INTERFACE = 22,
             DATA_DAT = 23,
             DATA_ADDON = 24,
+            // Names the list-ups of PIM (019) use.
+            NUMERIC = DATA_ANALOG,
+            ISDN1_P = DATA_ANALOG,
+            MULTI = DATA_DTERM,
+            ISDN_PRI = DATA_ISDN,
         }
 
         /// <summary>

@@ -414,6 +414,27 @@ namespace MAT
 		}
 
 		#endregion	//config
+
+		/// <summary>True when the text reads as a number.</summary>
+		public static bool IsNumeric( string value )
+		{
+			double d;
+			return double.TryParse( value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d );
+		}
+
+		/// <summary>
+		/// Places a form as the Win32 call of this name does: insertAfter -1 keeps it above other
+		/// windows, -2 ends that; flag 2 keeps its place and flag 1 its size.
+		/// </summary>
+		public static bool SetWindowPos( IntPtr hWnd, int insertAfter, int x, int y, int cx, int cy, uint flags )
+		{
+			System.Windows.Forms.Form form = System.Windows.Forms.Control.FromHandle( hWnd ) as System.Windows.Forms.Form;
+			if( form == null ) return false;
+			if( insertAfter == -1 || insertAfter == -2 ) form.TopMost = ( insertAfter == -1 );
+			if( ( flags & 2 ) == 0 ) form.Location = new System.Drawing.Point( x, y );
+			if( ( flags & 1 ) == 0 ) form.ClientSize = new System.Drawing.Size( cx, cy );
+			return true;
+		}
 	}
 
 }

@@ -63,7 +63,7 @@ namespace NORREVO.Common.File
                 _mutex.WaitOne();
                 // A missing output folder is created first, and the write returns false if it
                 // cannot be.
-                if (IsFolder(Path.GetDirectoryName(outfile), true))
+                if (IsFolder(System.IO.Path.GetDirectoryName(outfile), true))
                 {
                     // mode decides whether existing content is replaced or appended;
                     // FileShare.Read lets others read while this writes.

@@ -9,6 +9,11 @@ namespace MAT.Cygnus
     [Serializable]
     public class PIMREQUEST
     {
+        /// <summary>PIMRequestType: clear a PIM memory list (In: kind 0 all / 1 STN / 2 TRK, name).</summary>
+        public const int CLEARMEMORYLIST = (int)PIMREQUESTTYPE.PIMMEMORYCLEAR;
+        /// <summary>PIMRequestType: ask whether a PIM memory list exists.</summary>
+        public const int ISEXISTMEMORY = (int)PIMREQUESTTYPE.ISPIMMEMORY;
+
         private string _loginID;
         private string _requestID;
         private int _pimrequesttype;
