@@ -428,7 +428,7 @@ namespace MAT.Application
                             args.SetInArguments(new object[] { PAM.CYGNUS_CANCEL, _reqID });
 
                             //トランザクションのキャンセルリクエスト
-                            PostMessage((uint)PAM.ACTION, args, null);
+                            PostMessage((int)PAM.ACTION, args, null);
                         }
                         break;
 
@@ -1974,7 +1974,7 @@ namespace MAT.Application
             args.SetInArguments(new Object[] { PAM.CYGNUS_LIST, Req });
             //アクションリクエスト
 
-            this.PostMessage((uint)PAM.ACTION, args, CallBack);
+            this.PostMessage((int)PAM.ACTION, args, CallBack);
         }
 
         /// <summary>
@@ -1991,7 +1991,7 @@ namespace MAT.Application
 
             argreq.Parent = this.Handle;
             args.SetInArguments(new Object[] { PAM.CYGNUS_LIST, argreq });
-            this.PostMessage((uint)PAM.ACTION, args, CallBack);
+            this.PostMessage((int)PAM.ACTION, args, CallBack);
         }
 
         public void CallBack(CArgs args)

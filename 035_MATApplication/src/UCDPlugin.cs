@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 
 using MAT.Common;
 using MAT.Cygnus;
-using MAT.Controls;
 using MAT.Interface;
 using MAT.CustomControl;
 using MAT.Events;
@@ -19,8 +18,6 @@ using MAT.Application.Properties;
 using NORREVO;
 using NORREVO.Common;
 using NORREVO.Common.Controls;
-using NORREVO.Common.Window;
-using NORREVO.Controls.Window;
 using NORREVO.Controls.DataGridView;
 
 namespace MAT.Application
@@ -1935,7 +1932,7 @@ namespace MAT.Application
             Res.AddtoList(1, "LUCD", argStation, "", "", "");
             CArgs arg = new CArgs();
             Res.Parent = this.Handle;
-            arg.SetInArguments(PAM.EXECUTE, Res);
+            arg.SetInArguments(PAM.CONNECT, Res);
             this.PostMessage((int)PTM.HOST_REQUEST, arg, new CallBack(CallBack));
         }
 
@@ -1946,7 +1943,7 @@ namespace MAT.Application
             this.EvCallback = argev;
             CArgs arg = new CArgs();
             argreq.Parent = this.Handle;
-            arg.SetInArguments(PAM.EXECUTE, argreq);
+            arg.SetInArguments(PAM.CONNECT, argreq);
             this.PostMessage((int)PTM.HOST_REQUEST, arg, new CallBack(CallBack));
         }
 

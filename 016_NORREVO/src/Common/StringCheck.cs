@@ -10,7 +10,7 @@ namespace NORREVO.Common
     /// <summary>
     /// 文字列入力チェッククラス
     /// </summary>
-    public class StringCheck
+    public static class StringCheck
     {
         /// <summary>IPアドレスチェック結果_問題なし</summary>
         public const int IP_CHK_OK = 0;
@@ -181,7 +181,7 @@ namespace NORREVO.Common
         /// <param name="theStation">渡された局線データ</param>
         /// <param name="flag">true=*,#変換 false=a,b変換</param>
         /// <returns>変換された局線データ</returns>
-        public static string ChangeStationString(string theStation, bool flag)
+        public static string ChangeStationString(this string theStation, bool flag)
         {
             if (flag)
             {

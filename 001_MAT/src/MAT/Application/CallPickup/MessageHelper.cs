@@ -6,7 +6,7 @@ namespace MAT.Application.CallPickup
     /// Builds message text from resources or the shared message catalog and shows it in a message
     /// box owned by the given form.
     /// </summary>
-    internal static class MessageHelper
+    internal static class lng
     {
         /// <summary>
         /// Type picks which MessageBox.Show overload runs; Btn and Icon are cast directly to
@@ -68,7 +68,7 @@ namespace MAT.Application.CallPickup
             string result;
             try
             {
-                result = MessageHelper.GetResourceManager.GetString("MESSAGE" + idx.ToString());
+                result = lng.GetResourceManager.GetString("MESSAGE" + idx.ToString());
             }
             catch
             {
@@ -96,7 +96,7 @@ namespace MAT.Application.CallPickup
             string result;
             try
             {
-                result = MessageHelper.GetResourceManager.GetString("MSG" + idx.ToString());
+                result = lng.GetResourceManager.GetString("MSG" + idx.ToString());
             }
             catch
             {
@@ -116,23 +116,23 @@ namespace MAT.Application.CallPickup
                 int iLastResult = -1;
                 argParent.Invoke(new global::System.Windows.Forms.MethodInvoker(delegate
                 {
-                    iLastResult = MessageHelper.DispMessage(argParent, MsgType, MSGKey, Tag);
+                    iLastResult = lng.DispMessage(argParent, MsgType, MSGKey, Tag);
                 }));
                 return iLastResult;
             }
-            MessageHelper.MsgList msgList = new MessageHelper.MsgList();
+            lng.MsgList msgList = new lng.MsgList();
             int msgType = MsgType;
             switch (msgType)
             {
                 case 1:
-                    MessageHelper.SetMSGList(ref msgList, MSGKey);
+                    lng.SetMSGList(ref msgList, MSGKey);
                     // Type 1 needs a key that parses as an int; a parse failure is not caught
                     // here.
-                    text = MessageHelper.SetStrings(MessageHelper.MSGBOX(int.Parse(MSGKey)), Tag);
+                    text = lng.SetStrings(lng.MSGBOX(int.Parse(MSGKey)), Tag);
                     break;
                 case 2:
-                    MessageHelper.SetMSGList(ref msgList, MSGKey);
-                    text = global::NORREVO.Common.StringCheck.GetMessageString(MessageHelper.MSG(MSGKey), new string[]
+                    lng.SetMSGList(ref msgList, MSGKey);
+                    text = global::NORREVO.Common.StringCheck.GetMessageString(lng.MSG(MSGKey), new string[]
                     {
                         Tag
                     });
@@ -158,7 +158,7 @@ namespace MAT.Application.CallPickup
             return result;
         }
 
-        private static void SetMSGList(ref MessageHelper.MsgList ml, string No)
+        private static void SetMSGList(ref lng.MsgList ml, string No)
         {
             string text = No;
             switch (text)
@@ -224,7 +224,7 @@ namespace MAT.Application.CallPickup
                     if (text2 == "ST")
                     {
                         string text3 = array2[i].Substring(2, 1);
-                        if (MessageHelper.IsNumeric(text3))
+                        if (lng.IsNumeric(text3))
                         {
                             int num = int.Parse(text3);
                             if (array3.Length > num && array3[num] != null)
@@ -260,16 +260,16 @@ namespace MAT.Application.CallPickup
         {
             get
             {
-                if (MessageHelper.s_resourceManager == null)
+                if (lng.s_resourceManager == null)
                 {
                     Type typeFromHandle = typeof(global::MAT.Application.Properties.Resources);
-                    MessageHelper.s_resourceManager = new global::System.Resources.ResourceManager("MAT.Application.Properties.Resources", typeFromHandle.Assembly);
+                    lng.s_resourceManager = new global::System.Resources.ResourceManager("MAT.Application.Properties.Resources", typeFromHandle.Assembly);
                 }
-                return MessageHelper.s_resourceManager;
+                return lng.s_resourceManager;
             }
             set
             {
-                MessageHelper.s_resourceManager = value;
+                lng.s_resourceManager = value;
             }
         }
 
