@@ -16,6 +16,9 @@ namespace NORREVO.Common
             Type04,
             /// <summary>Bit 0 of the whole number first, so position i is bit i.</summary>
             ASC,
+            // 004 and 037 read the trunk bitmap FD02 with these names: position i is trunk i.
+            WithoutNullUntilBit1 = NoInvert,
+            HEX = NoInvert,
         }
 
         public static string HexToBin(string hex)

@@ -17,6 +17,23 @@ namespace MAT.Cygnus
         private byte _MODE;
         private int _MSGCode;
 
+        /// <summary>MSGCode of an entry (037): read with a value, no value (NONE), trunk not assigned, time-out</summary>
+        public enum MSGCodeENUM
+        {
+            NORMAL = -1,
+            BUSY = ErrCD.pbxNONE,
+            NODATA = ErrCD.pbxTRK_NOT_ASSIGNED,
+            TIMEOUT = ErrCD.pmTIMEOUT,
+        }
+
+        /// <summary>ErrCode of a whole request (037): done, cancelled, failed</summary>
+        public enum ERROR_CODE
+        {
+            RET_OK = ErrCD.pmOK,
+            RET_NODATA = ErrCD.pmUSERCANCEL,
+            RET_NG = ErrCD.pmNG,
+        }
+
         /// <summary>
         /// Every frame starts with message code 36864 (0x9000) unless the caller overrides it.
         /// </summary>

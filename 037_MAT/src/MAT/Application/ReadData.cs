@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 
 using NORREVO;
 using NORREVO.Common;
-using PCPRO.MATCL;
 
 namespace MAT.Application
 {

@@ -2,9 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NORREVO;
-using LangMessageResources = MAT.Resource.LangMessageResources;
 using NORREVO.Common;
-using PCPRO.Helpers;
 
 namespace MAT.Application
 {

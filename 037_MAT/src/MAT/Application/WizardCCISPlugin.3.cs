@@ -6,7 +6,6 @@ namespace MAT.Application
     using NORREVO;
     using NORREVO.Common;
     using NORREVO.Common.File;
-    using PCPRO.MATCL;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -58,7 +57,7 @@ namespace MAT.Application
             }
             // The chosen folder is saved before the write, so it is remembered even when the write
             // then fails.
-            conf.savefolder = Path.GetDirectoryName(dialog.FileName);
+            conf.savefolder = System.IO.Path.GetDirectoryName(dialog.FileName);
             mng.SaveConf(conf);
             try
             {

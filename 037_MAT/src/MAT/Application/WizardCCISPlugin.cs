@@ -9,7 +9,6 @@ using NORREVO;
 using NORREVO.Common;
 using PCPRO.CommonEnum;
 
-using MAT.ExceptionHandler;
 using MAT.Interface;
 
 using WizardCCIS.Properties;
