@@ -678,6 +678,11 @@ namespace NORREVO.Common
             DATA_EXTERMAL_KEY_INTERFACE = 22,
             DATA_DAT = 23,
             DATA_ADDON = 24,
+            // 031
+            /// <summary>番号のみの加入者データ</summary>
+            Number = DATA_ANALOG,
+            /// <summary>多機能端末 (F付き)</summary>
+            MobileTerminal = DATA_DTERM,
         }
 
         /// <summary>

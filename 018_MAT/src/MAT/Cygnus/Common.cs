@@ -278,6 +278,12 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	public static class REQ
+	{
+		public const int RTV = (int)Cygnusdm.dmREAD;
+		public const int CHG = (int)Cygnusdm.dmWRITE;
+	}
 	/// <summary>
 	/// MATシステムメッセージ
 	/// MATシステム制御用のメッセージです。
@@ -346,8 +352,8 @@ namespace MAT.Cygnus
 		// 004
 		IpcmDiskSetPlgn = CONNECT + 0x103,
 		// 005
-		PC_PAM_PCHDLMSG = CONNECT + 0x104,
-		USR_PC_RQ2 = CONNECT + 0x105,
+		PC_PAM_PCHDLMSG = (int)MAT.Events.PBX.INVOKE,
+		USR_PC_RQ2 = CONNECT,
 		// 011
 		PCHK_PLG = CONNECT + 0x106,
 		TRC_PLG = CONNECT + 0x107,
@@ -442,12 +448,12 @@ namespace MAT.Cygnus
 		CYGNUS_CANCEL = CONNECT + 0x158,
 		CYGNUS_LIST = CONNECT + 0x159,
 		// 031
-		LISTREQUEST = CONNECT + 0x15A,
+		LISTREQUEST = CONNECT,
 		// 032
 		CANCEL_REQUEST = CONNECT + 0x15B,
 		SEND_REQUEST = CONNECT + 0x15C,
 		// 034
-		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
+		NONDISP_INNERDATA_ACS = CONNECT,
 		// 035
 		UNDISPLACEPLUGIN = CONNECT + 0x15E,
 		// 037
@@ -816,15 +822,15 @@ namespace MAT.Events
 		MATEventManager_ProcessEnable = BASE + 0x31,
 		MATEventManager_ProcessKeying = BASE + 0x32,
 		// 031
-		PINVISIBLE = BASE + 0x33,
-		POPFRONT = BASE + 0x34,
-		PVISIBLE = BASE + 0x35,
+		PINVISIBLE = HIDING,
+		POPFRONT = DISP_TOOLTIP,
+		PVISIBLE = DISP,
 		// 032
 		FINDID = BASE + 0x36,
 		TOOLTIPCTL = BASE + 0x37,
 		WIZARDMODE = BASE + 0x38,
 		// 034
-		TOOL_TIP_FLAG = BASE + 0x39,
+		TOOL_TIP_FLAG = DISP_TOOLTIP,
 		// 036
 		Submenu = BASE + 0x3A,
 		TimerRun = BASE + 0x3B,

@@ -34,6 +34,17 @@ namespace MAT.Cygnus
         /// </summary>
         private IntPtr _parent;
 
+        /// <summary>保存するファイルの種類 (値は保存の ObjectID)</summary>
+        public enum FTYPE
+        {
+            /// <summary>.syd ではない生のエリアファイル (故障ログなど)</summary>
+            BIN = (int)ReqObjectID.SLVSave,
+        }
+
+        public SLVREQUEST(FTYPE type) : this((int)type)
+        {
+        }
+
         /// <summary>
         /// The id given becomes ObjectID as text, while RequestID is drawn from the shared
         /// sequence, so two requests built with the same id still get different RequestIDs.

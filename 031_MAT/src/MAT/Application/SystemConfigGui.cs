@@ -7,6 +7,7 @@ namespace MAT.Application
     using NORREVO.Card;
     using NORREVO.Common;
     using NORREVO.Common.Controls;
+    using RENVINIX.Application;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -4747,11 +4748,6 @@ namespace MAT.Application
                 // This path duplicates HELPFILE; keep both the same.
                 Help.DisplayHelp(OPProperties.AppFullPath + @"\help\USERGUID.PDF", this.GetLocalMsg("HELP000"));
             }
-        }
-
-        bool IMATPluginBase.InitializeMATPlugin(IMATBase Base)
-        {
-            return this.InitializeMATPlugin(Base);
         }
 
         private delegate void CallBackDelegate(CArgs Ca);
