@@ -4,28 +4,47 @@ using System.Text;
 namespace NORREVO.Common
 {
     /// <summary>
-    /// PBXの応答データの変換
+    /// Turns the hex text of a PBX bitmap into a text of '0' and '1', one character a bit.
     /// </summary>
     public static class PCProConvert
     {
         public enum PCProHexToBinMode
         {
-            /// <summary>16進1桁を上位ビットから4桁の2進に (左から順に番号0,1,2...)</summary>
-            DIRECT,
-            NoInvert = DIRECT,
+            /// <summary>Each hex digit as 4 bits, high bit first (the text as written).</summary>
+            NoInvert,
+            /// <summary>Each hex digit as 4 bits, low bit first.</summary>
+            Type04,
+            /// <summary>Bit 0 of the whole number first, so position i is bit i.</summary>
+            ASC,
+            /// <summary>The name 031 uses for NoInvert (the same FD03 bitmap).</summary>
+            DIRECT = NoInvert,
         }
 
-        /// <summary>
-        /// 16進文字列を "0"/"1" の列に変換する。例: "A1" は "10100001"。
-        /// </summary>
+        public static string HexToBin(string hex)
+        {
+            return HexToBin(hex, PCProHexToBinMode.NoInvert);
+        }
+
         public static string HexToBin(string hex, PCProHexToBinMode mode)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (char c in hex)
+            foreach (char c in hex.Trim())
             {
-                sb.Append(Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0'));
+                string bits = Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0');
+                if (mode == PCProHexToBinMode.Type04)
+                {
+                    bits = Reverse(bits);
+                }
+                sb.Append(bits);
             }
-            return sb.ToString();
+            return mode == PCProHexToBinMode.ASC ? Reverse(sb.ToString()) : sb.ToString();
+        }
+
+        private static string Reverse(string s)
+        {
+            char[] a = s.ToCharArray();
+            Array.Reverse(a);
+            return new string(a);
         }
     }
 }
