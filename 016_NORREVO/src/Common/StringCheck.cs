@@ -681,12 +681,17 @@ namespace NORREVO.Common
             // 032: kinds of the system data input checks
             ST_4L_NB, ST_4L_NB_GRP, ST_5L_NB_HASP, ST_5L_NB_2MDG, ST_6L_NB_1MDG, ST_1L_NB_19MDG,
             GenIDAccount, Ft_TL_AC_2digit, Fs_FL_AC_PRE, AccessCode, Text,
-            Length, Length_sp, Number, Number_sp, Station, Station_sp, Special, Special_sp, Special_Station,
+            Length, Length_sp, Number_sp, Station, Station_sp, Special, Special_sp, Special_Station,
             // Names the list-ups of PIM (019) use.
             NUMERIC = DATA_ANALOG,
             ISDN1_P = DATA_ANALOG,
             MULTI = DATA_DTERM,
             ISDN_PRI = DATA_ISDN,
+            // 031
+            /// <summary>番号のみの加入者データ</summary>
+            Number = DATA_ANALOG,
+            /// <summary>多機能端末 (F付き)</summary>
+            MobileTerminal = DATA_DTERM,
         }
 
         /// <summary>入力制限パターンの番号 (システムデータの case type): 数字, 局番 (先頭/末尾), 範囲</summary>
