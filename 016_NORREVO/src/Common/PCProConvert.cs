@@ -16,6 +16,8 @@ namespace NORREVO.Common
             Type04,
             /// <summary>Bit 0 of the whole number first, so position i is bit i.</summary>
             ASC,
+            /// <summary>The name 031 uses for NoInvert (the same FD03 bitmap).</summary>
+            DIRECT = NoInvert,
             // 004 and 037 read the trunk bitmap FD02 with these names: position i is trunk i.
             WithoutNullUntilBit1 = NoInvert,
             HEX = NoInvert,

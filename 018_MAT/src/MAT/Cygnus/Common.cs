@@ -278,6 +278,12 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	public static class REQ
+	{
+		public const int RTV = (int)Cygnusdm.dmREAD;
+		public const int CHG = (int)Cygnusdm.dmWRITE;
+	}
 	/// <summary>
 	/// MATシステムメッセージ
 	/// MATシステム制御用のメッセージです。
@@ -346,8 +352,8 @@ namespace MAT.Cygnus
 		// 004
 		IpcmDiskSetPlgn = CONNECT,
 		// 005
-		PC_PAM_PCHDLMSG = CONNECT + 0x104,
-		USR_PC_RQ2 = CONNECT + 0x105,
+		PC_PAM_PCHDLMSG = (int)MAT.Events.PBX.INVOKE,
+		USR_PC_RQ2 = CONNECT,
 		// 011
 		PCHK_PLG = LOGVISIBLE,
 		TRC_PLG = TRACEVISIBLE,
@@ -442,13 +448,13 @@ namespace MAT.Cygnus
 		CYGNUS_CANCEL = CANCELREQUEST,
 		CYGNUS_LIST = CONNECT,
 		// 031
-		LISTREQUEST = CONNECT + 0x15A,
+		LISTREQUEST = CONNECT,
 		// 032
 		CANCEL_REQUEST = CANCELREQUEST,
 		/// <summary>LISTREQUEST の送信: 013 はその応答を CONNECT の要求として待つ</summary>
 		SEND_REQUEST = CONNECT,
 		// 034
-		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
+		NONDISP_INNERDATA_ACS = CONNECT,
 		// 035
 		UNDISPLACEPLUGIN = CANCELREQUEST,
 		// 037
@@ -817,15 +823,15 @@ namespace MAT.Events
 		MATEventManager_ProcessEnable = BASE + 0x31,
 		MATEventManager_ProcessKeying = BASE + 0x32,
 		// 031
-		PINVISIBLE = BASE + 0x33,
-		POPFRONT = BASE + 0x34,
-		PVISIBLE = BASE + 0x35,
+		PINVISIBLE = HIDING,
+		POPFRONT = DISP_TOOLTIP,
+		PVISIBLE = DISP,
 		// 032
 		FINDID = SEARCH,
 		TOOLTIPCTL = DISP_TOOLTIP,
 		WIZARDMODE = EXECUTE,
 		// 034
-		TOOL_TIP_FLAG = BASE + 0x39,
+		TOOL_TIP_FLAG = DISP_TOOLTIP,
 		// 036
 		/// <summary>ナビのウィザードツリーの移動 In={"matsubmenu.dll", "1"|"-1"} (ナビへ届く)</summary>
 		Submenu = MAT.Events.Navi.MSG_PC_SYSDAT_SELECTED,
