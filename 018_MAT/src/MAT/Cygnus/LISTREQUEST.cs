@@ -301,6 +301,7 @@ namespace MAT.Cygnus
 
         //リクエストIDを管理するクラスをシリアライズしない様にしたので
         //自分で生成する
+        [NonSerialized]
         AutoResetEvent arReqIdEvent = new AutoResetEvent(true);
 
         public LISTREQUEST()

@@ -1,0 +1,332 @@
+// Stand-in for the PBX, the telephone exchange that PIM.exe (019 CygnusComm) talks to over TCP.
+// Not the device: a small server on 127.0.0.1 that reads the frames CygnusDataMethod writes and
+// answers from its memory of CMD/FD -> SD values (seeded from PbxStandIn.dat, changed by writes
+// and deletes), keeps office data areas for save/load, sends trace text while trace output is
+// on, and refuses every licence activation or upload.
+// Start: PbxStandIn.exe [port (60000)] [seed file (PbxStandIn.dat beside the exe)]; Enter ends it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace PbxStandIn
+{
+    internal static class Program
+    {
+        // Frame types (Cygnusdm) and reply codes (ErrCD) the program knows.
+        const int LINK = 0x00, READ = 0x01, WRITE = 0x02, DELETE = 0x03, RS = 0x04, WS = 0x05;
+        const int AREAINFO = 0x11, MEMREAD = 0x13, MEMWRITE = 0x16, TRACE = 0x20, LICENCE = 0x30;
+        const int OK = 0, NONE = 1, WRONG = 2, ERROR = 4, COMMANDOK = 6, AREAERROR = 0x7F, DATAERROR = 0xA1;
+
+        static readonly Dictionary<string, string> memory = new Dictionary<string, string>();
+        /// <summary>Office data areas by "proc/area": version and records by first block.</summary>
+        static readonly Dictionary<string, Area> areas = new Dictionary<string, Area>();
+        static readonly object sync = new object();
+
+        class Area
+        {
+            public int Proc, No, Version, Blocks;
+            public SortedDictionary<int, byte[]> Records = new SortedDictionary<int, byte[]>();
+        }
+
+        static int Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 60000;
+            string seed = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxStandIn.dat");
+            LoadSeed(seed);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Console.WriteLine("PBX stand-in on 127.0.0.1:{0}, {1} values, {2} areas", port, memory.Count, areas.Count);
+            new Thread(() => Accept(listener)) { IsBackground = true }.Start();
+            // Runs until standard input ends or a line is entered.
+            Console.ReadLine();
+            listener.Stop();
+            return 0;
+        }
+
+        /// <summary>
+        /// Lines "CMD FD SD" (SD is the rest of the line, may be empty) and
+        /// "AREA proc area version blocks"; '#' starts a comment line.
+        /// </summary>
+        static void LoadSeed(string file)
+        {
+            foreach (string raw in File.ReadAllLines(file))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                string[] f = line.Split(new[] { ' ' }, 3);
+                if (f[0] == "AREA")
+                {
+                    string[] n = line.Split(' ');
+                    Area a = new Area { Proc = int.Parse(n[1]), No = int.Parse(n[2]), Version = int.Parse(n[3]), Blocks = int.Parse(n[4]) };
+                    for (int b = 0; b < a.Blocks; b++)
+                    {
+                        a.Records[b] = Record(a, b, new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc });
+                    }
+                    areas[a.Proc + "/" + a.No] = a;
+                }
+                else
+                {
+                    memory[f[0] + "/" + f[1]] = f.Length > 2 ? f[2] : "";
+                }
+            }
+        }
+
+        /// <summary>A full block record: size, data length, proc, area, block (4 bytes), 0, kind 0, data.</summary>
+        static byte[] Record(Area a, int block, byte[] data)
+        {
+            byte[] r = new byte[12 + data.Length];
+            r[0] = (byte)(r.Length - 2); r[1] = (byte)((r.Length - 2) >> 8);
+            r[2] = (byte)data.Length; r[3] = (byte)(data.Length >> 8);
+            r[4] = (byte)a.Proc; r[5] = (byte)a.No;
+            Array.Copy(BitConverter.GetBytes(block), 0, r, 6, 4);
+            Array.Copy(data, 0, r, 12, data.Length);
+            return r;
+        }
+
+        static void Accept(TcpListener listener)
+        {
+            try
+            {
+                while (true)
+                {
+                    Socket s = listener.AcceptSocket();
+                    Console.WriteLine("connected {0}", s.RemoteEndPoint);
+                    new Thread(() => Serve(s)) { IsBackground = true }.Start();
+                }
+            }
+            catch (SocketException)
+            {
+            }
+        }
+
+        static void Serve(Socket s)
+        {
+                        byte[] buf = new byte[4096];
+            MemoryStream pending = new MemoryStream();
+            try
+            {
+                int n;
+                while ((n = s.Receive(buf)) > 0)
+                {
+                    pending.Write(buf, 0, n);
+                    byte[] all = pending.ToArray();
+                    int used = 0;
+                    while (all.Length - used >= 2)
+                    {
+                        int len = all[used] + (all[used + 1] & 0x0F) * 256 + 2;
+                        if (all.Length - used < len) break;
+                        byte[] frame = new byte[len];
+                        Array.Copy(all, used, frame, 0, len);
+                        used += len;
+                        Answer(s, frame);
+                    }
+                    pending = new MemoryStream();
+                    pending.Write(all, used, all.Length - used);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("line error: {0}", e.Message);
+            }
+            Console.WriteLine("closed {0}", s.RemoteEndPoint);
+            s.Close();
+        }
+
+        static byte Bcc(byte[] data, int count)
+        {
+            byte b = 0;
+            for (int i = 0; i < count; i++) b ^= data[i];
+            return b;
+        }
+
+        /// <summary>
+        /// Reads one request frame: [len][len][type][0][id][0][body][bcc]. A frame with a bad
+        /// check byte or length gets no answer, as the program then times out.
+        /// </summary>
+        static void Answer(Socket line, byte[] frame)
+        {
+            if (frame.Length < 7 || Bcc(frame, frame.Length - 1) != frame[frame.Length - 1])
+            {
+                Console.WriteLine("bad frame dropped");
+                return;
+            }
+            int type = frame[2] & 0x3F;
+            byte id = (byte)(frame[4] & 0x0F);
+            byte[] body = new byte[frame.Length - 7];
+            Array.Copy(frame, 6, body, 0, body.Length);
+            lock (sync)
+            {
+                switch (type)
+                {
+                    case LINK:
+                        Reply(line, type, id, COMMANDOK);
+                        break;
+                    case READ:
+                    case WRITE:
+                    case DELETE:
+                    case RS:
+                    case WS:
+                        Command(line, type, id, Fields(body));
+                        break;
+                    case AREAINFO:
+                        AreaInfo(line, id, Ints(body));
+                        break;
+                    case MEMREAD:
+                        MemoryRead(line, id, Ints(body));
+                        break;
+                    case MEMWRITE:
+                        MemoryWrite(line, id, body);
+                        break;
+                    case LICENCE:
+                        Console.WriteLine("licence upload refused");
+                        Reply(line, type, id, ERROR);
+                        break;
+                    default:
+                        Reply(line, type, id, WRONG);
+                        break;
+                }
+            }
+        }
+
+        static string[] Fields(byte[] body)
+        {
+            List<string> f = new List<string>();
+            for (int i = 0; i < body.Length && f.Count < 3;)
+            {
+                int n = body[i];
+                f.Add(Encoding.ASCII.GetString(body, i + 1, Math.Min(n, body.Length - i - 1)));
+                i += n + 1;
+            }
+            while (f.Count < 3) f.Add("");
+            return f.ToArray();
+        }
+
+        static int[] Ints(byte[] body)
+        {
+            int[] v = new int[body.Length / 4];
+            for (int i = 0; i < v.Length; i++) v[i] = BitConverter.ToInt32(body, i * 4);
+            return v;
+        }
+
+        static void Command(Socket line, int type, byte id, string[] f)
+        {
+            string key = f[0] + "/" + f[1];
+            string sd = f[2];
+            Console.WriteLine("{0} {1} {2} {3}", new[] { "", "READ", "WRITE", "DELETE", "RS", "WS" }[type], f[0], f[1], type == READ || type == RS ? "" : sd);
+            string value;
+            if (type == READ || type == RS)
+            {
+                if (memory.TryGetValue(key, out value))
+                    Reply(line, type, id, value);
+                else
+                    Reply(line, type, id, NONE);
+            }
+            else if (f[0] == "03")
+            {
+                // Password slots 0-7 are checked, not changed; FD 9 with "CCCCCCCC" logs out.
+                bool ok = f[1] == "9" || (memory.TryGetValue(key, out value) && value == sd);
+                Reply(line, type, id, ok ? OK : WRONG);
+            }
+            else if (f[0] == "F83")
+            {
+                Console.WriteLine("licence activation refused");
+                Reply(line, type, id, ERROR);
+            }
+            else
+            {
+                // A delete, or a write of "CCC..." (the clear value), removes the value.
+                if (type == DELETE || (sd.Length > 0 && sd.Trim('C').Length == 0))
+                    memory.Remove(key);
+                else
+                    memory[key] = sd;
+                Reply(line, type, id, OK);
+                Trace(line, f[0] + " " + f[1] + " " + (type == DELETE ? "CCC" : sd));
+            }
+        }
+
+        /// <summary>While F62/03 holds a trace level (not cleared, not 3) each change is traced.</summary>
+        static void Trace(Socket line, string text)
+        {
+            string level;
+            if (!memory.TryGetValue("F62/03", out level) || level == "3") return;
+            byte[] t = Encoding.ASCII.GetBytes(DateTime.Now.ToString("HH:mm:ss") + " " + text + "\r\n");
+            Send(line, TRACE, 0, null, t);
+        }
+
+        static void AreaInfo(Socket line, byte id, int[] v)
+        {
+            Area a;
+            if (v.Length < 2 || !areas.TryGetValue(v[0] + "/" + v[1], out a))
+            {
+                Reply(line, AREAINFO, id, AREAERROR);
+                return;
+            }
+            byte[] d = new byte[7];
+            d[0] = (byte)a.Proc; d[1] = (byte)a.No;
+            Array.Copy(BitConverter.GetBytes(a.Blocks), 0, d, 2, 4);
+            d[6] = (byte)a.Version;
+            Send(line, AREAINFO, id, 0, d);
+        }
+
+        static void MemoryRead(Socket line, byte id, int[] v)
+        {
+            Area a;
+            byte[] rec;
+            if (v.Length < 3 || !areas.TryGetValue(v[0] + "/" + v[1], out a) || !a.Records.TryGetValue(v[2], out rec))
+            {
+                Reply(line, MEMREAD, id, DATAERROR);
+                return;
+            }
+            Send(line, MEMREAD, id, 0, rec);
+        }
+
+        /// <summary>Stores a record sent back by an office data load under its area and block.</summary>
+        static void MemoryWrite(Socket line, byte id, byte[] rec)
+        {
+            Area a;
+            if (rec.Length < 12 || !areas.TryGetValue(rec[4] + "/" + rec[5], out a))
+            {
+                Reply(line, MEMWRITE, id, AREAERROR);
+                return;
+            }
+            a.Records[BitConverter.ToInt32(rec, 6)] = rec;
+            Reply(line, MEMWRITE, id, OK);
+        }
+
+        static readonly Dictionary<int, string> texts = new Dictionary<int, string> {
+            { OK, "OK" }, { NONE, "NONE" }, { WRONG, "WRONG" }, { ERROR, "ERROR" },
+            { COMMANDOK, "COMMAND OK" }, { AREAERROR, "AREA ERROR" }, { DATAERROR, "DATA ERROR" } };
+
+        /// <summary>A reply with the exchange's code and its message text.</summary>
+        static void Reply(Socket line, int type, byte id, int code)
+        {
+            byte[] text = Encoding.ASCII.GetBytes(texts[code]);
+            byte[] body = new byte[text.Length + 1];
+            body[0] = (byte)code;
+            text.CopyTo(body, 1);
+            Send(line, type, id, 1, body);
+        }
+
+        /// <summary>A reply carrying data (SD text).</summary>
+        static void Reply(Socket line, int type, byte id, string sd)
+        {
+            Send(line, type, id, 0, Encoding.ASCII.GetBytes(sd));
+        }
+
+        /// <summary>Writes one frame; kind null gives the trace header (zero at bytes 3 to 5).</summary>
+        static void Send(Socket line, int type, byte id, int? kind, byte[] body)
+        {
+            byte[] f = new byte[body.Length + 7];
+            int len = f.Length - 2;
+            f[0] = (byte)len; f[1] = (byte)((len >> 8) & 0x0F);
+            f[2] = (byte)type; f[4] = id; f[5] = (byte)(kind ?? 0);
+            body.CopyTo(f, 6);
+            f[f.Length - 1] = Bcc(f, f.Length - 1);
+            line.Send(f);
+        }
+    }
+}
