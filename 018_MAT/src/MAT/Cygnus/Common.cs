@@ -358,12 +358,12 @@ namespace MAT.Cygnus
 		PC_PAM_PCHDLMSG = CONNECT + 0x104,
 		USR_PC_RQ2 = CONNECT + 0x105,
 		// 011
-		PCHK_PLG = CONNECT + 0x106,
-		TRC_PLG = CONNECT + 0x107,
+		PCHK_PLG = LOGVISIBLE,
+		TRC_PLG = TRACEVISIBLE,
 		// 012
-		ID_TOOL_PAM = CONNECT + 0x108,
-		ID_TOOL_TRACEMENU = CONNECT + 0x109,
-		SEND_DATA = CONNECT + 0x10A,
+		ID_TOOL_PAM = LOGVISIBLE,
+		ID_TOOL_TRACEMENU = TRACEVISIBLE,
+		SEND_DATA = CONNECT,
 		// 013 (frmPBXCom and PAM.exe). PIM.exe posts results, busy texts and line notices
 		// straight to the client, so those 013 names equal PIM's (019) names.
 		/// <summary>PBX接続 In={CONNECT_PBX, ComData, password}; reply Out={CONNECT_PBX, result, ComData}</summary>
@@ -810,7 +810,7 @@ namespace MAT.Events
 		PLUGIN_RELOAD_CODE = BASE + 0x27,
 		// 010
 		OpenInterScript = EXECUTE,
-		Run = BASE + 0x28,
+		Run = PLUGIN_RELOAD_CODE,
 		// 014
 		CloseCheck = SAVE_CHECK,
 		ConnectPBX = CONNECT_PBX,
