@@ -84,7 +84,9 @@ namespace NORREVO
         public static bool SetAutoConnectData(string data)
         {
             string account = data.Substring(1).Trim();
-            if (account.Length == 0)
+            MAT.Cygnus.ComData com = null;
+            // Only an account of the connection account list can be connected.
+            if (account.Length == 0 || !CommonPBXAccount.LoadAccount(account, ref com))
             {
                 return false;
             }
