@@ -60,6 +60,8 @@ namespace MAT.Application
             lblCurrent.SetBounds(316, 8, 200, 16);
             lstAvailable.SetBounds(8, 26, 200, 280);
             lstCurrent.SetBounds(316, 26, 200, 280);
+            lstAvailable.FormattingEnabled = true;
+            lstCurrent.FormattingEnabled = true;
             lstAvailable.Format += FormatItem;
             lstCurrent.Format += FormatItem;
             lstAvailable.DoubleClick += delegate { AddItem(); };
