@@ -16,6 +16,8 @@ namespace NORREVO.Common
             Type04,
             /// <summary>Bit 0 of the whole number first, so position i is bit i.</summary>
             ASC,
+            /// <summary>The name 031 uses for NoInvert (the same FD03 bitmap).</summary>
+            DIRECT = NoInvert,
         }
 
         public static string HexToBin(string hex)
