@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace NORREVO.Controls.GridRestriction
 {
     /// <summary>
-    /// 入力制限付きのグリッド。セルの編集は TextBoxRstEditingControl が InputType の文字だけを通す。
+    /// 入力制限付きのグリッド。セルの編集中は InputType の文字だけを通し、TextboxRstColumn の
+    /// Length を最大長にする。
     /// </summary>
     public class GridRst : System.Windows.Forms.DataGridView
     {
@@ -21,12 +22,41 @@ namespace NORREVO.Controls.GridRestriction
         public bool StandardKey { get; set; }
 
         /// <summary>編集中のセルに入力できる文字</summary>
-        internal InputRestrictionPattern CellPattern
+        private InputRestrictionPattern CellPattern
         {
             get
             {
                 return InputType == NORREVO.Controls.DataGridView.InputType.Number
                     ? InputRestrictionPattern.DigitPlus : InputRestrictionPattern.NONE;
+            }
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            TextBox box = e.Control as TextBox;
+            TextboxRstColumn column = CurrentCell.OwningColumn as TextboxRstColumn;
+            if (box != null && column != null && column.Length > 0)
+            {
+                box.MaxLength = column.Length;
+            }
+            e.Control.KeyPress -= EditingControl_KeyPress;
+            e.Control.KeyPress += EditingControl_KeyPress;
+            base.OnEditingControlShowing(e);
+        }
+
+        private void EditingControl_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (char.IsControl(e.KeyChar))
+            {
+                return;
+            }
+            if (Tools.InputFilter(CellPattern, e.KeyChar.ToString()))
+            {
+                e.KeyChar = Tools.ChangeInputCharacter(CellPattern, e.KeyChar);
+            }
+            else
+            {
+                e.Handled = true;
             }
         }
 
