@@ -278,6 +278,12 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	public static class REQ
+	{
+		public const int RTV = (int)Cygnusdm.dmREAD;
+		public const int CHG = (int)Cygnusdm.dmWRITE;
+	}
 	/// <summary>
 	/// MATシステムメッセージ
 	/// MATシステム制御用のメッセージです。
@@ -306,8 +312,9 @@ namespace MAT.Cygnus
 		/// Messageプロパティ
 		/// </summary>
 		DISCONNECT,
-		SENDREQUEST,
-		CANCELREQUEST,
+		/// <summary>要求の送信 (013 は LISTREQUEST の応答を CONNECT で待つので同じ値)</summary>
+		SENDREQUEST = CONNECT,
+		CANCELREQUEST = DISCONNECT + 2,
 		TRACEVISIBLE,//Boolean
 		LOGVISIBLE,	//Boolean
 		GETINFO,
@@ -344,17 +351,17 @@ namespace MAT.Cygnus
 		// 002
 		PAM_ACCESSCOM1 = CONNECT + 0x102,
 		// 004
-		IpcmDiskSetPlgn = CONNECT + 0x103,
+		IpcmDiskSetPlgn = CONNECT,
 		// 005
-		PC_PAM_PCHDLMSG = CONNECT + 0x104,
-		USR_PC_RQ2 = CONNECT + 0x105,
+		PC_PAM_PCHDLMSG = (int)MAT.Events.PBX.INVOKE,
+		USR_PC_RQ2 = CONNECT,
 		// 011
-		PCHK_PLG = CONNECT + 0x106,
-		TRC_PLG = CONNECT + 0x107,
+		PCHK_PLG = LOGVISIBLE,
+		TRC_PLG = TRACEVISIBLE,
 		// 012
-		ID_TOOL_PAM = CONNECT + 0x108,
-		ID_TOOL_TRACEMENU = CONNECT + 0x109,
-		SEND_DATA = CONNECT + 0x10A,
+		ID_TOOL_PAM = LOGVISIBLE,
+		ID_TOOL_TRACEMENU = TRACEVISIBLE,
+		SEND_DATA = CONNECT,
 		// 013
 		ACTIVE_DISCONNECTED = CONNECT + 0x10B,
 		BUSYPROGRESSBARVALUE = CONNECT + 0x10C,
@@ -442,17 +449,17 @@ namespace MAT.Cygnus
 		CYGNUS_CANCEL = CANCELREQUEST,
 		CYGNUS_LIST = CONNECT,
 		// 031
-		LISTREQUEST = CONNECT + 0x15A,
+		LISTREQUEST = CONNECT,
 		// 032
-		CANCEL_REQUEST = CONNECT + 0x15B,
-		SEND_REQUEST = CONNECT + 0x15C,
+		CANCEL_REQUEST = CANCELREQUEST,
+		SEND_REQUEST = SENDREQUEST,
 		// 034
-		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
+		NONDISP_INNERDATA_ACS = CONNECT,
 		// 035
 		UNDISPLACEPLUGIN = CANCELREQUEST,
 		// 037
-		EXECUTE_LISTREQ = CONNECT + 0x15F,
-		LISTREQ = CONNECT + 0x160,
+		EXECUTE_LISTREQ = MAT.Events.PBX.INVOKE,
+		LISTREQ = CONNECT,
 	}
 	/// <summary>モジュール駅種別検索用</summary>
 	public enum BusyType
@@ -780,7 +787,7 @@ namespace MAT.Events
 		// 003
 		EXTERNAL_RECVMESSAGE = BASE + 0x24,
 		// 004
-		ipSetLisToIpc = BASE + 0x25,
+		ipSetLisToIpc = MAT.Events.PBX.INVOKE,
 		siDisplaySubWindow = BASE + 0x26,
 		// 006
 		MATINTERNAL_ADD = SHOW,
@@ -790,7 +797,7 @@ namespace MAT.Events
 		PLUGIN_RELOAD_CODE = BASE + 0x27,
 		// 010
 		OpenInterScript = EXECUTE,
-		Run = BASE + 0x28,
+		Run = PLUGIN_RELOAD_CODE,
 		// 014
 		CloseCheck = SAVE_CHECK,
 		ConnectPBX = CONNECT_PBX,
@@ -816,22 +823,23 @@ namespace MAT.Events
 		MATEventManager_ProcessEnable = BASE + 0x31,
 		MATEventManager_ProcessKeying = BASE + 0x32,
 		// 031
-		PINVISIBLE = BASE + 0x33,
-		POPFRONT = BASE + 0x34,
-		PVISIBLE = BASE + 0x35,
+		PINVISIBLE = HIDING,
+		POPFRONT = DISP_TOOLTIP,
+		PVISIBLE = DISP,
 		// 032
-		FINDID = BASE + 0x36,
-		TOOLTIPCTL = BASE + 0x37,
-		WIZARDMODE = BASE + 0x38,
+		FINDID = SEARCH,
+		TOOLTIPCTL = DISP_TOOLTIP,
+		WIZARDMODE = EXECUTE,
 		// 034
-		TOOL_TIP_FLAG = BASE + 0x39,
+		TOOL_TIP_FLAG = DISP_TOOLTIP,
 		// 036
-		Submenu = BASE + 0x3A,
-		TimerRun = BASE + 0x3B,
-		Wizard = BASE + 0x3C,
-		WizardAct = BASE + 0x3D,
+		/// <summary>ナビのウィザードツリーの移動 In={"matsubmenu.dll", "1"|"-1"} (ナビへ届く)</summary>
+		Submenu = MAT.Events.Navi.MSG_PC_SYSDAT_SELECTED,
+		TimerRun = DISP_TOOLTIP,
+		Wizard = EXECUTE,
+		WizardAct = SYSTEMDATA_ACT_TO_WIZARD,
 		// 037
-		SET_TRK = BASE + 0x3E,
+		SET_TRK = EXECUTE,
 	}
 
 	/// <summary>メッセージの受け手を選ぶビット</summary>
