@@ -18,6 +18,9 @@ namespace NORREVO.Common
             ASC,
             /// <summary>The name 031 uses for NoInvert (the same FD03 bitmap).</summary>
             DIRECT = NoInvert,
+            // 004 and 037 read the trunk bitmap FD02 with these names: position i is trunk i.
+            WithoutNullUntilBit1 = NoInvert,
+            HEX = NoInvert,
         }
 
         public static string HexToBin(string hex)
