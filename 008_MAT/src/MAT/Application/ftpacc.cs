@@ -31,7 +31,9 @@ namespace MAT.Application
 
             // Registering a second channel named "ftpacc" in the same process throws; the
             // exception is only logged and construction goes on with the existing registration.
-            IpcClientChannel clientChannel = new IpcClientChannel("ftpacc", null);
+            // The binary formatter is the one .NET takes for a null sink provider, which Mono's
+            // IpcClientChannel does not accept.
+            IpcClientChannel clientChannel = new IpcClientChannel("ftpacc", new BinaryClientFormatterSinkProvider());
             try
             {
                 ChannelServices.RegisterChannel(clientChannel, false);
@@ -60,7 +62,9 @@ namespace MAT.Application
             try
             {
                 
-                p.StartInfo.FileName = NORREVO.OPProperties.AppFullPath + @"\matftps.exe";
+                // Joined as the pbx module joins PAM.exe: with a "\" before the name, Mono would
+                // look for the server's DLLs in the folder above.
+                p.StartInfo.FileName = System.IO.Path.Combine(NORREVO.OPProperties.AppFullPath, "matftps.exe");
                 p.Start();
                 // Waits 2000 ms so the server can open its IPC endpoint before the first request
                 // arrives.
