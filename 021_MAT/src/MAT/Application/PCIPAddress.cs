@@ -241,8 +241,8 @@ namespace MAT.Application
 					{
 						foreach(UnicastIPAddressInformation ipi in ip.UnicastAddresses)
 						{
-							// Exact string match against the fixed offline address.
-							if(ipi.Address.ToString() == "192.168.1.250")
+							// Exact string match against the offline address.
+							if(ipi.Address.ToString() == ProgUpOffline.IPADDRESS)
 							{
 								return ResultCheckIPAddress.IPADDRESS_OFFLINE;
 							}

@@ -20,9 +20,13 @@ namespace MAT.Application
         private const int SCREEN_UPGRADE = 1;
         private const string CHECKSUM_FILE = "CHECKSUM.TXT";
         private const string CHECKSUM64_FILE = "CHKSUM64.TXT";
-        private const string IPADDRESS = "192.168.1.250";
+        /// <summary>
+        /// The PC's address for the offline upgrade and the FTP server's command port: lines 1 and
+        /// 2 of Offline_address.txt beside the program, or the PBX's fixed 192.168.1.250 and 21.
+        /// </summary>
+        internal static readonly string IPADDRESS = OfflineAddress(0, "192.168.1.250");
         private const string SUBNET = "255.255.255.0";
-        private const string PORT = "21";
+        private static readonly string PORT = OfflineAddress(1, "21");
         private const string TMPFILENEME = "Program Upgradeoffline-IPAddress.txt";
         private const string HELPFILE = @"\help\USERGUID.PDF";
         /// <summary>
@@ -111,6 +115,18 @@ namespace MAT.Application
             this.InitializeComponent();
             this.SetInitializeControls();
             this.InitializeStatus = true;
+        }
+
+        private static string OfflineAddress(int line, string fixedValue)
+        {
+            try
+            {
+                return File.ReadAllLines(NORREVO.OPProperties.AppFullPath + @"\Offline_address.txt")[line].Trim();
+            }
+            catch
+            {
+                return fixedValue;
+            }
         }
 
         private void SetInitializeControls()
@@ -204,7 +220,7 @@ namespace MAT.Application
                 // The service is stopped before the user is changed and before it is started
                 // again.
                 this.FTPStop();
-                if (!this.FTPUserChange("anonymous", "anonymous", this.txtPreparFolder.Text) || !this.FTPStart("192.168.1.250"))
+                if (!this.FTPUserChange("anonymous", "anonymous", this.txtPreparFolder.Text) || !this.FTPStart(IPADDRESS))
                 {
                     MessageBox.Show(this, this.GetLocalMsg("MSG014"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -214,8 +230,8 @@ namespace MAT.Application
                     this.txtUpgradeFolder.Text = this.txtPreparFolder.Text;
                     this.toolTip.SetToolTip(this.txtUpgradeFolder, this.txtUpgradeFolder.Text);
                     this.txtUpgradeProgInfo.Text = this.txtPrepareProgInfo.Text;
-                    this.txtIPAddress.Text = "192.168.1.250";
-                    this.txtPort.Text = "21";
+                    this.txtIPAddress.Text = IPADDRESS;
+                    this.txtPort.Text = PORT;
                     this.panel2.Controls.Clear();
                     int ix = 0;
                     // Every child of panel1 is cast to TextBox. This holds because only
@@ -275,8 +291,8 @@ namespace MAT.Application
             this.IPChange = false;
             PCIPAddress address = new PCIPAddress();
             IPProperties ipProps = new IPProperties {
-                IPAddress = "192.168.1.250",
-                Subnet = "255.255.255.0"
+                IPAddress = IPADDRESS,
+                Subnet = SUBNET
             };
             switch (address.CheckIPaddress(ipProps))
             {
