@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LNG =NORREVO.Language;
 using NORREVO;
 
 namespace MAT.Application
@@ -238,13 +237,13 @@ namespace MAT.Application
             // 実行日
             if (this.dgvcell.OwningColumn.Name.Equals(this.parentFrm.DG_UPDATE))
             {
-                this.lblDateTitle.Text = this.lng.GetResxSTR((int)STR.UpdateExecDateSetting);
+                this.lblDateTitle.Text = lng.GetResxSTR((int)STR.UpdateExecDateSetting);
             }   // 変更日
             else if (this.dgvcell.OwningColumn.Name.Equals(this.parentFrm.DG_CHGDATE))
             {
                 // If the column matches neither name, the title keeps its resource text and all
                 // three options stay visible.
-                this.lblDateTitle.Text = this.lng.GetResxSTR((int)STR.ChangeDateSetting);
+                this.lblDateTitle.Text = lng.GetResxSTR((int)STR.ChangeDateSetting);
                 // 「今すぐ実行」を不可
                 this.rbnNowExecuting.Visible = false;
             }

@@ -7,13 +7,6 @@ using System.Windows.Forms;
 
 using NORREVO;
 
-using MAT.FW;
-using MAT.FW.MAT;
-using MAT.FW.MAT.Upload;
-
-using MAT.Dialogs.FileUpload.Ftp;
-using MAT.Dialogs.FileUpload.Ftp.ProgUp;
-
 using NORREVO.Common;
 
 namespace MAT.Application

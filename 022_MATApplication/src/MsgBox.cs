@@ -29,6 +29,15 @@ namespace MAT.Application
     }
 
     /// <summary>
+    /// MsgBoxShow のスタイル番号
+    /// </summary>
+    public static class MsgBoxIcon
+    {
+        /// <summary>エラーOK</summary>
+        public const int Stop = 5;
+    }
+
+    /// <summary>
     /// MsgBoxのスタイル
     /// </summary>
     public class BoxStye

@@ -205,6 +205,12 @@ namespace MAT.Application
         /// </summary>
         public static string ANONYMOUS = "anonymous"; // anonymousマスタ
         /// <summary>
+        /// FTP情報の表示：PBXにデータなし、読出しキャンセル、読出しエラー
+        /// </summary>
+        public const string NO_DATA = "";
+        public const string CANCEL = "CANCEL";
+        public const string ERROR = "ERROR";
+        /// <summary>
         /// Dates are written to cells in this format and read back with DateTime.TryParse, so it
         /// must parse in the current culture. WritePBXDateTime strips only "/", " " and ":", so any
         /// other separator would be sent as it is.

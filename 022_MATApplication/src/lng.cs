@@ -1,6 +1,16 @@
 namespace MAT.Application
 {
     /// <summary>
+    /// GetResxSTR の番号 (STRn)
+    /// </summary>
+    public enum STR
+    {
+        UpdateExecDateSetting = 2,
+        ChangeDateSetting = 3,
+        HelpIndexUserSet = 8,
+    }
+
+    /// <summary>
     /// lng
     /// </summary>
     /// <remarks>
