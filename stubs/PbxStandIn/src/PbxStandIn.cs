@@ -4,6 +4,8 @@
 // and deletes), keeps office data areas for save/load, sends trace text while trace output is
 // on, and refuses every licence activation or upload.
 // Start: PbxStandIn.exe [port (60000)] [seed file (PbxStandIn.dat beside the exe)]; Enter ends it.
+// PbxStandIn.exe --ftp HOST PORT: fetches the program files from the PC's FTP server as the PBX
+// does in an offline upgrade, then ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +36,7 @@ namespace PbxStandIn
 
         static int Main(string[] args)
         {
+            if (args.Length > 2 && args[0] == "--ftp") return FetchProgram("ftp://" + args[1] + ":" + args[2] + "/");
             int port = args.Length > 0 ? int.Parse(args[0]) : 60000;
             string seed = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxStandIn.dat");
             LoadSeed(seed);
@@ -45,6 +48,38 @@ namespace PbxStandIn
             Console.ReadLine();
             listener.Stop();
             return 0;
+        }
+
+        /// <summary>
+        /// Logs on as anonymous, fetches CHECKSUM.TXT (or CHKSUM64.TXT when that alone is there),
+        /// then every file of the server's folder that it names.
+        /// </summary>
+        static int FetchProgram(string server)
+        {
+            string[] lines = { "\r\n", "\n" };
+            List<string> files = new List<string>(Ftp(server, WebRequestMethods.Ftp.ListDirectory).Split(lines, StringSplitOptions.RemoveEmptyEntries));
+            string sum = files.Contains("CHECKSUM.TXT") ? "CHECKSUM.TXT" : "CHKSUM64.TXT";
+            foreach (string line in Ftp(server + sum, WebRequestMethods.Ftp.DownloadFile).Split(lines, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (line != sum && files.Contains(line))
+                {
+                    Ftp(server + line, WebRequestMethods.Ftp.DownloadFile);
+                    Console.WriteLine("fetched {0}", line);
+                }
+            }
+            return 0;
+        }
+
+        static string Ftp(string uri, string method)
+        {
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(uri);
+            request.Method = method;
+            request.Credentials = new NetworkCredential("anonymous", "anonymous");
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary>
