@@ -586,7 +586,9 @@ namespace MAT.Application
         private void LabelBtnEditCtrl_BtnClick(object sender, EventArgs e)
         {
             LabelBtnEditingControlEx ctrl = (LabelBtnEditingControlEx)sender;
-            DataGridView dgv = (DataGridView)ctrl.Parent.Parent;
+            // Only the schedule grid's editing controls are hooked (Mono places them in the grid
+            // itself, not in an editing panel of the grid).
+            DataGridView dgv = dtGrdViSch;
             OpenScheDetail(dgv, dgv.CurrentCell.ColumnIndex);
         }
         /// <summary>

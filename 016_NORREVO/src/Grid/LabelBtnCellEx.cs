@@ -7,8 +7,8 @@ namespace Grid{
         public LabelBtnCellEx() { }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle){
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-
+            // The text box cell's own set-up is not run: under Mono it puts its text box in place of
+            // the grid's EditType control.
             LabelBtnEditingControlEx labelBtnCmb = this.DataGridView.EditingControl as LabelBtnEditingControlEx;
             if (null != labelBtnCmb)
                 labelBtnCmb.Text = (this.Value != null) ? this.Value.ToString() : "";
