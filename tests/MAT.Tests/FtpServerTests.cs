@@ -36,7 +36,8 @@ namespace MAT.Tests
         [Fact]
         public void Server_ServesTheAccountsFolder_RefusesOthers_AndRecordsOnlyFetchedFiles()
         {
-            NORREVO.OPProperties.AppFullPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+            // The program folder is the current folder, as when the program runs (matftps.exe's log).
+            NORREVO.OPProperties.AppFullPath = Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             string folder = Path.Combine(Path.GetTempPath(), "ftp-served");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "CHECKSUM.TXT"), "[PROGRAM]\r\nMP00000001\r\n");
