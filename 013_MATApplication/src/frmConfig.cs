@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MAT.Cygnus;
 using MAT.Interface;
-using MAT.Utility;
 
 
 namespace MAT.Application {

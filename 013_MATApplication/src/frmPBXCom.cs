@@ -14,6 +14,9 @@ using PAM = MAT.Cygnus.PAM;
 
 namespace MAT.Application
 {
+	// PBX/Program.cs declares a namespace PBX; inside this one the name means the message enum.
+	using PBX = MAT.Events.PBX;
+
 	public partial class frmPBXCom : MAT.CustomControl.MATPluginForm, IPBX, IMATPluginBase
 	{
 		#region Remoting
@@ -555,7 +558,12 @@ namespace MAT.Application
 
 			// The returned bool tells the caller whether the remoting link came up, not whether
 			// the process started.
-			result = LinkServer();
+			// Under Mono neither wait above holds (no input-idle state, named mutexes are not
+			// shared between processes), so the link is tried again while PAM starts, up to 10 s.
+			for (int retry = 0; !(result = LinkServer()) && retry < 50; retry++)
+			{
+				Thread.Sleep(200);
+			}
 			args.SetOutArguments(result);
 
 		}

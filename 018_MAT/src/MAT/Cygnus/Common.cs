@@ -237,6 +237,10 @@ namespace MAT.Cygnus
 		pbxCODE_NOT_ALLOWED = 0x00A2,
 		/// <summary>PCPro応答情報：ｺｰﾄﾞ未使用</summary>
 		pbxCODE_NOT_USED = 0x00A3,
+		// Names the callers use, by the part that uses them.
+		// 013
+		/// <summary>PAMとつながっていない (回線断と同じ)</summary>
+		IFNOTCONNECTED = pmNG,
 	}
 	/// <summary>駅種別</summary>
 	public enum StationTtpe : byte
@@ -859,6 +863,12 @@ namespace MAT.Events
 	{
 		CONNECT_CHAT = Base.ConnectPBX,
 		DISCONNECT_CHAT = Base.DisconnectPBX,
+	}
+
+	/// <summary>接続部からメイン画面への接続通知</summary>
+	public enum PCPro
+	{
+		ConnectPBX = Base.ConnectPBX,
 	}
 
 	/// <summary>ユーザーに関するメッセージ定義</summary>

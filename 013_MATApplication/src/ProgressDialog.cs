@@ -1,0 +1,96 @@
+using System;
+using System.Windows.Forms;
+
+namespace MAT.Application
+{
+	/// <summary>
+	/// 通信中の表示。Busy 画面を本体画面のスレッドで開閉し、PAM から届く内容で更新する。
+	/// </summary>
+	public class ProgressDialog
+	{
+		private Busy busy = new Busy();
+		private Control uiOwner;
+		private frmPBXCom client;
+
+		public ProgressDialog()
+		{
+			// Cancel asks the PAM to stop the running request.
+			busy.btnCancel.Click += delegate { if (client != null) client.UserCancel(); };
+		}
+
+		/// <summary>
+		/// Shows the dialog over the main window whose handle is given; owner is the pbx module.
+		/// </summary>
+		public void Show(IWin32Window owner, IntPtr handle)
+		{
+			client = owner as frmPBXCom;
+			uiOwner = Control.FromHandle(handle);
+			Run(delegate
+			{
+				if (!busy.Visible) busy.Show(uiOwner as Form);
+			});
+		}
+
+		public void Close()
+		{
+			Run(delegate { busy.Hide(); });
+		}
+
+		public string Title
+		{
+			set { Run(delegate { busy.Text = value; }); }
+		}
+
+		public string SetLabel
+		{
+			set { Run(delegate { busy.lblProcess.Text = value; }); }
+		}
+
+		public string SetModemLabel
+		{
+			set { Run(delegate { busy.rtbModem.Text = value; }); }
+		}
+
+		public string SetPer
+		{
+			set { Run(delegate { busy.lblPer.Text = value; }); }
+		}
+
+		public int Value
+		{
+			set { Run(delegate { busy.pgbPBX.Value = Math.Max(busy.pgbPBX.Minimum, Math.Min(busy.pgbPBX.Maximum, value)); }); }
+		}
+
+		/// <summary>
+		/// MAT.Cygnus.BusyType: MODEM shows the modem page, DEF a running bar without a value,
+		/// the others the progress bar.
+		/// </summary>
+		public int SetType
+		{
+			set
+			{
+				Run(delegate
+				{
+					busy.tabWiz.SelectedIndex = (value == (int)MAT.Cygnus.BusyType.MODEM) ? 1 : 0;
+					busy.pgbPBX.Style = (value == (int)MAT.Cygnus.BusyType.DEF) ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous;
+				});
+			}
+		}
+
+		/// <summary>
+		/// The replies arrive on remoting threads; the form lives on the main window's thread.
+		/// </summary>
+		private void Run(MethodInvoker action)
+		{
+			Control ui = busy.IsHandleCreated ? busy : uiOwner;
+			if (ui != null && ui.IsHandleCreated && ui.InvokeRequired)
+			{
+				ui.Invoke(action);
+			}
+			else
+			{
+				action();
+			}
+		}
+	}
+}
