@@ -219,6 +219,8 @@ namespace MAT.Remote
                 if (null != _clientMessage)
                 {
                     _clientMessage.EndLease();
+                    // Frees the object's URI, so that a later LinkupServer in this process can publish it again.
+                    RemotingServices.Disconnect(_clientMessage);
                 }
             }
             catch (Exception)
