@@ -13,7 +13,6 @@ using MAT.Events;
 using MAT.CustomControl;
 using System.IO;
 using MAT.Application;
-using PCPRO.MATCL;
 
 namespace MATApp
 {

@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.ApplicationServices;
-using NorreVo.AppLaunch;
 
 namespace MATApp
 {

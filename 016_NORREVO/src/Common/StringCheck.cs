@@ -1311,6 +1311,10 @@ namespace NORREVO.Common
             UNMATCH,
             LENGTH_SHORT,
             LENGTH_OVER,
+            // Names the logon (006) and account (010) parts use.
+            Normal = OK,
+            InvalidCharNG = UNMATCH,
+            LengthNG = LENGTH_SHORT,
         }
 
         /// <summary>
