@@ -18,7 +18,7 @@ namespace MAT.Tests
 	/// Starts the program in this process as "cd bin &amp;&amp; mono MATApp.exe" does: the test
 	/// output folder is the program folder and the current folder, MATBase loads the modules of
 	/// database\IPSMATModules.xml, and the dialogs it opens (the logon first) are answered on the
-	/// UI thread by a timer. Dispose closes the main window the way the user does; PAM.exe ends.
+	/// UI thread by a timer while the host lives. Dispose closes the main window the way the user does; PAM.exe ends.
 	/// </summary>
 	public sealed class Host : IDisposable
 	{
@@ -34,6 +34,7 @@ namespace MAT.Tests
 
 		private readonly Action<Form> onDialog;
 		private readonly HashSet<Form> inHand = new HashSet<Form>();
+		private readonly Timer watch;
 
 		// Mono takes the program folder (Application.ExecutablePath) from the process's first
 		// argument, which here is the test host; it is set to the program as "mono MATApp.exe" does.
@@ -49,15 +50,13 @@ namespace MAT.Tests
 			Environment.CurrentDirectory = workDir ?? AppDir;
 			NORREVO.OPProperties.AppFullPath = AppDir;
 			this.onDialog = onDialog ?? (f => LogOn(f, User, Password));
-			using (Watch())
+			watch = Watch();
+			MATApp.MATBase main = new MATApp.MATBase(new ReadOnlyCollection<string>(args));
+			if (main.InitializeState)
 			{
-				MATApp.MATBase main = new MATApp.MATBase(new ReadOnlyCollection<string>(args));
-				if (main.InitializeState)
-				{
-					Main = main;
-					main.Show();
-					Pump(500);
-				}
+				Main = main;
+				main.Show();
+				Pump(500);
 			}
 		}
 
@@ -140,6 +139,7 @@ namespace MAT.Tests
 				Main.Dispose();
 			}
 			for (int i = 0; i < 100 && PamRunning(); i++) Pump(100);
+			watch.Dispose();
 		}
 	}
 }

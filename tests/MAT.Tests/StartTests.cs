@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,9 @@ namespace MAT.Tests
 				Assert.NotEqual("", host.Main.Text);
 				Assert.True(Host.Control(host.Main, "NaviPanel").Visible);
 				Assert.True(Host.Control(host.Main, "MdiManageTab").Visible);
+				// The menu module shows the navi's four tabs and the toolbar.
+				Assert.Equal(4, ((TabControl)Host.Control(host.Main, "tabNavi")).TabCount);
+				Assert.True(host.Main.Controls.OfType<ToolStrip>().Single().Visible);
 				Assert.Equal(Host.User, NORREVO.OPProperties.UserName);
 				Assert.Equal("1", NORREVO.OPProperties.UserMngNumber);
 				Assert.True(Host.PamRunning());
@@ -95,6 +99,43 @@ namespace MAT.Tests
 				{
 					Assert.Single(host.Messages);
 					Assert.Null(host.Main);
+				}
+			}
+			finally
+			{
+				File.WriteAllText(accounts, shipped);
+			}
+		}
+
+		[Fact]
+		public void PasswordChange_MismatchIsRefused_NewPasswordLogsOnNextTime()
+		{
+			string accounts = Path.Combine(Host.AppDir, "userdb", "MatAccount.xml");
+			string shipped = File.ReadAllText(accounts);
+			string confirm = "other123";
+			try
+			{
+				using (Host host = new Host(form =>
+				{
+					if (form.Name == "MatLogonGui")
+					{
+						Host.LogOn(form, Host.User, Host.Password);
+						return;
+					}
+					Host.Control(form, "tbExNewPasswd").Text = "newpass1";
+					Host.Control(form, "tbExChkNewPasswd").Text = confirm;
+					confirm = "newpass1";
+					((Button)Host.Control(form, "btOk")).PerformClick();
+				}))
+				{
+					MAT.Interface.CArgs args = new MAT.Interface.CArgs();
+					args.SetInArguments("mataccount.dll", Host.User);
+					host.Main.SendMessage((int)MAT.Events.Plugin.Run, ref args);
+					Assert.Single(host.Messages);
+				}
+				using (Host host = new Host(logon => Host.LogOn(logon, Host.User, "newpass1")))
+				{
+					Assert.NotNull(host.Main);
 				}
 			}
 			finally
