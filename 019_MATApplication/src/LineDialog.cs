@@ -79,6 +79,9 @@ namespace MAT.Application
         {
             this.form = new LineSt();
             this.form.Activated += new EventHandler(this.form_Activated);
+            // A display without a window manager (Xvfb) activates no window; the first showing
+            // then stands for the activation that the waiting caller needs.
+            this.form.Shown += new EventHandler(this.form_Activated);
             this.form.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // ShowDialog gives the thread its message loop; it returns only when the form closes,
             // and Dispose then runs on the same thread.

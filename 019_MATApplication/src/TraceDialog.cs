@@ -67,6 +67,9 @@ namespace MAT.Application
             form.TopMost = true;
             form.TopLevel = true;
 			form.Activated += new EventHandler(form_Activated);
+			// A display without a window manager (Xvfb) activates no window; the first showing
+			// then stands for the activation that the waiting caller needs.
+			form.Shown += new EventHandler(form_Activated);
 			form.ShowDialog();
 			form.Dispose();
 		}
