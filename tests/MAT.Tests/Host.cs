@@ -122,7 +122,8 @@ namespace MAT.Tests
 					else
 					{
 						Messages.Add((string)text.GetValue(form));
-						Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == MessageAnswer);
+						// Mono's Yes button has no DialogResult (its click handler sets it), so the text counts too.
+						Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == MessageAnswer || b.Text == MessageAnswer.ToString());
 						if (button != null) button.PerformClick(); else form.Close();
 					}
 				}
