@@ -18,7 +18,8 @@ namespace MAT.Tests
 	/// Starts the program in this process as "cd bin &amp;&amp; mono MATApp.exe" does: the test
 	/// output folder is the program folder and the current folder, MATBase loads the modules of
 	/// database\IPSMATModules.xml, and the dialogs it opens (the logon first) are answered on the
-	/// UI thread by a timer while the host lives. Dispose closes the main window the way the user does; PAM.exe ends.
+	/// UI thread by a timer while the host lives. Dispose closes the main window as the user does
+	/// and waits for PAM.exe to end.
 	/// </summary>
 	public sealed class Host : IDisposable
 	{
@@ -41,7 +42,8 @@ namespace MAT.Tests
 		[DllImport("__Internal")]
 		private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-		/// <param name="onDialog">answers each open dialog other than the message boxes (default: logs on with the shipped account)</param>
+		/// <param name="onDialog">answers each open dialog but the message boxes, the logon too
+		/// (Host.LogOn); the default logs on with the shipped account</param>
 		/// <param name="workDir">the current folder (default the program folder)</param>
 		/// <param name="args">the command line</param>
 		public Host(Action<Form> onDialog = null, string workDir = null, params string[] args)
@@ -49,7 +51,7 @@ namespace MAT.Tests
 			mono_runtime_set_main_args(1, new[] { Path.Combine(AppDir, "MATApp.exe") });
 			Environment.CurrentDirectory = workDir ?? AppDir;
 			NORREVO.OPProperties.AppFullPath = AppDir;
-			this.onDialog = onDialog ?? (f => LogOn(f, User, Password));
+			this.onDialog = onDialog ?? (f => { if (f.Name == "MatLogonGui") LogOn(f, User, Password); });
 			watch = Watch();
 			MATApp.MATBase main = new MATApp.MATBase(new ReadOnlyCollection<string>(args));
 			if (main.InitializeState)
