@@ -135,6 +135,12 @@ namespace MAT.Application
     //---------------------------------------------------------------------------------------
     public static class MsgBox
     {
+        /// <summary>エラー (BoxStye 1: 警告アイコン、OKのみ)</summary>
+        public const int ERROR = 1;
+
+        /// <summary>情報 (BoxStye 4: 情報アイコン、OKのみ)</summary>
+        public const int INFORMATION = 4;
+
         /// <summary>
         /// フォームの呼び出し
         /// 

@@ -313,6 +313,9 @@ namespace MAT.Application
             SLVInProgress = false;
             ShowPanel(ReqPanel.SlvMenu);
             InitAreaDataSet();
+            // Mono does not move a bound combo to the first row when the rows are added after
+            // binding, so the first row is selected here as .NET does.
+            cbSaveAreaName.SelectedIndex = 0;
             // InitAreaDataSet must run first so the bound combo has a selected row to read.
             txtSaveAreaNum.Text = cbSaveAreaName.SelectedValue.ToString();
         }

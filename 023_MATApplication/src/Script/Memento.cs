@@ -1,5 +1,4 @@
 using System;
-using PCPro.Common;
 
 namespace MAT.Application.Script
 {
