@@ -10,7 +10,7 @@ namespace NORREVO.Common
     /// <summary>
     /// 文字列入力チェッククラス
     /// </summary>
-    public class StringCheck
+    public static class StringCheck
     {
         /// <summary>IPアドレスチェック結果_問題なし</summary>
         public const int IP_CHK_OK = 0;
@@ -181,7 +181,7 @@ namespace NORREVO.Common
         /// <param name="theStation">渡された局線データ</param>
         /// <param name="flag">true=*,#変換 false=a,b変換</param>
         /// <returns>変換された局線データ</returns>
-        public static string ChangeStationString(string theStation, bool flag)
+        public static string ChangeStationString(this string theStation, bool flag)
         {
             if (flag)
             {
@@ -678,6 +678,29 @@ namespace NORREVO.Common
             DATA_EXTERMAL_KEY_INTERFACE = 22,
             DATA_DAT = 23,
             DATA_ADDON = 24,
+            // 032: kinds of the system data input checks
+            ST_4L_NB, ST_4L_NB_GRP, ST_5L_NB_HASP, ST_5L_NB_2MDG, ST_6L_NB_1MDG, ST_1L_NB_19MDG,
+            GenIDAccount, Ft_TL_AC_2digit, Fs_FL_AC_PRE, AccessCode, Text,
+            Length, Length_sp, Number_sp, Station, Station_sp, Special, Special_sp, Special_Station,
+            // Names the list-ups of PIM (019) use.
+            NUMERIC = DATA_ANALOG,
+            ISDN1_P = DATA_ANALOG,
+            MULTI = DATA_DTERM,
+            ISDN_PRI = DATA_ISDN,
+            // 031
+            /// <summary>番号のみの加入者データ</summary>
+            Number = DATA_ANALOG,
+            /// <summary>多機能端末 (F付き)</summary>
+            MobileTerminal = DATA_DTERM,
+        }
+
+        /// <summary>入力制限パターンの番号 (システムデータの case type): 数字, 局番 (先頭/末尾), 範囲</summary>
+        public enum KeyPressPtn
+        {
+            NUM = 0,
+            TOP_80 = 4,
+            BOT_80 = 5,
+            FROM_TO = 6,
         }
 
         /// <summary>
@@ -1311,6 +1334,10 @@ namespace NORREVO.Common
             UNMATCH,
             LENGTH_SHORT,
             LENGTH_OVER,
+            // Names the logon (006) and account (010) parts use.
+            Normal = OK,
+            InvalidCharNG = UNMATCH,
+            LengthNG = LENGTH_SHORT,
         }
 
         /// <summary>

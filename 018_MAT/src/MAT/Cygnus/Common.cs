@@ -140,6 +140,15 @@ namespace MAT.Cygnus
 		pmABNORMAL = 0x1201,
 		/// <summary>リモート通信エラー</summary>
 		pcomREMOTINGERROR = 0x9000,
+		// Names 013 (frmPBXCom) and 020 (Pbxi) use.
+		NORMAL = pmOK,
+		ALREADY_CONNECTED = pmALREADY_CONNECTED,
+		/// <summary>接続したがパスワード不一致 (PIMはクライアントを登録する)</summary>
+		CONNECTED_WARNING = pmPASS_UNMACH,
+		CONNECT_FAILED = pmNG,
+		REMOTE_ERROR = pcomREMOTINGERROR,
+		/// <summary>回線が開いていない</summary>
+		IFNOTCONNECTED = pmCLOSEDLINE,
 		/// <summary>
 		/// 外部グループ対応ようにメッセージ情報を取り込んだもの
 		/// でもメッセージ情報側に戻りもいれたのは失敗だった
@@ -278,6 +287,12 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	public static class REQ
+	{
+		public const int RTV = (int)Cygnusdm.dmREAD;
+		public const int CHG = (int)Cygnusdm.dmWRITE;
+	}
 	/// <summary>
 	/// MATシステムメッセージ
 	/// MATシステム制御用のメッセージです。
@@ -339,61 +354,72 @@ namespace MAT.Cygnus
 		DISABLE_TOOLITEM = MAT.Events.ToolBar.BASE,
 		// Names the callers use, by the part that uses them first.
 		// 001
-		CYGNUS_REQUEST_MENU = CONNECT + 0x100,
-		CYGNUS_STATMODECONF_STOPRECEIVE = CONNECT + 0x101,
+		CYGNUS_REQUEST_MENU = CONNECT,
+		CYGNUS_STATMODECONF_STOPRECEIVE = CANCELREQUEST,
 		// 002
 		PAM_ACCESSCOM1 = CONNECT + 0x102,
 		// 004
-		IpcmDiskSetPlgn = CONNECT + 0x103,
+		IpcmDiskSetPlgn = CONNECT,
 		// 005
-		PC_PAM_PCHDLMSG = CONNECT + 0x104,
-		USR_PC_RQ2 = CONNECT + 0x105,
+		PC_PAM_PCHDLMSG = (int)MAT.Events.PBX.INVOKE,
+		USR_PC_RQ2 = CONNECT,
 		// 011
-		PCHK_PLG = CONNECT + 0x106,
-		TRC_PLG = CONNECT + 0x107,
+		PCHK_PLG = LOGVISIBLE,
+		TRC_PLG = TRACEVISIBLE,
 		// 012
-		ID_TOOL_PAM = CONNECT + 0x108,
-		ID_TOOL_TRACEMENU = CONNECT + 0x109,
-		SEND_DATA = CONNECT + 0x10A,
-		// 013
-		ACTIVE_DISCONNECTED = CONNECT + 0x10B,
-		BUSYPROGRESSBARVALUE = CONNECT + 0x10C,
-		CONNECT_OK = CONNECT + 0x10D,
+		ID_TOOL_PAM = LOGVISIBLE,
+		ID_TOOL_TRACEMENU = TRACEVISIBLE,
+		SEND_DATA = CONNECT,
+		// 013 (frmPBXCom and PAM.exe). PIM.exe posts results, busy texts and line notices
+		// straight to the client, so those 013 names equal PIM's (019) names.
+		/// <summary>PBX接続 In={CONNECT_PBX, ComData, password}; reply Out={CONNECT_PBX, result, ComData}</summary>
 		CONNECT_PBX = CONNECT + 0x10E,
-		CON_RECONNECT_CPUMODE = CONNECT + 0x10F,
-		HOST_DISCONNECTED = CONNECT + 0x112,
-		NOCONNECTED = CONNECT + 0x113,
-		OPERATION = CONNECT + 0x114,
-		REQUEST_CANCEL = CONNECT + 0x115,
-		RESPONCE_CPUMODE = CONNECT + 0x116,
-		RETURN = CONNECT + 0x117,
-		WAIT = CONNECT + 0x118,
+		/// <summary>PIMREQUEST to PIM; its reply is RETURN</summary>
+		OPERATION = PIMREQUEST,
+		CONNECT_OK = REQUESTCALLBACK,
+		RETURN = PIMREQUESTCALLBACK,
+		HOST_DISCONNECTED = CLOSEDLINE,
+		/// <summary>PAMから、同じアカウントの回線が他のクライアントで閉じられた</summary>
+		ACTIVE_DISCONNECTED = CONNECT + 0x10B,
+		/// <summary>Out={RESPONCE_CPUMODE, CON_RECONNECT_CPUMODE, List&lt;string&gt; PBX情報}</summary>
+		RESPONCE_CPUMODE = RECONNECT,
+		/// <summary>The reconnect result PIM sends with RESPONCE_CPUMODE (0x1000, line back)</summary>
+		CON_RECONNECT_CPUMODE = ErrCD.pmOK,
+		BUSYPROGRESSBARVALUE = BUSYPROGRESS,
+		/// <summary>ユーザーキャンセル (PIMの実行中の処理を止める)</summary>
+		REQUEST_CANCEL = BUSYCANCEL,
+		/// <summary>CONNECT | DISCONNECT | WAIT = GETPBXINFO: the accounts in use (Out={code, ArrayList})</summary>
+		WAIT = CONNECT + 0x06,
+		/// <summary>OR'd with ErrCD.IFNOTCONNECTED: the error of a request PAM did not take</summary>
+		NOCONNECTED = CONNECT,
 		exe = CONNECT + 0x119,
-		// 019
-		PAMBUSYMESSAGE = CONNECT + 0x11A,
-		PAMBUSYMODEMMESSAGE = CONNECT + 0x11B,
-		PAMBUSYPER = CONNECT + 0x11C,
-		PAMBUSYPROGVALUE = CONNECT + 0x11D,
-		PAMBUSYTITLE = CONNECT + 0x11E,
-		PAMBUSYTYPE = CONNECT + 0x11F,
-		PAMBUSYVISIBLE = CONNECT + 0x120,
-		PAMCANCELREQUEST = CONNECT + 0x121,
-		PAMCANCELTRANS = CONNECT + 0x122,
-		PAMCLIENTCALLBACK = CONNECT + 0x123,
-		PAMCLOSEDLINE = CONNECT + 0x124,
-		PAMCOMMMONITOR = CONNECT + 0x125,
-		PAMCONNECT = CONNECT + 0x126,
-		PAMCONNECTCHECK = CONNECT + 0x127,
-		PAMCONNECTSTATUS = CONNECT + 0x128,
-		PAMDISCONNECTED = CONNECT + 0x129,
-		PAMDISPLAYTRAN = CONNECT + 0x12A,
-		PAMLOGOUT = CONNECT + 0x12B,
-		PAMMATREQUEST = CONNECT + 0x12C,
+		// 019 (PIM.exe)
+		PAMBUSYMESSAGE = BUSYMESSAGE,
+		PAMBUSYMODEMMESSAGE = BUSYMODEMMESSAGE,
+		PAMBUSYPER = BUSYPER,
+		PAMBUSYPROGVALUE = BUSYPROGRESS,
+		PAMBUSYTITLE = BUSYTITLE,
+		PAMBUSYTYPE = BUSYTYPE,
+		PAMBUSYVISIBLE = BUSYVISIBLE,
+		PAMCANCELREQUEST = CANCELREQUEST,
+		PAMCANCELTRANS = BUSYCANCEL,
+		PAMCLIENTCALLBACK = REQUESTCALLBACK,
+		PAMCLOSEDLINE = CLOSEDLINE,
+		PAMCOMMMONITOR = COMMMONITORMESSAGE,
+		/// <summary>PAM→PIM In={code, loginID, ComData, bool 回線を開く, IntPtr}; PIM→PAM In={code, loginID} Out={result, ComData}</summary>
+		PAMCONNECT = RESULTCONNECT,
+		/// <summary>接続設定の変更 (ヘルスチェックの設定を読み直す)</summary>
+		PAMCONNECTCHECK = OPTIONUPDATE,
+		PAMCONNECTSTATUS = RECONNECT,
+		PAMDISCONNECTED = DISCONNECTED,
+		PAMDISPLAYTRAN = TRANSACTMESSAGE,
+		PAMLOGOUT = DISCONNECT,
+		PAMMATREQUEST = PIMREQUEST,
 		PAMMEMORYSIZE = CONNECT + 0x12D,
-		PAMRESULTMATREQUEST = CONNECT + 0x12E,
-		PAMSENDREQUEST = CONNECT + 0x12F,
-		PAMTRACE = CONNECT + 0x130,
-		PAMTRANSACTIONLOG = CONNECT + 0x131,
+		PAMRESULTMATREQUEST = PIMREQUESTCALLBACK,
+		PAMSENDREQUEST = SENDREQUEST,
+		PAMTRACE = TRACEVISIBLE,
+		PAMTRANSACTIONLOG = MATLOG,
 		// 020
 		ACC_CLOSED = CONNECT + 0x132,
 		ACC_CONNECT = CONNECT + 0x133,
@@ -416,9 +442,9 @@ namespace MAT.Cygnus
 		INTERFACE_DISCONNECT = CONNECT + 0x144,
 		PIM_COMMAND = CONNECT + 0x145,
 		// 022
-		COM_LISTREQUEST = CONNECT + 0x146,
+		COM_LISTREQUEST = CONNECT,
 		// 024
-		EXECUTE = CONNECT + 0x147,
+		EXECUTE = (int)MAT.Events.PBX.INVOKE,
 		INTERNEL_SEND = CONNECT + 0x148,
 		LIST = CONNECT + 0x149,
 		// 025
@@ -438,21 +464,22 @@ namespace MAT.Cygnus
 		SET2 = CONNECT + 0x155,
 		WARN = CONNECT + 0x156,
 		// 029
-		ACTION = CONNECT + 0x157,
-		CYGNUS_CANCEL = CONNECT + 0x158,
-		CYGNUS_LIST = CONNECT + 0x159,
+		ACTION = (int)MAT.Events.PBX.INVOKE,
+		CYGNUS_CANCEL = CANCELREQUEST,
+		CYGNUS_LIST = CONNECT,
 		// 031
-		LISTREQUEST = CONNECT + 0x15A,
+		LISTREQUEST = CONNECT,
 		// 032
-		CANCEL_REQUEST = CONNECT + 0x15B,
-		SEND_REQUEST = CONNECT + 0x15C,
+		CANCEL_REQUEST = CANCELREQUEST,
+		/// <summary>LISTREQUEST の送信: 013 はその応答を CONNECT の要求として待つ</summary>
+		SEND_REQUEST = CONNECT,
 		// 034
-		NONDISP_INNERDATA_ACS = CONNECT + 0x15D,
+		NONDISP_INNERDATA_ACS = CONNECT,
 		// 035
-		UNDISPLACEPLUGIN = CONNECT + 0x15E,
+		UNDISPLACEPLUGIN = CANCELREQUEST,
 		// 037
-		EXECUTE_LISTREQ = CONNECT + 0x15F,
-		LISTREQ = CONNECT + 0x160,
+		EXECUTE_LISTREQ = MAT.Events.PBX.INVOKE,
+		LISTREQ = CONNECT,
 	}
 	/// <summary>モジュール駅種別検索用</summary>
 	public enum BusyType
@@ -780,7 +807,7 @@ namespace MAT.Events
 		// 003
 		EXTERNAL_RECVMESSAGE = BASE + 0x24,
 		// 004
-		ipSetLisToIpc = BASE + 0x25,
+		ipSetLisToIpc = MAT.Events.PBX.INVOKE,
 		siDisplaySubWindow = BASE + 0x26,
 		// 006
 		MATINTERNAL_ADD = SHOW,
@@ -790,7 +817,7 @@ namespace MAT.Events
 		PLUGIN_RELOAD_CODE = BASE + 0x27,
 		// 010
 		OpenInterScript = EXECUTE,
-		Run = BASE + 0x28,
+		Run = PLUGIN_RELOAD_CODE,
 		// 014
 		CloseCheck = SAVE_CHECK,
 		ConnectPBX = CONNECT_PBX,
@@ -801,10 +828,10 @@ namespace MAT.Events
 		SetText = DISP_TOOLTIP,
 		ShowDialog = SHOW,
 		// 021
-		Start = BASE + 0x29,
+		Start = Load,
 		// 022
-		PLUGINPROTOCOL_CONNECTED_REMOTE = BASE + 0x2A,
-		PLUGINPROTOCOL_DISCONNECTED_REMOTE = BASE + 0x2B,
+		PLUGINPROTOCOL_CONNECTED_REMOTE = ConnectedPBX,
+		PLUGINPROTOCOL_DISCONNECTED_REMOTE = DisconnectedPBX,
 		// 024
 		Active = BASE + 0x2C,
 		ExeForConfirm = BASE + 0x2D,
@@ -816,22 +843,23 @@ namespace MAT.Events
 		MATEventManager_ProcessEnable = BASE + 0x31,
 		MATEventManager_ProcessKeying = BASE + 0x32,
 		// 031
-		PINVISIBLE = BASE + 0x33,
-		POPFRONT = BASE + 0x34,
-		PVISIBLE = BASE + 0x35,
+		PINVISIBLE = HIDING,
+		POPFRONT = DISP_TOOLTIP,
+		PVISIBLE = DISP,
 		// 032
-		FINDID = BASE + 0x36,
-		TOOLTIPCTL = BASE + 0x37,
-		WIZARDMODE = BASE + 0x38,
+		FINDID = SEARCH,
+		TOOLTIPCTL = DISP_TOOLTIP,
+		WIZARDMODE = EXECUTE,
 		// 034
-		TOOL_TIP_FLAG = BASE + 0x39,
+		TOOL_TIP_FLAG = DISP_TOOLTIP,
 		// 036
-		Submenu = BASE + 0x3A,
-		TimerRun = BASE + 0x3B,
-		Wizard = BASE + 0x3C,
-		WizardAct = BASE + 0x3D,
+		/// <summary>ナビのウィザードツリーの移動 In={"matsubmenu.dll", "1"|"-1"} (ナビへ届く)</summary>
+		Submenu = MAT.Events.Navi.MSG_PC_SYSDAT_SELECTED,
+		TimerRun = DISP_TOOLTIP,
+		Wizard = EXECUTE,
+		WizardAct = SYSTEMDATA_ACT_TO_WIZARD,
 		// 037
-		SET_TRK = BASE + 0x3E,
+		SET_TRK = EXECUTE,
 	}
 
 	/// <summary>メッセージの受け手を選ぶビット</summary>
@@ -859,6 +887,12 @@ namespace MAT.Events
 	{
 		CONNECT_CHAT = Base.ConnectPBX,
 		DISCONNECT_CHAT = Base.DisconnectPBX,
+	}
+
+	/// <summary>接続部からメイン画面への接続通知</summary>
+	public enum PCPro
+	{
+		ConnectPBX = Base.ConnectPBX,
 	}
 
 	/// <summary>ユーザーに関するメッセージ定義</summary>
