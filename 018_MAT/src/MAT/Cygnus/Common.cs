@@ -889,6 +889,12 @@ namespace MAT.Events
 		DISCONNECT_CHAT = Base.DisconnectPBX,
 	}
 
+	/// <summary>接続部からメイン画面への接続通知</summary>
+	public enum PCPro
+	{
+		ConnectPBX = Base.ConnectPBX,
+	}
+
 	/// <summary>ユーザーに関するメッセージ定義</summary>
 	public enum User
 	{
