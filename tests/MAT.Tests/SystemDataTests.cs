@@ -23,15 +23,15 @@ namespace MAT.Tests
 		private readonly List<string> log = new List<string>();
 		private readonly Process process;
 
-		public StandIn(string seed = null)
+		public StandIn(string seed = null, string port = "16006")
 		{
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
-			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = "16006", PBXPassword = "1234" });
+			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = port, PBXPassword = "1234" });
 			ConnAccount.SaveConnAcnt(list);
 			// The stand-in is built into the program folder bin/ at the top of the tree.
 			string exe = Path.GetFullPath(Path.Combine(Host.AppDir, "..", "..", "..", "bin", "PbxStandIn.exe"));
-			process = Process.Start(new ProcessStartInfo("mono", exe + " 16006" + (seed == null ? "" : " " + seed))
+			process = Process.Start(new ProcessStartInfo("mono", exe + " " + port + (seed == null ? "" : " " + seed))
 			{ UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
 			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
 			process.BeginOutputReadLine();
