@@ -189,7 +189,13 @@ namespace MAT.Tests
             Action<Form> dialog = null;
             using (StandIn pbx = new StandIn(port: "16008"))
             using (Host host = Connected(f => dialog(f)))
+            try
             {
+                // The offline upgrade does not open while the PBX is connected.
+                Click(host, "tsbprogramupgradeoffline");
+                Assert.Equal(Offline.GetString("MSG010"), host.Messages.Last());
+                Assert.Empty(host.Main.MdiChildren.OfType<ProgUpOffline>());
+
                 Click(host, "tsbprogramupgradeonline");
                 ProgUpOnline form = host.Main.MdiChildren.OfType<ProgUpOnline>().Single();
                 Press(form, "btnExSchRead");
@@ -247,6 +253,37 @@ namespace MAT.Tests
                     Assert.Contains(w, wrote);
                 Press(form, "btnExSchRead");
                 Assert.Equal(new[] { "127.0.0.2", "2027/03/01 09:00", "" }, new[] { "ftpInfoDataGridViewTextBoxColumn", "upDateDataGridViewTextBoxColumn", "folderDataGridViewTextBoxColumn" }.Select(c => Cell(form, 0, c)));
+            }
+            finally
+            {
+                EndServer();
+            }
+        }
+
+        static string[] Row(ProgUpOnline form, string grid, int row)
+        {
+            return ((DataGridView)Host.Control(form, grid)).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value as string).ToArray();
+        }
+
+        [Fact(Skip = "waits for the PAM relay of issue 4")]
+        public void Online_HistoryAndVersionsComeFromThePbx()
+        {
+            using (StandIn pbx = new StandIn(port: "16008"))
+            using (Host host = Connected(f => { }))
+            {
+                Click(host, "tsbprogramupgradeonline");
+                ProgUpOnline form = host.Main.MdiChildren.OfType<ProgUpOnline>().Single();
+                TabControl tabs = (TabControl)Host.Control(form, "tabCtrlMain");
+                tabs.SelectedIndex = 1;
+                Press(form, "btnExHistRead");
+                Assert.Equal(NORREVO.Common.Message.GetMessage("M001"), host.Messages.Last());
+                Assert.Equal(new[] { "UNIT01 CPU#0 (active)", "Upgrade", "2027/01/01 10:05", "Completed" }, Row(form, "dtGrdViHist", 0));
+                Assert.Equal(new[] { "UNIT01 CPU#1 (standby)", "Change-over", "2027/01/02 10:02", "Failed: file not found" }, Row(form, "dtGrdViHist", 1));
+
+                tabs.SelectedIndex = 2;
+                Press(form, "btnExCfirmRead");
+                Assert.Equal(new[] { "UNIT01 CPU#0 (active)", "SC-2080 34-01 00", "SC-2090 35-02 00", "SC-2070 33-01 00" }, Row(form, "dtGrdViCfirm", 0));
+                Assert.Equal(2, ((DataGridView)Host.Control(form, "dtGrdViCfirm")).Rows.Count);
             }
         }
     }
