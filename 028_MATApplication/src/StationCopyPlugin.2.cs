@@ -423,7 +423,7 @@ namespace MAT.Application
                                                 _reqID});       // リクエストID
 
                             // (2)DEL発行
-                            PostMessage((PAM)API.Del, args, null);
+                            PostMessage((int)(PAM)API.Del, args, null);
                         }
                         break;
                     //アプリケーションそのものによってアプリケーションが終了されている

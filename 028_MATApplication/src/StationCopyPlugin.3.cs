@@ -4,11 +4,9 @@ using MAT.Cygnus;
 using MAT.CustomControl;
 using System.Text;
 using NORREVO;
-using PCPRO.UI;
-using OPP = PCPRO.OPProperties;
-using ICom = PCPRO.ICommunication;
+using OPP = NORREVO.OPProperties;
+using ICom = MAT.Application.StationCopy;
 using Msg = NORREVO.Common.Message;
-using Bind = PCPRO.UI.AccessoryManager.DataBindForAPLF;
 using Lng = MAT.Application.StationCopy.Lng;
 using MsgBox = MAT.Application.StationCopy.MsgBox;
 

@@ -6,7 +6,6 @@ using MAT.Cygnus;
 using NORREVO.Common;
 using MAT.CustomControl;
 using MAT.Interface;
-using MAT.Exception;
 using MAT.Events;
 using MAT.Application.StationCopy;
 
@@ -906,16 +905,16 @@ namespace MAT.Application
         /// </summary>
         /// <param name="args">パラメータ配列</param>
         /// <param name="message">送信されてきたイベント</param>
-        public void ProcMessage(Plugin message, ref CArgs args)
+        public void ProcMessage(MAT.Events.Plugin message, ref CArgs args)
         {
             switch (message)
             {
-                case Plugin.MATEventManager_ProcessEnable:
+                case MAT.Events.Plugin.MATEventManager_ProcessEnable:
                     // args.In[0] must be a bool, otherwise the cast throws.
                     ShowToolTip((bool)args.In[0]);
                     break;
 
-                case Plugin.MATEventManager_ProcessKeying:
+                case MAT.Events.Plugin.MATEventManager_ProcessKeying:
                     break;
             }
         }

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using MAT.CustomControl;
-using MAT.Common;
 using MAT.Cygnus;
 using MAT.Interface;
-using MAT.MATCL;
 using MAT.Application.Properties;
 using MAT.Application.StationCopy;
 

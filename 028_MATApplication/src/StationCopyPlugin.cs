@@ -89,20 +89,8 @@ namespace MAT.Application
         private int CurrentExeRowNum;
         private bool CopyOK;
 
-        private enum Page { TOP, COPY_SELECT, COPY_EDIT, COPY_EXE, MOVE_EXE, SWAP_EXE }
-
-        // 動作モード（オブジェクトベース）
-        private enum Action { COPY, MOVE, SWAP }
-
         // 通信処理のCm番号種別
         public enum ReqCM0 { NOTUSE = 0, CM90 = 0x0090, CM12 = 0x0012, CM13 = 0x0013, CME6 = 0x00e6, CM73 = 0x0073 }
-
-        public enum ExeMode { None, KeyCopy, StationCopy, Move, Swap }
-
-        private enum TermKind { UNKNOWN, SINGLE_LINE, DIGITAL_MULTI, IS, IP, PS_WLAN_STD_SIP, ISDN }
-
-        // 通信用デリゲート
-        private delegate void ReqestCallback(int result, MAT.Cygnus.REQUESTDATA requestInfo, MAT.Cygnus.RETUCODE responseInfo, byte[] responseData);
 
         // 通信用デリゲート
         private ReqestCallback EvCallback = null;
@@ -111,7 +99,6 @@ namespace MAT.Application
 
         #region コントロール
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.TabControl tabWiz;
         private System.Windows.Forms.TabPage tabPage1;

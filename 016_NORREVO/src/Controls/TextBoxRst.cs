@@ -26,4 +26,14 @@ namespace NORREVO.Controls
     {
         public const int Number = TextBoxRst.RestrictionPatterns.SPStationNO;
     }
+
+    /// <summary>入力制限の基本パターン (TextBoxRst.RestrictionPattern の値)</summary>
+    public static class TextBoxFunctions
+    {
+        public static class BASIC_RESTRICTION_PATTERN
+        {
+            /// <summary>局番 (数字, *, #)</summary>
+            public const int RESERVED2 = TextBoxRst.RestrictionPatterns.SPStationNO;
+        }
+    }
 }

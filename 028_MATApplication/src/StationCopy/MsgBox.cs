@@ -43,5 +43,24 @@ namespace MAT.Application.StationCopy
 			}
 			return MessageBox.Show(owner, text, strName, bleanup.Btn, bleanup.Icon, bleanup.DefBtn);
 		}
+
+		/// <summary>
+		/// ボタンの種類でメッセージ表示 (YesNo は「はい」デフォルト、他は「ＯＫ」)
+		/// </summary>
+		public static DialogResult Disp(IWin32Window owner, string text, MessageBoxButtons buttons)
+		{
+			return Disp(owner, text, buttons == MessageBoxButtons.YesNo ? 2 : 1);
+		}
+	}
+
+	/// <summary>
+	/// MsgBox.Disp のスタイル番号
+	/// </summary>
+	public static class MsgBoxIcon
+	{
+		/// <summary>「ＯＫ」の警告</summary>
+		public const int Warning = 1;
+		/// <summary>「ＯＫ」のエラー</summary>
+		public const int Error = 5;
 	}
 }

@@ -293,6 +293,41 @@ namespace MAT.Cygnus
 		public const int RTV = (int)Cygnusdm.dmREAD;
 		public const int CHG = (int)Cygnusdm.dmWRITE;
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード (書込み・削除) (028)</summary>
+	public static class REQUEST
+	{
+		public const int Ver2 = (int)Cygnusdm.dmWRITE;
+		public const int Ver3 = (int)Cygnusdm.dmDEL;
+	}
+	/// <summary>LISTREQUEST.ErrCode の値 (028)</summary>
+	public static class ErrRes
+	{
+		public const int NORMAL = (int)ErrCD.pmOK;
+		/// <summary>回線を使えなかった (ユーザーが待ちをキャンセルした)</summary>
+		public const int CH_BUSY = (int)ErrCD.pmUSERCANCEL;
+	}
+	/// <summary>PBX部への要求メッセージ (028): Del は保留中の要求の取消 In={PAM.LAPI, 要求ID}</summary>
+	public enum API
+	{
+		Del = MAT.Events.PBX.INVOKE,
+	}
+	/// <summary>内線データのコマンド (CMD) (028)</summary>
+	public static class CYGNUSCMD
+	{
+		public const string Hex_F55 = "F55";
+		public const string Hex_F5B = "F5B";
+		public const string Dump_050 = "050";
+		public const string Dump_1200 = "1200";
+		public const string Hex_WriteReq1000 = "1000";
+		public const string Hex_16 = "16";
+		public const string Hex_17 = "17";
+		public const string Hex_18 = "18";
+		public const string Hex_1229 = "1229";
+		public const string Hex_1290 = "1290";
+		public const string Hex_1292 = "1292";
+		public const string Hex_1293 = "1293";
+		public const string Hex_1296 = "1296";
+	}
 	/// <summary>
 	/// MATシステムメッセージ
 	/// MATシステム制御用のメッセージです。
@@ -452,17 +487,23 @@ namespace MAT.Cygnus
 		// 026
 		SERVICE_NOMAL = CONNECT + 0x14B,
 		SHDR_MPRO = CONNECT + 0x14C,
-		// 028
-		CLEAR = CONNECT + 0x14D,
-		GET_MULTI = CONNECT + 0x14E,
-		GetONLY = CONNECT + 0x14F,
-		LAPI = CONNECT + 0x150,
-		MATLINK_PC_REQUEST = CONNECT + 0x151,
-		MESSAGE = CONNECT + 0x152,
-		NOEXIST = CONNECT + 0x153,
-		NORMAL = CONNECT + 0x154,
-		SET2 = CONNECT + 0x155,
-		WARN = CONNECT + 0x156,
+		// 028: the row modes, the post (message, code), the list's ErrCode and a row's MSGCode
+		/// <summary>LISTREQUEST row mode: delete</summary>
+		CLEAR = Cygnusdm.dmDEL,
+		GET_MULTI = CONNECT,
+		/// <summary>LISTREQUEST row mode: read</summary>
+		GetONLY = Cygnusdm.dmREAD,
+		LAPI = CANCELREQUEST,
+		MATLINK_PC_REQUEST = (int)MAT.Events.PBX.INVOKE,
+		/// <summary>MSGCode of a row read with data</summary>
+		MESSAGE = -1,
+		/// <summary>MSGCode of a row the PBX has no data for (NONE)</summary>
+		NOEXIST = ErrCD.pbxNONE,
+		NORMAL = ErrCD.pmOK,
+		/// <summary>LISTREQUEST row mode: write</summary>
+		SET2 = Cygnusdm.dmWRITE,
+		/// <summary>ErrCode of a list the user cancelled</summary>
+		WARN = ErrCD.pmUSERCANCEL,
 		// 029
 		ACTION = (int)MAT.Events.PBX.INVOKE,
 		CYGNUS_CANCEL = CANCELREQUEST,
@@ -840,7 +881,8 @@ namespace MAT.Events
 		// 025
 		PCPRO_REQUEST_SLV = BASE + 0x30,
 		// 028
-		MATEventManager_ProcessEnable = BASE + 0x31,
+		/// <summary>ツールチップの表示切替 In={bool}</summary>
+		MATEventManager_ProcessEnable = DISP_TOOLTIP,
 		MATEventManager_ProcessKeying = BASE + 0x32,
 		// 031
 		PINVISIBLE = HIDING,
