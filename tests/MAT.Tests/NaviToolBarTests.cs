@@ -109,8 +109,14 @@ namespace MAT.Tests
 			{
 				Enter(Find<TreeView>(host, "tvwSysDatCmd"), "Station class");
 				Assert.NotNull(OpenPlugin(host, "SystemDataPlugin"));
-				Enter(Find<TreeView>(host, "tvwWizard"), "Route name");
-				Assert.NotNull(OpenPlugin(host, "WizardPlugin"));
+				TreeView wizard = Find<TreeView>(host, "tvwWizard");
+				Enter(wizard, "Route kind and digits");
+				Form page = OpenPlugin(host, "WizardPlugin");
+				Assert.NotNull(page);
+				// The wizard's Next steps the navi's selection to the next page.
+				((Button)Host.Control(page, "btnRight")).PerformClick();
+				Host.Pump(300);
+				Assert.Equal("Route name", wizard.SelectedNode.Text);
 				Assert.Empty(host.Messages);
 			}
 		}
