@@ -207,8 +207,12 @@ namespace MAT.Tests
 
                 // An external server: a bad address is refused and the dialog stays open.
                 int refused = -1;
+                string[] builtIn = null;
                 dialog = f =>
                 {
+                    // The built-in server's users, the unit's one chosen.
+                    DataGridViewRow user = ((DataGridView)Host.Control(f, "dtGrdViFtp")).Rows[0];
+                    builtIn = new[] { "check", "user", "ipAdr", "port", "folder" }.Select(c => user.Cells[c].Value.ToString()).ToArray();
                     ((CheckBox)Host.Control(f, "cbxFtpInfoUseInnerFTP")).Checked = false;
                     Host.Control(f, "txtIPadd").Text = "192.168.1.300";
                     Host.Control(f, "txtPort").Text = "2121";
@@ -221,6 +225,7 @@ namespace MAT.Tests
                     ((Button)Host.Control(f, "btnFtpInfoOk")).PerformClick();
                 };
                 OpenCell(form, 0, "ftpInfoDataGridViewTextBoxColumn");
+                Assert.Equal(new[] { "True", "anonymous", "127.0.0.1", "16100", "ftproot" }, builtIn);
                 Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), host.Messages[refused - 1]);
                 Assert.Equal("127.0.0.2", Cell(form, 0, "ftpInfoDataGridViewTextBoxColumn"));
 
