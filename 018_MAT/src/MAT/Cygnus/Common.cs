@@ -287,11 +287,11 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
-	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	/// <summary>LISTREQUEST.AddtoList のモード: 読出し、データなしの変更 (PBXの消去)</summary>
 	public static class REQ
 	{
 		public const int RTV = (int)Cygnusdm.dmREAD;
-		public const int CHG = (int)Cygnusdm.dmWRITE;
+		public const int CHG = (int)Cygnusdm.dmDEL;
 	}
 	/// <summary>
 	/// MATシステムメッセージ
