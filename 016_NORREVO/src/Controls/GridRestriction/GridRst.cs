@@ -22,7 +22,7 @@ namespace NORREVO.Controls.GridRestriction
         public bool StandardKey { get; set; }
 
         /// <summary>編集中のセルに入力できる文字</summary>
-        private InputRestrictionPattern CellPattern
+        protected virtual InputRestrictionPattern CellPattern
         {
             get
             {

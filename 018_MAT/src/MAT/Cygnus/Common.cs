@@ -264,6 +264,8 @@ namespace MAT.Cygnus
 		ALL = 0,
 		ATSTN = 1,
 		ATTRK = 2,
+		// 027: the plugin's name is released (its lists of both kinds)
+		RELEASE_PLUGIN_NAME = ALL,
 	}
 	/// <summary>ユーザリクエスト情報複写部のリクエスト種別定義</summary>
 	public enum PIMREQUESTTYPE

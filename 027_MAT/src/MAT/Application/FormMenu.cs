@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MAT.Logic.Controller;
 
 namespace MAT.Application {
     public partial class FormMenu : Form, IFormDisplay {

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using NORREVO;
-using PCPRO.UI;
 using NORREVO.Common;
 using NORREVO.Common.Controls;
 using NORREVO.Controls.DataGridView;
-using PCPRO.Collections;
-using PCPRO.IO;
 using MAT.Cygnus;
 
 namespace MAT.Application
@@ -1768,7 +1765,7 @@ namespace MAT.Application
             this.colMiddleBlockCnt.MaxInputLength = 2;
             this.colMiddleBlockCnt.Name = "colMiddleBlockCnt";
             this.colMiddleBlockCnt.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.colMiddleBlockCnt.RestrictionPattern = NORREVO.UI.InputRestrictionPattern.NUMBER;
+            this.colMiddleBlockCnt.RestrictionPattern = NORREVO.Controls.InputRestrictionPattern.NonNegativeInteger;
             // 
             // colAssign
             // 
@@ -1815,7 +1812,7 @@ namespace MAT.Application
             this.dataGridViewTextBoxColumnEx1.MaxInputLength = 2;
             this.dataGridViewTextBoxColumnEx1.Name = "dataGridViewTextBoxColumnEx1";
             this.dataGridViewTextBoxColumnEx1.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.dataGridViewTextBoxColumnEx1.RestrictionPattern = NORREVO.UI.InputRestrictionPattern.NUMBER;
+            this.dataGridViewTextBoxColumnEx1.RestrictionPattern = NORREVO.Controls.InputRestrictionPattern.NonNegativeInteger;
             // 
             // dataGridViewTextBoxColumn3
             // 

@@ -2,13 +2,7 @@ using System;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 
-using MAT.Control;
-using MAT.Common;
-using MAT.Config;
-using MAT.MATCL;
-using MAT.Language;
 
-using PCProCommon;
 
 namespace MAT.Application
 {

@@ -1,5 +1,5 @@
-using RENVINIX.Cygnus;
-namespace RENVINIX.Application
+using MAT.Cygnus;
+namespace MAT.Application
 {
     partial class FormBigBlockSetting
     {

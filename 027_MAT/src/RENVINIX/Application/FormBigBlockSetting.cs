@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RENVINIX.Cygnus;
+using MAT.Cygnus;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// 表示ブロック設定画面クラス.

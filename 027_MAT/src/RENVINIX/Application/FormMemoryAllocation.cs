@@ -9,7 +9,7 @@ using NORREVO.Common.Controls;
 using Message = NORREVO.Common.Message;
 using Help = NORREVO.Common.Help;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     #region FormMemoryAllocation
     /// <summary>
@@ -406,6 +406,13 @@ namespace RENVINIX.Application
             // tlpMemoryArea
             // 
             resources.ApplyResources(this.tlpMemoryArea, "tlpMemoryArea");
+            // Mono cannot apply the LayoutSettings resource, so the styles are set here: the header
+            // column and row fixed, the 10 x 10 middle blocks sharing the rest.
+            for (int i = 0; i < 11; i++)
+            {
+                this.tlpMemoryArea.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(i == 0 ? System.Windows.Forms.SizeType.Absolute : System.Windows.Forms.SizeType.Percent, i == 0 ? 40F : 10F));
+                this.tlpMemoryArea.RowStyles.Add(new System.Windows.Forms.RowStyle(i == 0 ? System.Windows.Forms.SizeType.Absolute : System.Windows.Forms.SizeType.Percent, i == 0 ? 20F : 10F));
+            }
             this.tlpMemoryArea.Controls.Add(this.lblRowHeder01, 0, 1);
             this.tlpMemoryArea.Controls.Add(this.lblColHeder10, 10, 0);
             this.tlpMemoryArea.Controls.Add(this.lblColHeder09, 9, 0);
@@ -1588,10 +1595,10 @@ namespace RENVINIX.Application
         /// 全短縮属性伝送読込コールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ReadAllStationCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ReadAllStationCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.LISTREQUEST res = (RENVINIX.Cygnus.LISTREQUEST)resReq;
+            MAT.Cygnus.LISTREQUEST res = (MAT.Cygnus.LISTREQUEST)resReq;
             // 0x1000 means success, 0x1002 cancel, and 0x1001 or any other code an error. Only
             // success continues the read chain. Otherwise the controls are unlocked and the chain
             // stops with readed unchanged.
@@ -1656,10 +1663,10 @@ namespace RENVINIX.Application
         /// 登録データ読み込みコールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ReadStationSlvCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ReadStationSlvCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.SLVREQUEST res = (RENVINIX.Cygnus.SLVREQUEST)resReq;
+            MAT.Cygnus.SLVREQUEST res = (MAT.Cygnus.SLVREQUEST)resReq;
             // The codes are handled the same way as in ReadAllStationCallBack.
             switch (res.ErrCode)
             {
@@ -1706,10 +1713,10 @@ namespace RENVINIX.Application
         /// ワンタッチ登録データ読み込みコールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ReadOneTouchSlvCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ReadOneTouchSlvCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.SLVREQUEST res = (RENVINIX.Cygnus.SLVREQUEST)resReq;
+            MAT.Cygnus.SLVREQUEST res = (MAT.Cygnus.SLVREQUEST)resReq;
             // The codes are handled the same way as in ReadAllStationCallBack.
             switch (res.ErrCode)
             {
@@ -1756,10 +1763,10 @@ namespace RENVINIX.Application
         /// 大ブロック種別読み込みコールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ReadBigBlockKindCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ReadBigBlockKindCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.LISTREQUEST res = (RENVINIX.Cygnus.LISTREQUEST)resReq;
+            MAT.Cygnus.LISTREQUEST res = (MAT.Cygnus.LISTREQUEST)resReq;
             // The codes are handled the same way as in ReadAllStationCallBack.
             switch (res.ErrCode)
             {
@@ -1882,7 +1889,7 @@ namespace RENVINIX.Application
             // middle block and the entry digit: "10" + "34" + "7" gives "10347". For each address,
             // 740, 742 and 743 are sent as kind 3 with no value.
             parent.LockControls(true, this);
-            RENVINIX.Cygnus.LISTREQUEST sndReq = new RENVINIX.Cygnus.LISTREQUEST();
+            MAT.Cygnus.LISTREQUEST sndReq = new MAT.Cygnus.LISTREQUEST();
             for (int i = 0; i < 10; i++)
             {
                 string station = bigBlock + middleBlock + i.ToString();
@@ -1905,7 +1912,7 @@ namespace RENVINIX.Application
             // to 99, so a range crosses rows without row and column arithmetic: "38" with 3 blocks
             // clears 38, 39 and 40.
             parent.LockControls(true, this);
-            RENVINIX.Cygnus.LISTREQUEST sndReq = new RENVINIX.Cygnus.LISTREQUEST();
+            MAT.Cygnus.LISTREQUEST sndReq = new MAT.Cygnus.LISTREQUEST();
             int cnt = int.Parse(blockCnt);
             for (int i = 0; i < cnt; i++)
             {
@@ -1925,10 +1932,10 @@ namespace RENVINIX.Application
         /// メモリエリアデータ消去コールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ClearMiddleBlockDataCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ClearMiddleBlockDataCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.LISTREQUEST res = (RENVINIX.Cygnus.LISTREQUEST)resReq;
+            MAT.Cygnus.LISTREQUEST res = (MAT.Cygnus.LISTREQUEST)resReq;
             // Only rows with MSGCode 0 update the cache, and 743 also clears Simplified and
             // Traditional. status keeps the last non-zero code seen.
             for (int i = 0; i < res.Count; i++)
@@ -1999,7 +2006,7 @@ namespace RENVINIX.Application
             // (kind 0) and 94 otherwise. The station number is converted for sending, and the
             // callback converts it back with ChangeStationString(..., false) to find the station.
             parent.LockControls(true, this);
-            RENVINIX.Cygnus.LISTREQUEST sndReq = new RENVINIX.Cygnus.LISTREQUEST();
+            MAT.Cygnus.LISTREQUEST sndReq = new MAT.Cygnus.LISTREQUEST();
             List<string> list
                 = parent.memoryBlockManager.GetMiddleBlockStationList(bigBlock, middleBlock);
             string addCmd;
@@ -2023,10 +2030,10 @@ namespace RENVINIX.Application
         /// メモリエリア登録解除コールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void ReleaseMemoryAreaCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void ReleaseMemoryAreaCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.LISTREQUEST res = (RENVINIX.Cygnus.LISTREQUEST)resReq;
+            MAT.Cygnus.LISTREQUEST res = (MAT.Cygnus.LISTREQUEST)resReq;
 
             // These hold the block of the last station released successfully, for the optional
             // data clear below.
@@ -2213,7 +2220,7 @@ namespace RENVINIX.Application
             }
 
             parent.LockControls(true, this);
-            RENVINIX.Cygnus.LISTREQUEST sndReq = new RENVINIX.Cygnus.LISTREQUEST();
+            MAT.Cygnus.LISTREQUEST sndReq = new MAT.Cygnus.LISTREQUEST();
 
             //登録データのブロック割当変更
             string setCmd;
@@ -2338,10 +2345,10 @@ namespace RENVINIX.Application
         /// メモリエリア移動コールバック
         /// </summary>
         /// <param name="resReq">応答電文</param>
-        private void MoveMemoryAreaCallBack(RENVINIX.Cygnus.IReqIdenti resReq)
+        private void MoveMemoryAreaCallBack(MAT.Cygnus.IReqIdenti resReq)
         {
             int status = 0;
-            RENVINIX.Cygnus.LISTREQUEST res = (RENVINIX.Cygnus.LISTREQUEST)resReq;
+            MAT.Cygnus.LISTREQUEST res = (MAT.Cygnus.LISTREQUEST)resReq;
             // Only rows with MSGCode 0 change the local cache. status keeps the last non-zero code
             // seen: 2 for cancel, 1 for anything else.
             for (int i = 0; i < res.Count; i++)
