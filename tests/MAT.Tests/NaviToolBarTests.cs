@@ -74,6 +74,11 @@ namespace MAT.Tests
 			return Find<ListView>(host, "lvSysDatSearchResult").Items.Cast<ListViewItem>().Select(i => i.Text.Trim()).ToArray();
 		}
 
+		private static string CommandLine(System.Diagnostics.Process process)
+		{
+			try { return File.ReadAllText("/proc/" + process.Id + "/cmdline"); } catch { return ""; }
+		}
+
 		private static Form OpenPlugin(Host host, string typeName)
 		{
 			return host.Main.MdiChildren.SingleOrDefault(f => f.GetType().Name == typeName);
@@ -191,6 +196,16 @@ namespace MAT.Tests
 				Click(host, "tsbconnectionaccounts");
 				Click(host, "tsbconnectionsettings");
 				Assert.Equal("frmConnect frmConfig frmConnectSettings ", dialogs);
+
+				Click(host, "tsbhelp");
+				System.Diagnostics.Process viewer = null;
+				for (int i = 0; i < 30 && viewer == null; i++, Host.Pump(100))
+				{
+					viewer = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains(Host.AppDir + "\\DisplayHelp.exe"));
+				}
+				Assert.NotNull(viewer);
+				Assert.Contains("USERGUID.PDF\0h_cmn_cover\0", CommandLine(viewer));
+				viewer.Kill();
 			}
 			File.Delete(LayoutFile);
 		}
