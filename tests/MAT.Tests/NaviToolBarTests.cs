@@ -74,6 +74,11 @@ namespace MAT.Tests
 			return Find<ListView>(host, "lvSysDatSearchResult").Items.Cast<ListViewItem>().Select(i => i.Text.Trim()).ToArray();
 		}
 
+		private static string CommandLine(System.Diagnostics.Process process)
+		{
+			try { return File.ReadAllText("/proc/" + process.Id + "/cmdline"); } catch { return ""; }
+		}
+
 		private static Form OpenPlugin(Host host, string typeName)
 		{
 			return host.Main.MdiChildren.SingleOrDefault(f => f.GetType().Name == typeName);
@@ -109,8 +114,14 @@ namespace MAT.Tests
 			{
 				Enter(Find<TreeView>(host, "tvwSysDatCmd"), "Station class");
 				Assert.NotNull(OpenPlugin(host, "SystemDataPlugin"));
-				Enter(Find<TreeView>(host, "tvwWizard"), "Route name");
-				Assert.NotNull(OpenPlugin(host, "WizardPlugin"));
+				TreeView wizard = Find<TreeView>(host, "tvwWizard");
+				Enter(wizard, "Route kind and digits");
+				Form page = OpenPlugin(host, "WizardPlugin");
+				Assert.NotNull(page);
+				// The wizard's Next steps the navi's selection to the next page.
+				((Button)Host.Control(page, "btnRight")).PerformClick();
+				Host.Pump(300);
+				Assert.Equal("Route name", wizard.SelectedNode.Text);
 				Assert.Empty(host.Messages);
 			}
 		}
@@ -185,6 +196,16 @@ namespace MAT.Tests
 				Click(host, "tsbconnectionaccounts");
 				Click(host, "tsbconnectionsettings");
 				Assert.Equal("frmConnect frmConfig frmConnectSettings ", dialogs);
+
+				Click(host, "tsbhelp");
+				System.Diagnostics.Process viewer = null;
+				for (int i = 0; i < 30 && viewer == null; i++, Host.Pump(100))
+				{
+					viewer = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains(Host.AppDir + "\\DisplayHelp.exe"));
+				}
+				Assert.NotNull(viewer);
+				Assert.Contains("USERGUID.PDF\0h_cmn_cover\0", CommandLine(viewer));
+				viewer.Kill();
 			}
 			File.Delete(LayoutFile);
 		}
