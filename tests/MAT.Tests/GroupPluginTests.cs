@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,15 +54,30 @@ namespace MAT.Tests
             }
         }
 
+        /// <summary>The help viewer processes started with this position in the help file.</summary>
+        private static string[] HelpViewers(string position)
+        {
+            return Directory.GetDirectories("/proc").Where(d =>
+            {
+                try { string c = File.ReadAllText(d + "/cmdline"); return c.Contains("DisplayHelp.exe") && c.Contains(position); } catch { return false; }
+            }).Select(Path.GetFileName).ToArray();
+        }
+
         [Theory]
-        [InlineData("CallPickup.dll")]
-        [InlineData("StationHunting.dll")]
-        [InlineData("Ucd.dll")]
-        public void Clear_AsksThenEmptiesTheGrid_CloseWithChangesAsks(string dll)
+        [InlineData("CallPickup.dll", "h_stn_callpickup")]
+        [InlineData("StationHunting.dll", "h_stn_stationhunting")]
+        [InlineData("Ucd.dll", "h_stn_ucd")]
+        public void Clear_AsksThenEmptiesTheGrid_CloseWithChangesAsks_F1ShowsHelp(string dll, string helpPosition)
         {
             using (Host host = Start())
             {
                 Form plugin = Open(host, dll);
+                plugin.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, new object[] { new KeyEventArgs(Keys.F1) });
+                string[] viewers = null;
+                for (int i = 0; i < 50 && (viewers = HelpViewers(helpPosition)).Length == 0; i++) Host.Pump(100);
+                foreach (string pid in viewers) Process.GetProcessById(int.Parse(pid)).Kill();
+                Assert.Single(viewers);
+
                 Click(plugin, "btnTopNew");
                 DataGridView grid = Get<DataGridView>(plugin, "dgvNew");
                 Enter(grid, "2001", "2002");
