@@ -137,8 +137,8 @@ namespace MAT.Application
                     return 1;
                 }
 
-                // Buttons are locked for the load, and finally unlocks them, so even a failed load
-                // leaves navigation usable.
+                // Buttons are locked for the load, and finally unlocks them for the page shown, so
+                // even a failed load leaves navigation usable.
                 BtnState_Dsplay(Page, btn_OFF);
                 // The file and page are recorded before the page is looked up, so a missing page
                 // still becomes current.
@@ -160,7 +160,7 @@ namespace MAT.Application
             }
             finally
             {
-                BtnState_Dsplay(Page, btn_ON);
+                BtnState_Dsplay(actPage, btn_ON);
                 ResumeLayout();
             }
             if (ret == -1) { Wizardlng.DispMessage(this, 2, "E012", ""); }
@@ -194,7 +194,7 @@ namespace MAT.Application
             }
             finally
             {
-                BtnState_Dsplay(Page, btn_ON);
+                BtnState_Dsplay(actPage, btn_ON);
                 ResumeLayout();
             }
             if (ret == -1) { Wizardlng.DispMessage(this, 2, "E012", ""); } 
@@ -234,6 +234,7 @@ namespace MAT.Application
         private void btn_Click(object sender, EventArgs e)
         {
             Button tmp = (Button)sender;
+            int page = actPage;
             switch (tmp.Name)
             {
                 case "btnLeft":
@@ -241,14 +242,14 @@ namespace MAT.Application
                     { break; }
                     btn_Making_screen(actPage - 1);
                     // This tells the submenu plugin the direction: "-1" for back and "1" for
-                    // forward.
-                    LoadWizardPage("-1");
+                    // forward, only when the page did change (kept unsaved changes stay).
+                    if (actPage != page) LoadWizardPage("-1");
                     break;
                 case "btnRight":
                     if (actPage == cXML.Count)
                     { break; }
                     btn_Making_screen(actPage + 1);
-                    LoadWizardPage("1");
+                    if (actPage != page) LoadWizardPage("1");
                     break;
             }
 
