@@ -482,11 +482,11 @@ namespace MAT.Cygnus
 		EXECUTE = (int)MAT.Events.PBX.INVOKE,
 		INTERNEL_SEND = CONNECT + 0x148,
 		LIST = CONNECT + 0x149,
-		// 025
-		SLV = CONNECT + 0x14A,
-		// 026
-		SERVICE_NOMAL = CONNECT + 0x14B,
-		SHDR_MPRO = CONNECT + 0x14C,
+		// 025 (the SLVREQUEST post: 013 keys its callback by RequestID for CONNECT only)
+		SLV = CONNECT,
+		// 026 (LISTREQUEST and SLVREQUEST posts, as 025)
+		SERVICE_NOMAL = CONNECT,
+		SHDR_MPRO = CONNECT,
 		// 028: the row modes, the post (message, code), the list's ErrCode and a row's MSGCode
 		/// <summary>LISTREQUEST row mode: delete</summary>
 		CLEAR = Cygnusdm.dmDEL,

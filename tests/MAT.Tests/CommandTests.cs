@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MAT.Application;
+using Xunit;
+
+namespace MAT.Tests
+{
+	/// <summary>Issue 12, job 1: the command console (Command.dll).</summary>
+	[Collection("Host")]
+	public class CommandTests
+	{
+		static void Key(CommandPlugin plugin, Keys key)
+		{
+			typeof(CommandPlugin).GetMethod("TXTConsole_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(plugin, new object[] { null, new KeyEventArgs(key) });
+		}
+
+		static string Label(CommandPlugin plugin, int f)
+		{
+			return PbxLine.Field<Label>(plugin, "LabelF" + f).Text;
+		}
+
+		[Fact]
+		public void Advanced_ModeChangesKeyLabels_SavedAndReloaded()
+		{
+			string conf = Path.Combine(Host.AppDir, "userdb", "Command.conf");
+			File.Delete(conf);
+			string legend = null;
+			using (Host host = new Host(PbxLine.Dialogs(f =>
+			{
+				// The Advanced dialog: CLASSIC, then OK.
+				PbxLine.Field<ComboBox>(f, "cboMode").SelectedIndex = 0;
+				legend = PbxLine.Field<Label>(f, "lblKeys").Text;
+				PbxLine.Field<Button>(f, "btnOK").PerformClick();
+			})))
+			{
+				CommandPlugin plugin = PbxLine.Open<CommandPlugin>(host, "Command.dll");
+				Assert.Equal("F2\r[EXE]", Label(plugin, 2));
+				Assert.Equal("STANDARD", PbxLine.Field<ToolStripLabel>(plugin, "toolStripLabel1").Text);
+				PbxLine.Click(plugin, "btnAdvanced");
+				Assert.Equal("F2\r.", Label(plugin, 2));
+				Assert.Equal("F5\rSPACE", Label(plugin, 5));
+				Assert.Equal("F9\r[SYY]", Label(plugin, 9));
+				Assert.Equal("", Label(plugin, 7));
+				Assert.Equal("CLASSIC", PbxLine.Field<ToolStripLabel>(plugin, "toolStripLabel1").Text);
+				Assert.Contains("F9\t[SYY] Next YY", legend);
+				Assert.Contains("<commandmode>CLASSIC</commandmode>", File.ReadAllText(conf));
+			}
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				CommandPlugin plugin = PbxLine.Open<CommandPlugin>(host, "Command.dll");
+				Assert.Equal("F2\r.", Label(plugin, 2));
+				Assert.Equal("CLASSIC", plugin.ConfigData.commandmode);
+			}
+			File.Delete(conf);
+		}
+
+		[Fact]
+		public void Keys_RefusedWithoutConnection()
+		{
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				CommandPlugin plugin = PbxLine.Open<CommandPlugin>(host, "Command.dll");
+				Key(plugin, Keys.Escape);
+				Host.Pump(300);
+				Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E031") }, host.Messages);
+				Assert.Equal("", PbxLine.Field<TextBox>(plugin, "tbxConsole").Text);
+			}
+		}
+
+		// The parser's fields: ST starts, DE moves CMD > FD : SD, BS goes back a field when the
+		// field is empty, CE clears it, CCC puts the delete value; the filter keeps PBX characters.
+		[Fact]
+		public void Parser_FieldsAndFilter()
+		{
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				CommandPlugin plugin = PbxLine.Open<CommandPlugin>(host, "Command.dll");
+				Type type = typeof(CommandPlugin).Assembly.GetType("Command.CommandParser");
+				object parser = Activator.CreateInstance(type, plugin);
+				Func<string, string> parse = k => (string)type.GetMethod("ParseCommand").Invoke(parser, new object[] { k });
+				string ST = "CTL0001", DE = "CTL0002", CE = "CTL0008", CCC = "CTL0100", BS = "CTL0400", FILTER = "CTL1000";
+
+				Assert.Equal("\r\nST\r\n", parse(ST));
+				Assert.Equal("160", parse("160"));
+				Assert.Equal(" > ", parse(DE));
+				Assert.Equal("12", parse("12"));
+				Assert.Equal(" : ", parse(DE));
+				Assert.Equal("\r\n160 > 12", parse(BS));
+				Assert.Equal("\r\n160 > 1", parse(BS));
+				Assert.Equal("\r\n160 > ", parse(CE));
+				Assert.Equal("\r\n160 > : CCC", parse(CCC).Replace(" >  :", " > :"));
+				Assert.Equal("", parse(FILTER));
+				Assert.True(PbxLine.Field<ToolStripLabel>(plugin, "toolStripLabel2").Enabled);
+				Assert.Equal("\r\nST\r\n", parse(ST));
+				Assert.Equal("AB1", parse("a-b.1"));
+				Assert.Equal("[CLR]", parse("CTL0800"));
+			}
+		}
+	}
+}
