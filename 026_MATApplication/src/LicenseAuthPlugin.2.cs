@@ -433,7 +433,7 @@ namespace MAT.Application
 					this.Lic_date_set(data2,"SYSTEM");
 
 					//保存ファイル名
-					this.lic_once_data.System_ldt_file_name = this.CurrentDIR + "\\temp\\"
+					this.lic_once_data.System_ldt_file_name = this.CurrentDIR + "\\Temp\\"
 						+ System.IO.Path.GetRandomFileName();
 
 					//作成・書込
@@ -452,7 +452,7 @@ namespace MAT.Application
 						this.Lic_date_set(data3,"CAPACITY");
 
 						//保存ファイル名
-						this.lic_once_data.Capacity_ldt_file_name = this.CurrentDIR + "\\temp\\"
+						this.lic_once_data.Capacity_ldt_file_name = this.CurrentDIR + "\\Temp\\"
 							+ System.IO.Path.GetRandomFileName();
 
 						//作成・書込

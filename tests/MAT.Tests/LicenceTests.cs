@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using MAT.Application;
+using Xunit;
+
+namespace MAT.Tests
+{
+	/// <summary>Issue 12, job 4: licence authorisation (SoftwareAuth.dll), its file checks.</summary>
+	[Collection("Host")]
+	public class LicenceTests
+	{
+		static void Put(byte[] b, int at, string text)
+		{
+			Encoding.UTF8.GetBytes(text).CopyTo(b, at);
+		}
+
+		/// <summary>
+		/// A licence data block (.ldt, 539 bytes): time at 0, order number at 12, comment at 44,
+		/// data name at 132, software key pieces in 194-233 (the last two bytes of the name field), and the check byte at 128 + 408. Its
+		/// byte sum equals the check byte when the other bytes add up to 0 (mod 256).
+		/// </summary>
+		public static byte[] Ldt(string name)
+		{
+			byte[] b = new byte[539];
+			Put(b, 0, "202403151230");
+			Put(b, 12, "ORDER-1".PadRight(32));
+			Put(b, 44, "COMMENT".PadRight(64));
+			Put(b, 132, name.PadRight(62));
+			Put(b, 194, "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcd");
+			b[536] = 0x5A;
+			int sum = 0;
+			for (int i = 0; i < b.Length; i++) if (i != 536) sum += b[i];
+			b[537] = (byte)(256 - sum % 256);
+			return b;
+		}
+
+		static string Write(string name, byte[] data)
+		{
+			string file = Path.Combine(Path.GetTempPath(), name);
+			File.WriteAllBytes(file, data);
+			return file;
+		}
+
+		static string Text(string key)
+		{
+			return PbxLine.Text(typeof(LicenseAuthPlugin), key);
+		}
+
+		[Fact]
+		public void Lic_FileChecks_ContentShown_TempCopiesDeleted()
+		{
+			byte[] lic = new byte[1131];
+			Put(lic, 0, "0123456789AB".PadRight(28));
+			Put(lic, 36, "ABCD1234EFGH5678");
+			Ldt("SYSTEM").CopyTo(lic, 52);
+			Ldt("CAPACITY").CopyTo(lic, 591);
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				LicenseAuthPlugin auth = PbxLine.Open<LicenseAuthPlugin>(host, "SoftwareAuth.dll");
+				PbxLine.Click(auth, "Button_TypeSelect_Next");
+				TextBox file = PbxLine.Field<TextBox>(auth, "textBox_lic_file");
+				foreach (string name in new[] { "", "/no/such.lic", Write("a.txt", lic), Write("short.lic", new byte[1130]) })
+				{
+					file.Text = name;
+					PbxLine.Click(auth, "Button_lic_select_Next");
+				}
+				Assert.Equal(new[] { Text("ES001"), Text("ES003"), Text("ES002"), Text("ES002") }, host.Messages);
+
+				host.Messages.Clear();
+				file.Text = Write("site.lic", lic);
+				PbxLine.Click(auth, "Button_lic_select_Next");
+				Assert.Empty(host.Messages);
+				Assert.Equal("lic_confirm", PbxLine.Field<string>(auth, "now_dsp"));
+				Assert.Equal("0123456789AB", PbxLine.Field<TextBox>(auth, "tB_Hard").Text);
+				Assert.Equal("ABCD-1234-EFGH-5678", PbxLine.Field<TextBox>(auth, "tB_Activ").Text);
+				Assert.StartsWith("SYSTEM ", PbxLine.Field<TextBox>(auth, "tB_sys_license").Text);
+				Assert.StartsWith("CAPACITY ", PbxLine.Field<TextBox>(auth, "tB_exten_license").Text);
+				Assert.Equal("2024/03/15 12:30", PbxLine.Field<TextBox>(auth, "tB_sys_time").Text);
+				lic_Once_Registration once = PbxLine.Field<lic_Once_Registration>(auth, "lic_once_data");
+				Assert.True(File.Exists(once.System_ldt_file_name) && File.Exists(once.Capacity_ldt_file_name));
+				Assert.Equal(Ldt("CAPACITY"), File.ReadAllBytes(once.Capacity_ldt_file_name));
+
+				// Registering needs the PBX; cancelling deletes the block copies.
+				PbxLine.Click(auth, "Button_lic_confirm_Register");
+				Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E031") }, host.Messages);
+				PbxLine.Click(auth, "Button_lic_confirm_Cancel");
+				Assert.False(File.Exists(once.System_ldt_file_name) || File.Exists(once.Capacity_ldt_file_name));
+				Assert.Equal("Type_select", PbxLine.Field<string>(auth, "now_dsp"));
+			}
+		}
+
+		[Fact]
+		public void Ldt_FileChecks_ChecksumFromTheFile()
+		{
+			byte[] good = Ldt("SYSTEM"), bad = (byte[])good.Clone();
+			bad[300]++;
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				LicenseAuthPlugin auth = PbxLine.Open<LicenseAuthPlugin>(host, "SoftwareAuth.dll");
+				PbxLine.Field<RadioButton>(auth, "rB_la").Checked = true;
+				PbxLine.Click(auth, "Button_TypeSelect_Next");
+				// Without a connection only choosing a file and the centre page are offered.
+				Assert.False(PbxLine.Field<RadioButton>(auth, "RadioButton_menu_Set").Enabled);
+				Assert.False(PbxLine.Field<Button>(auth, "Button_menu_next_del").Enabled);
+				PbxLine.Click(auth, "Button_Menu_next_select");
+				Assert.False(PbxLine.Field<CheckBox>(auth, "CheckBox_config_pbx").Checked);
+				TextBox file = PbxLine.Field<TextBox>(auth, "TextBox_select_file");
+				foreach (string name in new[] { "/no/such.ldt", Write("a.txt", good), Write("short.ldt", new byte[536]), Write("bad.ldt", bad) })
+				{
+					file.Text = name;
+					PbxLine.Click(auth, "Button_select_next");
+				}
+				Assert.Equal(new[] { Text("ES003"), NORREVO.Common.Message.GetMessage("E016"), Text("ES009"), Text("ES009") }, host.Messages);
+
+				host.Messages.Clear();
+				file.Text = Write("good.ldt", good);
+				PbxLine.Click(auth, "Button_select_next");
+				Assert.Empty(host.Messages);
+				Assert.Equal("Reg", PbxLine.Field<string>(auth, "now_dsp"));
+				Assert.StartsWith("SYSTEM ", PbxLine.Field<TextBox>(auth, "textBox_Data_Name").Text);
+				Assert.Equal("ORDER-1", PbxLine.Field<TextBox>(auth, "textBox_Order_Number").Text);
+				Assert.Equal("good.ldt", PbxLine.Field<TextBox>(auth, "textBox_file_name").Text);
+				Assert.NotEqual("", PbxLine.Field<TextBox>(auth, "textBox_Soft_Key_Code").Text);
+				Assert.True(PbxLine.Field<Label>(auth, "label_infor_off2").Visible);
+
+				PbxLine.Click(auth, "Button_reg_register");
+				Assert.Equal("Reg_Conf", PbxLine.Field<string>(auth, "now_dsp"));
+				PbxLine.Click(auth, "Button_reg_conf_complete");
+				Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E031") }, host.Messages);
+			}
+		}
+	}
+}
