@@ -264,6 +264,8 @@ namespace MAT.Cygnus
 		ALL = 0,
 		ATSTN = 1,
 		ATTRK = 2,
+		// 027: the plugin's name is released (its lists of both kinds)
+		RELEASE_PLUGIN_NAME = ALL,
 	}
 	/// <summary>ユーザリクエスト情報複写部のリクエスト種別定義</summary>
 	public enum PIMREQUESTTYPE
@@ -287,11 +289,11 @@ namespace MAT.Cygnus
 		dmTRACE = 32,				// Trace Message
 		dmLicence = 48,				// ライセンスメッセージ
 	}
-	/// <summary>LISTREQUEST.AddtoList のモード (読出し・変更)</summary>
+	/// <summary>LISTREQUEST.AddtoList のモード: 読出し、データなしの変更 (PBXの消去)</summary>
 	public static class REQ
 	{
 		public const int RTV = (int)Cygnusdm.dmREAD;
-		public const int CHG = (int)Cygnusdm.dmWRITE;
+		public const int CHG = (int)Cygnusdm.dmDEL;
 	}
 	/// <summary>LISTREQUEST.AddtoList のモード (書込み・削除) (028)</summary>
 	public static class REQUEST
