@@ -91,6 +91,8 @@ namespace MAT.Application
 		public static void SetCurrentConnectAccount(string account)
 		{
 			currentConnectAccount = account;
+			// The program's record of the open line (pbxisconnected) goes with it.
+			OPProperties.ConnectAccount = account;
 		}
 
 		/// <summary>
@@ -120,6 +122,13 @@ namespace MAT.Application
 			{
 				int last = this.cmbAccount.Items.IndexOf(currentConnectAccount);
 				this.cmbAccount.SelectedIndex = Math.Max(last, 0);
+			}
+			// Started with /C<account>: that account is connected at once, without a password.
+			if (OPProperties.AutoConnectAccount.Length > 0)
+			{
+				this.cmbAccount.SelectedIndex = this.cmbAccount.Items.IndexOf(OPProperties.AutoConnectAccount);
+				this.cmbAccount.Enabled = false;
+				this.Shown += delegate { this.btnOK.PerformClick(); };
 			}
 		}
 
@@ -159,7 +168,6 @@ namespace MAT.Application
 				this.btnOK.Enabled = true;
 				return;
 			}
-			OPProperties.ConnectAccount = mAlias;
 			SetCurrentConnectAccount(mAlias);
 			mParent.SetConnEnable(false);
 			mParent.SetStsbarInfo(frmPBXCom.StsBarArea.ConnAccount, mAlias);

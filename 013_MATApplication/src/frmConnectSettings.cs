@@ -89,6 +89,8 @@ namespace MAT.Application
 			{
 				new XmlSerializer(typeof(ConnectSet)).Serialize(fs, settings);
 			}
+			// An open line's PIM reads the settings again (health check on or off).
+			mParent.GetResponseFromPBX(null, MAT.Cygnus.PAM.OPTIONUPDATE);
 			this.DialogResult = DialogResult.OK;
 			Close();
 		}

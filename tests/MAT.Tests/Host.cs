@@ -122,7 +122,8 @@ namespace MAT.Tests
 					else
 					{
 						Messages.Add((string)text.GetValue(form));
-						Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == MessageAnswer);
+						// Mono's Yes/No buttons carry no DialogResult; their text names the answer.
+						Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == MessageAnswer || b.Text.Replace("&", "") == MessageAnswer.ToString());
 						if (button != null) button.PerformClick(); else form.Close();
 					}
 				}
