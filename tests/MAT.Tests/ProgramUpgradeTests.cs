@@ -154,9 +154,9 @@ namespace MAT.Tests
         static Host Connected(Action<Form> onDialog)
         {
             WriteButtons();
-            Host host = new Host(f => { if (f.Owner == null) StandIn.Dialogs(f); else onDialog(f); }, null, "/C" + StandIn.Account);
-            for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != StandIn.Account; i++) Host.Pump(100);
-            Assert.Equal(StandIn.Account, NORREVO.OPProperties.ConnectAccount);
+            Host host = new Host(f => { if (f.Owner == null) SystemDataStandIn.Dialogs(f); else onDialog(f); }, null, "/C" + SystemDataStandIn.Account);
+            for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != SystemDataStandIn.Account; i++) Host.Pump(100);
+            Assert.Equal(SystemDataStandIn.Account, NORREVO.OPProperties.ConnectAccount);
             return host;
         }
 
@@ -187,7 +187,7 @@ namespace MAT.Tests
         public void Online_ReadsTheSchedule_SetsServerAndDates_FillsAndWritesThePbx()
         {
             Action<Form> dialog = null;
-            using (StandIn pbx = new StandIn(port: "16008"))
+            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
             using (Host host = Connected(f => dialog(f)))
             try
             {
@@ -273,7 +273,7 @@ namespace MAT.Tests
         [Fact(Skip = "waits for the PAM relay of issue 4")]
         public void Online_HistoryAndVersionsComeFromThePbx()
         {
-            using (StandIn pbx = new StandIn(port: "16008"))
+            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
             using (Host host = Connected(f => { }))
             {
                 Click(host, "tsbprogramupgradeonline");

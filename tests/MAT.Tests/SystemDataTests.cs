@@ -16,14 +16,14 @@ namespace MAT.Tests
 	/// connection account that points the program at it (what a user sets in the connection
 	/// settings). Its console lines (READ/WRITE/DELETE cmd fd sd) show what reached the PBX.
 	/// </summary>
-	sealed class StandIn : IDisposable
+	sealed class SystemDataStandIn : IDisposable
 	{
 		public const string Account = "SD1";
 		public static string SaveAs;
 		private readonly List<string> log = new List<string>();
 		private readonly Process process;
 
-		public StandIn(string seed = null, string port = "16006")
+		public SystemDataStandIn(string seed = null, string port = "16006")
 		{
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
@@ -135,7 +135,7 @@ namespace MAT.Tests
 		[Fact]
 		public void SystemData_SearchResultOpensTheScreenWithTheFieldMarked()
 		{
-			using (Host host = new Host(StandIn.Dialogs))
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
 			{
 				((TabControl)Host.Control(host.Main, "tabNavi")).SelectedTab = (TabPage)Host.Control(host.Main, "tpSysData");
 				((CheckBox)Host.Control(host.Main, "ckbSysDatSearchFilter")).Checked = true;
@@ -158,7 +158,7 @@ namespace MAT.Tests
 		[Fact]
 		public void Wizard_PageShowsItsScreenAndTitle_BackNextStepAndKeepTheNaviInStep()
 		{
-			using (Host host = new Host(StandIn.Dialogs))
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
 			{
 				Enter(host, "tvwWizard", "Route kind and digits");
 				WizardPlugin wiz = Plugin<WizardPlugin>(host);
@@ -206,7 +206,7 @@ namespace MAT.Tests
 		[Fact]
 		public void CcisWizard_InputChecksRefuseTrunkRangePointCodesAndIp()
 		{
-			using (Host host = new Host(StandIn.Dialogs))
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
 			{
 				WizardCCISPlugin w = Ccis(host, "CCIS over IP");
 				TextBox start = Get<TextBox>(w, "txtIpStartTrunk"), ctrl = Get<TextBox>(w, "txtIpCtrlTrunk"),
@@ -242,8 +242,8 @@ namespace MAT.Tests
 		{
 			string file = Path.Combine(Host.AppDir, "pbxfiles", "ccis-test.csv");
 			File.Delete(file);
-			StandIn.SaveAs = file;
-			using (Host host = new Host(StandIn.Dialogs))
+			SystemDataStandIn.SaveAs = file;
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
 			{
 				WizardCCISPlugin w = Ccis(host, "CCIS over IP");
 				IpBasic(w);
