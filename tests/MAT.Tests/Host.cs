@@ -143,6 +143,19 @@ namespace MAT.Tests
 			}
 			for (int i = 0; i < 100 && PamRunning(); i++) Pump(100);
 			watch.Dispose();
+			// What a failed test leaves behind (windows, PAM.exe and PIM.exe of this program
+			// folder) is ended here, so that the next test starts as the program does.
+			foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+			foreach (string d in Directory.GetDirectories("/proc"))
+			{
+				try
+				{
+					string cmd = File.ReadAllText(d + "/cmdline");
+					if (cmd.Contains(Path.Combine(AppDir, "PAM.exe")) || cmd.Contains(Path.Combine(AppDir, "PIM.exe")))
+						System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(d))).Kill();
+				}
+				catch { }
+			}
 		}
 	}
 }
