@@ -259,6 +259,46 @@ namespace MAT.Tests
 		}
 
 		[Fact]
+		public void Connected_CopyReachesThePbxAndItsResultShows_TraceLeafTurnsTheTraceOn()
+		{
+			File.Delete(LayoutFile);
+			string dir = Path.Combine(Path.GetTempPath(), "mat-navi-trace");
+			Directory.CreateDirectory(dir);
+			string capture = Path.Combine(dir, "Trc_" + PbxLine.Account + "001.log");
+			File.Delete(capture);
+			string conf = Path.Combine(Host.AppDir, "Trace.conf");
+			File.WriteAllText(conf, "<TraceConf><MenuLog>0</MenuLog><LogPath>" + dir + "</LogPath><Cnt>1</Cnt></TraceConf>");
+			try
+			{
+				using (PbxLine line = new PbxLine())
+				{
+					Host host = line.Host;
+					// Copy only: the stand-in has no copy status (EC8), so the PBX's answer is a failure.
+					host.MessageAnswer = DialogResult.No;
+					Click(host, "tsbcopy");
+					Assert.True(PbxLine.Wait(() => host.Messages.Count == 2, 30000));
+					Type toolbar = typeof(MAT.Application.ToolCustum);
+					Assert.Equal(new[] { PbxLine.Text(toolbar, "M003"), PbxLine.Text(toolbar, "E002") }, host.Messages);
+					Assert.Contains("EC8", line.Log);
+
+					Enter(Find<TreeView>(host, "tvwStdCmd"), "Trace");
+					Host.Pump(2000);
+					MAT.Cygnus.LISTREQUEST rows = new MAT.Cygnus.LISTREQUEST();
+					rows.AddtoList(2, "F62", "03", "1");
+					rows.AddtoList(2, "4000", "B", "7");
+					MAT.Interface.CArgs args = new MAT.Interface.CArgs();
+					args.SetInArguments(MAT.Cygnus.PAM.CONNECT, rows);
+					host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, null);
+					Assert.True(PbxLine.Wait(() => File.Exists(capture) && File.ReadAllText(capture).Contains("4000 B 7"), 30000));
+				}
+			}
+			finally
+			{
+				File.Delete(conf);
+			}
+		}
+
+		[Fact]
 		public void ChangePassword_ChecksTheEntries_TheNewOneIsNeededAtTheNextLogon()
 		{
 			string accounts = Path.Combine(Host.AppDir, "userdb", "MatAccount.xml");

@@ -44,7 +44,7 @@ namespace MAT.Tests
 			Host = new Host(f =>
 			{
 				if (f is MAT.Application.frmConnect) Field<Button>(f, "btnOK").PerformClick();
-				else Host.LogOn(f, Host.User, Host.Password);
+				else if (f.Name == "MatLogonGui") Host.LogOn(f, Host.User, Host.Password);
 			});
 			CArgs args = new CArgs();
 			args.In.Add("connect");
