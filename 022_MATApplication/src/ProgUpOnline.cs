@@ -1308,7 +1308,9 @@ namespace MAT.Application
                 return;
             }
             // Places the editor just below the current cell.
-            f.Location = new Point(dgvc.AccessibilityObject.Bounds.X, dgvc.Size.Height + dgvc.AccessibilityObject.Bounds.Y);
+            // The cell's screen bounds, as its AccessibilityObject.Bounds give them (which Mono lacks).
+            Rectangle cellBounds = dgv.RectangleToScreen(dgv.GetCellDisplayRectangle(dgvc.ColumnIndex, dgvc.RowIndex, false));
+            f.Location = new Point(cellBounds.X, dgvc.Size.Height + cellBounds.Y);
             f.Text = this.Text; // メインフォームのタイトルを各編集ウィンドウに渡す
             f.Owner = this;
             // A form shown with ShowDialog is not disposed when it closes, hence the Dispose that

@@ -19,15 +19,24 @@ namespace MAT.Tests
         static readonly ResourceManager Offline = new ResourceManager("MAT.Application.Properties.Resources", typeof(ProgUpOffline).Assembly);
         static readonly ResourceManager Online = new ResourceManager("MAT.Application.Properties.Resources", typeof(ProgUpOnline).Assembly);
 
-        /// <summary>Starts the program with the upgrade buttons on the toolbar.</summary>
-        internal static Host StartWithButtons(Action<Form> onDialog = null)
+        /// <summary>
+        /// Starts the program with the upgrade buttons on the toolbar (and args on its command line).
+        /// The logon, connect and disconnect dialogs are answered; onDialog answers the schedule's
+        /// FTP server and date dialogs.
+        /// </summary>
+        internal static Host StartWithButtons(Action<Form> onDialog = null, params string[] args)
         {
             WriteButtons();
             return new Host(f =>
             {
                 if (f.Name == "MatLogonGui") Host.LogOn(f, Host.User, Host.Password);
-                else if (!f.IsMdiChild && onDialog != null) onDialog(f);
-            });
+                else if (f.GetType().Name == "frmConnect")
+                {
+                    ((Button)f.AcceptButton).PerformClick();
+                    for (int i = 0; i < 100 && f.Visible; i++) Host.Pump(100);
+                }
+                else if ((f is FtpInfo || f is DateConfig) && onDialog != null) onDialog(f);
+            }, null, args);
         }
 
         /// <summary>The toolbar layout the user saves with the upgrade buttons on it.</summary>
@@ -94,6 +103,8 @@ namespace MAT.Tests
             string anonymous = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(users), "<pass>.*</folder>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
             string interval = Path.Combine(Host.AppDir, "Offline_time.txt");
             File.WriteAllText(interval, "300");
+            // A new program is not connected (a host closed by an earlier test leaves the account).
+            NORREVO.OPProperties.ConnectAccount = "";
             try
             {
                 using (Host host = StartWithButtons())
@@ -150,11 +161,10 @@ namespace MAT.Tests
             }
         }
     
-        /// <summary>The program connected to the stand-in PBX, with the upgrade buttons on the bar.</summary>
+        /// <summary>The program connected to the stand-in PBX at its start.</summary>
         static Host Connected(Action<Form> onDialog)
         {
-            WriteButtons();
-            Host host = new Host(f => { if (f.Owner == null) StandIn.Dialogs(f); else onDialog(f); }, null, "/C" + StandIn.Account);
+            Host host = StartWithButtons(onDialog, "/C" + StandIn.Account);
             for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != StandIn.Account; i++) Host.Pump(100);
             Assert.Equal(StandIn.Account, NORREVO.OPProperties.ConnectAccount);
             return host;
@@ -188,7 +198,7 @@ namespace MAT.Tests
         {
             Action<Form> dialog = null;
             using (StandIn pbx = new StandIn(port: "16008"))
-            using (Host host = Connected(f => dialog(f)))
+            using (Host host = Connected(f => dialog?.Invoke(f)))
             try
             {
                 // The offline upgrade does not open while the PBX is connected.

@@ -14,6 +14,14 @@ namespace Grid{
                 labelBtnCmb.Text = (this.Value != null) ? this.Value.ToString() : "";
         }
 
+        // The button's handler sets the value through the cell, so the end of an edit (which Mono
+        // always commits) keeps the value as it is.
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                                                   System.ComponentModel.TypeConverter formattedValueTypeConverter,
+                                                   System.ComponentModel.TypeConverter valueTypeConverter){
+            return this.Value;
+        }
+
         public override Type EditType{
             get { return typeof(LabelBtnEditingControlEx); }
         }
