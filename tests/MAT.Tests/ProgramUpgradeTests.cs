@@ -55,11 +55,15 @@ namespace MAT.Tests
             Host.Pump(300);
         }
 
-        /// <summary>matftps.exe ends when its last MAT client logs out.</summary>
+        /// <summary>matftps.exe ends when its last MAT client (each host's ftpacc) logs out.</summary>
         internal static void EndServer()
         {
-            System.Collections.Generic.List<string> answer = new System.Collections.Generic.List<string>();
-            try { MAT.Application.ftpacc.RemtClt.matftpRequest(new System.Collections.Generic.List<string> { "MATFTPS_LOGOUT" }, ref answer); } catch { }
+            for (int i = 0; i < 5; i++)
+            {
+                System.Collections.Generic.List<string> answer = new System.Collections.Generic.List<string>();
+                try { MAT.Application.ftpacc.RemtClt.matftpRequest(new System.Collections.Generic.List<string> { "MATFTPS_LOGOUT" }, ref answer); } catch { return; }
+                if (answer.Count == 0 || int.Parse(answer[0]) <= 0) return;
+            }
         }
 
         internal static string Run(string file, string arguments)
