@@ -150,7 +150,7 @@ namespace MAT.Tests
                     // stops and the anonymous user gets back its folder.
                     host.MessageAnswer = DialogResult.OK;
                     ((Button)Host.Control(form, "btnNext")).PerformClick();
-                    Assert.Contains("fetched MP00000002", Run("mono", Path.Combine(Host.AppDir, "..", "..", "..", "bin", "PbxStandIn.exe") + " --ftp 127.0.0.1 16100"));
+                    Assert.Contains("fetched MP00000002", Run("mono", StandIn.Exe + " --ftp 127.0.0.1 16100"));
                     for (int i = 0; i < 20 && !host.Messages.Contains(Offline.GetString("MSG011")); i++) Host.Pump(200);
                     Assert.Contains(Offline.GetString("MSG011"), host.Messages);
                     Assert.Same(form, preparation.Parent);
@@ -168,9 +168,9 @@ namespace MAT.Tests
         /// <summary>The program connected to the stand-in PBX at its start.</summary>
         static Host Connected(Action<Form> onDialog)
         {
-            Host host = StartWithButtons(onDialog, "/C" + StandIn.Account);
-            for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != StandIn.Account; i++) Host.Pump(100);
-            Assert.Equal(StandIn.Account, NORREVO.OPProperties.ConnectAccount);
+            Host host = StartWithButtons(onDialog, "/C" + SystemDataStandIn.Account);
+            for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != SystemDataStandIn.Account; i++) Host.Pump(100);
+            Assert.Equal(SystemDataStandIn.Account, NORREVO.OPProperties.ConnectAccount);
             return host;
         }
 
@@ -197,11 +197,11 @@ namespace MAT.Tests
             return ((DataGridView)Host.Control(form, "dtGrdViSch"))[column, row].Value as string;
         }
 
-        [Fact(Skip = "waits for the PAM relay of issue 4")]
+        [Fact]
         public void Online_ReadsTheSchedule_SetsServerAndDates_FillsAndWritesThePbx()
         {
             Action<Form> dialog = null;
-            using (StandIn pbx = new StandIn(port: "16008"))
+            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
             using (Host host = Connected(f => dialog?.Invoke(f)))
             try
             {
@@ -284,10 +284,10 @@ namespace MAT.Tests
             return ((DataGridView)Host.Control(form, grid)).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value as string).ToArray();
         }
 
-        [Fact(Skip = "waits for the PAM relay of issue 4")]
+        [Fact]
         public void Online_HistoryAndVersionsComeFromThePbx()
         {
-            using (StandIn pbx = new StandIn(port: "16008"))
+            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
             using (Host host = Connected(f => { }))
             {
                 Click(host, "tsbprogramupgradeonline");
