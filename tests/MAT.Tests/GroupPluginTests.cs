@@ -55,7 +55,7 @@ namespace MAT.Tests
         }
 
         /// <summary>The help viewer processes started with this position in the help file.</summary>
-        private static string[] HelpViewers(string position)
+        internal static string[] HelpViewers(string position)
         {
             return Directory.GetDirectories("/proc").Where(d =>
             {

@@ -66,6 +66,16 @@ namespace MAT.Tests
             }
         }
 
+        /// <summary>F1 starts the help viewer at this position of the help file.</summary>
+        static void AssertHelp(Form form, string position)
+        {
+            form.GetType().GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
+            string[] viewers = null;
+            for (int i = 0; i < 50 && (viewers = GroupPluginTests.HelpViewers(position)).Length == 0; i++) Host.Pump(100);
+            foreach (string pid in viewers) Process.GetProcessById(int.Parse(pid)).Kill();
+            Assert.Single(viewers);
+        }
+
         internal static string Run(string file, string arguments)
         {
             Process p = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
@@ -119,6 +129,7 @@ namespace MAT.Tests
                     ProgUpOffline form = host.Main.MdiChildren.OfType<ProgUpOffline>().Single();
                     Control preparation = Host.Control(form, "pnlPreparation"), upgrade = Host.Control(form, "pnlUpgrade");
                     Assert.Equal(folder + "/SV TEST R1.00", Host.Control(form, "txtPreparFolder").Text + "/" + Host.Control(form, "txtPrepareProgInfo").Text);
+                    AssertHelp(form, Offline.GetString("HELP000"));
 
                     // A listed file is missing: refused.
                     File.Delete(Path.Combine(folder, "MP00000002"));
@@ -292,6 +303,7 @@ namespace MAT.Tests
             {
                 Click(host, "tsbprogramupgradeonline");
                 ProgUpOnline form = host.Main.MdiChildren.OfType<ProgUpOnline>().Single();
+                AssertHelp(form, Online.GetString("STR8"));
                 TabControl tabs = (TabControl)Host.Control(form, "tabCtrlMain");
                 tabs.SelectedIndex = 1;
                 Press(form, "btnExHistRead");
