@@ -55,9 +55,27 @@ namespace MAT.Tests
             Host.Pump(300);
         }
 
-        /// <summary>matftps.exe ends when its last MAT client (each host's ftpacc) logs out.</summary>
+        /// <summary>
+        /// Runs a test, then ends matftps.exe, which ends when its last MAT client logs out. A closed
+        /// host's ftpacc logs out from its finalizer, which starts the server again once it is gone,
+        /// so the finalizers run first (the test's locals are out of reach by then).
+        /// </summary>
+        internal static void EndingServer(Action test)
+        {
+            try
+            {
+                test();
+            }
+            finally
+            {
+                EndServer();
+            }
+        }
+
         internal static void EndServer()
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             for (int i = 0; i < 5; i++)
             {
                 System.Collections.Generic.List<string> answer = new System.Collections.Generic.List<string>();
@@ -89,7 +107,7 @@ namespace MAT.Tests
         {
             string log = Path.Combine(Host.AppDir, "ftplog.txt");
             File.Delete(log);
-            try
+            EndingServer(() =>
             {
                 using (Host host = StartWithButtons())
                 {
@@ -97,11 +115,7 @@ namespace MAT.Tests
                     Assert.Contains("IsViewable", Run("xwininfo", "-name \"FTP Server\""));
                     Assert.Contains("\tServer started\t\t127.0.0.1\t16100", File.ReadAllText(log));
                 }
-            }
-            finally
-            {
-                EndServer();
-            }
+            });
         }
 
         [Fact]
@@ -119,7 +133,7 @@ namespace MAT.Tests
             File.WriteAllText(interval, "300");
             // A new program is not connected (a host closed by an earlier test leaves the account).
             NORREVO.OPProperties.ConnectAccount = "";
-            try
+            EndingServer(() =>
             {
                 using (Host host = StartWithButtons())
                 {
@@ -168,12 +182,8 @@ namespace MAT.Tests
                     Assert.Throws<System.Net.WebException>(() => FtpServerTests.Fetch("CHECKSUM.TXT"));
                     Assert.Contains(anonymous, File.ReadAllText(users));
                 }
-            }
-            finally
-            {
                 File.WriteAllText(interval, "10000");
-                EndServer();
-            }
+            });
         }
     
         /// <summary>The program connected to the stand-in PBX at its start.</summary>
@@ -212,82 +222,81 @@ namespace MAT.Tests
         public void Online_ReadsTheSchedule_SetsServerAndDates_FillsAndWritesThePbx()
         {
             Action<Form> dialog = null;
-            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
-            using (Host host = Connected(f => dialog?.Invoke(f)))
-            try
+            EndingServer(() =>
             {
-                // The offline upgrade does not open while the PBX is connected.
-                Click(host, "tsbprogramupgradeoffline");
-                Assert.Equal(Offline.GetString("MSG010"), host.Messages.Last());
-                Assert.Empty(host.Main.MdiChildren.OfType<ProgUpOffline>());
-
-                Click(host, "tsbprogramupgradeonline");
-                ProgUpOnline form = host.Main.MdiChildren.OfType<ProgUpOnline>().Single();
-                Press(form, "btnExSchRead");
-                Assert.Equal(new[] { "UNIT01 CPU#0 (active)", "UNIT01 CPU#1 (standby)" }, Enumerable.Range(0, 2).Select(r => Cell(form, r, "unitDataGridViewTextBoxColumn3")));
-                // The stand-in's server is this PC's: its user's folder is shown.
-                Assert.Equal(new[] { "127.0.0.1", "2027/01/01 10:00", "2027/01/02 10:00", "ftproot" },
-                    new[] { "ftpInfoDataGridViewTextBoxColumn", "upDateDataGridViewTextBoxColumn", "chgDateDataGridViewTextBoxColumn", "folderDataGridViewTextBoxColumn" }.Select(c => Cell(form, 0, c)));
-                Assert.Equal("2027/01/01 10:00", Cell(form, 1, "upDateDataGridViewTextBoxColumn"));
-
-                // An external server: a bad address is refused and the dialog stays open.
-                int refused = -1;
-                string[] builtIn = null;
-                dialog = f =>
+                using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
+                using (Host host = Connected(f => dialog?.Invoke(f)))
                 {
-                    // The built-in server's users, the unit's one chosen.
-                    DataGridViewRow user = ((DataGridView)Host.Control(f, "dtGrdViFtp")).Rows[0];
-                    builtIn = new[] { "check", "user", "ipAdr", "port", "folder" }.Select(c => user.Cells[c].Value.ToString()).ToArray();
-                    ((CheckBox)Host.Control(f, "cbxFtpInfoUseInnerFTP")).Checked = false;
-                    Host.Control(f, "txtIPadd").Text = "192.168.1.300";
-                    Host.Control(f, "txtPort").Text = "2121";
-                    Host.Control(f, "txtUser").Text = "upgrade";
-                    Host.Control(f, "txtPasswd").Text = "pass1";
-                    Host.Control(f, "txtFolder").Text = "prog";
-                    ((Button)Host.Control(f, "btnFtpInfoOk")).PerformClick();
-                    refused = host.Messages.Count;
-                    Host.Control(f, "txtIPadd").Text = "127.0.0.2";
-                    ((Button)Host.Control(f, "btnFtpInfoOk")).PerformClick();
-                };
-                OpenCell(form, 0, "ftpInfoDataGridViewTextBoxColumn");
-                Assert.Equal(new[] { "True", "anonymous", "127.0.0.1", "16100", "ftproot" }, builtIn);
-                Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), host.Messages[refused - 1]);
-                Assert.Equal("127.0.0.2", Cell(form, 0, "ftpInfoDataGridViewTextBoxColumn"));
+                    // The offline upgrade does not open while the PBX is connected.
+                    Click(host, "tsbprogramupgradeoffline");
+                    Assert.Equal(Offline.GetString("MSG010"), host.Messages.Last());
+                    Assert.Empty(host.Main.MdiChildren.OfType<ProgUpOffline>());
 
-                // Dates: the change-over before the upgrade is refused at Apply.
-                dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 1, 9, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
-                OpenCell(form, 0, "upDateDataGridViewTextBoxColumn");
-                dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 1, 8, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
-                OpenCell(form, 0, "chgDateDataGridViewTextBoxColumn");
-                Assert.Equal("2027/03/01 09:00", Cell(form, 0, "upDateDataGridViewTextBoxColumn"));
-                Press(form, "btnExSchApply");
-                Assert.Contains(Online.GetString("E0003"), host.Messages.Last());
-                dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 2, 9, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
-                OpenCell(form, 0, "chgDateDataGridViewTextBoxColumn");
+                    Click(host, "tsbprogramupgradeonline");
+                    ProgUpOnline form = host.Main.MdiChildren.OfType<ProgUpOnline>().Single();
+                    Press(form, "btnExSchRead");
+                    Assert.Equal(new[] { "UNIT01 CPU#0 (active)", "UNIT01 CPU#1 (standby)" }, Enumerable.Range(0, 2).Select(r => Cell(form, r, "unitDataGridViewTextBoxColumn3")));
+                    // The stand-in's server is this PC's: its user's folder is shown.
+                    Assert.Equal(new[] { "127.0.0.1", "2027/01/01 10:00", "2027/01/02 10:00", "ftproot" },
+                        new[] { "ftpInfoDataGridViewTextBoxColumn", "upDateDataGridViewTextBoxColumn", "chgDateDataGridViewTextBoxColumn", "folderDataGridViewTextBoxColumn" }.Select(c => Cell(form, 0, c)));
+                    Assert.Equal("2027/01/01 10:00", Cell(form, 1, "upDateDataGridViewTextBoxColumn"));
 
-                // Fill: the interval must be 0-59 minutes; the standby CPU's upgrade goes 15 later.
-                ((CheckBox)Host.Control(form, "cbxFillUpgrdDate")).Checked = true;
-                Host.Control(form, "txtTimeInterval").Text = "60";
-                Press(form, "btnSchFill");
-                Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), host.Messages.Last());
-                Host.Control(form, "txtTimeInterval").Text = "15";
-                Press(form, "btnSchFill");
-                Assert.Equal("2027/03/01 09:15", Cell(form, 1, "upDateDataGridViewTextBoxColumn"));
+                    // An external server: a bad address is refused and the dialog stays open.
+                    int refused = -1;
+                    string[] builtIn = null;
+                    dialog = f =>
+                    {
+                        // The built-in server's users, the unit's one chosen.
+                        DataGridViewRow user = ((DataGridView)Host.Control(f, "dtGrdViFtp")).Rows[0];
+                        builtIn = new[] { "check", "user", "ipAdr", "port", "folder" }.Select(c => user.Cells[c].Value.ToString()).ToArray();
+                        ((CheckBox)Host.Control(f, "cbxFtpInfoUseInnerFTP")).Checked = false;
+                        Host.Control(f, "txtIPadd").Text = "192.168.1.300";
+                        Host.Control(f, "txtPort").Text = "2121";
+                        Host.Control(f, "txtUser").Text = "upgrade";
+                        Host.Control(f, "txtPasswd").Text = "pass1";
+                        Host.Control(f, "txtFolder").Text = "prog";
+                        ((Button)Host.Control(f, "btnFtpInfoOk")).PerformClick();
+                        refused = host.Messages.Count;
+                        Host.Control(f, "txtIPadd").Text = "127.0.0.2";
+                        ((Button)Host.Control(f, "btnFtpInfoOk")).PerformClick();
+                    };
+                    OpenCell(form, 0, "ftpInfoDataGridViewTextBoxColumn");
+                    Assert.Equal(new[] { "True", "anonymous", "127.0.0.1", "16100", "ftproot" }, builtIn);
+                    Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), host.Messages[refused - 1]);
+                    Assert.Equal("127.0.0.2", Cell(form, 0, "ftpInfoDataGridViewTextBoxColumn"));
 
-                // Apply writes the server and the dates; a new read shows them.
-                Press(form, "btnExSchApply");
-                Assert.Equal(NORREVO.Common.Message.GetMessage("M002"), host.Messages.Last());
-                string[] wrote = pbx.Lines().Where(l => l.StartsWith("WRITE")).ToArray();
-                foreach (string w in new[] { "WRITE 0C11 0100 127000000002", "WRITE 0C11 0101 02121", "WRITE 0C11 0102 upgrade", "WRITE 0C11 0103 pass1", "WRITE 0C11 0104 prog",
-                                             "WRITE 0C52 0100 202703010900", "WRITE 0C52 0101 202703020900", "WRITE 0C53 0100 202703010915" })
-                    Assert.Contains(w, wrote);
-                Press(form, "btnExSchRead");
-                Assert.Equal(new[] { "127.0.0.2", "2027/03/01 09:00", "" }, new[] { "ftpInfoDataGridViewTextBoxColumn", "upDateDataGridViewTextBoxColumn", "folderDataGridViewTextBoxColumn" }.Select(c => Cell(form, 0, c)));
-            }
-            finally
-            {
-                EndServer();
-            }
+                    // Dates: the change-over before the upgrade is refused at Apply.
+                    dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 1, 9, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
+                    OpenCell(form, 0, "upDateDataGridViewTextBoxColumn");
+                    dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 1, 8, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
+                    OpenCell(form, 0, "chgDateDataGridViewTextBoxColumn");
+                    Assert.Equal("2027/03/01 09:00", Cell(form, 0, "upDateDataGridViewTextBoxColumn"));
+                    Press(form, "btnExSchApply");
+                    Assert.Contains(Online.GetString("E0003"), host.Messages.Last());
+                    dialog = f => { ((DateTimePicker)Host.Control(f, "dtimePicDate")).Value = new DateTime(2027, 3, 2, 9, 0, 0); ((Button)Host.Control(f, "btnDateOK")).PerformClick(); };
+                    OpenCell(form, 0, "chgDateDataGridViewTextBoxColumn");
+
+                    // Fill: the interval must be 0-59 minutes; the standby CPU's upgrade goes 15 later.
+                    ((CheckBox)Host.Control(form, "cbxFillUpgrdDate")).Checked = true;
+                    Host.Control(form, "txtTimeInterval").Text = "60";
+                    Press(form, "btnSchFill");
+                    Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), host.Messages.Last());
+                    Host.Control(form, "txtTimeInterval").Text = "15";
+                    Press(form, "btnSchFill");
+                    Assert.Equal("2027/03/01 09:15", Cell(form, 1, "upDateDataGridViewTextBoxColumn"));
+
+                    // Apply writes the server and the dates; a new read shows them.
+                    Press(form, "btnExSchApply");
+                    Assert.Equal(NORREVO.Common.Message.GetMessage("M002"), host.Messages.Last());
+                    string[] wrote = pbx.Lines().Where(l => l.StartsWith("WRITE")).ToArray();
+                    foreach (string w in new[] { "WRITE 0C11 0100 127000000002", "WRITE 0C11 0101 02121", "WRITE 0C11 0102 upgrade", "WRITE 0C11 0103 pass1", "WRITE 0C11 0104 prog",
+                                                 "WRITE 0C52 0100 202703010900", "WRITE 0C52 0101 202703020900", "WRITE 0C53 0100 202703010915" })
+                        Assert.Contains(w, wrote);
+                    Press(form, "btnExSchRead");
+                    Assert.Equal(new[] { "127.0.0.2", "2027/03/01 09:00", "" }, new[] { "ftpInfoDataGridViewTextBoxColumn", "upDateDataGridViewTextBoxColumn", "folderDataGridViewTextBoxColumn" }.Select(c => Cell(form, 0, c)));
+                }
+                dialog = null;
+            });
         }
 
         static string[] Row(ProgUpOnline form, string grid, int row)
