@@ -101,3 +101,41 @@ namespace MAT.Tests
 		}
 	}
 }
+
+namespace MAT.Tests
+{
+	using System.Diagnostics;
+	using System.Linq;
+
+	/// <summary>Issue 12, job 5: F1 on the console, script, SLV and licence windows starts the help viewer.</summary>
+	[Collection("Host")]
+	public class CmdPluginHelpTests
+	{
+		[Theory]
+		[InlineData("Command.dll", "h_command")]
+		[InlineData("Script.dll", "h_script")]
+		[InlineData("Slv.dll", "h_slv")]
+		[InlineData("SoftwareAuth.dll", "h_softwareauth")]
+		public void F1_StartsHelpViewerAtThePluginsPosition(string dll, string position)
+		{
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				Form plugin = PbxLine.Open<Form>(host, dll);
+				plugin.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, new object[] { new KeyEventArgs(Keys.F1) });
+				string[] viewers = null;
+				for (int i = 0; i < 50 && (viewers = Viewers(position)).Length == 0; i++) Host.Pump(100);
+				foreach (string pid in viewers) Process.GetProcessById(int.Parse(pid)).Kill();
+				Assert.Single(viewers);
+				Assert.Empty(host.Messages);
+			}
+		}
+
+		static string[] Viewers(string position)
+		{
+			return Directory.GetDirectories("/proc").Where(d =>
+			{
+				try { string c = File.ReadAllText(d + "/cmdline"); return c.Contains("DisplayHelp.exe") && c.Contains("USERGUID.PDF") && c.Contains(position); } catch { return false; }
+			}).Select(Path.GetFileName).ToArray();
+		}
+	}
+}

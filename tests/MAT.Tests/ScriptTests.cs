@@ -24,6 +24,8 @@ namespace MAT.Tests
 			File.WriteAllLines(file, Sample);
 			ScriptPlugin plugin = PbxLine.Open<ScriptPlugin>(host, "Script.dll");
 			Assert.True(plugin.OpenFile(file));
+			// Closing with changes asks to save them: No.
+			host.MessageAnswer = DialogResult.No;
 			grid = PbxLine.Field<DataGridView>(plugin, "dgvScript");
 			return plugin;
 		}
