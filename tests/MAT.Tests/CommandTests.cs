@@ -70,6 +70,55 @@ namespace MAT.Tests
 			}
 		}
 
+		static void Type(CommandPlugin plugin, string text)
+		{
+			foreach (char c in text)
+				typeof(CommandPlugin).GetMethod("TXTConsole_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(plugin, new object[] { null, new KeyPressEventArgs(c) });
+		}
+
+		static string Console(CommandPlugin plugin)
+		{
+			return PbxLine.Field<TextBox>(plugin, "tbxConsole").Text;
+		}
+
+		// STANDARD keys: Escape = ST, Space = DE, F2 = EXE, Down = next FD.
+		[Fact]
+		public void Console_ReadWriteStepAndUnknownCommand()
+		{
+			using (PbxLine line = new PbxLine("160 1234 1111", "160 1235 2222"))
+			{
+				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				Key(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1234");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1234 : 1111"), 10000), Console(plugin));
+
+				Type(plugin, "5678");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE 160 1234 5678"), 10000), line.Log);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1234 : 5678  OK"), 10000), Console(plugin));
+				Key(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1234");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1234 : 5678"), 10000), Console(plugin));
+				Key(plugin, Keys.Down);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1235 : 2222"), 10000), Console(plugin));
+
+				Key(plugin, Keys.Escape);
+				Type(plugin, "ZZ9");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1");
+				Key(plugin, Keys.F2);
+				// An unknown command: the line shows no data and the PBX's error text.
+				Assert.True(PbxLine.Wait(() => System.Text.RegularExpressions.Regex.IsMatch(Console(plugin), @"ZZ9 > 1 :  +\S"), 10000), Console(plugin));
+			}
+		}
+
 		// The parser's fields: ST starts, DE moves CMD > FD : SD, BS goes back a field when the
 		// field is empty, CE clears it, CCC puts the delete value; the filter keeps PBX characters.
 		[Fact]

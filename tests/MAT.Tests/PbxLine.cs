@@ -10,13 +10,14 @@ using MAT.Interface;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// The PBX stand-in (stubs/PbxStandIn) on a port of its own, with an optional seed file, and a
+	/// The PBX stand-in (stubs/PbxStandIn) on a free port, with an optional seed file, and a
 	/// host connected to it through the connection account "standin" (userdb\pbxconnection.xml),
 	/// as a user connects: the toolbar's "connect" message and the connect dialog's OK.
 	/// </summary>
 	public sealed class PbxLine : IDisposable
 	{
-		public const int Port = 16007;
+		/// <summary>A free port of this machine, taken when the line starts.</summary>
+		public readonly int Port;
 		public const string Account = "standin";
 		public readonly Host Host;
 		private readonly Process standIn;
@@ -25,31 +26,38 @@ namespace MAT.Tests
 		/// <param name="seed">lines added to the stand-in's shipped memory (PbxStandIn.dat)</param>
 		public PbxLine(params string[] seed)
 		{
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			Port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
 			string file = Path.Combine(Path.GetTempPath(), "standin.dat");
 			File.WriteAllLines(file, File.ReadAllLines(Path.Combine(Host.AppDir, "PbxStandIn.dat")).Concat(seed));
 			// The stand-in is built into the program folder bin/ (the test folder gets only its data).
 			string exe = Path.GetFullPath(Path.Combine(Host.AppDir, "..", "..", "..", "bin", "PbxStandIn.exe"));
 			standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " \"" + file + "\"")
 			{
-				WorkingDirectory = Host.AppDir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+				UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
 			});
 			standIn.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
 			standIn.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Log.Contains("PBX stand-in"); i++) System.Threading.Thread.Sleep(50);
 
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
-			list.Add(new ComData { ConnectionType = "TCP/IP", ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = Port.ToString() });
+			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = Port.ToString(), PBXPassword = "1234" });
 			MAT.Application.ConnAccount.SaveConnAcnt(list);
 
-			Host = new Host(f =>
+			// The account on the command line connects at once; the connect and disconnect dialogs are answered.
+			Host = new Host(Dialogs(f =>
 			{
-				if (f is MAT.Application.frmConnect) Field<Button>(f, "btnOK").PerformClick();
-				else Host.LogOn(f, Host.User, Host.Password);
-			});
-			CArgs args = new CArgs();
-			args.In.Add("connect");
-			Host.Main.SendMessage((int)MAT.Events.PBX.PcConsoleConnect, ref args);
-			Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 30000);
+				if (f.Text == "Disconnect") ((Button)f.AcceptButton).PerformClick();
+				if (f.Text != "Connect") return;
+				f.Controls.OfType<ComboBox>().First().SelectedItem = Account;
+				f.Controls.OfType<TextBox>().First().Text = "1234";
+				((Button)f.AcceptButton).PerformClick();
+			}), null, "/C" + Account);
+			if (!Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 30000))
+				throw new InvalidOperationException("not connected: " + string.Join(" | ", Host.Messages) + " || " + Log);
 		}
 
 		/// <summary>What the stand-in printed (one line per command it ran).</summary>
