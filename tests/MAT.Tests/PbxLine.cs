@@ -105,7 +105,7 @@ namespace MAT.Tests
 
 		public static T Field<T>(object o, string name)
 		{
-			return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+			return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
 		}
 
 		/// <summary>Pumps the UI thread until the condition holds (false after the timeout).</summary>

@@ -30,6 +30,29 @@ namespace MAT.Tests
 			return plugin;
 		}
 
+		[Fact]
+		public void Run_SendsTheLinesAndShowsTheResults()
+		{
+			using (PbxLine line = new PbxLine("160 1600 3333"))
+			{
+				DataGridView grid;
+				ScriptPlugin plugin = OpenSample(line.Host, out grid);
+				line.Host.MessageAnswer = DialogResult.Yes;
+				plugin.Run(false);
+				Assert.True(PbxLine.Wait(() => line.Host.Messages.Count == 2, 30000), string.Join("|", line.Host.Messages));
+				Assert.Equal(new[] { PbxLine.Text(typeof(ScriptPlugin), "MS004"), PbxLine.Text(typeof(ScriptPlugin), "MS020") }, line.Host.Messages);
+				Assert.Contains("WRITE 160 1234 5678", line.Log);
+				Assert.Equal("OK", grid[3, 1].Value);
+				Assert.Equal("3333", grid[2, 2].Value);
+				Assert.Equal("00000000001", grid[2, 3].Value);
+				Assert.Equal("note", grid[4, 3].Value);
+				// The results can be undone like an edit.
+				plugin.Undo();
+				Assert.Equal("", grid[2, 2].Value);
+				line.Host.MessageAnswer = DialogResult.No;
+			}
+		}
+
 		// A cell typed in the grid, as the user edits it.
 		static void Edit(DataGridView grid, int row, int col, string value)
 		{

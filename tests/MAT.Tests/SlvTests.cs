@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MAT.Application;
@@ -77,6 +78,53 @@ namespace MAT.Tests
 				PbxLine.Click(slv, "btLoad");
 				Assert.True(PbxLine.Wait(() => host.Messages.Count == 4, 10000));
 				Assert.Equal(NORREVO.Common.Message.GetMessage("E031"), host.Messages[3]);
+			}
+		}
+
+		[Fact]
+		public void SaveLoadVerify_AgainstThePbx()
+		{
+			string saved = Path.Combine(Path.GetTempPath(), "office.syd");
+			File.Delete(saved);
+			using (PbxLine line = new PbxLine("AREA 192 1 1 4", "AREA 192 2 1 4", "AREA 192 3 1 4", "AREA 192 4 1 4", "AREA 192 80 1 4", "AREA 192 81 1 4"))
+			{
+				Host host = line.Host;
+				host.MessageAnswer = DialogResult.Yes;
+				SlvGui slv = line.Open<SlvGui>("Slv.dll");
+				PbxLine.Click(slv, "btMenuSave");
+				PbxLine.Field<TextBox>(slv, "txtSaveOfficeName").Text = "Office B";
+				PbxLine.Field<TextBox>(slv, "txtSaveFileName").Text = saved;
+				PbxLine.Click(slv, "btSave");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 2, 60000), string.Join("|", host.Messages));
+				Assert.Equal(new[] { Text("M0001"), Text("M0002") }, host.Messages);
+				Assert.True(File.Exists(saved));
+
+				host.Messages.Clear();
+				PbxLine.Click(slv, "btSaveBack");
+				PbxLine.Click(slv, "btMenuLoad");
+				PbxLine.Field<TextBox>(slv, "txtLoadFileName").Text = saved;
+				PbxLine.Click(slv, "btLoad");
+				Assert.Equal("Office B", PbxLine.Field<TextBox>(slv, "txtLoadOfficeName").Text);
+				PbxLine.Click(slv, "btLoad");
+				// Loaded: the backup of the PBX starts (@BK); the stand-in never finishes it, so
+				// the user cancels it on the progress window.
+				Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE EC6 0 0"), 60000), string.Join("|", host.Messages) + line.Log);
+				Form busy = null;
+				PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Busy" && f.Visible)) != null, 10000);
+				PbxLine.Field<Button>(busy, "btnCancel").PerformClick();
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 6, 60000), string.Join("|", host.Messages));
+				Assert.Equal(new[] { Text("M0017"), Text("M0005"), Text("M0016"), Text("M0017"), Text("M0005"), Text("M0013") }, host.Messages);
+
+				host.Messages.Clear();
+				PbxLine.Click(slv, "btLoadBack");
+				PbxLine.Click(slv, "btMenuVerify");
+				PbxLine.Field<TextBox>(slv, "txtVerifyFileName").Text = saved;
+				PbxLine.Click(slv, "btVerify");
+				PbxLine.Click(slv, "btVerify");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 4, 60000), string.Join("|", host.Messages));
+				Assert.Equal(new[] { Text("M0009"), Text("M0016"), Text("M0009"), Text("M0010") }, host.Messages);
+				Assert.Equal(Text("M0010"), PbxLine.Field<Label>(slv, "lbVerifyResult").Text);
+				Assert.Equal("", PbxLine.Field<LinkLabel>(slv, "lklbVerifyLogFile").Text);
 			}
 		}
 
