@@ -48,14 +48,87 @@ namespace MAT.Tests
 			return PbxLine.Text(typeof(LicenseAuthPlugin), key);
 		}
 
-		[Fact]
-		public void Lic_FileChecks_ContentShown_TempCopiesDeleted()
+		static byte[] Lic(string hkc)
 		{
 			byte[] lic = new byte[1131];
-			Put(lic, 0, "0123456789AB".PadRight(28));
+			Put(lic, 0, hkc.PadRight(28));
 			Put(lic, 36, "ABCD1234EFGH5678");
 			Ldt("SYSTEM").CopyTo(lic, 52);
 			Ldt("CAPACITY").CopyTo(lic, 591);
+			return lic;
+		}
+
+		// The file's hardware key differs from the PBX's: asked (MS024); in memory mode 01 it
+		// stops (MS025), otherwise asked again (MS026) and the blocks are uploaded for a temporary
+		// activation; the PBX refuses the upload.
+		[Theory]
+		[InlineData("00000000001", new[] { "MS024", "MS025" }, false)]
+		[InlineData("00000000002", new[] { "MS024", "MS026", "ES004" }, true)]
+		public void Lic_HardwareKeyMismatch_AskedByMemoryMode_UploadRefused(string memoryMode, string[] messages, bool uploaded)
+		{
+			using (PbxLine line = new PbxLine("F53 1296 " + memoryMode))
+			{
+				Host host = line.Host;
+				host.MessageAnswer = DialogResult.Yes;
+				LicenseAuthPlugin auth = line.Open<LicenseAuthPlugin>("SoftwareAuth.dll");
+				PbxLine.Click(auth, "Button_TypeSelect_Next");
+				PbxLine.Field<TextBox>(auth, "textBox_lic_file").Text = Write("other.lic", Lic("FFFFFFFFFFFF"));
+				PbxLine.Click(auth, "Button_lic_select_Next");
+				PbxLine.Click(auth, "Button_lic_confirm_Register");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= messages.Length, 60000), line.Log);
+				Host.Pump(500);
+				Assert.Equal(Array.ConvertAll(messages, Text), host.Messages);
+				Assert.Equal(uploaded, line.Log.Contains("licence upload refused"));
+				Assert.DoesNotContain("F83", line.Log);
+				host.MessageAnswer = DialogResult.OK;
+			}
+		}
+
+		// .ldt: registering, the activation code and the delete reach the PBX.
+		[Fact]
+		public void Ldt_RegisterAndActivationRefused_DeleteDone()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				Host host = line.Host;
+				host.MessageAnswer = DialogResult.Yes;
+				LicenseAuthPlugin auth = line.Open<LicenseAuthPlugin>("SoftwareAuth.dll");
+				PbxLine.Field<RadioButton>(auth, "rB_la").Checked = true;
+				PbxLine.Click(auth, "Button_TypeSelect_Next");
+				PbxLine.Click(auth, "Button_Menu_next_select");
+				Assert.True(PbxLine.Field<CheckBox>(auth, "CheckBox_config_pbx").Checked);
+				PbxLine.Field<TextBox>(auth, "TextBox_select_file").Text = Write("good.ldt", Ldt("SYSTEM"));
+				PbxLine.Click(auth, "Button_select_next");
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<string>(auth, "now_dsp") == "Reg", 30000));
+				PbxLine.Click(auth, "Button_reg_register");
+				PbxLine.Click(auth, "Button_reg_conf_complete");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count > 0, 30000), line.Log);
+				Assert.Contains("licence upload refused", line.Log);
+
+				PbxLine.Click(auth, "Button_reg_conf_Cancel");
+				PbxLine.Field<RadioButton>(auth, "RadioButton_menu_Set").Checked = true;
+				PbxLine.Click(auth, "Button_Menu_next_select");
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<string>(auth, "now_dsp") == "Set", 30000));
+				PbxLine.Field<TextBox>(auth, "textbox_set_code").Text = "ABCD-1234-EFGH-5678";
+				PbxLine.Click(auth, "Button_set_setup");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count > 1, 30000), line.Log);
+				Assert.Contains("licence activation refused", line.Log);
+
+				PbxLine.Click(auth, "Button_set_Cancel");
+				PbxLine.Click(auth, "Button_menu_next_del");
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<string>(auth, "now_dsp") == "Delete", 30000));
+				PbxLine.Click(auth, "Button_delete_delete");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count > 2, 30000), line.Log);
+				Assert.Equal(new[] { Text("ES004"), Text("ES007"), Text("MS003") }, host.Messages);
+				Assert.Contains("DELETE F8A 999", line.Log);
+				host.MessageAnswer = DialogResult.OK;
+			}
+		}
+
+		[Fact]
+		public void Lic_FileChecks_ContentShown_TempCopiesDeleted()
+		{
+			byte[] lic = Lic("0123456789AB");
 			using (Host host = new Host(PbxLine.Dialogs(f => { })))
 			{
 				LicenseAuthPlugin auth = PbxLine.Open<LicenseAuthPlugin>(host, "SoftwareAuth.dll");
