@@ -370,6 +370,13 @@ namespace MAT.Tests
         public readonly int Port;
         private readonly string seed;
         private Process process;
+        private readonly System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+
+        /// <summary>The lines the stand-in has written so far.</summary>
+        public string[] Lines()
+        {
+            lock (log) return log.ToArray();
+        }
 
         public StandIn(int port = 0, string seed = null)
         {
@@ -406,9 +413,9 @@ namespace MAT.Tests
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
             });
-            // Its log is read (and dropped) so that it never waits on a full pipe.
+            // Its log (READ/WRITE/DELETE cmd fd sd ...) is kept, so that it never waits on a full pipe.
             System.Threading.ManualResetEvent listening = new System.Threading.ManualResetEvent(false);
-            process.OutputDataReceived += delegate { listening.Set(); };
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); listening.Set(); };
             process.BeginOutputReadLine();
             listening.WaitOne(10000);
         }

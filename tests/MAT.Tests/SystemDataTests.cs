@@ -12,43 +12,37 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// The PBX stand-in (stubs/PbxStandIn) started for one test on this part's port, with the
-	/// connection account that points the program at it (what a user sets in the connection
-	/// settings). Its console lines (READ/WRITE/DELETE cmd fd sd) show what reached the PBX.
+	/// The PBX stand-in (StandIn) with the connection account that points the program at it (what
+	/// a user sets in the connection settings), the program started connected to it, and the
+	/// answers a user gives to the program's dialogs.
 	/// </summary>
 	sealed class SystemDataStandIn : IDisposable
 	{
 		public const string Account = "SD1";
 		public static string SaveAs;
-		private readonly List<string> log = new List<string>();
-		private readonly Process process;
+		private readonly StandIn pbx;
 
 		public SystemDataStandIn(string seed = null, string port = "16006")
 		{
+			pbx = new StandIn(int.Parse(port), seed);
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
 			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = port, PBXPassword = "1234" });
 			ConnAccount.SaveConnAcnt(list);
-			// The stand-in is built into the program folder bin/ at the top of the tree.
-			string exe = Path.GetFullPath(Path.Combine(Host.AppDir, "..", "..", "..", "bin", "PbxStandIn.exe"));
-			process = Process.Start(new ProcessStartInfo("mono", exe + " " + port + (seed == null ? "" : " " + seed))
-			{ UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
-			process.BeginOutputReadLine();
-			for (int i = 0; i < 100 && !Lines().Any(l => l.StartsWith("PBX stand-in")); i++) System.Threading.Thread.Sleep(50);
 		}
 
+		/// <summary>The lines the stand-in has written (READ/WRITE/DELETE cmd fd sd).</summary>
 		public string[] Lines()
 		{
-			lock (log) return log.ToArray();
+			return pbx.Lines();
 		}
 
 		/// <summary>Starts the program with the account on its command line, so it connects at once.</summary>
 		public Host Connected()
 		{
 			Host host = new Host(Dialogs, null, "/C" + Account);
-			for (int i = 0; i < 100 && NORREVO.OPProperties.ConnectAccount != Account; i++) Host.Pump(100);
-			Assert.True(Account == NORREVO.OPProperties.ConnectAccount, string.Join(" | ", host.Messages) + " || " + string.Join(" | ", Lines()));
+			for (int i = 0; i < 200 && NORREVO.OPProperties.ConnectAccount != Account; i++) Host.Pump(100);
+			Assert.True(Account == NORREVO.OPProperties.ConnectAccount, string.Join(" | ", host.Messages));
 			return host;
 		}
 
@@ -68,24 +62,22 @@ namespace MAT.Tests
 				form.Controls.OfType<ComboBox>().First(c => c.Text.EndsWith(".csv")).Text = SaveAs;
 				form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
 			}
-			else if (form.Text == "Connect")
+			else if (form is frmConnect)
 			{
-				form.Controls.OfType<ComboBox>().First().SelectedItem = Account;
-				form.Controls.OfType<TextBox>().First().Text = "1234";
-				((Button)form.AcceptButton).PerformClick();
+				Field<ComboBox>(form, "cmbAccount").SelectedItem = Account;
+				Field<TextBox>(form, "txtPassword").Text = "1234";
+				Field<Button>(form, "btnOK").PerformClick();
 			}
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
 		public void Dispose()
 		{
-			try
-			{
-				process.StandardInput.WriteLine();
-			}
-			catch (IOException)
-			{
-			}
-			if (!process.WaitForExit(3000)) process.Kill();
+			pbx.Dispose();
 		}
 	}
 
@@ -182,7 +174,15 @@ namespace MAT.Tests
 		static WizardCCISPlugin Ccis(Host host, string caption)
 		{
 			Enter(host, "tvwWizard", caption);
-			return Plugin<WizardCCISPlugin>(host);
+			WizardCCISPlugin w = Plugin<WizardCCISPlugin>(host);
+			Idle(w);
+			return w;
+		}
+
+		/// <summary>Waits until the wizard's exchange with the PBX has ended (its page is enabled again).</summary>
+		static void Idle(WizardCCISPlugin w)
+		{
+			for (int i = 0; i < 600 && Get<bool>(w, "pbxAccess"); i++) Host.Pump(100);
 		}
 
 		static string Page(WizardCCISPlugin w)
@@ -264,6 +264,198 @@ namespace MAT.Tests
 				string[] lines = File.ReadAllLines(file, System.Text.Encoding.Unicode);
 				Assert.Equal(rows.Length, lines.Length);
 				Assert.StartsWith("\"1002\",\"000\",\"D020\"", lines[0]);
+			}
+		}
+			static void Validate(Control c)
+		{
+			Invoke(c, "OnValidating", new System.ComponentModel.CancelEventArgs());
+		}
+
+		/// <summary>Opens a screen from the navi's System Data tree.</summary>
+		static SystemDataPlugin Screen(Host host, string caption)
+		{
+			Enter(host, "tvwSysDatCmd", caption);
+			return Plugin<SystemDataPlugin>(host);
+		}
+
+		static string[] Sent(SystemDataStandIn pbx, int from)
+		{
+			return pbx.Lines().Skip(from).Where(l => l.StartsWith("WRITE") || l.StartsWith("DELETE")).ToArray();
+		}
+
+		[Fact]
+		public void SystemData_ReadFillsTheScreen_WriteSendsChangesOnly_ReportsAreWritten()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn())
+			using (Host host = pbx.Connected())
+			{
+				SystemDataPlugin sd = Screen(host, "CM10 Trunk route");
+				ComboBox kind = (ComboBox)sd.FindControl("C10KIND");
+				TextBox digits = (TextBox)sd.FindControl("C10DIG"), name = (TextBox)sd.FindControl("C10NAME");
+				Assert.Contains("READ 10 01 ", pbx.Lines());
+				kind.SelectedIndex = 3;
+				digits.Text = "12";
+				name.Text = "CITY";
+				Click(sd.btnWrite);
+				Assert.Contains("WRITE 10 02 CITY", pbx.Lines());
+				int before = pbx.Lines().Length;
+				digits.Text = "13";
+				name.Text = "";
+				Validate(digits);
+				Validate(name);
+				Click(sd.btnWrite);
+				// Mode 3 (delete) for the emptied field, mode 2 for the changed one, nothing for the kind.
+				Assert.Equal(new[] { "DELETE 10 02 ", "WRITE 10 01 13" }, Sent(pbx, before));
+				Click(sd.btnRead);
+				Assert.Equal("13", digits.Text);
+				Assert.Equal("", name.Text);
+				Assert.Equal("3: Both ways", kind.Text);
+				string csv = Path.Combine(Host.AppDir, "pbxfiles", "systemdata", SystemDataStandIn.Account, "CM10_00.csv");
+				Assert.Contains("\"10\",\"01\",\"13\",\"\"", File.ReadAllLines(csv, System.Text.Encoding.Unicode));
+				Assert.Contains("<td>13</td>", File.ReadAllText(Path.Combine(Host.AppDir, "reports", "systemdata", SystemDataStandIn.Account, "CM10_00.html")));
+			}
+		}
+
+		[Fact]
+		public void SystemData_OutOfRangeValueAndEmptyHeaderKeyAreRefused()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn())
+			using (Host host = pbx.Connected())
+			{
+				SystemDataPlugin sd = Screen(host, "CM10 Trunk route");
+				TextBox digits = (TextBox)sd.FindControl("C10DIG");
+				int before = pbx.Lines().Length;
+				foreach (string bad in new[] { "25", "0" })
+				{
+					digits.Text = bad;
+					Validate(digits);
+					host.Messages.Clear();
+					Click(sd.btnWrite);
+					Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E012") }, host.Messages);
+				}
+				Assert.Empty(Sent(pbx, before));
+				// A header style screen (the station is its key) reads nothing without the key.
+				Enter(host, "tvwSysDatCmd", "Station class");
+				before = pbx.Lines().Length;
+				host.Messages.Clear();
+				Click(sd.btnRead);
+				Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E013") }, host.Messages);
+				Assert.Equal(before, pbx.Lines().Length);
+			}
+		}
+
+		[Fact]
+		public void Wizard_UnsavedChangesAskBeforeLeavingThePage()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn())
+			using (Host host = pbx.Connected())
+			{
+				Enter(host, "tvwWizard", "Route kind and digits");
+				WizardPlugin wiz = Plugin<WizardPlugin>(host);
+				SystemDataPlugin page = Get<SystemDataPlugin>(wiz, "SDPlg");
+				TreeView navi = (TreeView)Host.Control(host.Main, "tvwWizard");
+				TextBox digits = (TextBox)page.FindControl("W10DIG");
+				digits.Text = "9";
+				Validate(digits);
+				host.MessageAnswer = DialogResult.No;
+				host.Messages.Clear();
+				Click(wiz.btnRight);
+				Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("M014") }, host.Messages);
+				// The page, its entry and the navi stay; Next is still offered.
+				Assert.Same(digits, page.FindControl("W10DIG"));
+				Assert.Equal("9", digits.Text);
+				Assert.Equal("Route kind and digits", navi.SelectedNode.Text);
+				Assert.True(wiz.btnRight.Enabled);
+				host.MessageAnswer = DialogResult.Yes;
+				Click(wiz.btnRight);
+				Assert.NotNull(page.FindControl("W10NAME"));
+				Assert.Equal("Route name", navi.SelectedNode.Text);
+			}
+		}
+			/// <summary>
+		/// A PBX of program version H whose trunks 000-009 (route 01) and virtual ports 000-004 are
+		/// in use (the FD02/FD03 bitmaps, position i = number i) and whose unit 03 is absent: the
+		/// shipped stand-in memory with these values added.
+		/// </summary>
+		static string SeedH()
+		{
+			string seed = Path.Combine(Path.GetTempPath(), "sysdata-standin.dat");
+			List<string> lines = File.ReadAllLines(StandIn.Seed).ToList();
+			lines.Add("FB00 0103 H");
+			lines.Add("FD02 00 FFC" + new string('0', 125));
+			lines.Add("FD03 02 F8" + new string('0', 126));
+			lines.Add("FB20 0110 00000000FF00");
+			for (int t = 0; t < 10; t++) lines.Add("3000 " + t.ToString("d3") + " 01");
+			File.WriteAllLines(seed, lines);
+			return seed;
+		}
+
+		[Fact]
+		public void CcisWizard_ReadFillsThePages_ApplyChecksTheTrunksAndWritesTheRows()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn(SeedH()))
+			using (Host host = pbx.Connected())
+			{
+				WizardCCISPlugin w = Ccis(host, "CCIS over IP");
+				ComboBox ports = Get<ComboBox>(w, "cboIpStartVirtualPort"), routes = Get<ComboBox>(w, "cboIpVChRoute");
+				Assert.Equal("005", ports.Items[1]);
+				Assert.DoesNotContain("01", routes.Items.Cast<object>());
+				Assert.Contains("07", routes.Items.Cast<object>());
+				IpBasic(w);
+				Click(Get<Button>(w, "btnIpPage1Next"));
+				Click(Get<Button>(w, "btnIpPage2Next"));
+				Click(Get<Button>(w, "btnIpPage3Next"));
+				int before = pbx.Lines().Length;
+				host.MessageAnswer = DialogResult.Yes;
+				host.Messages.Clear();
+				Click(Get<Button>(w, "btnIpApply"));
+				Idle(w);
+				Assert.Contains("READ FD02 00 ", pbx.Lines().Skip(before));
+				Assert.Contains("READ 1002 005 ", pbx.Lines().Skip(before));
+				string[] sent = Sent(pbx, before);
+				Assert.Equal(Get<DataGridView>(w, "dgvIpConfirm").Rows.Count, sent.Length);
+				Assert.Contains("WRITE 1002 005 D010", sent);
+				Assert.Contains("WRITE A700 00 020", sent);
+				Assert.Equal(NORREVO.Common.Message.GetMessage("M002"), host.Messages.Last());
+
+				// A start trunk already in use stops the write.
+				Click(Get<Button>(w, "btnIpCompletion"));
+				IpBasic(w);
+				Get<TextBox>(w, "txtIpStartTrunk").Text = "8";
+				Click(Get<Button>(w, "btnIpPage1Next"));
+				Click(Get<Button>(w, "btnIpPage2Next"));
+				Click(Get<Button>(w, "btnIpPage3Next"));
+				before = pbx.Lines().Length;
+				host.Messages.Clear();
+				Click(Get<Button>(w, "btnIpApply"));
+				Idle(w);
+				Assert.Equal("A chosen trunk is already in use.", host.Messages.Last());
+				Assert.Empty(Sent(pbx, before));
+
+				Ccis(host, "CCIS over TDM");
+				Assert.Equal("TDM_BASIC", Page(w));
+				// Unit 03 is absent (status FF).
+				Assert.Equal(new object[] { "01", "02" }, Get<ComboBox>(w, "cboTdmUnit").Items.Cast<object>());
+				Assert.Contains("READ FB20 0110 ", pbx.Lines());
+			}
+		}
+
+		[Fact]
+		public void CommonSubWindow_ListsTheFreeTrunksReadFromThePbx()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn(SeedH()))
+			using (Host host = pbx.Connected())
+			{
+				WizardCCISPlugin w = Ccis(host, "CCIS over IP");
+				Click(Get<Button>(w, "btnIpAvailableTrunk"));
+				Form sub = host.Main.OwnedForms.Single(f => f is AvailableTrunkForm);
+				string[] trunks = Get<DataGridView>(sub, "dgvTrunk").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+				Assert.Equal(502, trunks.Length);
+				Assert.Equal("010", trunks[0]);
+				Assert.Equal("511", trunks.Last());
+				sub.Close();
+				Host.Pump(300);
+				Assert.Empty(host.Main.OwnedForms.OfType<AvailableTrunkForm>());
 			}
 		}
 	}
