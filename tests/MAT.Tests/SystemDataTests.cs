@@ -458,5 +458,17 @@ namespace MAT.Tests
 				Assert.Empty(host.Main.OwnedForms.OfType<AvailableTrunkForm>());
 			}
 		}
+			[Fact]
+		public void F1_ShowsTheHelpOfEachScreen()
+		{
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
+			{
+				Assert.Contains("Help/USERGUID.PDF h_sys_screen", StationCopyTests.F1(Screen(host, "CM10 Trunk route")));
+				Enter(host, "tvwWizard", "Route kind and digits");
+				Assert.Contains("Help/USERGUID.PDF h_wiz_screen", StationCopyTests.F1(Plugin<WizardPlugin>(host)));
+				Assert.Contains("help/USERGUID.PDF h_wiz_ccis_ip", StationCopyTests.F1(Ccis(host, "CCIS over IP")));
+				Assert.Contains("help/USERGUID.PDF h_wiz_ccis_tdm", StationCopyTests.F1(Ccis(host, "CCIS over TDM")));
+			}
+		}
 	}
 }
