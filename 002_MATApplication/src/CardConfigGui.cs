@@ -340,7 +340,7 @@ namespace MAT.Application
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
             // Sent asynchronously. The reply arrives in ReadCardDataCallBack, possibly on another
             // thread.
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ReadCardDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ReadCardDataCallBack));
         }
 
         public void ReadCardDataCallBack(CArgs ca)
@@ -524,7 +524,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateCardDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateCardDataCallBack));
         }
         public void UpdateCardDataCallBack(CArgs Ca)
         {
@@ -620,7 +620,7 @@ namespace MAT.Application
             mREQ.AddtoList((int)MAT.Cygnus.ADType.REPLACE, "E03", argData, argData);
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardsingleCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardsingleCallBack));
         }
         public void ResetCardsingleCallBack(CArgs Ca)
         {
@@ -677,7 +677,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardCallBack));
         }
         public void ResetCardCallBack(CArgs Ca)
         {
@@ -746,7 +746,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveAllLenDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveAllLenDataCallBack));
         }
         public void RemoveAllLenDataCallBack(CArgs Ca)
         {
@@ -829,7 +829,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveCCTTypeReadTrunkBladeNoCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveCCTTypeReadTrunkBladeNoCallBack));
         }
         public void RemoveCCTTypeReadTrunkBladeNoCallBack(CArgs Ca)
         {
@@ -885,7 +885,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveCCTTypeCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.RemoveCCTTypeCallBack));
         }
         public void RemoveCCTTypeCallBack(CArgs Ca)
         {
@@ -945,7 +945,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ReamoveCardDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ReamoveCardDataCallBack));
         }
 
         public void ReamoveCardDataCallBack(CArgs Ca)
@@ -1042,7 +1042,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveLenDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveLenDataCallBack));
         }
         public void SaveLenDataCallBack(CArgs Ca)
         {
@@ -1152,7 +1152,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveRouteCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveRouteCallBack));
         }
         public void SaveRouteCallBack(CArgs Ca)
         {
@@ -1225,7 +1225,7 @@ namespace MAT.Application
             mREQ.AddtoList("051", (selUnitNo + selSlotNo));
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ReadCardCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ReadCardCallBack));
         }
 
         public void ReadCardCallBack(CArgs Ca)
@@ -1292,7 +1292,7 @@ namespace MAT.Application
 
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveKindCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.SaveKindCallBack));
         }
         public void SaveKindCallBack(CArgs Ca)
         {
@@ -1355,7 +1355,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateTrunkCardDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateTrunkCardDataCallBack));
         }
         public void UpdateTrunkCardDataCallBack(CArgs Ca)
         {
@@ -1452,7 +1452,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateCCTTypeCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateCCTTypeCallBack));
         }
         public void UpdateCCTTypeCallBack(CArgs Ca)
         {
@@ -1518,7 +1518,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateLenDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateLenDataCallBack));
         }
         public void UpdateLenDataCallBack(CArgs Ca)
         {
@@ -1668,7 +1668,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateRouteCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateRouteCallBack));
         }
         public void UpdateRouteCallBack(CArgs Ca)
         {
@@ -1757,7 +1757,7 @@ namespace MAT.Application
             mREQ.AddtoList(2, "@COPY", Unit);
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.CopySystemDataCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.CopySystemDataCallBack));
         }
         public void CopySystemDataCallBack(CArgs Ca)
         {
@@ -1822,7 +1822,7 @@ namespace MAT.Application
             mREQ.AddtoList(2, "F79", (txtUnit.Text + fromunit.ToString("d2")), (txtUnit.Text + tounit.ToString("d2")));
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateHWCHCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.UpdateHWCHCallBack));
         }
         public void UpdateHWCHCallBack(CArgs Ca)
         {
@@ -1897,7 +1897,7 @@ namespace MAT.Application
             }
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardAllCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.ResetCardAllCallBack));
         }
         public void ResetCardAllCallBack(CArgs Ca)
         {
@@ -1967,7 +1967,7 @@ namespace MAT.Application
             mREQ.AddtoList(2, "@COPY", "");
             CArgs Ca = new CArgs();
             Ca.SetInArguments(PAM.PAM_ACCESSCOM1, mREQ);
-            this.PostMessage((int)Events.Plugin.FINDLEN, Ca, new CallBack(this.CopySystemDataAllCallBack));
+            this.PostMessage((int)MAT.Events.Plugin.FINDLEN, Ca, new CallBack(this.CopySystemDataAllCallBack));
         }
         public void CopySystemDataAllCallBack(CArgs Ca)
         {
@@ -1990,8 +1990,8 @@ namespace MAT.Application
             {
                 case (int)MAT.Cygnus.RESULT.NORMAL:
                     {
-                        String sMsg = NORREVO.Common.Message.GetMessage("M002");
-                        MessageBox.Show(sMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        String sMsg1 = NORREVO.Common.Message.GetMessage("M002");
+                        MessageBox.Show(sMsg1, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         this.HTMLControl.SetEditFlag(this.SelectSlotNo, true);
                         this.HTMLControl.RefleshHtmlView();
@@ -2464,15 +2464,15 @@ namespace MAT.Application
             status.SetInArguments("StatusDisplay.dll", true);
             // Restarts the status display plugin before opening it on the chosen card. Each step
             // reuses the args after clearing them.
-            base.SendMessage((int)Events.Framework.RESTART_FORCIBLY, ref status);
+            base.SendMessage((int)MAT.Events.Framework.RESTART_FORCIBLY, ref status);
             status.In.Clear();
             status.SetInArguments("StatusDisplay.dll", true);
             // ステータス起動要求
-            base.SendMessage((int)Events.Framework.POPUP_START, ref status);
+            base.SendMessage((int)MAT.Events.Framework.POPUP_START, ref status);
             status.In.Clear();
             // ステータス起動要求
             status.SetInArguments("StatusDisplay.dll", "PROPERTIES", this.cboUnit.Text + SlotNo);
-            base.SendMessage((int)Events.Plugin.START_REQ_EV, ref status);
+            base.SendMessage((int)MAT.Events.Plugin.START_REQ_EV, ref status);
         }
 
         // 詳細表示
@@ -3421,7 +3421,7 @@ namespace MAT.Application
             {
                 // INIT_EV runs before Load. A CANCEL answer stops the plugin before any control is
                 // set up.
-                case Events.Plugin.INIT_EV:
+                case MAT.Events.Plugin.INIT_EV:
                     // LEN配線管理初期化
                     if (!this.ChkLoadCondition())
                     {
@@ -3429,11 +3429,11 @@ namespace MAT.Application
                         return;
                     }
                     break;
-                case Events.Plugin.TOOLTIP_EV:
+                case MAT.Events.Plugin.TOOLTIP_EV:
                     // ツールチップ設定
                     this.SetTootip((bool)args.In[0]);
                     break;
-                case Events.Plugin.TOOLTIP_UPDATE:
+                case MAT.Events.Plugin.TOOLTIP_UPDATE:
                     break;
                 // Other messages are ignored.
                 default:

@@ -692,6 +692,16 @@ namespace NORREVO.Common
             Number = DATA_ANALOG,
             /// <summary>多機能端末 (F付き)</summary>
             MobileTerminal = DATA_DTERM,
+            // 002: the circuit data of each card kind (050 code): 20/21 plain numbers, 10 and
+            // 70/71 "F" numbers, 10 also "E0" and "E1", 60 "EF", trunk cards "D", CSI "EE3"
+            STA = DATA_ANALOG,
+            SLT = DATA_DTERM,
+            DSS = DATA_DTERM,
+            STA_ET_E0 = DATA_ATTCON,
+            STA_ET_E1 = DATA_DSS,
+            KYOUYU = DATA_ISDN,
+            TRK_PC = DATA_TRUNK,
+            TRK_MUX = DATA_CS,
         }
 
         /// <summary>入力制限パターンの番号 (システムデータの case type): 数字, 局番 (先頭/末尾), 範囲</summary>

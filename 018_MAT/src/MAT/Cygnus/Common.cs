@@ -295,6 +295,17 @@ namespace MAT.Cygnus
 		public const int RTV = (int)Cygnusdm.dmREAD;
 		public const int CHG = (int)Cygnusdm.dmDEL;
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード: 書込み、削除 (002)</summary>
+	public enum ADType
+	{
+		REPLACE = Cygnusdm.dmWRITE,
+		DEL = Cygnusdm.dmDEL,
+	}
+	/// <summary>特殊コマンド (@COPY など) の結果コード (002)</summary>
+	public enum RESULT
+	{
+		NORMAL = ErrCD.pmOK,
+	}
 	/// <summary>LISTREQUEST.AddtoList のモード (書込み・削除) (028)</summary>
 	public static class REQUEST
 	{
@@ -394,7 +405,7 @@ namespace MAT.Cygnus
 		CYGNUS_REQUEST_MENU = CONNECT,
 		CYGNUS_STATMODECONF_STOPRECEIVE = CANCELREQUEST,
 		// 002
-		PAM_ACCESSCOM1 = CONNECT + 0x102,
+		PAM_ACCESSCOM1 = CONNECT,
 		// 004
 		IpcmDiskSetPlgn = CONNECT,
 		// 005
@@ -484,8 +495,8 @@ namespace MAT.Cygnus
 		COM_LISTREQUEST = CONNECT,
 		// 024
 		EXECUTE = (int)MAT.Events.PBX.INVOKE,
-		INTERNEL_SEND = CONNECT + 0x148,
-		LIST = CONNECT + 0x149,
+		INTERNEL_SEND = CONNECT,
+		LIST = CONNECT,
 		// 025 (the SLVREQUEST post: 013 keys its callback by RequestID for CONNECT only)
 		SLV = CONNECT,
 		// 026 (LISTREQUEST and SLVREQUEST posts, as 025)
@@ -845,9 +856,13 @@ namespace MAT.Events
 		// Names the callers use, by the part that uses them first; each equals the older name of
 		// the same message where there is one.
 		// 002
-		INIT_EV = BASE + 0x20,
-		START_REQ_EV = BASE + 0x21,
-		TOOLTIP_EV = BASE + 0x22,
+		/// <summary>LISTREQUEST の送信 In={PAMコード, 要求} (PBX部へ届く)</summary>
+		FINDLEN = MAT.Events.PBX.INVOKE,
+		/// <summary>プラグインを開く (Load の前): "CANCEL" を返すと開かない</summary>
+		INIT_EV = CREATE,
+		/// <summary>プラグインへのコマンド In={dll, "PROPERTIES", 号機+スロット}</summary>
+		START_REQ_EV = EXECUTE,
+		TOOLTIP_EV = DISP_TOOLTIP,
 		TOOLTIP_UPDATE = BASE + 0x23,
 		// 003
 		EXTERNAL_RECVMESSAGE = BASE + 0x24,
@@ -881,7 +896,7 @@ namespace MAT.Events
 		Active = BASE + 0x2C,
 		ExeForConfirm = BASE + 0x2D,
 		JmpActive = BASE + 0x2E,
-		ShowToolTip = BASE + 0x2F,
+		ShowToolTip = DISP_TOOLTIP,
 		// 025
 		PCPRO_REQUEST_SLV = BASE + 0x30,
 		// 028
@@ -906,6 +921,14 @@ namespace MAT.Events
 		WizardAct = SYSTEMDATA_ACT_TO_WIZARD,
 		// 037
 		SET_TRK = EXECUTE,
+	}
+
+	/// <summary>メイン画面へのプラグイン起動のメッセージ (002): In={dll, true}</summary>
+	public enum Framework
+	{
+		/// <summary>開いているプラグインの強制再起動 (メイン画面は受けて何もしない)</summary>
+		RESTART_FORCIBLY = Base.CLOSE_PLUGIN,
+		POPUP_START = Base.LoadChildForm,
 	}
 
 	/// <summary>メッセージの受け手を選ぶビット</summary>
@@ -958,6 +981,17 @@ namespace MAT.Interface
 		void ProcMessage(MAT.Events.Plugin message, ref MAT.Interface.CArgs args);
 	}
 	public delegate void CallBack(MAT.Interface.CArgs args);
+	/// <summary>
+	/// カード搭載画面 (CardConfigControl の HTML) からプラグインへのイベント (002, 024)
+	/// </summary>
+	public interface IParentEvent
+	{
+		void AddCardHTML(string SlotNo, string CardName);
+		void RemoveCardHTML(string SlotNo);
+		void DblClickSlotHTML(string SlotNo);
+		void RefreshHTML();
+		void JumpCardStatusHTML(string SlotNo);
+	}
 	public interface INavi : IMATPluginBase
 	{
 		void ProcMessage(Events.Navi message, ref CArgs args);
