@@ -89,5 +89,118 @@ namespace MAT.Tests
                 Assert.Equal("", name);
             }
         }
+
+        // Job 3: the detail screen reads a trunk card's circuits (1000) and routes (3000); the
+        // changed circuits and routes are written, the card restarted (E03) and the data copied
+        // (@COPY, which the stand-in answers with a failure: it has no copy status).
+        [Fact]
+        public void Detail_ReadChangeApply()
+        {
+            using (PbxLine line = new PbxLine(Seed))
+            {
+                line.Host.MessageAnswer = DialogResult.Yes;
+                CardConfigGui gui = ReadUnit1(line);
+                Page(gui).CallMethods("DblClick", "03", "");
+                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
+                Assert.Contains("READ 1000 010308", line.Log);
+                Assert.Contains("READ 3000 000", line.Log);
+                DataGridView grid = PbxLine.Field<DataGridView>(gui, "grdLen");
+                Assert.Equal(8, grid.Rows.Count);
+                Assert.Equal("D000", grid.Rows[0].Cells["colData"].Value);
+                Assert.Equal("01", grid.Rows[0].Cells["colRoute"].Value);
+
+                line.Host.Messages.Clear();
+                grid.Rows[0].Cells["colRoute"].Value = "02";
+                grid.Rows[1].Cells["colData"].Value = "D005";
+                grid.Rows[1].Cells["colRoute"].Value = "03";
+                PbxLine.Click(gui, "btnApplyLen");
+                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Local("EMSG001")), 60000), string.Join("|", line.Host.Messages) + line.Log);
+                Assert.Equal(new[] { Local("MSG005"), Local("EMSG001") }, line.Host.Messages);
+                Assert.Contains("WRITE 1000 010302 D005", line.Log);
+                Assert.Contains("WRITE 3000 000 02", line.Log);
+                Assert.Contains("WRITE 3000 005 03", line.Log);
+                Assert.Contains("WRITE E03 0103 0103", line.Log);
+                Assert.Contains("READ EC8 00", line.Log);
+            }
+        }
+
+        // Job 1: the card database is read when the plugin opens: missing gives E032, in use by
+        // another terminal E034, and the plugin does not open.
+        [Fact]
+        public void Open_DatabaseMissingOrInUse_Refused()
+        {
+            string db = Path.Combine(Host.AppDir, "database", "CardInformation.xml");
+            using (Host host = new Host())
+            {
+                CArgs args = new CArgs();
+                args.SetInArguments("CardConfig.dll", true);
+                File.Move(db, db + ".away");
+                try
+                {
+                    host.Main.SendMessage((int)MAT.Events.Base.LoadChildForm, ref args);
+                }
+                finally
+                {
+                    File.Move(db + ".away", db);
+                }
+                using (new FileStream(db, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    host.Main.SendMessage((int)MAT.Events.Base.LoadChildForm, ref args);
+                }
+                Host.Pump(300);
+                Assert.Equal(new[] { Msg("E032"), Msg("E034") }, host.Messages);
+                Assert.Empty(host.Main.MdiChildren);
+                host.Main.SendMessage((int)MAT.Events.Base.LoadChildForm, ref args);
+                Host.Pump(300);
+                Assert.Single(host.Main.MdiChildren.OfType<CardConfigGui>());
+            }
+        }
+
+        // Job 4: card status asks the host to open StatusDisplay.dll, which is not in the program:
+        // the host answers that it cannot load it.
+        [Fact]
+        public void CardStatus_OpensStatusDisplay()
+        {
+            using (Host host = new Host())
+            {
+                CardConfigGui gui = PbxLine.Open<CardConfigGui>(host, "CardConfig.dll");
+                Page(gui).CallMethods("Status", "03", "");
+                Host.Pump(300);
+                Assert.Contains(host.Messages, m => m.EndsWith("\nStatusDisplay.dll"));
+            }
+        }
+
+        // Detail rules: fill-in numbers a digital line card's circuits from the first row; a wrong
+        // or repeated number is refused (E012) and marked red; fill-in of an empty first row asks
+        // for it (E025).
+        [Fact]
+        public void Detail_FillInAndChecks()
+        {
+            using (PbxLine line = new PbxLine(Seed))
+            {
+                line.Host.MessageAnswer = DialogResult.Yes;
+                CardConfigGui gui = ReadUnit1(line);
+                Page(gui).CallMethods("DblClick", "01", "");
+                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
+                line.Host.Messages.Clear();
+                DataGridView grid = PbxLine.Field<DataGridView>(gui, "grdLen");
+                Assert.Equal(new object[] { "F2000", "F2001", null }, new[] { 0, 1, 2 }.Select(i => grid.Rows[i].Cells["colData"].Value));
+
+                grid.Rows[0].Cells["colData"].Value = "F2998";
+                PbxLine.Click(gui, "btnFillin");
+                Assert.Equal(new object[] { "F2998", "F2999", null }, new[] { 0, 1, 2 }.Select(i => grid.Rows[i].Cells["colData"].Value));
+
+                grid.Rows[2].Cells["colData"].Value = "F2998";
+                grid.Rows[3].Cells["colData"].Value = "12x";
+                PbxLine.Click(gui, "btnApplyLen");
+                Assert.Equal(new[] { Msg("E012") }, line.Host.Messages);
+                Assert.Equal(new[] { true, false, true, true }, new[] { 0, 1, 2, 3 }.Select(i => grid.Rows[i].Cells["colData"].Style.ForeColor == System.Drawing.Color.Red));
+                Assert.DoesNotContain("WRITE 1000", line.Log);
+
+                grid.Rows[0].Cells["colData"].Value = null;
+                PbxLine.Click(gui, "btnFillin");
+                Assert.Equal(NORREVO.Common.StringCheck.GetMessageString(Msg("E025"), Local("L005")), line.Host.Messages.Last());
+            }
+        }
     }
 }
