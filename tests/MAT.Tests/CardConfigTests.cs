@@ -157,9 +157,9 @@ namespace MAT.Tests
         }
 
         // Job 4: card status asks the host to open StatusDisplay.dll, which is not in the program:
-        // the host answers that it cannot load it.
+        // the host answers that it cannot load it. Job 6: F1 starts the help viewer.
         [Fact]
-        public void CardStatus_OpensStatusDisplay()
+        public void CardStatus_OpensStatusDisplay_F1ShowsHelp()
         {
             using (Host host = new Host())
             {
@@ -167,6 +167,7 @@ namespace MAT.Tests
                 Page(gui).CallMethods("Status", "03", "");
                 Host.Pump(300);
                 Assert.Contains(host.Messages, m => m.EndsWith("\nStatusDisplay.dll"));
+                Assert.Contains("help/USERGUID.PDF " + Local("HELP000"), StationCopyTests.F1(gui));
             }
         }
 
