@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using System.Data;
-using CardConfig;
 using MAT.CustomControl;
 using NORREVO;
 using NORREVO.Common;
-using PCPRO.SystemData;
 using MAT.Interface;
 
 namespace MAT.Application
@@ -274,17 +272,17 @@ namespace MAT.Application
         {
             switch (message) 
             {
-                case Events.Plugin.ShowToolTip:
+                case MAT.Events.Plugin.ShowToolTip:
                     ToolTip_Display((Boolean)args.In[0]);
                     break;
 
-                case Events.Plugin.Active:
+                case MAT.Events.Plugin.Active:
                     break;
 
-                case Events.Plugin.JmpActive:
+                case MAT.Events.Plugin.JmpActive:
                     break;
 
-                case Events.Plugin.ExeForConfirm:
+                case MAT.Events.Plugin.ExeForConfirm:
                     break;
             }
         }

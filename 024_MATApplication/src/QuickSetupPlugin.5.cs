@@ -1,13 +1,11 @@
 namespace MAT.Application
 {
     using MAT.Cygnus;
-    using MAT.Cygnus.Misc;
     using MAT.CustomControl;
     using MAT.Interface;
     using MAT.Application.Properties;
     using NORREVO;
     using NORREVO.Common;
-    using SIMPLESETUP;
     using System;
     using System.Data;
     using System.Diagnostics;
@@ -15,7 +13,6 @@ namespace MAT.Application
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using MAT.PCPROCmsGeneral;
 
     public partial class QuickSetupPlugin : MATPluginForm, IPlugin, IMATPluginBase, IParentEvent
     {

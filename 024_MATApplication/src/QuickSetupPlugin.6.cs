@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using MAT.CustomControl;
 using MAT.Interface;
 using NORREVO.Common;
-using MAT.Model;
-using MAT.Model.Constants;
-using MAT.Common;
-using MAT.Common.Constants;
 
 
 namespace MAT.Application

@@ -1,4 +1,3 @@
-using PcproCommon;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,11 +12,8 @@ using System.Drawing;
 
 using System.Xml.Schema;
 
-using MAT.MatCl.CtrlPanel.RegCtrlPanel;
 
-using MAT.MatCl.CtrlPanel;
 
-using MAT.MatCl;
 
 namespace MAT.Application
 {
@@ -704,7 +700,7 @@ public partial class QuickSetupPlugin : MAT.CustomControl.MATPluginForm , MAT.In
 
         // Max_stn_get leaves -1 when no number exists yet, so the first suggestion has suffix 0,
         // for example F2000.
-        Max_stn_get(out lange_str,out lange_no);
+        Max_stn_get(out string max_no, out lange_no);
         lange_no2 = lange_no + 1;
 
         // The number of free digits is the total digit count minus the leading code length; with 4

@@ -3,20 +3,9 @@ namespace MAT.Application
     using System.Windows.Forms;
     using System;
     using System.Data;
-    using CardConfig;
-    using CardConfig.Interface;
-    using MAT.Common.UI;
     using MAT.CustomControl;
     using System.Data.Common;
-    using MAT.Application.Observers;
     using MAT.Application.Properties;
-    using MAT.COT.Dialogs;
-    using MAT.COT.Common;
-    using MAT.COT.Interface;
-    using MAT.COT.IceEntity.Ice;
-    using MAT.COT.IceEntity.Ice.AnnouncementGC;
-    using MAT.COT.IceEntity.Ice.Shortcut;
-    using MAT.COT.Common.Methods;
     using MAT.Interface;
 
     public partial class QuickSetupPlugin : MATPluginForm, IPlugin, IParentEvent

@@ -6,7 +6,6 @@ using System.Xml.Schema;
 
 using System.IO.Compression;
 
-using CardConfig;
 
 namespace MAT.Application
 {

@@ -6,9 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Media;
 using NorreVo.BELRORA;
-using MAT.Table;
-using MAT.DataCommon.Parsing;
-using CardConfig;
 
 namespace MAT.Application
 {

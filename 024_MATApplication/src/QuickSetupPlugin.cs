@@ -5,15 +5,9 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
 using MAT.CustomControl;
-using MAT.Dtp.Act;
-using MAT.Dtp.CardConfig;
 using MAT.Interface;
-using MAT.Log;
 using System.IO;
 using MAT.Cygnus;
-using MAT.Misc;
-using MAT.Misc.Log;
-using MAT.Resources.MATString;
 
 namespace MAT.Application
 {

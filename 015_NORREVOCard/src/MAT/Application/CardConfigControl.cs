@@ -5,12 +5,23 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using MAT.Interface;
 using NORREVO;
 using NORREVO.Card;
 
 namespace MAT.Application
 {
+    /// <summary>
+    /// カード搭載画面 (CardConfigControl の HTML) からプラグインへのイベント (002, 024)
+    /// </summary>
+    public interface IParentEvent
+    {
+        void AddCardHTML(string SlotNo, string CardName);
+        void RemoveCardHTML(string SlotNo);
+        void DblClickSlotHTML(string SlotNo);
+        void RefreshHTML();
+        void JumpCardStatusHTML(string SlotNo);
+    }
+
     /// <summary>
     /// カード搭載画面: 1号機の18スロットを HTML で WebBrowser に表示する (002 カード構成, 024 簡易設定)。
     /// カードの種類は database\CardInformation.xml から読む。

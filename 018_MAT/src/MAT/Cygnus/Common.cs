@@ -981,17 +981,6 @@ namespace MAT.Interface
 		void ProcMessage(MAT.Events.Plugin message, ref MAT.Interface.CArgs args);
 	}
 	public delegate void CallBack(MAT.Interface.CArgs args);
-	/// <summary>
-	/// カード搭載画面 (CardConfigControl の HTML) からプラグインへのイベント (002, 024)
-	/// </summary>
-	public interface IParentEvent
-	{
-		void AddCardHTML(string SlotNo, string CardName);
-		void RemoveCardHTML(string SlotNo);
-		void DblClickSlotHTML(string SlotNo);
-		void RefreshHTML();
-		void JumpCardStatusHTML(string SlotNo);
-	}
 	public interface INavi : IMATPluginBase
 	{
 		void ProcMessage(Events.Navi message, ref CArgs args);
