@@ -30,11 +30,12 @@ namespace MAT.Tests
         }
 
         // The steps keep their entries; Confirm lists the commands; Write sends them, writes the
-        // result file and starts the backup.
+        // result file (every row) and the NG file (the failed rows: none, the stand-in takes every
+        // write) and starts the backup.
         [Fact]
         public void Steps_Confirm_Write()
         {
-            foreach (string f in new[] { "confirm.html", "systemdata.csv", "result.csv" }) File.Delete(PbxFile(f));
+            foreach (string f in new[] { "confirm.html", "systemdata.csv", "result.csv", "resultNG.csv" }) File.Delete(PbxFile(f));
             using (PbxLine line = new PbxLine())
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
@@ -56,13 +57,24 @@ namespace MAT.Tests
                 Assert.Equal(16, Get<DataGridView>(qs, "dataGridView_Dtation_ZoomIn_1").Rows.Count);
                 PbxLine.Click(qs, "button_Station_sub_OK");
                 PbxLine.Click(qs, "button_Station_OK");
+                // IP terminals: 16 numbers follow the stations' ones; fill in renumbers 3 rows from
+                // the first one, as the count dialog (Form2) is answered.
+                PbxLine.Click(qs, "button_Menu_DtermIP");
+                DataGridView ip = Get<DataGridView>(qs, "dataGridView_DtermIP_1");
+                Assert.Equal(new object[] { "F4016", "F4031", "" }, new[] { 0, 15, 16 }.Select(i => ip.Rows[i].Cells["ISTN"].Value));
+                ip.Rows[0].Cells["ISTN"].Value = "F4100";
+                ip.CurrentCell = ip.Rows[0].Cells["ISTN"];
+                Answer<Form2>(f => { f.textBox1.Text = "3"; ((Button)f.AcceptButton).PerformClick(); });
+                PbxLine.Click(qs, "button_DtermIP_FillIn");
+                Assert.Equal(new object[] { "F4100", "F4101", "F4102", "F4019" }, Enumerable.Range(0, 4).Select(i => ip.Rows[i].Cells["ISTN"].Value));
+                PbxLine.Click(qs, "button_DtermIP_OK");
                 PbxLine.Click(qs, "button_Menu_Trunk");
                 Get<CardConfigControl>(qs, "HTMLcontrol").CallMethods("Add", "03", "COT8");
                 PbxLine.Click(qs, "button_Trunk_ZoomIn");
                 Assert.Equal(8, Get<DataGridView>(qs, "dataGridView_Trunk_ZoomIn_1").Rows.Count);
                 PbxLine.Click(qs, "button_Trunk_Sub_OK");
                 PbxLine.Click(qs, "button_Trunk_OK");
-                Assert.Equal(new[] { false, true, true, true, true, false, true, false }, Enumerable.Range(1, 8).Select(i => Done(qs, i)));
+                Assert.Equal(new[] { false, true, true, true, true, true, true, false }, Enumerable.Range(1, 8).Select(i => Done(qs, i)));
                 Assert.Empty(line.Host.Messages);
 
                 PbxLine.Click(qs, "button_Menu_Completion");
@@ -74,10 +86,11 @@ namespace MAT.Tests
 
                 PbxLine.Click(qs, "button_Completion_Write");
                 Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE EC6 0 0"), 60000), line.Log);
-                foreach (string w in new[] { "WRITE 0B001 00 192.168.10.1", "WRITE 0400 00 31", "WRITE 050 0101 20", "WRITE 1000 010101 4000", "WRITE 1000 010116 4015", "WRITE 050 0103 30", "WRITE 1000 010308 D007", "WRITE 3000 007 01" })
+                foreach (string w in new[] { "WRITE 0B001 00 192.168.10.1", "WRITE 0400 00 31", "WRITE 050 0101 20", "WRITE 1000 010101 4000", "WRITE 1000 010116 4015", "WRITE 050 0103 30", "WRITE 1000 010308 D007", "WRITE 3000 007 01", "WRITE 1001 0000 F4100", "WRITE 1201 4100 11", "WRITE 1001 0003 F4019" })
                     Assert.Contains(w, line.Log);
                 string result = File.ReadAllText(PbxFile("result.csv"));
                 Assert.Contains("\"1000\",\"010308\",\"D007\",\"OK\"", result);
+                Assert.Equal("", File.ReadAllText(PbxFile("resultNG.csv")));
                 Assert.Equal(new[] { Local(qs, "SS003") }, line.Host.Messages);
             }
         }
@@ -129,6 +142,20 @@ namespace MAT.Tests
                 Assert.Equal(new[] { e012, e012, e012 }, host.Messages);
                 Assert.Contains("help/USERGUID.PDF " + Local(qs, "Help_tag1"), StationCopyTests.F1(qs));
             }
+        }
+
+        /// <summary>Answers the next dialog of this type as the user would, while it is open.</summary>
+        static void Answer<T>(System.Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
         }
 
         static string Local(QuickSetupPlugin qs, string key)
