@@ -49,6 +49,14 @@ namespace MAT.Tests
 		public Host(Action<Form> onDialog = null, string workDir = null, params string[] args)
 		{
 			mono_runtime_set_main_args(1, new[] { Path.Combine(AppDir, "MATApp.exe") });
+			// The program runs once per process: each start here begins with the statics a new
+			// process has (the /C account, the open line's account and data, the link to PAM).
+			foreach (Type type in new[] { typeof(NORREVO.OPProperties), typeof(MAT.Application.frmConnect), typeof(MAT.Application.frmPBXCom) })
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				type.TypeInitializer?.Invoke(null, null);
+			}
 			Environment.CurrentDirectory = workDir ?? AppDir;
 			NORREVO.OPProperties.AppFullPath = AppDir;
 			this.onDialog = onDialog ?? (f => { if (f.Name == "MatLogonGui") LogOn(f, User, Password); });

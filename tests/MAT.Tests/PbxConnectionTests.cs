@@ -290,8 +290,6 @@ namespace MAT.Tests
                     Assert.Equal(NORREVO.Common.Message.GetMessage("E012"), Assert.Single(host.Messages));
                     Assert.True(host.Main == null || !host.Main.Visible);
                 }
-                // The account of /C stays for the life of the program.
-                typeof(NORREVO.OPProperties).GetProperty("AutoConnectAccount").SetValue(null, "");
             }
         }
 

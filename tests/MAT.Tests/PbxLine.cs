@@ -121,9 +121,6 @@ namespace MAT.Tests
 		public void Dispose()
 		{
 			Host.Dispose();
-			// What the connection set stays in the process after it; the next test starts without it.
-			NORREVO.OPProperties.ConnectAccount = "";
-			NORREVO.OPProperties.CPUMode = "";
 			standIn.StandardInput.WriteLine();
 			if (!standIn.WaitForExit(5000)) standIn.Kill();
 		}
