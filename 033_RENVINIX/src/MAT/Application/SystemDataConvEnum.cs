@@ -97,4 +97,27 @@ namespace MAT.Application
         CONVERSION = 5,         //ペア間の変換
         NOT_SET = -1            //未設定
     }
+
+    /// <summary>
+    /// Conversion pattern of SystemDataConv.xml (conv ptn "0".."4" are cast to it, as the older Ptn codes):
+    /// NONE passes the line through, RMODULE drops it, EXCUTE converts it, COMBINE_R and EXCUTE_R join lines.
+    /// </summary>
+    public enum COMBINE
+    {
+        NONE = 0,
+        RMODULE = 1,
+        EXCUTE = 2,
+        COMBINE_R = 3,
+        EXCUTE_R = 4,
+        COMBINE = 5,
+    }
+
+    /// <summary>
+    /// Range kinds of SystemDataRange.xml (dt kind attribute).
+    /// </summary>
+    public enum RANGE
+    {
+        ALL = 0,
+        APNAME = 2,
+    }
 }

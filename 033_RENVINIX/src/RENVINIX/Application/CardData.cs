@@ -1,4 +1,4 @@
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// Plain holder of one data definition; every field is public and none is checked or defaulted

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     class CmdItem
     {

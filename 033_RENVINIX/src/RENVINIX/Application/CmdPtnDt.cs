@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// 変換スクリプト定義データ

@@ -1,4 +1,4 @@
-namespace RENVINIX.Application
+namespace MAT.Application
 {
 	struct MyStruct
 	{

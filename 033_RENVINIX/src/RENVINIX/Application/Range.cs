@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using RENVINIX.Application.SystemDataConvCommon;
+using MAT.Application.SystemDataConvCommon;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     /// <summary>
     /// One named value range; Items keeps the order the cmd elements appear in the file.
@@ -33,7 +33,7 @@ namespace RENVINIX.Application
     }
 }
 
-namespace RENVINIX.Application.SystemDataConvCommon
+namespace MAT.Application.SystemDataConvCommon
 {
     /// <summary>
     /// Loads SystemDataRange.xml into CmdRangeList, keyed by each dt element's kind attribute.

@@ -1,4 +1,4 @@
-namespace RENVINIX.Application
+namespace MAT.Application
 {
 	/// <summary>
 	/// A plain holder for four script field strings; each starts empty, never null.

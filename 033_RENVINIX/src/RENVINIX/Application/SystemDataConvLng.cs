@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using NORREVO.Common;
 
-namespace RENVINIX.Application
+namespace MAT.Application
 {
     public static class SystemDataConvlng
     {
@@ -47,6 +47,14 @@ namespace RENVINIX.Application
         public static string MSGBOX(int idx)
         {
             return GetResourceManager.GetString("MSG" + idx);
+        }
+
+        /// <summary>
+        /// 共通メッセージ(MessageBox含む)の表示 (no text to insert)
+        /// </summary>
+        public static int DispMessage(Form argParent, int MsgType, string MSGKey)
+        {
+            return DispMessage(argParent, MsgType, MSGKey, "");
         }
 
         /// <summary>
@@ -257,7 +265,7 @@ namespace RENVINIX.Application
                 // replace it, for example to read from another resource set.
                 if (s_resourceManager == null)
                 {
-                    var type = typeof(RENVINIX.Application.Properties.Resources);
+                    var type = typeof(MAT.Application.Properties.Resources);
                     s_resourceManager = new ResourceManager(RESFILE, type.Assembly);
                 }
 

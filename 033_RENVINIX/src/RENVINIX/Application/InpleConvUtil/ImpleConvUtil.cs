@@ -8,12 +8,12 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using NORREVO;
-using RENVINIX.Application.SystemDataConvCommon;
+using MAT.Application.SystemDataConvCommon;
 
 /// <summary>
 /// 対向実装変換ユーティリティクラス
 /// </summary>
-namespace RENVINIX.Application.InpleConvUtil
+namespace MAT.Application.InpleConvUtil
 {
     /// <summary>
     /// 対向実装変換ユーティリティクラス

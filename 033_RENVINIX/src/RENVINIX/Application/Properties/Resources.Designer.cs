@@ -1,4 +1,4 @@
-namespace RENVINIX.Application.Properties {
+namespace MAT.Application.Properties {
     /// <summary>
     ///   ローカライズされた文字列などを検索するための、厳密に型指定されたリソース クラスです。
     /// </summary>

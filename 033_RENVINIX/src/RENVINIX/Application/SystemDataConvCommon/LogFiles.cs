@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 
-namespace RENVINIX.Application.SystemDataConvCommon
+namespace MAT.Application.SystemDataConvCommon
 {
     internal static class LogFiles
     {
@@ -113,6 +113,22 @@ namespace RENVINIX.Application.SystemDataConvCommon
             {
                 _logPath = value;
             }
+        }
+
+        /// <summary>
+        /// 例外処理用ログ (no file, no data)
+        /// </summary>
+        public static void WriteEventsLog(EventLogState st)
+        {
+            WriteEventsLog(st, "", "");
+        }
+
+        /// <summary>
+        /// 例外処理用ログ (no data)
+        /// </summary>
+        public static void WriteEventsLog(EventLogState st, string file)
+        {
+            WriteEventsLog(st, file, "");
         }
 
         /// <summary>

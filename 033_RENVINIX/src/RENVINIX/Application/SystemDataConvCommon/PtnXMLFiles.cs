@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using RENVINIX.Application.SystemDataConvCommon;
+using MAT.Application.SystemDataConvCommon;
 
-namespace RENVINIX.Application.SystemDataConvCommon
+namespace MAT.Application.SystemDataConvCommon
 {
     /// <summary>
     /// Loads SystemDataConv.xml into a three-level table: command plus unit, then function, then
