@@ -953,7 +953,7 @@ namespace MAT.Application
                     LogFiles.WriteEventsLog(EventLogState.CONV_DATA_NONE);
                     break;
                 default:
-                    LogFiles.WriteEventsLog(EventLogState.CONV_FAILURE, SystemDataConvlng.MSG("26"));
+                    LogFiles.WriteEventsLog(EventLogState.CONV_FAILURE, SystemDataConvlng.MSG(26));
                     break;
             }
             // グローバルデータ初期化

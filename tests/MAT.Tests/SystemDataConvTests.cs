@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using MAT.Application;
+using Xunit;
+
+namespace MAT.Tests
+{
+    /// <summary>
+    /// Issue 14: the System Data Converter (SystemDataConv.exe, 033), as its Main starts it: the
+    /// wizard window, driven through its pages as the user does; its questions are answered Yes.
+    /// </summary>
+    [Collection("Host")]
+    public class SystemDataConvTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "sdconv-" + Guid.NewGuid().ToString("N"));
+        readonly List<string> messages = new List<string>();
+        readonly Timer answer = new Timer { Interval = 100 };
+
+        public SystemDataConvTests()
+        {
+            Directory.CreateDirectory(folder);
+            // The program folder, as SystemDataConv.exe in it finds it.
+            NORREVO.OPProperties.AppFullPath = Host.AppDir;
+            // Mono's message box holds its text in msgbox_text; Yes (or OK) is pressed.
+            answer.Tick += delegate
+            {
+                foreach (Form box in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null || !box.Visible) continue;
+                    messages.Add((string)text.GetValue(box));
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "OK").PerformClick();
+                }
+            };
+            answer.Start();
+        }
+
+        public void Dispose()
+        {
+            answer.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        static void Click(Form form, string button)
+        {
+            ((Button)Host.Control(form, button)).PerformClick();
+            Host.Pump(200);
+        }
+
+        /// <summary>Folder page, range page (all data), confirm page, Convert; waits for the result page.</summary>
+        SystemDataConv Convert()
+        {
+            SystemDataConv form = new SystemDataConv();
+            form.Show();
+            Host.Pump(300);
+            Click(form, "btnNext");
+            Host.Control(form, "txtPath").Text = folder;
+            Click(form, "btnNext");
+            Click(form, "btnNext");
+            Click(form, "btnConv");
+            for (int i = 0; i < 300 && !Host.Control(form, "lnkRpt").Visible; i++) Host.Pump(100);
+            Assert.True(Host.Control(form, "lnkRpt").Visible, "the result page is shown");
+            return form;
+        }
+
+        string Output(string file)
+        {
+            return File.ReadAllText(Path.Combine(folder, "OUTPUT", file));
+        }
+
+        [Fact]
+        public void ConvertsAFolderOfCsvFilesIntoScripts()
+        {
+            File.WriteAllText(Path.Combine(folder, "office.csv"),
+                "\"12\",\"0001\",\"テスト\",\"\"\r\n\"AE00\",\"00\",\"1,2\",\"\"\r\n\"0B00\",\"00\",\"192168001010\",\"\"\r\n\"16\",\"01\",\"NONE\",\"\"\r\n"
+                + "\"050\",\"00\",\"00\",\"\"\r\n\"054\",\"00\",\"00\",\"\"\r\n\"056\",\"00\",\"2\",\"\"\r\n\"058\",\"00\",\"CODE NOT USED\",\"\"\r\n\"10\",\"0000\",\"2000\",\"\"\r\n",
+                Encoding.GetEncoding("Shift_JIS"));
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "not data");
+
+            using (SystemDataConv form = Convert())
+            {
+                // The output folder was missing (created after the question), it was empty.
+                Assert.Equal(new[] { "The output folder does not exist. Create it?", "Start the conversion?" }, messages);
+                Assert.Equal(folder + @"\OUTPUT\Converted\SystemConfiguration.html", Host.Control(form, "lnkRpt").Text);
+
+                // Rows without a pattern are written as read (Shift_JIS in, the system's encoding out),
+                // the response to AE00 loses its commas, the maintenance port's address is converted,
+                // the CI card data (05, 10) becomes the card of unit 01 slot 01 and its port.
+                Assert.Equal("\"12\",\"0001\",\"テスト\",\"\",\"\"", Output("Converted/SV83-CM12-001.csv").Trim());
+                Assert.Equal("\"AE00\",\"00\",\"12\",\"\",\"\"", Output("Converted/SV83-CMAE-001.csv").Trim());
+                Assert.Contains("\"0B001\",\"00\",\"192.168.1.10\",\"\",\"\"", Output("Converted/SV83-CM0B-001.csv"));
+                Assert.Equal("\"050\",\"0101\",\"20\",\"\",\"\"", Output("Converted/SV83-CM05-001.csv").Trim());
+                Assert.Equal("\"1000\",\"010101\",\"2000\",\"\",\"\"", Output("Converted/SV83-CM10-001.csv").Trim());
+                Assert.False(File.Exists(Path.Combine(folder, "OUTPUT", "Converted", "SV83-CM16-001.csv")));
+                Assert.Contains("\"@TIME\",\"PC\"", Output("Converted/SV83-CMTIME.csv"));
+                Assert.Equal(new[] { "SV83-CMInit.csv", "SV83-CMTIME.csv", "SV83-CM05-001.csv", "SV83-CM0B-001.csv", "SV83-CM10-001.csv", "SV83-CM12-001.csv", "SV83-CMAE-001.csv", "SV83-CMBK.csv" },
+                    Output("Converted/Scenario-001.list").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Contains("<title>System Data Converter</title>", Output("Converted/SystemConfiguration.html"));
+                Assert.Contains("Digital line", Output("Converted/SystemConfiguration.html"));
+
+                // The logs: what was converted, and what was not (a file that is no CSV, a NONE row).
+                Assert.Contains("\"AE00\",\"00\",\"12\",\"\",\"[\"\"AE00\"\",\"\"00\"\",\"\"1,2\"\"", Output("SV83-Converted-001.log"));
+                string others = Output("SV83-Others-001.log");
+                Assert.Contains("Not in the CSV data format", others);
+                Assert.Contains("notes.txt", others);
+                Assert.Contains("Not written to a script", others);
+            }
+        }
+
+        [Fact]
+        public void EmptyFolderAndMissingRangeFileTakeTheErrorPaths()
+        {
+            // No CSV data: the read ends, the events log says so, no script is written.
+            using (SystemDataConv form = Convert())
+            {
+                Assert.Contains("No data to convert", Output("SV83-Others-001.log"));
+                Assert.Empty(Directory.GetFiles(Path.Combine(folder, "OUTPUT", "Converted"), "*.csv"));
+            }
+
+            // Without database\SystemDataRange.xml the window says so and closes.
+            File.Delete(Path.Combine(Host.AppDir, "database", "SystemDataRange.xml"));
+            messages.Clear();
+            SystemDataConv closed = new SystemDataConv();
+            closed.Show();
+            Host.Pump(500);
+            Assert.True(closed.IsDisposed);
+            Assert.Equal(new[] { NORREVO.Common.Message.GetMessage("E032") }, messages);
+        }
+    }
+}
