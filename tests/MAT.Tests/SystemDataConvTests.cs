@@ -113,6 +113,33 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void PatternsDropConvertAndCombineRows()
+        {
+            // The patterns a maintainer writes into database\SystemDataConv.xml (ptn 1 drops, no ptn
+            // converts, ptn 3 combines the slots of several rows into one).
+            File.WriteAllText(Path.Combine(Host.AppDir, "database", "SystemDataConv.xml"),
+                "<SystemDataConv><dt><cmd>16</cmd><conv ptn=\"1\"/></dt>"
+                + "<dt><cmd>17</cmd><conv><cmd>18</cmd><fd param=\"fd,10\"/></conv></dt>"
+                + "<dt><cmd>35</cmd><sd type=\"s\"/><conv><sd type=\"c\"/></conv></dt>"
+                + "<dt><cmd>30</cmd><fd>00</fd><conv ptn=\"3\"><cmd>31</cmd><fd>00</fd><sd param=\"2,1,sd\"/></conv></dt>"
+                + "<dt><cmd>30</cmd><fd>01</fd><conv ptn=\"3\"><cmd>31</cmd><fd>00</fd><sd param=\"2,2,sd\"/></conv></dt></SystemDataConv>");
+            File.WriteAllText(Path.Combine(folder, "office.csv"),
+                "\"16\",\"01\",\"5\",\"\"\r\n\"17\",\"05\",\"3\",\"\"\r\n\"35\",\"0001\",\"テスト\",\"\"\r\n\"30\",\"00\",\"AB\",\"\"\r\n\"30\",\"01\",\"CD\",\"\"\r\n",
+                Encoding.GetEncoding("Shift_JIS"));
+
+            using (Convert())
+            {
+                Assert.False(File.Exists(Path.Combine(folder, "OUTPUT", "Converted", "SV83-CM16-001.csv")));
+                Assert.Contains("[\"\"16\"\",\"\"01\"\",\"\"5\"\"", Output("SV83-Others-001.log"));
+                Assert.Equal("\"18\",\"15\",\"3\",\"\",\"\"", Output("Converted/SV83-CM18-001.csv").Trim());
+                // Shift_JIS text to its hex codes.
+                Assert.Equal("\"35\",\"0001\",\"836583588367\",\"\",\"\"", Output("Converted/SV83-CM35-001.csv").Trim());
+                Assert.Equal("\"31\",\"00\",\"ABCD\",\"\",\"\"", Output("Converted/SV83-CM31-001.csv").Trim());
+                Assert.False(File.Exists(Path.Combine(folder, "OUTPUT", "Converted", "SV83-CM30-001.csv")));
+            }
+        }
+
+        [Fact]
         public void EmptyFolderAndMissingRangeFileTakeTheErrorPaths()
         {
             // No CSV data: the read ends, the events log says so, no script is written.

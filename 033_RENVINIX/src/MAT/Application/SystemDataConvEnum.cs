@@ -113,7 +113,8 @@ namespace MAT.Application
     }
 
     /// <summary>
-    /// Range kinds of SystemDataRange.xml (dt kind attribute).
+    /// Range kinds of SystemDataRange.xml (dt kind attribute): ALL lists every command code,
+    /// APNAME is the group that holds the AP names (7699).
     /// </summary>
     public enum RANGE
     {
