@@ -70,6 +70,55 @@ namespace MAT.Tests
 			}
 		}
 
+		static void Type(CommandPlugin plugin, string text)
+		{
+			foreach (char c in text)
+				typeof(CommandPlugin).GetMethod("TXTConsole_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(plugin, new object[] { null, new KeyPressEventArgs(c) });
+		}
+
+		static string Console(CommandPlugin plugin)
+		{
+			return PbxLine.Field<TextBox>(plugin, "tbxConsole").Text;
+		}
+
+		// STANDARD keys: Escape = ST, Space = DE, F2 = EXE, Down = next FD.
+		[Fact]
+		public void Console_ReadWriteStepAndUnknownCommand()
+		{
+			using (PbxLine line = new PbxLine("160 1234 1111", "160 1235 2222"))
+			{
+				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				Key(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1234");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1234 : 1111"), 10000), Console(plugin));
+
+				Type(plugin, "5678");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE 160 1234 5678"), 10000), line.Log);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1234 : 5678  OK"), 10000), Console(plugin));
+				Key(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1234");
+				Key(plugin, Keys.F2);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1234 : 5678"), 10000), Console(plugin));
+				Key(plugin, Keys.Down);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1235 : 2222"), 10000), Console(plugin));
+
+				Key(plugin, Keys.Escape);
+				Type(plugin, "ZZ9");
+				Key(plugin, Keys.Space);
+				Type(plugin, "1");
+				Key(plugin, Keys.F2);
+				// An unknown command: the line shows no data and the PBX's error text.
+				Assert.True(PbxLine.Wait(() => System.Text.RegularExpressions.Regex.IsMatch(Console(plugin), @"ZZ9 > 1 :  +\S"), 10000), Console(plugin));
+			}
+		}
+
 		// The parser's fields: ST starts, DE moves CMD > FD : SD, BS goes back a field when the
 		// field is empty, CE clears it, CCC puts the delete value; the filter keeps PBX characters.
 		[Fact]
@@ -98,6 +147,44 @@ namespace MAT.Tests
 				Assert.Equal("AB1", parse("a-b.1"));
 				Assert.Equal("[CLR]", parse("CTL0800"));
 			}
+		}
+	}
+}
+
+namespace MAT.Tests
+{
+	using System.Diagnostics;
+	using System.Linq;
+
+	/// <summary>Issue 12, job 5: F1 on the console, script, SLV and licence windows starts the help viewer.</summary>
+	[Collection("Host")]
+	public class CmdPluginHelpTests
+	{
+		[Theory]
+		[InlineData("Command.dll", "h_command")]
+		[InlineData("Script.dll", "h_script")]
+		[InlineData("Slv.dll", "h_slv")]
+		[InlineData("SoftwareAuth.dll", "h_softwareauth")]
+		public void F1_StartsHelpViewerAtThePluginsPosition(string dll, string position)
+		{
+			using (Host host = new Host(PbxLine.Dialogs(f => { })))
+			{
+				Form plugin = PbxLine.Open<Form>(host, dll);
+				plugin.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, new object[] { new KeyEventArgs(Keys.F1) });
+				string[] viewers = null;
+				for (int i = 0; i < 50 && (viewers = Viewers(position)).Length == 0; i++) Host.Pump(100);
+				foreach (string pid in viewers) Process.GetProcessById(int.Parse(pid)).Kill();
+				Assert.Single(viewers);
+				Assert.Empty(host.Messages);
+			}
+		}
+
+		static string[] Viewers(string position)
+		{
+			return Directory.GetDirectories("/proc").Where(d =>
+			{
+				try { string c = File.ReadAllText(d + "/cmdline"); return c.Contains("DisplayHelp.exe") && c.Contains("USERGUID.PDF") && c.Contains(position); } catch { return false; }
+			}).Select(Path.GetFileName).ToArray();
 		}
 	}
 }
