@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -69,6 +70,93 @@ namespace MAT.Tests
 		internal static string Msg(string key)
 		{
 			return NORREVO.Common.Message.GetMessage(key);
+		}
+
+
+		/// <summary>
+		/// The PBX stand-in on this part's port with the stations of these tests besides the
+		/// shipped memory: 3000 a digital multi-line station on port 0 2 4 (010305) with CM12 data,
+		/// 3001 and 3002 stations of a digital multi-line and a single line, 3010 and 3011 single
+		/// lines on the used ports 010306 and 010402, cards 0103 (digital) and 0104 (analog).
+		/// </summary>
+		internal static SystemDataStandIn Pbx(params string[] lines)
+		{
+			string seed = Path.Combine(Path.GetTempPath(), "speed-seed.dat");
+			File.WriteAllText(seed, File.ReadAllText(StandIn.Seed) + string.Join("\n", new[] {
+				"F55 3000 2", "F5B 3000 0 2 4", "1200 3000 1", "1201 3000 0", "1229 3000 1",
+				"F55 3001 2", "F55 3002 1", "050 0103 10", "050 0104 20",
+				"F55 3010 1", "F5B 3010 0 2 5", "1000 010306 3010", "1200 3010 2",
+				"F55 3011 1", "F5B 3011 0 3 1", "1000 010402 3011", "1300 3011 7" }.Concat(lines)) + "\n");
+			return new SystemDataStandIn(seed, "16009");
+		}
+
+		internal static bool WaitFor(Func<bool> done, int seconds = 120)
+		{
+			for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end && !done(); Host.Pump(200)) { }
+			return done();
+		}
+
+		/// <summary>Reads a source station's data on the select page up to the edit page.</summary>
+		private static DataGridView ReadSource(Form plugin, string copy, string station)
+		{
+			Click(plugin, copy);
+			Get<TextBox>(plugin, "txtSelectStnNum").Text = station;
+			Get<CheckBox>(plugin, "ckbCm13").Checked = false;
+			Click(plugin, "btnSelectNext");
+			Assert.True(WaitFor(() => Get<Panel>(plugin, "pnlCopyEdit").Visible));
+			return Get<DataGridView>(plugin, "dgvReadCM12");
+		}
+
+		private static string Result(Form plugin, string key)
+		{
+			return string.Format(Local(plugin, "RES_ERR_BASE"), Local(plugin, key));
+		}
+
+		[Fact]
+		public void KeyCopy_WritesTheEditedRowsToTargetsOfTheSameKind_StationCopyRefusesUsedPortsAndStations()
+		{
+			using (SystemDataStandIn pbx = Pbx())
+			using (Host host = pbx.Connected())
+			{
+				Form plugin = Open(host, "StationCopy.dll");
+				DataGridView cm12 = ReadSource(plugin, "btnKeyCopy", "3000");
+				Assert.Equal(Local(plugin, "TERM2"), Get<TextBox>(plugin, "txtEditTerm").Text);
+				Assert.Equal("010305", Get<TextBox>(plugin, "txtEditPortNum").Text);
+				Assert.Equal(new[] { "1200", "3000", "1" }, new[] { cm12[1, 0].Value, cm12[2, 0].Value, cm12[3, 0].Value });
+				Assert.Equal(100, cm12.RowCount);
+
+				// Only the first two rows are copied, the second with an edited value.
+				Click(plugin, "btnRelAll");
+				cm12[0, 0].Value = true;
+				cm12[0, 1].Value = true;
+				cm12[3, 1].Value = "1";
+				Click(plugin, "btnEditNext");
+				DataGridView targets = Get<DataGridView>(plugin, "dgvCopyExe");
+				targets["StationNum", 0].Value = "3001";
+				targets["StationNum", 1].Value = "3002";
+				Click(plugin, "btnExeCpy");
+				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(targets["Result", 0].Value)));
+				Assert.Equal(Result(plugin, "RESERR02"), targets["Result", 1].Value);
+				string[] pbxLines = pbx.Lines();
+				Assert.Contains("WRITE 1200 3001 1", pbxLines);
+				Assert.Contains("WRITE 1201 3001 1", pbxLines);
+				Assert.DoesNotContain(pbxLines, l => l.Contains(" 3002 ") && !l.StartsWith("READ"));
+
+				// Station copy: a port with a station and a station with a port are refused.
+				host.MessageAnswer = DialogResult.Yes;
+				Click(plugin, "btnEditMenu");
+				ReadSource(plugin, "btnStnCopy", "3000");
+				Click(plugin, "btnEditNext");
+				targets["PortNum", 0].Value = "010306";
+				targets["StationNum", 0].Value = "3006";
+				targets["PortNum", 1].Value = "010309";
+				targets["StationNum", 1].Value = "3010";
+				Click(plugin, "btnExeCpy");
+				Assert.True(WaitFor(() => targets["Result", 1].Value != null && targets["Result", 1].Value.ToString() != ""));
+				Assert.Equal(Result(plugin, "RESERR06"), targets["Result", 0].Value);
+				Assert.Equal(Result(plugin, "RESERR08"), targets["Result", 1].Value);
+				Assert.DoesNotContain(pbx.Lines(), l => l.StartsWith("WRITE 1000"));
+			}
 		}
 
 		[Fact]

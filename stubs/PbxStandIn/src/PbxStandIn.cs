@@ -255,10 +255,11 @@ namespace PbxStandIn
             string value;
             if (type == READ || type == RS)
             {
+                // A hex command (F..) without the value answers DATA ERROR, the others NONE.
                 if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
-                    Reply(line, type, id, NONE);
+                    Reply(line, type, id, f[0].StartsWith("F") ? DATAERROR : NONE);
             }
             else if (f[0] == "03")
             {
