@@ -160,6 +160,49 @@ namespace MAT.Tests
 		}
 
 		[Fact]
+		public void MoveAndSwap_RewriteThePortsAtTheExchange_ATargetWithoutALineIsRefused()
+		{
+			using (SystemDataStandIn pbx = Pbx())
+			using (Host host = pbx.Connected())
+			{
+				Form plugin = Open(host, "StationCopy.dll");
+				host.MessageAnswer = DialogResult.Yes;
+				Click(plugin, "btnStnMove");
+				DataGridView move = Get<DataGridView>(plugin, "dgvMove");
+				// A station without a line is refused; the run stops at that row.
+				move["moveStationNum", 0].Value = "3006";
+				move["movePortNum", 0].Value = "010401";
+				Click(plugin, "btnExeMove");
+				Assert.True(WaitFor(() => Result(plugin, "RESERR01").Equals(move["moveResult", 0].Value)));
+				Assert.DoesNotContain(pbx.Lines(), l => l.StartsWith("WRITE") || l.StartsWith("DELETE"));
+
+				// 3000, a digital multi-line station, moves from port 010305 to 010307 with its data.
+				move["moveStationNum", 0].Value = "3000";
+				move["movePortNum", 0].Value = "010307";
+				Click(plugin, "btnExeMove");
+				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(move["moveResult", 0].Value)));
+				string[] lines = pbx.Lines();
+				Assert.True(Array.IndexOf(lines, "DELETE 1000 010305 ") < Array.IndexOf(lines, "WRITE 1000 010307 F3000"));
+				Assert.Contains("WRITE 1200 3000 1", lines);
+
+				// 3010 (on 010306) and 3011 (on 010402) swap their ports and keep their data.
+				host.MessageAnswer = DialogResult.Yes;
+				Click(plugin, "btnMoveMenu");
+				Click(plugin, "btnStnSwap");
+				DataGridView swap = Get<DataGridView>(plugin, "dgvSwap");
+				swap["swapStation1Num", 0].Value = "3010";
+				swap["swapStation2Num", 0].Value = "3011";
+				swap["swapSelect", 0].Value = true;
+				Click(plugin, "btnExeSwap");
+				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(swap["swapResult", 0].Value)));
+				lines = pbx.Lines();
+				Assert.Contains("WRITE 1000 010306 3011", lines);
+				Assert.Contains("WRITE 1000 010402 3010", lines);
+				Assert.Contains("WRITE 1300 3011 7", lines);
+			}
+		}
+
+		[Fact]
 		public void CloseWithEdits_Asks_F1ShowsHelp()
 		{
 			using (Host host = new Host())
