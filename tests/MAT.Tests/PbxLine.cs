@@ -23,6 +23,9 @@ namespace MAT.Tests
 		private readonly Process standIn;
 		private readonly StringBuilder log = new StringBuilder();
 
+		/// <summary>Answers the dialogs other than the connect and disconnect ones (a file chooser, ...).</summary>
+		public Action<Form> OnDialog = f => { };
+
 		/// <param name="seed">lines added to the stand-in's shipped memory (PbxStandIn.dat)</param>
 		public PbxLine(params string[] seed)
 		{
@@ -51,6 +54,7 @@ namespace MAT.Tests
 			Host = new Host(Dialogs(f =>
 			{
 				if (f.Text == "Disconnect") ((Button)f.AcceptButton).PerformClick();
+				else if (f.Text != "Connect") OnDialog(f);
 				if (f.Text != "Connect") return;
 				f.Controls.OfType<ComboBox>().First().SelectedItem = Account;
 				f.Controls.OfType<TextBox>().First().Text = "1234";
@@ -58,6 +62,40 @@ namespace MAT.Tests
 			}), null, "/C" + Account);
 			if (!Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 30000))
 				throw new InvalidOperationException("not connected: " + string.Join(" | ", Host.Messages) + " || " + Log);
+		}
+
+		/// <summary>The index-th message box shown (waits for it; null when none came).</summary>
+		public string Message(int index, int ms = 20000)
+		{
+			Wait(() => Host.Messages.Count > index, ms);
+			return Host.Messages.Count > index ? Host.Messages[index] : null;
+		}
+
+		/// <summary>Posts a PBX request as a plugin does (In = {PAM code, request}) and returns the answered request.</summary>
+		public T Request<T>(MAT.Cygnus.PAM code, T request)
+		{
+			CArgs args = new CArgs();
+			args.SetInArguments(code, request);
+			object answer = null;
+			Host.Main.PostMessage((int)MAT.Events.PBX.INVOKE, args, a => answer = a.Out[0]);
+			if (!Wait(() => answer != null, 60000)) throw new TimeoutException("no answer: " + Log);
+			return (T)answer;
+		}
+
+		/// <summary>The files of that name in the program folder's subfolder of that name, in any spelling.</summary>
+		public static string[] Files(string folder, string name)
+		{
+			return Directory.GetDirectories(Host.AppDir).Where(d => string.Equals(Path.GetFileName(d), folder, StringComparison.OrdinalIgnoreCase))
+				.Select(d => Path.Combine(d, name)).Where(File.Exists).ToArray();
+		}
+
+		/// <summary>Chooses the file in an open file dialog's window as the user does; returns the dialog.</summary>
+		public static OpenFileDialog ChooseFile(Form window, string file)
+		{
+			OpenFileDialog dialog = Field<OpenFileDialog>(window, "owner");
+			Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+			Field<Button>(dialog, "openSaveButton").PerformClick();
+			return dialog;
 		}
 
 		/// <summary>What the stand-in printed (one line per command it ran).</summary>
@@ -105,7 +143,12 @@ namespace MAT.Tests
 
 		public static T Field<T>(object o, string name)
 		{
-			return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+			// A private field of a base class (e.g. Mono's FileDialog) is found on that class.
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				System.Reflection.FieldInfo f = t.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+				if (f != null) return (T)f.GetValue(o);
+			}
 		}
 
 		/// <summary>Pumps the UI thread until the condition holds (false after the timeout).</summary>
