@@ -37,6 +37,25 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void CpuRestart_YesBacksUpFirst_ACancelledBackupRestartsNothing()
+        {
+            using (PbxLine pbx = new PbxLine(Clock))
+            {
+                SystemResetPlugin reset = pbx.Open<SystemResetPlugin>("SystemReset.dll");
+                int shown = pbx.Host.Messages.Count;
+                pbx.Host.MessageAnswer = DialogResult.Yes;
+                Act(reset, 0);
+                // The stand-in never finishes a backup; the user cancels it on the progress window.
+                Assert.True(PbxLine.Wait(() => pbx.Log.Contains("WRITE EC6 0 0"), 30000));
+                Form busy = null;
+                PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "Busy" && f.Visible)) != null, 10000);
+                PbxLine.Field<Button>(busy, "btnCancel").PerformClick();
+                Assert.Equal(NORREVO.Common.Message.GetMessage("M009"), pbx.Message(shown + 1, 60000));
+                Assert.DoesNotContain("WRITE E02", pbx.Log);
+            }
+        }
+
+        [Fact]
         public void CardRestart_WarnsThatTheCardIsTheClockInUse()
         {
             // Unit 01: clock line 1 on slot 05 in use (sync state 0), line 2 on slot 07; the card
