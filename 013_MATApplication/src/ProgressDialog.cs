@@ -10,20 +10,21 @@ namespace MAT.Application
 	{
 		private Busy busy = new Busy();
 		private Control uiOwner;
-		private frmPBXCom client;
+		private MethodInvoker userCancel;
 
 		public ProgressDialog()
 		{
 			// Cancel asks the PAM to stop the running request.
-			busy.btnCancel.Click += delegate { if (client != null) client.UserCancel(); };
+			busy.btnCancel.Click += delegate { if (userCancel != null) userCancel(); };
 		}
 
 		/// <summary>
-		/// Shows the dialog over the main window whose handle is given; owner is the pbx module.
+		/// Shows the dialog over the main window whose handle is given; owner is the PAM client
+		/// (the pbx module, or Pbxi.exe's PBXComi), whose UserCancel the Cancel button calls.
 		/// </summary>
 		public void Show(IWin32Window owner, IntPtr handle)
 		{
-			client = owner as frmPBXCom;
+			userCancel = (MethodInvoker)Delegate.CreateDelegate(typeof(MethodInvoker), owner, "UserCancel", false, false);
 			uiOwner = Control.FromHandle(handle);
 			Run(delegate
 			{

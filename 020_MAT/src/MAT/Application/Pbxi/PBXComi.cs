@@ -7,14 +7,8 @@ using System.Collections.Generic;
 using MAT.Interface;
 using MAT.Events;
 using MAT.Cygnus;
-using MAT.CYInterface;
 using NORREVO;
-using MAT.File;
-using MAT.Lib;
-using MAT.EventInterp;
-using MAT.Log;
 using MAT.Remote;
-using MAT.Sockets;
 
 
 namespace MAT.Application.Pbxi
@@ -241,7 +235,7 @@ namespace MAT.Application.Pbxi
             {
                 if (val)
                 {
-                    fBusy.Show(IntPtr.Zero, this);
+                    fBusy.Show(this, OPProperties.BaseHandle);
                 }
                 else
                 {
@@ -362,7 +356,7 @@ namespace MAT.Application.Pbxi
         private void PostMessageThread(int message, CArgs args, MAT.Interface.CallBack callBack)
         {
             // PBXのとき
-            if ((message & (int)MAT.Events.Control.PBX) > 0)
+            if ((message & (int)MAT.Events.BitsMessage.PBX) > 0)
             {
                 ProcMessage((MAT.Events.PBX)message, ref args);
             }
@@ -520,7 +514,12 @@ namespace MAT.Application.Pbxi
                 }
             }
 
-            ret = LinkServer();
+            // Under Mono neither wait above holds (no input-idle state, named mutexes are not
+            // shared between processes), so the link is tried again while PAM starts, up to 10 s.
+            for (int retry = 0; !(ret = LinkServer()) && retry < 50; retry++)
+            {
+                Thread.Sleep(200);
+            }
             return ret;
         }
 
