@@ -1144,9 +1144,9 @@ namespace MAT.Application
                                     {
                                         outPath = NORREVO.Common.File.Path.GetFullPath(outPath, NORREVO.Common.File.Path.GetPath(scriptPath, true));
                                         // CSV results always go to "<script name>-result.csv" in
-                                        // the folder of the given output path. Example: script
-                                        // "a.csv" with output "d:\out\x" gives
-                                        // "d:\out\a-result.csv".
+                                        // the given output folder, or in the folder of the given
+                                        // path when it is no folder. Example: script "a.csv" with
+                                        // output "d:\out\x" (no folder) gives "d:\out\a-result.csv".
                                         outPath = System.IO.Path.Combine(NORREVO.Common.File.Path.GetPath(outPath), System.IO.Path.GetFileNameWithoutExtension(scriptPath) + "-result.csv");
                                     }
                                     // An "/F:" option of any value switches the output file from
@@ -1224,9 +1224,10 @@ namespace MAT.Application
         /// <param name="argParam">パラメータ</param>
         private void GetParam(ref string argPath, ref Dictionary<string, string> argParam)
         {
-            string[] parts = argPath.Split(new char[] { '/' });
+            // An option is a " /" (a path holds '/' under Mono).
+            string[] parts = argPath.Split(new string[] { " /" }, StringSplitOptions.None);
             string path = argPath;
-            // Walks the '/'-separated parts from the end and stops at the first part not starting
+            // Walks the " /"-separated parts from the end and stops at the first part not starting
             // with a known key, so only trailing "/L:" and "/F:" options are taken; parts[0] is
             // never examined, so a path that starts with an option keeps it.
             for (int i = parts.Length - 1; i != 0; i--)
@@ -1240,10 +1241,10 @@ namespace MAT.Application
                     // A repeated key overwrites the earlier value, and since the scan runs
                     // backwards the leftmost occurrence wins.
                     argParam[parts[i].Substring(0, 2).Trim()] = parts[i].Substring(2).Trim();
-                    // Cuts the option and its '/' off the end of the path; an empty part, as from
-                    // a doubled '/', is skipped without being cut, so it stays in the path.
-                    // Example: "out/L:x" becomes "out" with L: set to "x".
-                    path = path.Substring(0, path.Length - (parts[i].Length + 1));
+                    // Cuts the option and its " /" off the end of the path; an empty part, as from
+                    // a doubled " /", is skipped without being cut, so it stays in the path.
+                    // Example: "out /L:x" becomes "out" with L: set to "x".
+                    path = path.Substring(0, path.Length - (parts[i].Length + 2));
                 }
             }
             argPath = path.Trim();

@@ -435,8 +435,8 @@ namespace NORREVO.Common
             bool lastPeriodFlg = false;
             int ii;
 
-            // ドライブ確認
-            string drive = thePath.Substring(0, 2);
+            // ドライブ確認 (under Mono a full path starts at "/", with no drive)
+            string drive = thePath.StartsWith("/") ? "/" : thePath.Substring(0, 2);
             
             // ドライブなしか、存在しない場合
             if(drive != @"\\"  && !Directory.Exists(drive))

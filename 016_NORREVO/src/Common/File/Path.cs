@@ -15,10 +15,10 @@ namespace NORREVO.Common.File
             return System.IO.Path.Combine(baseFolder, path);
         }
 
-        /// <summary>The folder of a file path (isFile), or the path itself when it names a folder.</summary>
-        public static string GetPath(string path, bool isFile = true)
+        /// <summary>The folder of a file path (isFile), or the path itself when it names a folder on disk.</summary>
+        public static string GetPath(string path, bool isFile = false)
         {
-            return isFile ? System.IO.Path.GetDirectoryName(path) : path;
+            return isFile || !System.IO.Directory.Exists(path) ? System.IO.Path.GetDirectoryName(path) : path;
         }
     }
 }
