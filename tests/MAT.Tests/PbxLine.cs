@@ -24,7 +24,12 @@ namespace MAT.Tests
 		private readonly StringBuilder log = new StringBuilder();
 
 		/// <param name="seed">lines added to the stand-in's shipped memory (PbxStandIn.dat)</param>
-		public PbxLine(params string[] seed)
+		public PbxLine(params string[] seed) : this(true, seed)
+		{
+		}
+
+		/// <param name="connect">false: the stand-in and the account only, no host</param>
+		public PbxLine(bool connect, params string[] seed)
 		{
 			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 			probe.Start();
@@ -46,6 +51,7 @@ namespace MAT.Tests
 			ComDataCollection list = new ComDataCollection();
 			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = Port.ToString(), PBXPassword = "1234" });
 			MAT.Application.ConnAccount.SaveConnAcnt(list);
+			if (!connect) return;
 
 			// The account on the command line connects at once; the connect and disconnect dialogs are answered.
 			Host = new Host(Dialogs(f =>
@@ -120,7 +126,7 @@ namespace MAT.Tests
 
 		public void Dispose()
 		{
-			Host.Dispose();
+			Host?.Dispose();
 			// What the connection set stays in the process after it; the next test starts without it.
 			NORREVO.OPProperties.ConnectAccount = "";
 			NORREVO.OPProperties.CPUMode = "";
