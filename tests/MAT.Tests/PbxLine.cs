@@ -27,7 +27,12 @@ namespace MAT.Tests
 		public Action<Form> OnDialog = f => { };
 
 		/// <param name="seed">lines added to the stand-in's shipped memory (PbxStandIn.dat)</param>
-		public PbxLine(params string[] seed)
+		public PbxLine(params string[] seed) : this(true, seed)
+		{
+		}
+
+		/// <param name="connect">false: the stand-in and the account only, no host</param>
+		public PbxLine(bool connect, params string[] seed)
 		{
 			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 			probe.Start();
@@ -49,6 +54,7 @@ namespace MAT.Tests
 			ComDataCollection list = new ComDataCollection();
 			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = Port.ToString(), PBXPassword = "1234" });
 			MAT.Application.ConnAccount.SaveConnAcnt(list);
+			if (!connect) return;
 
 			// The account on the command line connects at once; the connect and disconnect dialogs are answered.
 			Host = new Host(Dialogs(f =>
@@ -163,7 +169,7 @@ namespace MAT.Tests
 
 		public void Dispose()
 		{
-			Host.Dispose();
+			Host?.Dispose();
 			standIn.StandardInput.WriteLine();
 			if (!standIn.WaitForExit(5000)) standIn.Kill();
 		}
