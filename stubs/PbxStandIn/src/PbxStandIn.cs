@@ -83,8 +83,8 @@ namespace PbxStandIn
         }
 
         /// <summary>
-        /// Lines "CMD FD SD" (SD is the rest of the line, may be empty) and
-        /// "AREA proc area version blocks"; '#' starts a comment line.
+        /// Lines "CMD FD SD" (SD is the rest of the line, may be empty),
+        /// "AREA proc area version blocks" and "RECORD proc area item..."; '#' starts a comment line.
         /// </summary>
         static void LoadSeed(string file)
         {
@@ -102,6 +102,27 @@ namespace PbxStandIn
                         a.Records[b] = Record(a, b, new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc });
                     }
                     areas[a.Proc + "/" + a.No] = a;
+                }
+                else if (f[0] == "RECORD")
+                {
+                    // "RECORD proc area item ...": one block a item after the area's blocks; an
+                    // item is data in hex, or N*HH for the byte HH N times (a compressed block).
+                    string[] n = line.Split(' ');
+                    Area a = areas[n[1] + "/" + n[2]];
+                    for (int i = 3; i < n.Length; i++)
+                    {
+                        string[] item = n[i].Split('*');
+                        string hex = item[item.Length - 1];
+                        byte[] data = new byte[hex.Length / 2];
+                        for (int b = 0; b < data.Length; b++) data[b] = Convert.ToByte(hex.Substring(b * 2, 2), 16);
+                        byte[] r = Record(a, a.Blocks, data);
+                        if (item.Length > 1)
+                        {
+                            int count = int.Parse(item[0]);
+                            r[2] = (byte)count; r[3] = (byte)(count >> 8); r[11] = 1;
+                        }
+                        a.Records[a.Blocks++] = r;
+                    }
                 }
                 else
                 {
