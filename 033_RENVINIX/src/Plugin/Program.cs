@@ -7,14 +7,15 @@ namespace Plugin
     static class Program
     {
         /// <summary>
-        /// The System Data Converter's start: nothing in the program opens the converter, so it runs on its own.
+        /// The System Data Converter's start: nothing in MATApp opens the converter, so it is a
+        /// program of its own.
         /// </summary>
         [STAThread]
         static void Main()
         {
-            System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-            System.Windows.Forms.Application.Run(new SystemDataConv());
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new SystemDataConv());
         }
     }
 }
