@@ -20,6 +20,10 @@ namespace MAT.Tests
         readonly string folder = Path.Combine(Path.GetTempPath(), "sdconv-" + Guid.NewGuid().ToString("N"));
         readonly List<string> messages = new List<string>();
         readonly Timer answer = new Timer { Interval = 100 };
+        // The range and pattern files as shipped: two tests change them, and they are put back for
+        // the next run (whose first test takes the program folder as it finds it).
+        readonly Dictionary<string, byte[]> shipped = new[] { "SystemDataRange.xml", "SystemDataConv.xml" }
+            .ToDictionary(f => Path.Combine(Host.AppDir, "database", f), f => File.ReadAllBytes(Path.Combine(Host.AppDir, "database", f)));
 
         public SystemDataConvTests()
         {
@@ -43,6 +47,7 @@ namespace MAT.Tests
         public void Dispose()
         {
             answer.Dispose();
+            foreach (KeyValuePair<string, byte[]> file in shipped) File.WriteAllBytes(file.Key, file.Value);
             Directory.Delete(folder, true);
         }
 
