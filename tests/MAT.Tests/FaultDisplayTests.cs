@@ -147,6 +147,26 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void Read_WhenThePbxHoldsNoFaultLog_EmptiesTheSavedOne_LampsOff()
+        {
+            // No EA0 value: the stand-in answers "none" (status 1); EA1 "00": no alarm.
+            using (PbxLine pbx = new PbxLine("EA1 00 00"))
+            {
+                string db = "FaultDisplay_" + PbxLine.Account + ".bin";
+                Forget("pbxfiles", db);
+                Directory.CreateDirectory(Path.Combine(Host.AppDir, "pbxfiles"));
+                File.WriteAllBytes(Path.Combine(Host.AppDir, "pbxfiles", db), Record(0x16, 0x01, 0x01));
+                FaultDisplayPlugin fault = pbx.Open<FaultDisplayPlugin>("FaultDisplay.dll");
+                PbxLine.Field<Label>(fault, "lblMJ").Visible = true;
+                int shown = pbx.Host.Messages.Count;
+                PbxLine.Field<Button>(fault, "btnRead").PerformClick();
+                Assert.Equal("The PBX holds no fault data.", pbx.Message(shown));
+                Assert.True(PbxLine.Wait(() => new FileInfo(PbxLine.Files("pbxfiles", db).Single()).Length == 0, 10000));
+                Assert.False(PbxLine.Field<Label>(fault, "lblMJ").Visible || PbxLine.Field<Label>(fault, "lblMN").Visible);
+            }
+        }
+
+        [Fact]
         public void Clear_TurnsTheAlarmOff_ReportsChoosesAmongSavedReports()
         {
             using (PbxLine pbx = new PbxLine("EA1 00 11"))
