@@ -73,6 +73,22 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void CardRestart_NoClockCardGetsThePlainWarning_NoCancels()
+        {
+            using (PbxLine pbx = new PbxLine("FD00 01 0", "0410 01 05", "0410 02 07"))
+            {
+                SystemResetPlugin reset = pbx.Open<SystemResetPlugin>("SystemReset.dll");
+                int shown = pbx.Host.Messages.Count;
+                pbx.Host.MessageAnswer = DialogResult.No;
+                Act(reset, 1, 0);
+                Assert.Equal(NORREVO.Common.Message.GetMessage("M030"), pbx.Message(shown));
+                Assert.True(PbxLine.Wait(() => Host.Control(reset, "btnAct").Enabled, 10000));
+                Assert.DoesNotContain("WRITE E03", pbx.Log);
+                Assert.Equal(shown + 1, pbx.Host.Messages.Count);
+            }
+        }
+
+        [Fact]
         public void IpTrunkRestart_WritesTheOperationRequestAtThePbxTime()
         {
             using (PbxLine pbx = new PbxLine(Clock))
