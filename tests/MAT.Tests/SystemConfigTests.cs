@@ -74,20 +74,26 @@ namespace MAT.Tests
             "FD03 02 8", "1002 000 D001", "FD03 0301 0", "FD03 04 0",
         };
 
+        /// <summary>Read as the user does (Yes to the question); returns the report written.</summary>
+        static string Read(PbxLine pbx, SystemConfigGui config)
+        {
+            string name = "SystemConfig_" + PbxLine.Account + ".html";
+            foreach (string old in PbxLine.Files("reports", name)) File.Delete(old);
+            int shown = pbx.Host.Messages.Count;
+            pbx.Host.MessageAnswer = DialogResult.Yes;
+            PbxLine.Field<Button>(config, "btnRead").PerformClick();
+            Assert.StartsWith("Read the system configuration", pbx.Message(shown));
+            Assert.Equal(NORREVO.Common.Message.GetMessage("M001"), pbx.Message(shown + 1, 120000));
+            return PbxLine.Files("reports", name).Single();
+        }
+
         [Fact]
         public void Read_ChainReachesThePbx_ReportHoldsTheValues_DisplayOpensAnOlderReport()
         {
             using (PbxLine pbx = new PbxLine(System01))
             {
-                string name = "SystemConfig_" + PbxLine.Account + ".html";
-                foreach (string old in PbxLine.Files("reports", name)) File.Delete(old);
                 SystemConfigGui config = pbx.Open<SystemConfigGui>("SystemConfig.dll");
-                int shown = pbx.Host.Messages.Count;
-                pbx.Host.MessageAnswer = DialogResult.Yes;
-                PbxLine.Field<Button>(config, "btnRead").PerformClick();
-                Assert.StartsWith("Read the system configuration", pbx.Message(shown));
-                Assert.Equal(NORREVO.Common.Message.GetMessage("M001"), pbx.Message(shown + 1, 120000));
-                string report = PbxLine.Files("reports", name).Single();
+                string report = Read(pbx, config);
                 string html = File.ReadAllText(report);
                 foreach (string value in new[] { "SC-2080 J-01.118", "Alarm present", "Stations", "88",
                     "PZ-64IPLA", "192.168.1.1", "255.255.255.0", "192.168.1.254", "LC16", "Clock source 1 (in use)",
@@ -103,12 +109,25 @@ namespace MAT.Tests
 
                 // Display: the chooser in the report folder; the report is handed to the shell,
                 // which Mono cannot do for a document (MSG000).
-                shown = pbx.Host.Messages.Count;
+                int shown = pbx.Host.Messages.Count;
                 string folder = null;
                 pbx.OnDialog = f => folder = PbxLine.ChooseFile(f, report).InitialDirectory;
                 PbxLine.Field<Button>(config, "btnDisplay").PerformClick();
                 Assert.Equal("The report could not be opened.", pbx.Message(shown));
                 Assert.EndsWith("Reports", folder.Replace('\\', '/').TrimEnd('/'));
+            }
+        }
+
+        [Fact]
+        public void Read_AnAddressUsedTwice_IsReportedAsAConflict()
+        {
+            // The IP terminal on the address of the unit's IP card (192.168.2.10).
+            using (PbxLine pbx = new PbxLine(System01.Concat(new[] { "FA02 2100 192168002010:1" }).ToArray()))
+            {
+                string html = File.ReadAllText(Read(pbx, pbx.Open<SystemConfigGui>("SystemConfig.dll")));
+                Assert.Contains("These IP addresses are used more than once:\r\n<br>&nbsp;192.168.2.10\r\n", html);
+                Assert.Contains("<td class='CollisionIP'>192.168.2.10</td>", html);
+                Assert.DoesNotContain("No problem was found.", html);
             }
         }
     }
