@@ -1,9 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MAT.Application;
-using RENVINIX.Application;
 using Xunit;
 
 namespace MAT.Tests
@@ -22,29 +23,27 @@ namespace MAT.Tests
         [Fact]
         public void ItemChoice_CardNeedsSystem_LenNeedsCard()
         {
-            using (SystemConfigGui gui = new SystemConfigGui())
+            // The states of System, Card, LEN, IP and OK after each click in the dialog.
+            List<string> states = new List<string>();
+            Action<Form> choose = dlg =>
             {
-                gui.SetReadFlag(false, false, false, false);
-                using (SelectReadItemGui dlg = new SelectReadItemGui(gui))
-                {
-                    dlg.Show();
-                    CheckBox sys = PbxLine.Field<CheckBox>(dlg, "chkSystem"), card = PbxLine.Field<CheckBox>(dlg, "chkCard"),
-                        len = PbxLine.Field<CheckBox>(dlg, "chkLen"), ip = PbxLine.Field<CheckBox>(dlg, "chkIP");
-                    Button ok = PbxLine.Field<Button>(dlg, "btnOK");
-
-                    len.Checked = true;
-                    Assert.True(sys.Checked && card.Checked && ok.Enabled);
-                    card.Checked = false;
-                    Assert.False(len.Checked);
-                    Assert.True(sys.Checked);
-                    card.Checked = true;
-                    len.Checked = true;
-                    sys.Checked = false;
-                    Assert.False(card.Checked || len.Checked || ok.Enabled);
-                    ip.Checked = true;
-                    Assert.True(ok.Enabled);
-                    ok.PerformClick();
-                }
+                CheckBox sys = PbxLine.Field<CheckBox>(dlg, "chkSystem"), card = PbxLine.Field<CheckBox>(dlg, "chkCard"),
+                    len = PbxLine.Field<CheckBox>(dlg, "chkLen"), ip = PbxLine.Field<CheckBox>(dlg, "chkIP");
+                Button ok = PbxLine.Field<Button>(dlg, "btnOK");
+                Action state = () => states.Add(string.Concat(new[] { sys.Checked, card.Checked, len.Checked, ip.Checked, ok.Enabled }.Select(b => b ? "1" : "0")));
+                state();
+                card.Checked = false; state();
+                len.Checked = true; state();
+                sys.Checked = false; state();
+                ip.Checked = false; state();
+                ip.Checked = true; state();
+                ok.PerformClick();
+            };
+            using (Host host = new Host(PbxLine.Dialogs(f => { if (f.Name == "SelectReadItemGui") choose(f); })))
+            {
+                SystemConfigGui gui = PbxLine.Open<SystemConfigGui>(host, "SystemConfig.dll");
+                PbxLine.Click(gui, "btnOpen");
+                Assert.Equal(new[] { "11111", "10011", "11111", "00011", "00000", "00011" }, states);
                 Assert.Equal(new[] { false, false, false, true }, Flags(gui));
                 Assert.Equal("IP terminals", PbxLine.Field<TextBox>(gui, "txtReadData").Text);
             }
