@@ -40,6 +40,7 @@ namespace MAT.Tests
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
                 QuickSetupPlugin qs = line.Open<QuickSetupPlugin>("SimpleSetup.dll");
+                line.Host.Messages.Clear();
                 PbxLine.Click(qs, "button_Menu_Date");
                 Get<CheckBox>(qs, "checkBox_DateTime_1").Checked = true;
                 PbxLine.Click(qs, "button_DtaeTime_OK");
@@ -103,6 +104,7 @@ namespace MAT.Tests
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
                 QuickSetupPlugin qs = line.Open<QuickSetupPlugin>("SimpleSetup.dll");
+                line.Host.Messages.Clear();
                 PbxLine.Click(qs, "button_Menu_Clear");
                 PbxLine.Click(qs, "button_AllClear_Clear");
                 Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE EC6 0 0"), 60000), line.Log);
