@@ -122,7 +122,7 @@ namespace MAT.Tests
                 Button read = PbxLine.Field<Button>(fault, "btnRead");
                 DataGridView grid = PbxLine.Field<DataGridView>(fault, "dataGridView1");
                 read.PerformClick();
-                Assert.True(PbxLine.Wait(() => grid.Rows.Count == 2 && PbxLine.Files("reports", report).Length == 1, 60000));
+                Assert.True(PbxLine.Wait(() => grid.Rows.Count == 2 && PbxLine.Files("reports", report).Length == 1 && read.Enabled, 60000));
                 Assert.Equal("012", grid[3, 0].Value);
                 Assert.Equal("24/01/02 03:04:02", grid[2, 0].Value);
                 Assert.Equal("02-03-04", grid[5, 0].Value);
