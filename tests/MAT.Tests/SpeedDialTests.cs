@@ -122,6 +122,49 @@ namespace MAT.Tests
 			}
 		}
 
+		[Fact]
+		public void BigBlockKinds_ReadAndApplyWritesTheKinds_ConfirmWindowShowsTheFreeBlocks()
+		{
+			using (SystemDataStandIn pbx = SpeedDialPbx("08 111 0"))
+			using (Host host = pbx.Connected())
+			{
+				// Big block 01 holds system speed dial; 01 becomes station and 02 system.
+				Form plugin = Open(host, "SpeedDial.dll");
+				Form kinds = Page(plugin, "opt1000Block", "formBigBlockSetting");
+				Click(kinds, "btnRead");
+				DataGridView grid = Get<DataGridView>(kinds, "dgvBigBlock");
+				Func<object[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => r.Cells["colKind"].Value).ToArray();
+				object[] read = { BigBlockKind.SPEEDDIAL_STATION, BigBlockKind.SPEEDDIAL_SYSTEM, BigBlockKind.SPEEDDIAL_STATION };
+				Assert.True(WaitFor(() => plugin.Enabled && grid.RowCount == 20 && read.SequenceEqual(shown()), 20), string.Join(" ", shown()));
+				grid["colKind", 1].Value = BigBlockKind.SPEEDDIAL_STATION;
+				grid["colKind", 2].Value = BigBlockKind.SPEEDDIAL_SYSTEM;
+				Click(kinds, "btnApply");
+				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count > 0));
+				string[] lines = pbx.Lines();
+				Assert.Contains("WRITE 08 111 1", lines);
+				Assert.Contains("WRITE 08 176 0", lines);
+				Assert.DoesNotContain(lines, l => l.StartsWith("WRITE 08 110") || l.StartsWith("WRITE 08 112"));
+
+				// The confirm window reads the memory: 3000 holds middle blocks 00-01 of big block 00;
+				// the 19 station big blocks have 1898 free middle blocks, the system one none.
+				Click(kinds, "btnBack");
+				Form memory = Page(plugin, "optMemoryArea", "formStationMemory");
+				Click(memory, "btnConfirm");
+				Form confirm = Get<Form>(plugin, "formConfirmBlock");
+				Click(confirm, "btnRead");
+				Assert.True(WaitFor(() => confirm.Enabled && Get<DataGridView>(confirm, "dgvConfimBlock").RowCount == 10, 240));
+				Func<string> free = () => Get<TextBox>(confirm, "tbBlocks").Text + " " + Get<TextBox>(confirm, "tbAllocated").Text;
+				Assert.Equal("1898 ", free());
+				Get<ComboBox>(confirm, "cmbBlockNumber").SelectedItem = "02";
+				Assert.Equal("0 " + Local(plugin, "BigblockKind01"), free());
+				Get<ComboBox>(confirm, "cmbBlockNumber").SelectedItem = "00";
+				Assert.Equal("98 " + Local(plugin, "BigblockKind00"), free());
+				// Runs of 1, 2 and 10 free middle blocks in big block 00.
+				DataGridView runs = Get<DataGridView>(confirm, "dgvConfimBlock");
+				Assert.Equal(new object[] { 98, 49, 9 }, new[] { 0, 1, 9 }.Select(i => runs[1, i].Value));
+			}
+		}
+
 		/// <summary>Drags the track bar to a count as the user does.</summary>
 		private static void Drag(Form dialog, int count)
 		{

@@ -74,7 +74,7 @@ namespace MAT.Tests
 
 
 		/// <summary>
-		/// The PBX stand-in on this part's port with the stations of these tests besides the
+		/// The PBX stand-in with the stations of these tests besides the
 		/// shipped memory: 3000 a digital multi-line station on port 0 2 4 (010305) with CM12 data,
 		/// 3001 and 3002 stations of a digital multi-line and a single line, 3010 and 3011 single
 		/// lines on the used ports 010306 and 010402, cards 0103 (digital) and 0104 (analog).
@@ -87,7 +87,12 @@ namespace MAT.Tests
 				"F55 3001 2", "F55 3002 1", "050 0103 10", "050 0104 20",
 				"F55 3010 1", "F5B 3010 0 2 5", "1000 010306 3010", "1200 3010 2",
 				"F55 3011 1", "F5B 3011 0 3 1", "1000 010402 3011", "1300 3011 7" }.Concat(lines)) + "\n");
-			return new SystemDataStandIn(seed, "16009");
+			// A free port: other checkouts on this machine may run these tests at the same time.
+			System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			return new SystemDataStandIn(seed, port.ToString());
 		}
 
 		internal static bool WaitFor(Func<bool> done, int seconds = 120)
