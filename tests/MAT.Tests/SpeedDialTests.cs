@@ -165,6 +165,76 @@ namespace MAT.Tests
 			}
 		}
 
+		/// <summary>Chooses an item of a middle block's context menu on the memory map.</summary>
+		private static void Menu(Form map, int middleBlock, string item)
+		{
+			ContextMenuStrip menu = Get<TableLayoutPanel[,]>(map, "tlpPnlArea")[middleBlock / 10, middleBlock % 10].ContextMenuStrip;
+			menu.Items.OfType<ToolStripMenuItem>().Single(i => item.Equals(i.Tag)).PerformClick();
+			Host.Pump(300);
+		}
+
+		[Fact]
+		public void MemoryMap_MoveReleaseClearAssignAndSearch_WriteAtTheExchange()
+		{
+			using (SystemDataStandIn pbx = SpeedDialPbx())
+			using (Host host = Connected(f =>
+			{
+				if (!(f is SubFormMemoryArea)) return;
+				Get<TextBox>(f, "txtStation").Text = "3010";
+				Drag(f, 2);
+				Click(f, "btnApply");
+			}))
+			{
+				Form plugin = Open(host, "SpeedDial.dll");
+				Form memory = Page(plugin, "optMemoryArea", "formStationMemory");
+				Click(memory, "btnMemoryArea");
+				Form map = Get<Form>(plugin, "formMemoryAllocation");
+				Click(map, "btnRead");
+				Assert.True(WaitFor(() => map.Enabled && Get<TableLayoutPanel[,]>(map, "tlpPnlArea")[0, 0].ContextMenuStrip != null, 240));
+				host.MessageAnswer = DialogResult.Yes;
+				int seen = 0;
+				Func<string[]> writes = () => { Host.Pump(500); string[] w = pbx.Lines().Where(l => !l.StartsWith("READ")).Skip(seen).ToArray(); seen += w.Length; return w; };
+				writes();
+
+				// Big block 00 is chosen as the user does.
+				ComboBox big = Get<ComboBox>(map, "cboBigBlock");
+				big.SelectedItem = "00";
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(big, new object[] { EventArgs.Empty });
+				// 3000's area (middle blocks 00-01, 3001 stored in 00) moves to 05-06 with its numbers.
+				Menu(map, 0, "Move");
+				Menu(map, 5, "ThisMove");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 2));
+				string[] lines = writes();
+				Assert.Equal(new[] { "WRITE 73 3000 0005102", "WRITE 740 00050 01,3001" }, lines.Take(2));
+				Assert.Contains("DELETE 740 00000 ", lines);
+
+				// Released, with its numbers cleared.
+				Menu(map, 5, "Release");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 5));
+				lines = writes();
+				Assert.Equal(new[] { "DELETE 73 3000 ", "DELETE 740 00050 " }, lines.Take(2));
+				Assert.Equal(61, lines.Length);
+
+				// Clearing a blank middle block deletes its ten numbers.
+				Menu(map, 7, "Clear");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 7));
+				lines = writes();
+				Assert.Equal(30, lines.Length);
+				Assert.Equal(new[] { "DELETE 740 00070 ", "DELETE 743 00079 " }, new[] { lines[0], lines[29] });
+
+				// 3010 gets middle blocks 10-11; the search finds them, and not 3011.
+				Menu(map, 10, "SpeedDial");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 8));
+				Assert.Equal(new[] { "WRITE 73 3010 0010002" }, writes());
+				Get<TextBox>(map, "txtStationNo").Text = "3010";
+				Click(map, "btnSearch");
+				Assert.Equal(new[] { 10, 11 }, Get<System.Collections.Generic.List<TableLayoutPanel>>(map, "selectPanelList").Select(p => int.Parse((string)p.Tag)));
+				Get<TextBox>(map, "txtStationNo").Text = "3011";
+				Click(map, "btnSearch");
+				Assert.Equal(string.Format(Local(plugin, "MSG001"), "3011"), host.Messages.Last());
+			}
+		}
+
 		/// <summary>Drags the track bar to a count as the user does.</summary>
 		private static void Drag(Form dialog, int count)
 		{
