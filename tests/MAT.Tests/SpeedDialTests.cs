@@ -110,9 +110,14 @@ namespace MAT.Tests
 				Click(memory, "btnRangeSetting");
 				Select(grid, "3000");
 				Click(memory, "btnRangeRelease");
+				// Leaving the page with these edits asks; No stays.
+				host.MessageAnswer = DialogResult.No;
+				Click(memory, "btnBack");
+				Assert.True(memory.Visible);
+				Assert.Equal(new[] { Msg("M015") }, host.Messages);
 				host.MessageAnswer = DialogResult.Yes;
 				Click(memory, "btnApply");
-				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count == 2));
+				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count == 3));
 				string[] lines = pbx.Lines();
 				Assert.Contains("WRITE 73 3010 0002103", lines);
 				Assert.Contains("DELETE 73 3000 ", lines);
