@@ -295,6 +295,17 @@ namespace MAT.Cygnus
 		public const int RTV = (int)Cygnusdm.dmREAD;
 		public const int CHG = (int)Cygnusdm.dmDEL;
 	}
+	/// <summary>LISTREQUEST.AddtoList のモード: 書込み、削除 (002)</summary>
+	public enum ADType
+	{
+		REPLACE = Cygnusdm.dmWRITE,
+		DEL = Cygnusdm.dmDEL,
+	}
+	/// <summary>特殊コマンド (@COPY など) の結果コード (002)</summary>
+	public enum RESULT
+	{
+		NORMAL = ErrCD.pmOK,
+	}
 	/// <summary>LISTREQUEST.AddtoList のモード (書込み・削除) (028)</summary>
 	public static class REQUEST
 	{
@@ -394,7 +405,7 @@ namespace MAT.Cygnus
 		CYGNUS_REQUEST_MENU = CONNECT,
 		CYGNUS_STATMODECONF_STOPRECEIVE = CANCELREQUEST,
 		// 002
-		PAM_ACCESSCOM1 = CONNECT + 0x102,
+		PAM_ACCESSCOM1 = CONNECT,
 		// 004
 		IpcmDiskSetPlgn = CONNECT,
 		// 005
@@ -459,33 +470,35 @@ namespace MAT.Cygnus
 		PAMSENDREQUEST = SENDREQUEST,
 		PAMTRACE = TRACEVISIBLE,
 		PAMTRANSACTIONLOG = MATLOG,
-		// 020
-		ACC_CLOSED = CONNECT + 0x132,
-		ACC_CONNECT = CONNECT + 0x133,
-		ACC_DISCONNECT = CONNECT + 0x134,
-		ACC_LINK_DOWN = CONNECT + 0x135,
-		ACC_REQUEST = CONNECT + 0x136,
-		ACC_RESPONSE = CONNECT + 0x137,
+		// 020 (Pbxi.exe: its own PAM client). The connect, request and disconnect it posts are
+		// 013's; PIM.exe answers it straight: DISCONNECTED after the logout, CLOSEDLINE when the
+		// line is given up.
+		ACC_CLOSED = CLOSEDLINE,
+		ACC_CONNECT = CONNECT_PBX,
+		ACC_DISCONNECT = DISCONNECT,
+		ACC_LINK_DOWN = DISCONNECTED,
+		ACC_REQUEST = CONNECT,
+		ACC_RESPONSE = CONNECT_OK,
 		BASE_REQUEST1 = CONNECT + 0x138,
-		BUSY_MESSAGE = CONNECT + 0x139,
-		BUSY_MODEM_MESSAGE = CONNECT + 0x13A,
-		BUSY_PER = CONNECT + 0x13B,
-		BUSY_PROGRESS = CONNECT + 0x13C,
-		BUSY_TITLE = CONNECT + 0x13D,
-		BUSY_TYPE = CONNECT + 0x13E,
-		BUSY_VISIBLE = CONNECT + 0x13F,
+		BUSY_MESSAGE = BUSYMESSAGE,
+		BUSY_MODEM_MESSAGE = BUSYMODEMMESSAGE,
+		BUSY_PER = BUSYPER,
+		BUSY_PROGRESS = BUSYPROGRESS,
+		BUSY_TITLE = BUSYTITLE,
+		BUSY_TYPE = BUSYTYPE,
+		BUSY_VISIBLE = BUSYVISIBLE,
 		COMMAND = CONNECT + 0x140,
 		COMMAND_DISP = CONNECT + 0x141,
-		INTERFACE_COMI_ETC = CONNECT + 0x142,
-		INTERFACE_CONNECT = CONNECT + 0x143,
-		INTERFACE_DISCONNECT = CONNECT + 0x144,
+		INTERFACE_COMI_ETC = ACC_REQUEST,
+		INTERFACE_CONNECT = ACC_CONNECT,
+		INTERFACE_DISCONNECT = ACC_DISCONNECT,
 		PIM_COMMAND = CONNECT + 0x145,
 		// 022
 		COM_LISTREQUEST = CONNECT,
 		// 024
 		EXECUTE = (int)MAT.Events.PBX.INVOKE,
-		INTERNEL_SEND = CONNECT + 0x148,
-		LIST = CONNECT + 0x149,
+		INTERNEL_SEND = CONNECT,
+		LIST = CONNECT,
 		// 025 (the SLVREQUEST post: 013 keys its callback by RequestID for CONNECT only)
 		SLV = CONNECT,
 		// 026 (LISTREQUEST and SLVREQUEST posts, as 025)
@@ -796,6 +809,11 @@ namespace MAT.Events
 		/// <summary>接続画面の要求 In={"connect"|"disconnect"|"config"|"setting"|"autoconnect"}</summary>
 		FRMREQUEST = BASE + 0x0B,
 		PcConsoleConnect = FRMREQUEST,
+		// 020
+		/// <summary>Pbxi.exe: a message to its PAM client (In[0] = PAM code)</summary>
+		COMI_END = BASE + 0x0C,
+		/// <summary>Pbxi.exe: the progress dialog's Cancel (PAM's REQUEST_CANCEL)</summary>
+		BREAK_TIMEOUT = (int)MAT.Cygnus.PAM.REQUEST_CANCEL,
 	}
 
 	/// <summary>プラグインの制御に関するメッセージ定義</summary>
@@ -845,9 +863,13 @@ namespace MAT.Events
 		// Names the callers use, by the part that uses them first; each equals the older name of
 		// the same message where there is one.
 		// 002
-		INIT_EV = BASE + 0x20,
-		START_REQ_EV = BASE + 0x21,
-		TOOLTIP_EV = BASE + 0x22,
+		/// <summary>LISTREQUEST の送信 In={PAMコード, 要求} (PBX部へ届く)</summary>
+		FINDLEN = MAT.Events.PBX.INVOKE,
+		/// <summary>プラグインを開く (Load の前): "CANCEL" を返すと開かない</summary>
+		INIT_EV = CREATE,
+		/// <summary>プラグインへのコマンド In={dll, "PROPERTIES", 号機+スロット}</summary>
+		START_REQ_EV = EXECUTE,
+		TOOLTIP_EV = DISP_TOOLTIP,
 		TOOLTIP_UPDATE = BASE + 0x23,
 		// 003
 		EXTERNAL_RECVMESSAGE = BASE + 0x24,
@@ -881,7 +903,7 @@ namespace MAT.Events
 		Active = BASE + 0x2C,
 		ExeForConfirm = BASE + 0x2D,
 		JmpActive = BASE + 0x2E,
-		ShowToolTip = BASE + 0x2F,
+		ShowToolTip = DISP_TOOLTIP,
 		// 025
 		PCPRO_REQUEST_SLV = BASE + 0x30,
 		// 028
@@ -906,6 +928,14 @@ namespace MAT.Events
 		WizardAct = SYSTEMDATA_ACT_TO_WIZARD,
 		// 037
 		SET_TRK = EXECUTE,
+	}
+
+	/// <summary>メイン画面へのプラグイン起動のメッセージ (002): In={dll, true}</summary>
+	public enum Framework
+	{
+		/// <summary>開いているプラグインの強制再起動 (メイン画面は受けて何もしない)</summary>
+		RESTART_FORCIBLY = Base.CLOSE_PLUGIN,
+		POPUP_START = Base.LoadChildForm,
 	}
 
 	/// <summary>メッセージの受け手を選ぶビット</summary>
