@@ -276,11 +276,12 @@ namespace PbxStandIn
             string value;
             if (type == READ || type == RS)
             {
-                // A hex command (F..) without the value answers DATA ERROR, the others NONE.
+                // A station status or mount command (F5x) without the value answers DATA ERROR,
+                // as the exchange does for a number it does not hold; the others NONE.
                 if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
-                    Reply(line, type, id, f[0].StartsWith("F") ? DATAERROR : NONE);
+                    Reply(line, type, id, f[0].StartsWith("F5") ? DATAERROR : NONE);
             }
             else if (f[0] == "03")
             {
