@@ -110,15 +110,133 @@ namespace MAT.Tests
 				Click(memory, "btnRangeSetting");
 				Select(grid, "3000");
 				Click(memory, "btnRangeRelease");
+				// Leaving the page with these edits asks; No stays.
+				host.MessageAnswer = DialogResult.No;
+				Click(memory, "btnBack");
+				Assert.True(memory.Visible);
+				Assert.Equal(new[] { Msg("M015") }, host.Messages);
 				host.MessageAnswer = DialogResult.Yes;
 				Click(memory, "btnApply");
-				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count == 2));
+				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count == 3));
 				string[] lines = pbx.Lines();
 				Assert.Contains("WRITE 73 3010 0002103", lines);
 				Assert.Contains("DELETE 73 3000 ", lines);
 				// The released blocks' numbers 00000-00019 are cleared too.
 				Assert.Equal(new[] { "DELETE 740 00000 ", "DELETE 742 00000 ", "DELETE 743 00019 " }, lines.Intersect(new[] { "DELETE 740 00000 ", "DELETE 742 00000 ", "DELETE 743 00019 ", "DELETE 740 00020 " }));
 				Assert.Equal(new[] { "3000|Not allocated||||", "3010|Allocated|3|1|00|02", "3011|Not allocated||||" }, rows());
+			}
+		}
+
+		[Fact]
+		public void BigBlockKinds_ReadAndApplyWritesTheKinds_ConfirmWindowShowsTheFreeBlocks()
+		{
+			using (SystemDataStandIn pbx = SpeedDialPbx("08 111 0"))
+			using (Host host = pbx.Connected())
+			{
+				// Big block 01 holds system speed dial; 01 becomes station and 02 system.
+				Form plugin = Open(host, "SpeedDial.dll");
+				Form kinds = Page(plugin, "opt1000Block", "formBigBlockSetting");
+				Click(kinds, "btnRead");
+				DataGridView grid = Get<DataGridView>(kinds, "dgvBigBlock");
+				Func<object[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => r.Cells["colKind"].Value).ToArray();
+				object[] read = { BigBlockKind.SPEEDDIAL_STATION, BigBlockKind.SPEEDDIAL_SYSTEM, BigBlockKind.SPEEDDIAL_STATION };
+				Assert.True(WaitFor(() => plugin.Enabled && grid.RowCount == 20 && read.SequenceEqual(shown()), 20), string.Join(" ", shown()));
+				grid["colKind", 1].Value = BigBlockKind.SPEEDDIAL_STATION;
+				grid["colKind", 2].Value = BigBlockKind.SPEEDDIAL_SYSTEM;
+				Click(kinds, "btnApply");
+				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count > 0));
+				string[] lines = pbx.Lines();
+				Assert.Contains("WRITE 08 111 1", lines);
+				Assert.Contains("WRITE 08 176 0", lines);
+				Assert.DoesNotContain(lines, l => l.StartsWith("WRITE 08 110") || l.StartsWith("WRITE 08 112"));
+
+				// The confirm window reads the memory: 3000 holds middle blocks 00-01 of big block 00;
+				// the 19 station big blocks have 1898 free middle blocks, the system one none.
+				Click(kinds, "btnBack");
+				Form memory = Page(plugin, "optMemoryArea", "formStationMemory");
+				Click(memory, "btnConfirm");
+				Form confirm = Get<Form>(plugin, "formConfirmBlock");
+				Click(confirm, "btnRead");
+				Assert.True(WaitFor(() => confirm.Enabled && Get<DataGridView>(confirm, "dgvConfimBlock").RowCount == 10, 240));
+				Func<string> free = () => Get<TextBox>(confirm, "tbBlocks").Text + " " + Get<TextBox>(confirm, "tbAllocated").Text;
+				Assert.Equal("1898 ", free());
+				Get<ComboBox>(confirm, "cmbBlockNumber").SelectedItem = "02";
+				Assert.Equal("0 " + Local(plugin, "BigblockKind01"), free());
+				Get<ComboBox>(confirm, "cmbBlockNumber").SelectedItem = "00";
+				Assert.Equal("98 " + Local(plugin, "BigblockKind00"), free());
+				// Runs of 1, 2 and 10 free middle blocks in big block 00.
+				DataGridView runs = Get<DataGridView>(confirm, "dgvConfimBlock");
+				Assert.Equal(new object[] { 98, 49, 9 }, new[] { 0, 1, 9 }.Select(i => runs[1, i].Value));
+			}
+		}
+
+		/// <summary>Chooses an item of a middle block's context menu on the memory map.</summary>
+		private static void Menu(Form map, int middleBlock, string item)
+		{
+			ContextMenuStrip menu = Get<TableLayoutPanel[,]>(map, "tlpPnlArea")[middleBlock / 10, middleBlock % 10].ContextMenuStrip;
+			menu.Items.OfType<ToolStripMenuItem>().Single(i => item.Equals(i.Tag)).PerformClick();
+			Host.Pump(300);
+		}
+
+		[Fact]
+		public void MemoryMap_MoveReleaseClearAssignAndSearch_WriteAtTheExchange()
+		{
+			using (SystemDataStandIn pbx = SpeedDialPbx())
+			using (Host host = Connected(f =>
+			{
+				if (!(f is SubFormMemoryArea)) return;
+				Get<TextBox>(f, "txtStation").Text = "3010";
+				Drag(f, 2);
+				Click(f, "btnApply");
+			}))
+			{
+				Form plugin = Open(host, "SpeedDial.dll");
+				Form memory = Page(plugin, "optMemoryArea", "formStationMemory");
+				Click(memory, "btnMemoryArea");
+				Form map = Get<Form>(plugin, "formMemoryAllocation");
+				Click(map, "btnRead");
+				Assert.True(WaitFor(() => map.Enabled && Get<TableLayoutPanel[,]>(map, "tlpPnlArea")[0, 0].ContextMenuStrip != null, 240));
+				host.MessageAnswer = DialogResult.Yes;
+				int seen = 0;
+				Func<string[]> writes = () => { Host.Pump(500); string[] w = pbx.Lines().Where(l => !l.StartsWith("READ")).Skip(seen).ToArray(); seen += w.Length; return w; };
+				writes();
+
+				// Big block 00 is chosen as the user does.
+				ComboBox big = Get<ComboBox>(map, "cboBigBlock");
+				big.SelectedItem = "00";
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(big, new object[] { EventArgs.Empty });
+				// 3000's area (middle blocks 00-01, 3001 stored in 00) moves to 05-06 with its numbers.
+				Menu(map, 0, "Move");
+				Menu(map, 5, "ThisMove");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 2));
+				string[] lines = writes();
+				Assert.Equal(new[] { "WRITE 73 3000 0005102", "WRITE 740 00050 01,3001" }, lines.Take(2));
+				Assert.Contains("DELETE 740 00000 ", lines);
+
+				// Released, with its numbers cleared.
+				Menu(map, 5, "Release");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 5));
+				lines = writes();
+				Assert.Equal(new[] { "DELETE 73 3000 ", "DELETE 740 00050 " }, lines.Take(2));
+				Assert.Equal(61, lines.Length);
+
+				// Clearing a blank middle block deletes its ten numbers.
+				Menu(map, 7, "Clear");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 7));
+				lines = writes();
+				Assert.Equal(30, lines.Length);
+				Assert.Equal(new[] { "DELETE 740 00070 ", "DELETE 743 00079 " }, new[] { lines[0], lines[29] });
+
+				// 3010 gets middle blocks 10-11; the search finds them, and not 3011.
+				Menu(map, 10, "SpeedDial");
+				Assert.True(WaitFor(() => map.Enabled && host.Messages.Count == 8));
+				Assert.Equal(new[] { "WRITE 73 3010 0010002" }, writes());
+				Get<TextBox>(map, "txtStationNo").Text = "3010";
+				Click(map, "btnSearch");
+				Assert.Equal(new[] { 10, 11 }, Get<System.Collections.Generic.List<TableLayoutPanel>>(map, "selectPanelList").Select(p => int.Parse((string)p.Tag)));
+				Get<TextBox>(map, "txtStationNo").Text = "3011";
+				Click(map, "btnSearch");
+				Assert.Equal(string.Format(Local(plugin, "MSG001"), "3011"), host.Messages.Last());
 			}
 		}
 
