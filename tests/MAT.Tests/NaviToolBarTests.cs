@@ -350,6 +350,18 @@ namespace MAT.Tests
 				Form second = OpenPlugin(host, "UCDPlugin");
 				Assert.NotNull(second);
 				Assert.NotSame(first, second);
+
+				// A plugin that keeps its window (edits kept: No) keeps its tab.
+				MAT.Application.StationCopyPlugin copy = PbxLine.Open<MAT.Application.StationCopyPlugin>(host, "StationCopy.dll");
+				PbxLine.Click(copy, "btnStnMove");
+				PbxLine.Field<DataGridView>(copy, "dgvMove")[0, 0].Value = "2000";
+				host.MessageAnswer = DialogResult.No;
+				tabs.ContextMenuStrip.Items[0].PerformClick();
+				Host.Pump(300);
+				Assert.False(copy.IsDisposed);
+				Assert.Equal(2, tabs.TabPages.Count);
+				Assert.Single(host.Messages);
+				host.MessageAnswer = DialogResult.Yes;
 			}
 		}
 	}

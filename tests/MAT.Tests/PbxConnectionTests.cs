@@ -191,6 +191,7 @@ namespace MAT.Tests
             {
                 SaveAccount(pbx.Port);
                 Assert.True(ToolItem("tsbconnect").Enabled);
+                Assert.False(ToolItem("tsbdisconnect").Enabled);
                 Request("connect");
                 Connected();
                 Assert.StartsWith(Alias + " - ", host.Main.Text);
