@@ -147,6 +147,13 @@ namespace MAT.Tests
 			if (Main != null && !Main.IsDisposed)
 			{
 				Main.Close();
+				if (Main.Visible)
+				{
+					// A window kept open (a plugin's question answered No): the link to PAM.exe ends
+					// as the program's close ends it, so that the next start can link again.
+					MAT.Interface.CArgs args = new MAT.Interface.CArgs();
+					Main.SendMessage((int)MAT.Events.PBX.StopPAM, ref args);
+				}
 				Main.Dispose();
 			}
 			for (int i = 0; i < 100 && PamRunning(); i++) Pump(100);

@@ -361,7 +361,6 @@ namespace MAT.Tests
 				Assert.False(copy.IsDisposed);
 				Assert.Equal(2, tabs.TabPages.Count);
 				Assert.Single(host.Messages);
-				host.MessageAnswer = DialogResult.Yes;
 			}
 		}
 	}
