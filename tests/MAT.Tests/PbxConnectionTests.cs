@@ -187,7 +187,21 @@ namespace MAT.Tests
         public void Connect_AccountAndVersionShown_AccountInUseKept_DisconnectEndsPim()
         {
             using (StandIn pbx = new StandIn())
-            using (host = new Host(Dialogs()))
+            using (host = new Host(form =>
+            {
+                if (!(form is frmConfig))
+                {
+                    Dialogs()(form);
+                    return;
+                }
+                DataGridView grid = (DataGridView)Host.Control(form, "grdAliasList");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Alias.Equals(r.Cells[0].Value)).Cells[0];
+                host.MessageAnswer = DialogResult.Yes;
+                ((Button)Host.Control(form, "btnRemove")).PerformClick();
+                WaitFor(() => host.Messages.Count == 2);
+                host.MessageAnswer = DialogResult.OK;
+                form.Close();
+            }))
             {
                 SaveAccount(pbx.Port);
                 Assert.True(ToolItem("tsbconnect").Enabled);
@@ -202,13 +216,12 @@ namespace MAT.Tests
                 Assert.True(Running("PIM.exe"));
                 Assert.Empty(host.Messages);
 
-                // The account of the open line is in use: frmConfig keeps it.
-                CArgs args = new CArgs();
-                args.SetInArguments(PAM.CONNECT | PAM.DISCONNECT | PAM.WAIT);
-                System.Collections.ArrayList inUse = null;
-                host.Main.PostMessage(PBXREQUEST, args, a => inUse = (System.Collections.ArrayList)a.Out[0]);
-                Assert.True(WaitFor(() => inUse != null));
-                Assert.Equal(new object[] { Alias }, inUse.ToArray());
+                // The account of the open line is in use: Connection accounts does not remove it.
+                Request("config");
+                Assert.Equal(2, host.Messages.Count);
+                Assert.Contains(Alias, host.Messages[1]);
+                ComData kept = new ComData();
+                Assert.True(ConnAccount.LoadConnAcnt(Alias, ref kept));
 
                 Request("disconnect");
                 Assert.Equal("", NORREVO.OPProperties.ConnectAccount);
