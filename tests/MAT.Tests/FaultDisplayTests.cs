@@ -122,7 +122,7 @@ namespace MAT.Tests
                 Button read = PbxLine.Field<Button>(fault, "btnRead");
                 DataGridView grid = PbxLine.Field<DataGridView>(fault, "dataGridView1");
                 read.PerformClick();
-                Assert.True(PbxLine.Wait(() => grid.Rows.Count == 2 && PbxLine.Files("reports", report).Length == 1, 60000));
+                Assert.True(PbxLine.Wait(() => grid.Rows.Count == 2 && PbxLine.Files("reports", report).Length == 1 && read.Enabled, 60000));
                 Assert.Equal("012", grid[3, 0].Value);
                 Assert.Equal("24/01/02 03:04:02", grid[2, 0].Value);
                 Assert.Equal("02-03-04", grid[5, 0].Value);
@@ -143,6 +143,26 @@ namespace MAT.Tests
                 Assert.Equal("No new fault has been logged since the last read. Read the fault data again?", pbx.Message(shown));
                 Host.Pump(1000);
                 Assert.Equal(saved, File.GetLastWriteTime(PbxLine.Files("pbxfiles", db).Single()));
+            }
+        }
+
+        [Fact]
+        public void Read_WhenThePbxHoldsNoFaultLog_EmptiesTheSavedOne_LampsOff()
+        {
+            // No EA0 value: the stand-in answers "none" (status 1); EA1 "00": no alarm.
+            using (PbxLine pbx = new PbxLine("EA1 00 00"))
+            {
+                string db = "FaultDisplay_" + PbxLine.Account + ".bin";
+                Forget("pbxfiles", db);
+                Directory.CreateDirectory(Path.Combine(Host.AppDir, "pbxfiles"));
+                File.WriteAllBytes(Path.Combine(Host.AppDir, "pbxfiles", db), Record(0x16, 0x01, 0x01));
+                FaultDisplayPlugin fault = pbx.Open<FaultDisplayPlugin>("FaultDisplay.dll");
+                PbxLine.Field<Label>(fault, "lblMJ").Visible = true;
+                int shown = pbx.Host.Messages.Count;
+                PbxLine.Field<Button>(fault, "btnRead").PerformClick();
+                Assert.Equal("The PBX holds no fault data.", pbx.Message(shown));
+                Assert.True(PbxLine.Wait(() => new FileInfo(PbxLine.Files("pbxfiles", db).Single()).Length == 0, 10000));
+                Assert.False(PbxLine.Field<Label>(fault, "lblMJ").Visible || PbxLine.Field<Label>(fault, "lblMN").Visible);
             }
         }
 

@@ -1,9 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MAT.Application;
-using RENVINIX.Application;
 using Xunit;
 
 namespace MAT.Tests
@@ -22,29 +23,27 @@ namespace MAT.Tests
         [Fact]
         public void ItemChoice_CardNeedsSystem_LenNeedsCard()
         {
-            using (SystemConfigGui gui = new SystemConfigGui())
+            // The states of System, Card, LEN, IP and OK after each click in the dialog.
+            List<string> states = new List<string>();
+            Action<Form> choose = dlg =>
             {
-                gui.SetReadFlag(false, false, false, false);
-                using (SelectReadItemGui dlg = new SelectReadItemGui(gui))
-                {
-                    dlg.Show();
-                    CheckBox sys = PbxLine.Field<CheckBox>(dlg, "chkSystem"), card = PbxLine.Field<CheckBox>(dlg, "chkCard"),
-                        len = PbxLine.Field<CheckBox>(dlg, "chkLen"), ip = PbxLine.Field<CheckBox>(dlg, "chkIP");
-                    Button ok = PbxLine.Field<Button>(dlg, "btnOK");
-
-                    len.Checked = true;
-                    Assert.True(sys.Checked && card.Checked && ok.Enabled);
-                    card.Checked = false;
-                    Assert.False(len.Checked);
-                    Assert.True(sys.Checked);
-                    card.Checked = true;
-                    len.Checked = true;
-                    sys.Checked = false;
-                    Assert.False(card.Checked || len.Checked || ok.Enabled);
-                    ip.Checked = true;
-                    Assert.True(ok.Enabled);
-                    ok.PerformClick();
-                }
+                CheckBox sys = PbxLine.Field<CheckBox>(dlg, "chkSystem"), card = PbxLine.Field<CheckBox>(dlg, "chkCard"),
+                    len = PbxLine.Field<CheckBox>(dlg, "chkLen"), ip = PbxLine.Field<CheckBox>(dlg, "chkIP");
+                Button ok = PbxLine.Field<Button>(dlg, "btnOK");
+                Action state = () => states.Add(string.Concat(new[] { sys.Checked, card.Checked, len.Checked, ip.Checked, ok.Enabled }.Select(b => b ? "1" : "0")));
+                state();
+                card.Checked = false; state();
+                len.Checked = true; state();
+                sys.Checked = false; state();
+                ip.Checked = false; state();
+                ip.Checked = true; state();
+                ok.PerformClick();
+            };
+            using (Host host = new Host(PbxLine.Dialogs(f => { if (f.Name == "SelectReadItemGui") choose(f); })))
+            {
+                SystemConfigGui gui = PbxLine.Open<SystemConfigGui>(host, "SystemConfig.dll");
+                PbxLine.Click(gui, "btnOpen");
+                Assert.Equal(new[] { "11111", "10011", "11111", "00011", "00000", "00011" }, states);
                 Assert.Equal(new[] { false, false, false, true }, Flags(gui));
                 Assert.Equal("IP terminals", PbxLine.Field<TextBox>(gui, "txtReadData").Text);
             }
@@ -74,20 +73,26 @@ namespace MAT.Tests
             "FD03 02 8", "1002 000 D001", "FD03 0301 0", "FD03 04 0",
         };
 
+        /// <summary>Read as the user does (Yes to the question); returns the report written.</summary>
+        static string Read(PbxLine pbx, SystemConfigGui config)
+        {
+            string name = "SystemConfig_" + PbxLine.Account + ".html";
+            foreach (string old in PbxLine.Files("reports", name)) File.Delete(old);
+            int shown = pbx.Host.Messages.Count;
+            pbx.Host.MessageAnswer = DialogResult.Yes;
+            PbxLine.Field<Button>(config, "btnRead").PerformClick();
+            Assert.StartsWith("Read the system configuration", pbx.Message(shown));
+            Assert.Equal(NORREVO.Common.Message.GetMessage("M001"), pbx.Message(shown + 1, 120000));
+            return PbxLine.Files("reports", name).Single();
+        }
+
         [Fact]
         public void Read_ChainReachesThePbx_ReportHoldsTheValues_DisplayOpensAnOlderReport()
         {
             using (PbxLine pbx = new PbxLine(System01))
             {
-                string name = "SystemConfig_" + PbxLine.Account + ".html";
-                foreach (string old in PbxLine.Files("reports", name)) File.Delete(old);
                 SystemConfigGui config = pbx.Open<SystemConfigGui>("SystemConfig.dll");
-                int shown = pbx.Host.Messages.Count;
-                pbx.Host.MessageAnswer = DialogResult.Yes;
-                PbxLine.Field<Button>(config, "btnRead").PerformClick();
-                Assert.StartsWith("Read the system configuration", pbx.Message(shown));
-                Assert.Equal(NORREVO.Common.Message.GetMessage("M001"), pbx.Message(shown + 1, 120000));
-                string report = PbxLine.Files("reports", name).Single();
+                string report = Read(pbx, config);
                 string html = File.ReadAllText(report);
                 foreach (string value in new[] { "SC-2080 J-01.118", "Alarm present", "Stations", "88",
                     "PZ-64IPLA", "192.168.1.1", "255.255.255.0", "192.168.1.254", "LC16", "Clock source 1 (in use)",
@@ -103,12 +108,25 @@ namespace MAT.Tests
 
                 // Display: the chooser in the report folder; the report is handed to the shell,
                 // which Mono cannot do for a document (MSG000).
-                shown = pbx.Host.Messages.Count;
+                int shown = pbx.Host.Messages.Count;
                 string folder = null;
                 pbx.OnDialog = f => folder = PbxLine.ChooseFile(f, report).InitialDirectory;
                 PbxLine.Field<Button>(config, "btnDisplay").PerformClick();
                 Assert.Equal("The report could not be opened.", pbx.Message(shown));
                 Assert.EndsWith("Reports", folder.Replace('\\', '/').TrimEnd('/'));
+            }
+        }
+
+        [Fact]
+        public void Read_AnAddressUsedTwice_IsReportedAsAConflict()
+        {
+            // The IP terminal on the address of the unit's IP card (192.168.2.10).
+            using (PbxLine pbx = new PbxLine(System01.Concat(new[] { "FA02 2100 192168002010:1" }).ToArray()))
+            {
+                string html = File.ReadAllText(Read(pbx, pbx.Open<SystemConfigGui>("SystemConfig.dll")));
+                Assert.Contains("These IP addresses are used more than once:\r\n<br>&nbsp;192.168.2.10\r\n", html);
+                Assert.Contains("<td class='CollisionIP'>192.168.2.10</td>", html);
+                Assert.DoesNotContain("No problem was found.", html);
             }
         }
     }
