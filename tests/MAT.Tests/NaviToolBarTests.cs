@@ -273,13 +273,13 @@ namespace MAT.Tests
 				using (PbxLine line = new PbxLine())
 				{
 					Host host = line.Host;
-					// Copy only: the stand-in has no copy status (EC8), so the PBX's answer is a failure.
+					// Copy only (no backup first): the PBX copies to the standby unit 00 (EC8).
 					host.MessageAnswer = DialogResult.No;
 					Click(host, "tsbcopy");
 					Assert.True(PbxLine.Wait(() => host.Messages.Count == 2, 30000));
 					Type toolbar = typeof(MAT.Application.ToolCustum);
-					Assert.Equal(new[] { PbxLine.Text(toolbar, "M003"), PbxLine.Text(toolbar, "E002") }, host.Messages);
-					Assert.Contains("EC8", line.Log);
+					Assert.Equal(new[] { PbxLine.Text(toolbar, "M003"), PbxLine.Text(toolbar, "M004") }, host.Messages);
+					Assert.Contains("WRITE EC8 00 0", line.Log);
 
 					Enter(Find<TreeView>(host, "tvwStdCmd"), "Trace");
 					Host.Pump(2000);

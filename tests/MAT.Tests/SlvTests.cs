@@ -106,14 +106,10 @@ namespace MAT.Tests
 				PbxLine.Click(slv, "btLoad");
 				Assert.Equal("Office B", PbxLine.Field<TextBox>(slv, "txtLoadOfficeName").Text);
 				PbxLine.Click(slv, "btLoad");
-				// Loaded: the backup of the PBX starts (@BK); the stand-in never finishes it, so
-				// the user cancels it on the progress window.
-				Assert.True(PbxLine.Wait(() => line.Log.Contains("WRITE EC6 0 0"), 60000), string.Join("|", host.Messages) + line.Log);
-				Form busy = null;
-				PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Busy" && f.Visible)) != null, 10000);
-				PbxLine.Field<Button>(busy, "btnCancel").PerformClick();
-				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 6, 60000), string.Join("|", host.Messages));
-				Assert.Equal(new[] { Text("M0017"), Text("M0005"), Text("M0016"), Text("M0017"), Text("M0005"), Text("M0013") }, host.Messages);
+				// Loaded: the backup of the PBX (@BK) runs to its end, then the system is reset (yes).
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 7, 60000), string.Join("|", host.Messages));
+				Assert.Contains("WRITE EC6 0 0", line.Log);
+				Assert.Equal(new[] { Text("M0017"), Text("M0005"), Text("M0016"), Text("M0017"), Text("M0005"), Text("M0014"), Text("M0015") }, host.Messages);
 
 				host.Messages.Clear();
 				PbxLine.Click(slv, "btLoadBack");

@@ -21,12 +21,15 @@ namespace PbxStandIn
         // Frame types (Cygnusdm) and reply codes (ErrCD) the program knows.
         const int LINK = 0x00, READ = 0x01, WRITE = 0x02, DELETE = 0x03, RS = 0x04, WS = 0x05;
         const int AREAINFO = 0x11, MEMREAD = 0x13, MEMWRITE = 0x16, TRACE = 0x20, LICENCE = 0x30;
-        const int OK = 0, NONE = 1, WRONG = 2, ERROR = 4, COMMANDOK = 6, AREAERROR = 0x7F, DATAERROR = 0xA1;
+        const int OK = 0, NONE = 1, WRONG = 2, ERROR = 4, COMPLETE = 5, COMMANDOK = 6, BUSY = 0x8E, AREAERROR = 0x7F, DATAERROR = 0xA1;
 
         static readonly Dictionary<string, string> memory = new Dictionary<string, string>();
         /// <summary>Office data areas by "proc/area": version and records by first block.</summary>
         static readonly Dictionary<string, Area> areas = new Dictionary<string, Area>();
         static readonly object sync = new object();
+        /// <summary>Jobs the PBX runs after a write (backup EC6 0, copy EC8 unit): key -> end time.</summary>
+        static readonly Dictionary<string, DateTime> jobs = new Dictionary<string, DateTime>();
+        const int JOBSECONDS = 2;
 
         class Area
         {
@@ -255,7 +258,14 @@ namespace PbxStandIn
             string value;
             if (type == READ || type == RS)
             {
-                if (memory.TryGetValue(key, out value))
+                DateTime end;
+                // A backup or copy status reads 1 while the job runs, 3 (ready) once it is done.
+                // A PHS module restart (E0B unit) answers BUSY while it runs, then COMPLETE.
+                if (f[0] == "E0B")
+                    Reply(line, type, id, jobs.TryGetValue(key, out end) && DateTime.Now < end ? BUSY : COMPLETE);
+                else if (jobs.TryGetValue(key, out end))
+                    Reply(line, type, id, DateTime.Now < end ? "1" : "3");
+                else if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
                     Reply(line, type, id, NONE);
@@ -265,6 +275,15 @@ namespace PbxStandIn
                 // Password slots 0-7 are checked, not changed; FD 9 with "CCCCCCCC" logs out.
                 bool ok = f[1] == "9" || (memory.TryGetValue(key, out value) && value == sd);
                 Reply(line, type, id, ok ? OK : WRONG);
+            }
+            else if ((f[0] == "EC6" && f[1] == "0") || (f[0] == "EC8" && memory.ContainsKey(key)) || f[0] == "E0B")
+            {
+                // Backup of the office data (EC6 0), copy to a unit the PBX has (EC8 unit) or a
+                // PHS module restart (E0B unit): runs for a while; a backup's result (EC6 1) is
+                // FFFFFFFF, done.
+                jobs[key] = DateTime.Now.AddSeconds(JOBSECONDS);
+                if (f[0] == "EC6") memory["EC6/1"] = "FFFFFFFF";
+                Reply(line, type, id, OK);
             }
             else if (f[0] == "F83")
             {
@@ -333,7 +352,7 @@ namespace PbxStandIn
         }
 
         static readonly Dictionary<int, string> texts = new Dictionary<int, string> {
-            { OK, "OK" }, { NONE, "NONE" }, { WRONG, "WRONG" }, { ERROR, "ERROR" },
+            { OK, "OK" }, { NONE, "NONE" }, { WRONG, "WRONG" }, { ERROR, "ERROR" }, { COMPLETE, "COMPLETE" }, { BUSY, "BUSY" },
             { COMMANDOK, "COMMAND OK" }, { AREAERROR, "AREA ERROR" }, { DATAERROR, "DATA ERROR" } };
 
         /// <summary>A reply with the exchange's code and its message text.</summary>

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using MAT.Cygnus;
+using MAT.Interface;
+using Xunit;
+
+namespace MAT.Tests
+{
+	/// <summary>
+	/// Issue 5: PIM.exe's special commands (CygnusMAT.PBXTaskList), sent as a plugin sends its
+	/// rows (a LISTREQUEST through MATBase, PAM.exe and PIM.exe) to the PBX stand-in.
+	/// </summary>
+	[Collection("Host")]
+	public class PimCommandTests
+	{
+		/// <summary>Posts rows {mode, CMD, FD, SD} as a plugin does and returns the answered request.</summary>
+		static LISTREQUEST Send(PbxLine line, params string[][] rows)
+		{
+			LISTREQUEST request = new LISTREQUEST();
+			foreach (string[] r in rows) request.AddtoList(int.Parse(r[0]), r[1], r[2], r.Length > 3 ? r[3] : "");
+			LISTREQUEST answer = null;
+			CArgs args = new CArgs();
+			args.SetInArguments(PAM.CONNECT, request);
+			line.Host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, a => answer = (LISTREQUEST)a.Out[0]);
+			Assert.True(PbxLine.Wait(() => answer != null, 60000), line.Log);
+			return answer;
+		}
+
+		/// <summary>The answer's rows as "CMD FD SD code".</summary>
+		static string[] Rows(LISTREQUEST r)
+		{
+			return Enumerable.Range(0, r.Count).Select(i => r[i].CMDStr + " " + r[i].FDStr + " " + r[i].SDStr + " " + (r[i].MSGCode < 0 ? "-1" : r[i].MSGCode.ToString("X"))).ToArray();
+		}
+
+		static int Count(string text, string part)
+		{
+			return (text.Length - text.Replace(part, "").Length) / part.Length;
+		}
+
+		// Job 1: backup (the PBX's result FFFFFFFF), copy to the standby unit, a wait, the clock
+		// set from the PC; a copy to a unit outside 2-50 is refused before sending.
+		[Fact]
+		public void BackupCopyWaitTime()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				string year = DateTime.Now.Year.ToString();
+				LISTREQUEST r = Send(line, new[] { "2", "@BK", "" }, new[] { "2", "@COPY", "" }, new[] { "2", "@WAIT", "1" }, new[] { "2", "@TIME", "PC" },
+					new[] { "1", "02", "0" }, new[] { "2", "@COPY", "51" });
+				string[] rows = Rows(r);
+				Assert.Equal(new[] { "@BK  FFFFFFFF 1000", "@COPY   1000", "@WAIT 1  1000", "02 0 " + year + " 1000" }, rows.Take(4));
+				Assert.Equal(new[] { "02 0 " + year + " -1", "@COPY 51  1004" }, rows.Skip(6));
+				Assert.Contains("WRITE EC6 0 0", line.Log);
+				Assert.Contains("WRITE EC8 00 0", line.Log);
+				Assert.Contains("WRITE 02 0 " + year, line.Log);
+			}
+		}
+
+		// Job 2: system restart with backup (!) and without (!+), card and PHS module restarts;
+		// a card outside unit 1-50 / slot 1-18 is refused.
+		[Fact]
+		public void Restarts()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				LISTREQUEST r = Send(line, new[] { "2", "!", "" }, new[] { "2", "!+", "" }, new[] { "2", "!CARD", "1", "1" }, new[] { "2", "!PHS", "1" }, new[] { "2", "!CARD", "1", "19" });
+				Assert.Equal(new[] { "!  FFFFFFFF 1000", "!+   1000", "!CARD 1 1 1000", "!PHS 1  1000", "!CARD 1 19 1004" }, Rows(r));
+				Assert.Equal(1, Count(line.Log, "WRITE EC6 0 0"));
+				Assert.Equal(2, Count(line.Log, "WRITE E02 2000 01101200"));
+				Assert.Contains("WRITE E03 0101 0101", line.Log);
+				Assert.Contains("WRITE E0B 01 01", line.Log);
+			}
+		}
+
+		// Job 4: list-ups of ListupCmd.xml: a member's group (pickup, UCD, hunting), the hardware keys.
+		[Fact]
+		public void Listups()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "LPICK", "2112" }, new[] { "1", "LUCD", "2312" }, new[] { "1", "LHUNT", "2213" }, new[] { "1", "LKEY", "" });
+				Assert.Equal(new[] { "160 2112 2113 -1", "160 2113 2111 -1", "160 2111 2112 -1",
+					"170 2312 2311 -1", "170 2311 2312 -1", "171 2312 0 -1", "171 2311 1 -1", "172 2312 05 -1", "172 2311 05 -1",
+					"180 2213 2211 -1", "180 2211 2212 -1", "180 2212 2213 -1", "181 2213 0 -1", "181 2211 1 -1", "181 2212 0 -1",
+					"F8B 000 0123456789AB -1", "F8B 001  1" }, Rows(r));
+			}
+		}
+
+		// Job 8: step mode repeats the last command with the next FD by database\CommandOpt.dat
+		// (F0: hex, step 16); an entry of userdb\CommandUserOpt.dat takes the place of the system's.
+		[Fact]
+		public void StepMode()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "F0", "000004A6" }, new[] { "1", "S", "" });
+				Assert.Equal(new[] { "F0 000004A6 00000000000000000000000000000000 -1", "F0 000004B6 00000000000000000000000000000000 -1" }, Rows(r));
+				File.WriteAllText(Path.Combine(Host.AppDir, "userdb", "CommandUserOpt.dat"), "<ArrayOfOptionData><OptionData><cmd>F0</cmd><nextFD mode=\"0\"><fdBase>16</fdBase><fdInterval>32</fdInterval></nextFD></OptionData></ArrayOfOptionData>");
+				r = Send(line, new[] { "1", "F0", "000004A6" }, new[] { "1", "S", "" });
+				Assert.Equal("F0 000004C6 00000000000000000000000000000000 -1", Rows(r)[1]);
+			}
+		}
+	}
+}
