@@ -101,5 +101,27 @@ namespace MAT.Tests
 				Assert.Equal("F0 000004C6 00000000000000000000000000000000 -1", Rows(r)[1]);
 			}
 		}
+
+		// Job 7: a CSV script's rows run and their results written beside it; a list file runs
+		// each script it names, with the results under the given folder.
+		[Fact]
+		public void Scripts()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "pim-script");
+			File.Delete(Path.Combine(Path.GetTempPath(), "a-result.csv"));
+			if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "a.csv"), "4000,B,12\r\n4000,B,\r\n");
+			File.WriteAllText(Path.Combine(dir, "s.list"), "a.csv\r\n");
+			using (PbxLine line = new PbxLine())
+			{
+				LISTREQUEST r = Send(line, new[] { "2", "@CSV", "", Path.Combine(dir, "a.csv") }, new[] { "2", "@LIST", Path.Combine(dir, "out"), Path.Combine(dir, "s.list") });
+				Assert.Equal(new[] { "@CSV  " + dir + "/a.csv 1000", "@LIST " + dir + "/out " + dir + "/s.list 1000" }, Rows(r));
+				// A CSV script's results go to the folder above the output path (the script's own folder).
+				string[] result = { "\"4000\",\"B\",\"12\",\"OK\",\"\"", "\"4000\",\"B\",\"12\",\"\",\"\"" };
+				Assert.Equal(result, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "a-result.csv"), System.Text.Encoding.Unicode));
+				Assert.Equal(result, File.ReadAllLines(Path.Combine(dir, "out", "s-Result", "a-result.csv"), System.Text.Encoding.Unicode));
+			}
+		}
 	}
 }

@@ -436,7 +436,8 @@ namespace NORREVO.Common
             int ii;
 
             // ドライブ確認
-            string drive = thePath.Substring(0, 2);
+            // The path's root: "C:\" on Windows, "/" under Mono on Linux (two characters would be "/t").
+            string drive = Path.GetPathRoot(thePath);
             
             // ドライブなしか、存在しない場合
             if(drive != @"\\"  && !Directory.Exists(drive))
