@@ -19,10 +19,16 @@ namespace MAT.Tests
 		{
 			LISTREQUEST request = new LISTREQUEST();
 			foreach (string[] r in rows) request.AddtoList(int.Parse(r[0]), r[1], r[2], r.Length > 3 ? r[3] : "");
-			LISTREQUEST answer = null;
+			return (LISTREQUEST)Post(line, request);
+		}
+
+		/// <summary>Posts a LISTREQUEST or SLVREQUEST as a plugin does and returns the answered request.</summary>
+		static object Post(PbxLine line, object request)
+		{
+			object answer = null;
 			CArgs args = new CArgs();
 			args.SetInArguments(PAM.CONNECT, request);
-			line.Host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, a => answer = (LISTREQUEST)a.Out[0]);
+			line.Host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, a => answer = a.Out[0]);
 			Assert.True(PbxLine.Wait(() => answer != null, 60000), line.Log);
 			return answer;
 		}
@@ -121,6 +127,25 @@ namespace MAT.Tests
 				string[] result = { "\"4000\",\"B\",\"12\",\"OK\",\"\"", "\"4000\",\"B\",\"12\",\"\",\"\"" };
 				Assert.Equal(result, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "a-result.csv"), System.Text.Encoding.Unicode));
 				Assert.Equal(result, File.ReadAllLines(Path.Combine(dir, "out", "s-Result", "a-result.csv"), System.Text.Encoding.Unicode));
+			}
+		}
+
+		// Job 10: a licence file upload (object id 5): no file or an unreadable one 4117; a file is
+		// sent block by block and the PBX's refusal (4) of the first returns. (The size check, 4115,
+		// comes with the second block, after a PBX accepted the first: the stand-in never does.)
+		[Fact]
+		public void LicenceUpload()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "system.ldt");
+			using (PbxLine line = new PbxLine())
+			{
+				Func<string, int> upload = name => ((SLVREQUEST)Post(line, new SLVREQUEST(5) { FileName = name })).ErrCode;
+				Assert.Equal(4117, upload(""));
+				Assert.Equal(4117, upload(file + ".none"));
+				Assert.DoesNotContain("licence upload refused", line.Log);
+				File.WriteAllBytes(file, new byte[600]);
+				Assert.Equal(4, upload(file));
+				Assert.Contains("licence upload refused", line.Log);
 			}
 		}
 	}
