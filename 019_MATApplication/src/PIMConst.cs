@@ -22,9 +22,9 @@ namespace MAT.Cygnus
         PASSMODE = 0x1100,
         // Office data save, load and verify (Slv).
         noErr = NORMAL,
-        slvVerifyNG = 0x1039,
+        slvVerifyNG = 0x1011,
         PostDataErr = 0x1005,
-        AreaSaveError = 0x1005,
+        AreaSaveError = 0x107F,
         FileAccessErr = 0x1015,
         AreaFileErr = 0x1013,
         slvEndMark = 0x1012,

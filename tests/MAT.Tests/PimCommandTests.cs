@@ -148,5 +148,31 @@ namespace MAT.Tests
 				Assert.Contains("licence upload refused", line.Log);
 			}
 		}
+
+		// Job 9: office data save (object id 2) from the PBX's areas, verify (4) of the file, a
+		// changed file's verify (mismatch 0x1011 and its log), load (3) of a file of the wrong format (0x1013).
+		[Fact]
+		public void OfficeData()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "pim.syd"), log = Path.Combine(Host.AppDir, "pbxfiles", "standin-Verify.log");
+			using (PbxLine line = new PbxLine("AREA 192 1 1 4", "AREA 192 2 1 4"))
+			{
+				SLVREQUEST save = new SLVREQUEST(2) { FileName = file, OfficeName = new byte[31] };
+				save.AddtoList(192, 1);
+				save.AddtoList(192, 2);
+				Assert.Equal(0x1000, ((SLVREQUEST)Post(line, save)).ErrCode);
+				Func<int> verify = () => ((SLVREQUEST)Post(line, new SLVREQUEST(4) { FileName = file, VerifyLogFileName = log })).ErrCode;
+				Assert.Equal(0x1000, verify());
+				Assert.False(File.Exists(log));
+				// Area 1 (verified: 1, 3, 82) block 3 holds 03 00 01 C0 at the stand-in: the file's copy is changed.
+				byte[] data = File.ReadAllBytes(file);
+				data[BitConverter.ToString(data).IndexOf("03-00-01-C0") / 3] = 9;
+				File.WriteAllBytes(file, data);
+				Assert.Equal(0x1011, verify());
+				Assert.True(File.Exists(log));
+				File.WriteAllBytes(file, new byte[100]);
+				Assert.Equal(0x1013, ((SLVREQUEST)Post(line, new SLVREQUEST(3) { FileName = file })).ErrCode);
+			}
+		}
 	}
 }

@@ -102,7 +102,10 @@ namespace PbxStandIn
                     Area a = new Area { Proc = int.Parse(n[1]), No = int.Parse(n[2]), Version = int.Parse(n[3]), Blocks = int.Parse(n[4]) };
                     for (int b = 0; b < a.Blocks; b++)
                     {
-                        a.Records[b] = Record(a, b, new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc });
+                        // A block holds 256 bytes (verify compares 16 rows of 16): its number, area, processor, then 0.
+                        byte[] data = new byte[256];
+                        new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc }.CopyTo(data, 0);
+                        a.Records[b] = Record(a, b, data);
                     }
                     areas[a.Proc + "/" + a.No] = a;
                 }
