@@ -174,5 +174,21 @@ namespace MAT.Tests
 				Assert.Equal(0x1013, ((SLVREQUEST)Post(line, new SLVREQUEST(3) { FileName = file })).ErrCode);
 			}
 		}
+
+		// Job 11: each written command (not a read, not a refused one) is logged in pbxfiles\Log_<account>.csv.
+		[Fact]
+		public void WrittenCommandsLog()
+		{
+			string log = Path.Combine(Host.AppDir, "pbxfiles", "Log_" + PbxLine.Account + ".csv");
+			File.Delete(log);
+			using (PbxLine line = new PbxLine())
+			{
+				Send(line, new[] { "2", "4000", "B", "34" }, new[] { "1", "4000", "B" }, new[] { "3", "4000", "B" }, new[] { "2", "03", "1", "9999" });
+				Assert.True(PbxLine.Wait(() => File.Exists(log) && File.ReadAllLines(log, System.Text.Encoding.Unicode).Length == 2, 10000));
+				string[] rows = File.ReadAllLines(log, System.Text.Encoding.Unicode);
+				Assert.StartsWith("\"4000\",\"B\",\"34\",\"\",\"", rows[0]);
+				Assert.StartsWith("\"4000\",\"B\",\"CCC\",\"\",\"", rows[1]);
+			}
+		}
 	}
 }
