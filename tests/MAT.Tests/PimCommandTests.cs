@@ -190,5 +190,26 @@ namespace MAT.Tests
 				Assert.StartsWith("\"4000\",\"B\",\"CCC\",\"\",\"", rows[1]);
 			}
 		}
+
+		// Job 6: the fault list: the newest fault (EA0 0), the fault area (192/200) saved and
+		// listed by 017, written as csv and html under the given name with the date added.
+		[Fact]
+		public void FaultList()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "pim-fault");
+			if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			// The program folder's Temp, which the fault display (005) and licence (026) plugins create.
+			Directory.CreateDirectory(Path.Combine(Host.AppDir, "Temp"));
+			using (PbxLine line = new PbxLine("AREA 192 200 1 2", "EA0 0 2401020304010016"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "@FAULT", "", Path.Combine(dir, "fault.csv") }, new[] { "1", "@FAULT", "" });
+				string csv = r[0].SDStr;
+				Assert.Equal(new[] { "@FAULT  " + csv + " 1000", "@FAULT   1004" }, Rows(r));
+				Assert.Matches("fault_[0-9]{8}\\.csv$", csv);
+				// The area's two blocks of 256 bytes are four fault records of 128.
+				Assert.Equal(4, File.ReadAllLines(csv, System.Text.Encoding.Unicode).Count(l => System.Text.RegularExpressions.Regex.IsMatch(l, "^\"[0-9]+\",")));
+				Assert.Contains("<TD>4</TD>", File.ReadAllText(Path.ChangeExtension(csv, ".html")));
+			}
+		}
 	}
 }
