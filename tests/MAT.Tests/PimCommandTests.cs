@@ -211,5 +211,39 @@ namespace MAT.Tests
 				Assert.Contains("<TD>4</TD>", File.ReadAllText(Path.ChangeExtension(csv, ".html")));
 			}
 		}
+
+		/// <summary>Asks PIM (PAMMATREQUEST through PAM.OPERATION) whether it holds trunk lists under the name (answer {request, code, bool}).</summary>
+		static bool HasTrunkMemory(PbxLine line, int type, string name)
+		{
+			PIMREQUEST req = new PIMREQUEST { PIMRequestType = type };
+			req.Add(2);
+			req.Add(name);
+			CArgs args = new CArgs();
+			args.SetInArguments(PAM.OPERATION, req);
+			object answer = null;
+			line.Host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, a => answer = a.Out[2]);
+			if (type == PIMREQUEST.CLEARMEMORYLIST) return false;
+			Assert.True(PbxLine.Wait(() => answer != null, 10000));
+			return (bool)answer;
+		}
+
+		// Job 5: @TRK lists the trunks by kind (F5B's second field: TDM up to 17, IP 32-47) and
+		// keeps them under the request's name; PIM's memory request finds and clears them.
+		[Fact]
+		public void TrunkListAndItsMemory()
+		{
+			using (PbxLine line = new PbxLine("F5B D000 000 001 00", "F5B D001 000 032 00", "F5B D002 000 020 00"))
+			{
+				LISTREQUEST request = new LISTREQUEST { UniqueName = "pimtest" };
+				request.AddtoList(1, "@TRK", "");
+				Assert.Equal(new[] { "@TRK 000 0 -1", "@TRK 001 2 -1" }, Rows((LISTREQUEST)Post(line, request)));
+				Assert.True(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "pimtest"));
+				Assert.False(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "other"));
+				HasTrunkMemory(line, PIMREQUEST.CLEARMEMORYLIST, "pimtest");
+				// The clear has no answer and travels one-way, as the next request does: it is given time.
+				Host.Pump(1000);
+				Assert.False(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "pimtest"));
+			}
+		}
 	}
 }
