@@ -245,5 +245,21 @@ namespace MAT.Tests
 				Assert.False(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "pimtest"));
 			}
 		}
+
+		// Job 3: a slot's card (050 kind, FB01 firmware) described by database\CardInformation.xml,
+		// an empty slot, the clock sync card of a unit; a unit outside 01-50 is refused.
+		[Fact]
+		public void CardAndSyncStatus()
+		{
+			// FB01: daughter board 00, card 01 at 8, firmware "V1000000000000" (digits and capitals, in
+			// hex) at 10, the daughter board's "D10000" at 38, licensed ports 0x10 at 74, supply voltage at 86.
+			string fb01 = "00000000" + "01" + "5631" + new string('0', 24).Replace("00", "30") + "443130303030" + new string('0', 24) + "10" + new string('0', 10) + "00";
+			using (PbxLine line = new PbxLine("050 0101 10", "FB01 000101 " + fb01, "FD00 01 1", "0410 01 1", "0410 02 0"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "@SLOT", "0101" }, new[] { "1", "@SLOT", "0102" }, new[] { "1", "@CLKC", "01" }, new[] { "1", "@CLKC", "51" });
+				// @CLKC: the two lines of the unit's sync card (CM 04 + unit + 9, FD 01 and 02), each with a state digit by FD00.
+				Assert.Equal(new[] { "@SLOT 0101 2 10 16 00 01 V1000000000000 D10000 LC16 -1", "@SLOT 0102 0 -1", "@CLKC 011 11 -1", "@CLKC 012 02 -1", "@CLKC 51  1004" }, Rows(r));
+			}
+		}
 	}
 }
