@@ -264,5 +264,23 @@ namespace MAT.Tests
 				Assert.Equal(new[] { "@SLOT 0101 2 10 16 00 01 V1000000000000 D10000 LC16 -1", "@SLOT 0102 0 -1", "@CLKC 011 11 -1", "@CLKC 012 02 -1", "@CLKC 51  1004" }, Rows(r));
 			}
 		}
+
+		// Job 5: the busy station and trunk lists (Z). Stations: 8F54 blocks, kind 8F55, mount 8F5B, state
+		// 8F56 (01 = idle); trunks: 8F56 D<nnn> (FF = none), mount, card (050), number (8F54). FD 1 reads
+		// only the stations and trunks of the last full read, kept in pbxfiles\*.mem.
+		[Fact]
+		public void BusyLists()
+		{
+			using (PbxLine line = new PbxLine("8F54 0000 00 2101", "8F54 0001 00 2102", "8F55 2101 1", "8F55 2102 1", "8F5B 2101 000 001 00", "8F5B 2102 000 002 00",
+				"8F56 2101 00 0010 00", "8F56 2102 01 0010 00", "8F56 D000 00 0900 00", "8F56 D001 FF 0010 00", "8F5B D000 000 001 00", "050 0102 30", "8F54 0900 00 4000"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "ZBSL", "" }, new[] { "1", "ZBSL", "1" }, new[] { "1", "ZBTL", "" }, new[] { "1", "ZBTL", "1" }, new[] { "1", "ZBSL", "2" });
+				string station = "ZBSL 2101 1 01 02 01 -1", trunk = "ZBTL 000 30 01 02 01 0900 4000 -1";
+				Assert.Equal(new[] { station, station, trunk, trunk, "ZBSL 2  1039" }, Rows(r));
+				Assert.Equal(1, Count(line.Log, "READ 8F54 0002"));
+				Assert.Equal(1, Count(line.Log, "READ 8F56 D002"));
+				Assert.True(File.Exists(Path.Combine(Host.AppDir, "pbxfiles", "RegStation.mem")));
+			}
+		}
 	}
 }

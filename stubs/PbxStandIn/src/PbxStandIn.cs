@@ -271,7 +271,8 @@ namespace PbxStandIn
                 else if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
-                    Reply(line, type, id, NONE);
+                    // Absent status data (the 8Fxx status commands) is a data error; other data is NONE.
+                    Reply(line, type, id, f[0].StartsWith("8F") ? DATAERROR : NONE);
             }
             else if (f[0] == "03")
             {
