@@ -282,5 +282,19 @@ namespace MAT.Tests
 				Assert.True(File.Exists(Path.Combine(Host.AppDir, "pbxfiles", "RegStation.mem")));
 			}
 		}
+
+		// Job 3: VoIP firmware: the list of units with VoIP (E83 10nn/11nn) and their versions (FCnn),
+		// an update started (E83 written with its processor), the update's result (E85).
+		[Fact]
+		public void VoipFirmware()
+		{
+			using (PbxLine line = new PbxLine("E83 1001 0102", "FC01 1003 V1", "FC01 1004 V2", "FC01 1023 V3", "FC01 1024 V4", "E85 1001 000000"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "@E83", "" }, new[] { "1", "@EVOIP", "1001" }, new[] { "1", "@RVOIP", "1001" }, new[] { "1", "@RVOIP", "" });
+				Assert.Equal(new[] { "E83 1001 01 1000", "E83 1001 01 0", "E85 1001 000000 -1", "@RVOIP   1004" }, Rows(r));
+				Assert.Equal("02 V1 V2 V3 V4", r[0].EDStr);
+				Assert.Contains("WRITE E83 1001 01", line.Log);
+			}
+		}
 	}
 }
