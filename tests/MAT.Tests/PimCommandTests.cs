@@ -296,5 +296,21 @@ namespace MAT.Tests
 				Assert.Contains("WRITE E83 1001 01", line.Log);
 			}
 		}
+
+		// Job 3: @LAN: the units with a VoIP port (0B1uu 00), then each one's maintenance and VoIP
+		// port addresses, with the standby addresses (140) where FB00 uu17 answers.
+		[Fact]
+		public void LanInformation()
+		{
+			using (PbxLine line = new PbxLine("0B001 00 192168001010", "0B001 01 255255255000", "0B001 02 192168001001", "0B001 140 192168001011",
+				"0B101 00 192168002010", "0B101 01 255255255000", "0B101 02 192168002001", "0B101 140 192168002011"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "@LAN", "" }, new[] { "1", "@LAN", "1" }, new[] { "1", "@LAN", "X" });
+				string[] unit = { "0B001 00 192168001010 -1", "0B001 01 255255255000 -1", "0B001 02 192168001001 -1", "0B001 140 192168001011 -1",
+					"0B101 00 192168002010 -1", "0B101 01 255255255000 -1", "0B101 02 192168002001 -1", "0B101 140 192168002011 -1" };
+				Assert.Equal(unit.Concat(unit).Concat(new[] { "@LAN X  1004" }), Rows(r));
+				Assert.Equal("VoIP Port(STBY) IP Address", r[7].CommentStr);
+			}
+		}
 	}
 }
