@@ -312,5 +312,18 @@ namespace MAT.Tests
 				Assert.Equal("VoIP Port(STBY) IP Address", r[7].CommentStr);
 			}
 		}
+
+		// Job 3: @BSSTS of one base station (BS 001, every status bit): its mode (AE18 against AD00's
+		// first two characters: 1), the origination, termination, location, hand-over and
+		// out-of-cell counters (B04 0-4 + BS), in one tab-separated row; a BS number out of range is refused.
+		[Fact]
+		public void BaseStationStatus()
+		{
+			using (PbxLine line = new PbxLine("AE18 00 01", "AD00 001 01", "B04 0001 12", "B04 1001 34", "B04 2001 5", "B04 3001 6", "B04 4001 7"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "@BSSTS", "001FFFF" }, new[] { "1", "@BSSTS", "1000FFFF" });
+				Assert.Equal(new[] { "@BSSTS 001FFFF 001\t\t\t\t1\t3\t-\t12\t34\t5\t6\t7 -1", "@BSSTS 1000FFFF  1004" }, Rows(r));
+			}
+		}
 	}
 }
