@@ -231,7 +231,7 @@ namespace MAT.Tests
 		}
 
 		// Job 5: @TRK lists the trunks by kind (F5B's second field: TDM up to 17, IP 32-47) and
-		// keeps them under the request's name; PIM's memory request finds and clears them.
+		// keeps them under the request's name, for "@TRK" FDs too; PIM's memory request finds and clears them.
 		[Fact]
 		public void TrunkListAndItsMemory()
 		{
@@ -240,6 +240,11 @@ namespace MAT.Tests
 				LISTREQUEST request = new LISTREQUEST { UniqueName = "pimtest" };
 				request.AddtoList(1, "@TRK", "");
 				Assert.Equal(new[] { "@TRK 000 0 -1", "@TRK 001 2 -1" }, Rows((LISTREQUEST)Post(line, request)));
+				// "@TRK" as an FD: the command runs for each trunk kept under the name (no new read).
+				request = new LISTREQUEST { UniqueName = "pimtest" };
+				request.AddtoList(2, "30", "@TRK", "5");
+				Assert.Equal(new[] { "30 000 5 0", "30 001 5 0" }, Rows((LISTREQUEST)Post(line, request)));
+				Assert.Equal(1, Count(line.Log, "READ F5B D002"));
 				Assert.True(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "pimtest"));
 				Assert.False(HasTrunkMemory(line, PIMREQUEST.ISEXISTMEMORY, "other"));
 				HasTrunkMemory(line, PIMREQUEST.CLEARMEMORYLIST, "pimtest");
