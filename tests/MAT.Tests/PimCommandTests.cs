@@ -330,5 +330,20 @@ namespace MAT.Tests
 				Assert.Equal(new[] { "@BSSTS 001FFFF 001\t\t\t\t1\t3\t-\t12\t34\t5\t6\t7 -1", "@BSSTS 1000FFFF  1004" }, Rows(r));
 			}
 		}
+
+		// Job 5: "@STN6" as an FD runs the command for each PS station (1004 000-511) and keeps the
+		// list under the request's name: the same FD again reads nothing more.
+		[Fact]
+		public void StationExpansion()
+		{
+			using (PbxLine line = new PbxLine("1004 000 2201", "1004 001 2202"))
+			{
+				LISTREQUEST request = new LISTREQUEST { UniqueName = "pimstn" };
+				request.AddtoList(2, "15", "@STN6", "3");
+				request.AddtoList(1, "15", "@STN6");
+				Assert.Equal(new[] { "15 2201 3 0", "15 2202 3 0", "15 2201 3 -1", "15 2202 3 -1" }, Rows((LISTREQUEST)Post(line, request)));
+				Assert.Equal(1, Count(line.Log, "READ 1004 511"));
+			}
+		}
 	}
 }
