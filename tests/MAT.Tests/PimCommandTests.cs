@@ -87,12 +87,13 @@ namespace MAT.Tests
 			{
 				LISTREQUEST r = Send(line, new[] { "1", "LPICK", "2112" }, new[] { "1", "LUCD", "2312" }, new[] { "1", "LHUNT", "2213" }, new[] { "1", "LKEY", "" }, new[] { "1", "@HELP", "" });
 				// @HELP: the rows of database\ExtraCmdHelp.xml.
-				Assert.Equal("! Back up the office data, then restart the system", r[17].CMDStr + " " + r[17].CommentStr);
-				Assert.Equal(17 + 23, r.Count);
+				// LKEY reads the keys 001-128 (to the first NONE): the stand-in has only key 000.
+				Assert.Equal("! Back up the office data, then restart the system", r[144].CMDStr + " " + r[144].CommentStr);
+				Assert.Equal(144 + 23, r.Count);
 				Assert.Equal(new[] { "160 2112 2113 -1", "160 2113 2111 -1", "160 2111 2112 -1",
 					"170 2312 2311 -1", "170 2311 2312 -1", "171 2312 0 -1", "171 2311 1 -1", "172 2312 05 -1", "172 2311 05 -1",
 					"180 2213 2211 -1", "180 2211 2212 -1", "180 2212 2213 -1", "181 2213 0 -1", "181 2211 1 -1", "181 2212 0 -1",
-					"F8B 000 0123456789AB -1", "F8B 001  1" }, Rows(r).Take(17));
+					"F8B 000 0123456789AB -1", "F8B 001  A1" }, Rows(r).Take(17));
 			}
 		}
 
@@ -117,7 +118,6 @@ namespace MAT.Tests
 		public void Scripts()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "pim-script");
-			File.Delete(Path.Combine(Path.GetTempPath(), "a-result.csv"));
 			if (Directory.Exists(dir)) Directory.Delete(dir, true);
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, "a.csv"), "4000,B,12\r\n4000,B,\r\n");
@@ -126,9 +126,9 @@ namespace MAT.Tests
 			{
 				LISTREQUEST r = Send(line, new[] { "2", "@CSV", "", Path.Combine(dir, "a.csv") }, new[] { "2", "@LIST", Path.Combine(dir, "out"), Path.Combine(dir, "s.list") });
 				Assert.Equal(new[] { "@CSV  " + dir + "/a.csv 1000", "@LIST " + dir + "/out " + dir + "/s.list 1000" }, Rows(r));
-				// A CSV script's results go to the folder above the output path (the script's own folder).
+				// A CSV script's results go to the output folder, by default the script's own.
 				string[] result = { "\"4000\",\"B\",\"12\",\"OK\",\"\"", "\"4000\",\"B\",\"12\",\"\",\"\"" };
-				Assert.Equal(result, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "a-result.csv"), System.Text.Encoding.Unicode));
+				Assert.Equal(result, File.ReadAllLines(Path.Combine(dir, "a-result.csv"), System.Text.Encoding.Unicode));
 				Assert.Equal(result, File.ReadAllLines(Path.Combine(dir, "out", "s-Result", "a-result.csv"), System.Text.Encoding.Unicode));
 			}
 		}
@@ -266,7 +266,7 @@ namespace MAT.Tests
 			{
 				LISTREQUEST r = Send(line, new[] { "1", "@SLOT", "0101" }, new[] { "1", "@SLOT", "0102" }, new[] { "1", "@CLKC", "01" }, new[] { "1", "@CLKC", "51" });
 				// @CLKC: the two lines of the unit's sync card (CM 04 + unit + 9, FD 01 and 02), each with a state digit by FD00.
-				Assert.Equal(new[] { "@SLOT 0101 2 10 16 00 01 V1000000000000 D10000 LC16 -1", "@SLOT 0102 0 -1", "@CLKC 011 11 -1", "@CLKC 012 02 -1", "@CLKC 51  1004" }, Rows(r));
+				Assert.Equal(new[] { "@SLOT 0101 2 10 16 00 01 V1000000000000 D10000 DLC16 -1", "@SLOT 0102 0 -1", "@CLKC 011 11 -1", "@CLKC 012 02 -1", "@CLKC 51  1004" }, Rows(r));
 			}
 		}
 
