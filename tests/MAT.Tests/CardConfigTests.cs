@@ -92,7 +92,7 @@ namespace MAT.Tests
 
         // Job 3: the detail screen reads a trunk card's circuits (1000) and routes (3000); the
         // changed circuits and routes are written, the card restarted (E03) and the data copied
-        // (@COPY, which the stand-in answers with a failure: it has no copy status).
+        // (@COPY to the standby unit).
         [Fact]
         public void Detail_ReadChangeApply()
         {
@@ -114,13 +114,13 @@ namespace MAT.Tests
                 grid.Rows[1].Cells["colData"].Value = "D005";
                 grid.Rows[1].Cells["colRoute"].Value = "03";
                 PbxLine.Click(gui, "btnApplyLen");
-                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Local("EMSG001")), 60000), string.Join("|", line.Host.Messages) + line.Log);
-                Assert.Equal(new[] { Local("MSG005"), Local("EMSG001") }, line.Host.Messages);
+                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M002")), 60000), string.Join("|", line.Host.Messages) + line.Log);
+                Assert.Equal(new[] { Local("MSG005"), Msg("M002") }, line.Host.Messages);
                 Assert.Contains("WRITE 1000 010302 D005", line.Log);
                 Assert.Contains("WRITE 3000 000 02", line.Log);
                 Assert.Contains("WRITE 3000 005 03", line.Log);
                 Assert.Contains("WRITE E03 0103 0103", line.Log);
-                Assert.Contains("READ EC8 00", line.Log);
+                Assert.Contains("WRITE EC8 00 0", line.Log);
             }
         }
 

@@ -87,13 +87,12 @@ namespace MAT.Tests
 			{
 				LISTREQUEST r = Send(line, new[] { "1", "LPICK", "2112" }, new[] { "1", "LUCD", "2312" }, new[] { "1", "LHUNT", "2213" }, new[] { "1", "LKEY", "" }, new[] { "1", "@HELP", "" });
 				// @HELP: the rows of database\ExtraCmdHelp.xml.
-				// LKEY reads the keys 001-128 (to the first NONE): the stand-in has only key 000.
-				Assert.Equal("! Back up the office data, then restart the system", r[144].CMDStr + " " + r[144].CommentStr);
-				Assert.Equal(144 + 23, r.Count);
+				Assert.Equal("! Back up the office data, then restart the system", r[17].CMDStr + " " + r[17].CommentStr);
+				Assert.Equal(17 + 23, r.Count);
 				Assert.Equal(new[] { "160 2112 2113 -1", "160 2113 2111 -1", "160 2111 2112 -1",
 					"170 2312 2311 -1", "170 2311 2312 -1", "171 2312 0 -1", "171 2311 1 -1", "172 2312 05 -1", "172 2311 05 -1",
 					"180 2213 2211 -1", "180 2211 2212 -1", "180 2212 2213 -1", "181 2213 0 -1", "181 2211 1 -1", "181 2212 0 -1",
-					"F8B 000 0123456789AB -1", "F8B 001  A1" }, Rows(r).Take(17));
+					"F8B 000 0123456789AB -1", "F8B 001  1" }, Rows(r).Take(17));
 			}
 		}
 

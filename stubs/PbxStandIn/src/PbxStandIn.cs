@@ -292,8 +292,9 @@ namespace PbxStandIn
                 else if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
-                    // A hex command (F.., and the 8Fxx status commands) without the value answers DATA ERROR, the others NONE.
-                    Reply(line, type, id, f[0].StartsWith("F") || f[0].StartsWith("8F") ? DATAERROR : NONE);
+                    // A hex command (F.., and the 8Fxx status commands) without the value answers DATA ERROR, the
+                    // others NONE; the licence and key tables (F89, F8B) end at NONE, as PIM's list-ups read them.
+                    Reply(line, type, id, (f[0].StartsWith("F") && f[0] != "F89" && f[0] != "F8B") || f[0].StartsWith("8F") ? DATAERROR : NONE);
             }
             else if (f[0] == "03")
             {
