@@ -21,12 +21,15 @@ namespace PbxStandIn
         // Frame types (Cygnusdm) and reply codes (ErrCD) the program knows.
         const int LINK = 0x00, READ = 0x01, WRITE = 0x02, DELETE = 0x03, RS = 0x04, WS = 0x05;
         const int AREAINFO = 0x11, MEMREAD = 0x13, MEMWRITE = 0x16, TRACE = 0x20, LICENCE = 0x30;
-        const int OK = 0, NONE = 1, WRONG = 2, ERROR = 4, COMMANDOK = 6, AREAERROR = 0x7F, DATAERROR = 0xA1;
+        const int OK = 0, NONE = 1, WRONG = 2, ERROR = 4, COMPLETE = 5, COMMANDOK = 6, BUSY = 0x8E, AREAERROR = 0x7F, DATAERROR = 0xA1;
 
         static readonly Dictionary<string, string> memory = new Dictionary<string, string>();
         /// <summary>Office data areas by "proc/area": version and records by first block.</summary>
         static readonly Dictionary<string, Area> areas = new Dictionary<string, Area>();
         static readonly object sync = new object();
+        /// <summary>Jobs the PBX runs after a write (backup EC6 0, copy EC8 unit): key -> end time.</summary>
+        static readonly Dictionary<string, DateTime> jobs = new Dictionary<string, DateTime>();
+        const int JOBSECONDS = 2;
 
         class Area
         {
@@ -99,7 +102,10 @@ namespace PbxStandIn
                     Area a = new Area { Proc = int.Parse(n[1]), No = int.Parse(n[2]), Version = int.Parse(n[3]), Blocks = int.Parse(n[4]) };
                     for (int b = 0; b < a.Blocks; b++)
                     {
-                        a.Records[b] = Record(a, b, new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc });
+                        // A block holds 256 bytes (verify compares 16 rows of 16): its number, area, processor, then 0.
+                        byte[] data = new byte[256];
+                        new byte[] { (byte)b, (byte)(b >> 8), (byte)a.No, (byte)a.Proc }.CopyTo(data, 0);
+                        a.Records[b] = Record(a, b, data);
                     }
                     areas[a.Proc + "/" + a.No] = a;
                 }
@@ -276,18 +282,34 @@ namespace PbxStandIn
             string value;
             if (type == READ || type == RS)
             {
-                // A station status or mount command (F5x) without the value answers DATA ERROR,
-                // as the exchange does for a number it does not hold; the others NONE.
-                if (memory.TryGetValue(key, out value))
+                DateTime end;
+                // A backup or copy status reads 1 while the job runs, 3 (ready) once it is done.
+                // A PHS module restart (E0B unit) answers BUSY while it runs, then COMPLETE.
+                if (f[0] == "E0B")
+                    Reply(line, type, id, jobs.TryGetValue(key, out end) && DateTime.Now < end ? BUSY : COMPLETE);
+                else if (jobs.TryGetValue(key, out end))
+                    Reply(line, type, id, DateTime.Now < end ? "1" : "3");
+                else if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
-                    Reply(line, type, id, f[0].StartsWith("F5") ? DATAERROR : NONE);
+                    // A hex command (F.., and the 8Fxx status commands) without the value answers DATA ERROR, the
+                    // others NONE; the licence and key tables (F89, F8B) end at NONE, as PIM's list-ups read them.
+                    Reply(line, type, id, (f[0].StartsWith("F") && f[0] != "F89" && f[0] != "F8B") || f[0].StartsWith("8F") ? DATAERROR : NONE);
             }
             else if (f[0] == "03")
             {
                 // Password slots 0-7 are checked, not changed; FD 9 with "CCCCCCCC" logs out.
                 bool ok = f[1] == "9" || (memory.TryGetValue(key, out value) && value == sd);
                 Reply(line, type, id, ok ? OK : WRONG);
+            }
+            else if ((f[0] == "EC6" && f[1] == "0") || (f[0] == "EC8" && memory.ContainsKey(key)) || f[0] == "E0B")
+            {
+                // Backup of the office data (EC6 0), copy to a unit the PBX has (EC8 unit) or a
+                // PHS module restart (E0B unit): runs for a while; a backup's result (EC6 1) is
+                // FFFFFFFF, done.
+                jobs[key] = DateTime.Now.AddSeconds(JOBSECONDS);
+                if (f[0] == "EC6") memory["EC6/1"] = "FFFFFFFF";
+                Reply(line, type, id, OK);
             }
             else if (f[0] == "F83")
             {
@@ -356,7 +378,7 @@ namespace PbxStandIn
         }
 
         static readonly Dictionary<int, string> texts = new Dictionary<int, string> {
-            { OK, "OK" }, { NONE, "NONE" }, { WRONG, "WRONG" }, { ERROR, "ERROR" },
+            { OK, "OK" }, { NONE, "NONE" }, { WRONG, "WRONG" }, { ERROR, "ERROR" }, { COMPLETE, "COMPLETE" }, { BUSY, "BUSY" },
             { COMMANDOK, "COMMAND OK" }, { AREAERROR, "AREA ERROR" }, { DATAERROR, "DATA ERROR" } };
 
         /// <summary>A reply with the exchange's code and its message text.</summary>
