@@ -124,6 +124,8 @@ namespace MAT.Tests
 			// What the connection set stays in the process after it; the next test starts without it.
 			NORREVO.OPProperties.ConnectAccount = "";
 			NORREVO.OPProperties.CPUMode = "";
+			// and the account of /C, which would connect again at the next connect dialog.
+			typeof(NORREVO.OPProperties).GetProperty("AutoConnectAccount").SetValue(null, "");
 			standIn.StandardInput.WriteLine();
 			if (!standIn.WaitForExit(5000)) standIn.Kill();
 		}
