@@ -22,7 +22,8 @@ namespace MAT.Cygnus
         PASSMODE = 0x1100,
         // Office data save, load and verify (Slv).
         noErr = NORMAL,
-        slvVerifyNG = 0x1039,
+        /// <summary>The verify ran to the end and found differences (018's ErrCD.pmFILE_UNMACH, on which 025 shows the log).</summary>
+        slvVerifyNG = 0x1011,
         PostDataErr = 0x1005,
         AreaSaveError = 0x1005,
         FileAccessErr = 0x1015,

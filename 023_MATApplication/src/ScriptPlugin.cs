@@ -79,6 +79,13 @@ namespace MAT.Application
 			dgvScript.CellEndEdit += new DataGridViewCellEventHandler(dgvScript_CellEndEdit);
 			dgvScript.CellValueChanged += new DataGridViewCellEventHandler(dgvScript_CellValueChanged);
 			dgvScript.KeyDown += new KeyEventHandler(dgvScript_KeyDown);
+			// Mono puts a value typed in the new row into the grid only after CellValueChanged and
+			// CellEndEdit; the row is taken in when the grid adds the next new row.
+			dgvScript.UserAddedRow += delegate
+			{
+				for (int c = 0; c < COLS && dgvScript.NewRowIndex > 0; c++)
+					dgvScript_CellValueChanged(dgvScript, new DataGridViewCellEventArgs(c, dgvScript.NewRowIndex - 1));
+			};
 			mnuGrid.Items.Add(Resources.MS017, null, delegate { InsertRows(); });
 			mnuGrid.Items.Add(Resources.MS018, null, delegate { DeleteRows(); });
 

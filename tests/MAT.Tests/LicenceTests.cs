@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MAT.Application;
@@ -84,11 +85,12 @@ namespace MAT.Tests
 			}
 		}
 
-		// .ldt: registering, the activation code and the delete reach the PBX.
+		// .ldt: registering, the activation code and the delete reach the PBX; the PBX's keys
+		// (LKEY: F8B, LLIC: F89) are read and shown with the activation code page.
 		[Fact]
 		public void Ldt_RegisterAndActivationRefused_DeleteDone()
 		{
-			using (PbxLine line = new PbxLine())
+			using (PbxLine line = new PbxLine("F8B 001 0123456789ABCDEFGHIJ", "F89 001 SYSTEM:A", "F89 002 CAPACITY:B"))
 			{
 				Host host = line.Host;
 				host.MessageAnswer = DialogResult.Yes;
@@ -109,6 +111,11 @@ namespace MAT.Tests
 				PbxLine.Field<RadioButton>(auth, "RadioButton_menu_Set").Checked = true;
 				PbxLine.Click(auth, "Button_Menu_next_select");
 				Assert.True(PbxLine.Wait(() => PbxLine.Field<string>(auth, "now_dsp") == "Set", 30000));
+				Assert.Equal("0123456789AB", PbxLine.Field<TextBox>(auth, "textBox_Hard_Key_Cord").Text);
+				DataGridView keys = PbxLine.Field<DataGridView>(auth, "dataGridView_reg_PBX");
+				Assert.Equal(new[] { "001", "SYSTEM", NORREVO.Common.Scramble.SetScramble("0123456789ABCDEFGHIJ", true), Text("MS014") },
+					keys.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value));
+				Assert.Equal(new[] { "002", "CAPACITY", null, Text("MS015") }, keys.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value));
 				PbxLine.Field<TextBox>(auth, "textbox_set_code").Text = "ABCD-1234-EFGH-5678";
 				PbxLine.Click(auth, "Button_set_setup");
 				Assert.True(PbxLine.Wait(() => host.Messages.Count > 1, 30000), line.Log);

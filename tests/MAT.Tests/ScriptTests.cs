@@ -102,6 +102,9 @@ namespace MAT.Tests
 				plugin.Redo();
 				Assert.Equal("9999", grid[2, 2].Value);
 				Assert.Equal("161", ScriptRows.row[2][0]);
+				// A line typed in the grid's new row.
+				Edit(grid, 4, 0, "F55");
+				Edit(grid, 4, 1, "2101");
 
 				string saved = Path.Combine(Path.GetTempPath(), "saved.csv");
 				Assert.True(plugin.SaveFile(saved));
@@ -111,6 +114,7 @@ namespace MAT.Tests
 					"\"161\",\"1234\",\"5678\",\"\",\"\"",
 					"\"161\",\"1610\",\"9999\",\"\",\"\"",
 					"\"F53\",\"1296\",\"\",\"\",\"note\"",
+					"\"F55\",\"2101\",\"\",\"\",\"\"",
 				}, File.ReadAllLines(saved));
 			}
 		}

@@ -86,7 +86,7 @@ namespace MAT.Tests
 		{
 			string saved = Path.Combine(Path.GetTempPath(), "office.syd");
 			File.Delete(saved);
-			using (PbxLine line = new PbxLine("AREA 192 1 1 4", "AREA 192 2 1 4", "AREA 192 3 1 4", "AREA 192 4 1 4", "AREA 192 80 1 4", "AREA 192 81 1 4"))
+			using (PbxLine line = new PbxLine())
 			{
 				Host host = line.Host;
 				host.MessageAnswer = DialogResult.Yes;
@@ -125,6 +125,22 @@ namespace MAT.Tests
 				Assert.Equal(new[] { Text("M0009"), Text("M0016"), Text("M0009"), Text("M0010") }, host.Messages);
 				Assert.Equal(Text("M0010"), PbxLine.Field<Label>(slv, "lbVerifyResult").Text);
 				Assert.Equal("", PbxLine.Field<LinkLabel>(slv, "lklbVerifyLogFile").Text);
+
+				// The file changed so that it differs from the PBX: the differences are written to the log, which the link opens.
+				host.Messages.Clear();
+				byte[] other = File.ReadAllBytes(saved);
+				for (int i = 0; ; i++)
+				{
+					// the data of area 1's block 1 (1, 0, area 1, processor 192)
+					if (other[i] == 1 && other[i + 1] == 0 && other[i + 2] == 1 && other[i + 3] == 192) { other[i] = 9; break; }
+				}
+				File.WriteAllBytes(saved, other);
+				PbxLine.Click(slv, "btVerify");
+				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 2, 60000), string.Join("|", host.Messages));
+				Assert.Equal(new[] { Text("M0009"), Text("M0011") }, host.Messages);
+				string log = PbxLine.Field<LinkLabel>(slv, "lklbVerifyLogFile").Text;
+				Assert.Equal(Path.Combine(Host.AppDir, "pbxfiles", PbxLine.Account + "-Verify.log"), log.Replace('\\', '/'));
+				Assert.NotEqual("", File.ReadAllText(log));
 			}
 		}
 
