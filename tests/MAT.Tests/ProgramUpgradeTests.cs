@@ -224,7 +224,7 @@ namespace MAT.Tests
             Action<Form> dialog = null;
             EndingServer(() =>
             {
-                using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
+                using (SystemDataStandIn pbx = new SystemDataStandIn())
                 using (Host host = Connected(f => dialog?.Invoke(f)))
                 {
                     // The offline upgrade does not open while the PBX is connected.
@@ -307,7 +307,7 @@ namespace MAT.Tests
         [Fact]
         public void Online_HistoryAndVersionsComeFromThePbx()
         {
-            using (SystemDataStandIn pbx = new SystemDataStandIn(port: "16008"))
+            using (SystemDataStandIn pbx = new SystemDataStandIn())
             using (Host host = Connected(f => { }))
             {
                 Click(host, "tsbprogramupgradeonline");

@@ -87,12 +87,7 @@ namespace MAT.Tests
 				"F55 3001 2", "F55 3002 1", "050 0103 10", "050 0104 20",
 				"F55 3010 1", "F5B 3010 0 2 5", "1000 010306 3010", "1200 3010 2",
 				"F55 3011 1", "F5B 3011 0 3 1", "1000 010402 3011", "1300 3011 7" }.Concat(lines)) + "\n");
-			// A free port: other checkouts on this machine may run these tests at the same time.
-			System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			return new SystemDataStandIn(seed, port.ToString());
+			return new SystemDataStandIn(seed);
 		}
 
 		internal static bool WaitFor(Func<bool> done, int seconds = 120)

@@ -22,12 +22,12 @@ namespace MAT.Tests
 		public static string SaveAs;
 		private readonly StandIn pbx;
 
-		public SystemDataStandIn(string seed = null, string port = "16006")
+		public SystemDataStandIn(string seed = null)
 		{
-			pbx = new StandIn(int.Parse(port), seed);
+			pbx = new StandIn(0, seed);
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
-			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = port, PBXPassword = "1234" });
+			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = pbx.Port.ToString(), PBXPassword = "1234" });
 			ConnAccount.SaveConnAcnt(list);
 		}
 
