@@ -86,7 +86,7 @@ namespace MAT.Tests
 		{
 			string saved = Path.Combine(Path.GetTempPath(), "office.syd");
 			File.Delete(saved);
-			using (PbxLine line = new PbxLine())
+			using (PbxLine line = new PbxLine("AREA 192 1 1 4", "AREA 192 2 1 4", "AREA 192 3 1 4", "AREA 192 4 1 4", "AREA 192 80 1 4", "AREA 192 81 1 4"))
 			{
 				Host host = line.Host;
 				host.MessageAnswer = DialogResult.Yes;
