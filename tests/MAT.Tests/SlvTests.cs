@@ -127,8 +127,8 @@ namespace MAT.Tests
 				byte[] other = File.ReadAllBytes(saved);
 				for (int i = 0; ; i++)
 				{
-					// the data of area 1's block 1 (1, 0, area 1, processor 192)
-					if (other[i] == 1 && other[i + 1] == 0 && other[i + 2] == 1 && other[i + 3] == 192) { other[i] = 9; break; }
+					// the data of area 1's block 1 (1, 0, area 1, processor 192, then 0; a record's header has the area there)
+					if (other[i] == 1 && other[i + 1] == 0 && other[i + 2] == 1 && other[i + 3] == 192 && other[i + 4] == 0) { other[i] = 9; break; }
 				}
 				File.WriteAllBytes(saved, other);
 				PbxLine.Click(slv, "btVerify");
