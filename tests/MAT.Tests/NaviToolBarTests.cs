@@ -350,6 +350,13 @@ namespace MAT.Tests
 				Form second = OpenPlugin(host, "UCDPlugin");
 				Assert.NotNull(second);
 				Assert.NotSame(first, second);
+				// Its own close button (Form.Close under Mono) takes the tab too.
+				second.Close();
+				Host.Pump(300);
+				Assert.Empty(tabs.TabPages);
+				Enter(Find<TreeView>(host, "tvwStdCmd"), "UCD");
+				Assert.NotSame(second, OpenPlugin(host, "UCDPlugin"));
+				Assert.Single(tabs.TabPages);
 
 				// A plugin that keeps its window (edits kept: No) keeps its tab.
 				MAT.Application.StationCopyPlugin copy = PbxLine.Open<MAT.Application.StationCopyPlugin>(host, "StationCopy.dll");

@@ -1278,6 +1278,18 @@ namespace MATApp
 
 			tp.ImageIndex = imlTabImageList.Images.IndexOfKey( obja.Text );
 			
+			// A form closed by its own close button (Mono shows one on MDI children) takes its tab
+			// and its instance with it, as "Close tab" does.
+			obja.FormClosed += delegate {
+				if( MdiManageTab.TabPages.Contains( tp ) ) {
+					MdiManageTab.TabPages.Remove( tp );
+					obj.Close();
+					if (MdiManageTab.TabCount > 0) {
+						ActiveChildForm((Module<IPlugin>) MdiManageTab.SelectedTab.Tag);
+					}
+				}
+			};
+			
 			this.MdiManageTab.Controls.Add( tp );
 			this.MdiManageTab.SelectTab( tp );
 			
