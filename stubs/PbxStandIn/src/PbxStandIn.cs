@@ -2,7 +2,8 @@
 // Not the device: a small server on 127.0.0.1 that reads the frames CygnusDataMethod writes and
 // answers from its memory of CMD/FD -> SD values (seeded from PbxStandIn.dat, changed by writes
 // and deletes), keeps office data areas for save/load, sends trace text while trace output is
-// on, and refuses every licence activation or upload.
+// on, and refuses every licence activation or upload, and any change to a value the seed names
+// in a REFUSE line (as the exchange refuses a write it will not take).
 // Start: PbxStandIn.exe [port (60000)] [seed file (PbxStandIn.dat beside the exe)]; Enter ends it.
 // PbxStandIn.exe --ftp HOST PORT: fetches the program files from the PC's FTP server as the PBX
 // does in an offline upgrade, then ends.
@@ -30,6 +31,8 @@ namespace PbxStandIn
         /// <summary>Jobs the PBX runs after a write (backup EC6 0, copy EC8 unit): key -> end time.</summary>
         static readonly Dictionary<string, DateTime> jobs = new Dictionary<string, DateTime>();
         const int JOBSECONDS = 2;
+        /// <summary>Values ("CMD/FD") the exchange will not change: writes and deletes answer ERROR.</summary>
+        static readonly HashSet<string> refused = new HashSet<string>();
 
         class Area
         {
@@ -87,7 +90,8 @@ namespace PbxStandIn
 
         /// <summary>
         /// Lines "CMD FD SD" (SD is the rest of the line, may be empty),
-        /// "AREA proc area version blocks" and "RECORD proc area item..."; '#' starts a comment line.
+        /// "AREA proc area version blocks", "RECORD proc area item..." and "REFUSE CMD FD";
+        /// '#' starts a comment line.
         /// </summary>
         static void LoadSeed(string file)
         {
@@ -129,6 +133,11 @@ namespace PbxStandIn
                         }
                         a.Records[a.Blocks++] = r;
                     }
+                }
+                else if (f[0] == "REFUSE")
+                {
+                    string[] n = line.Split(' ');
+                    refused.Add(n[1] + "/" + n[2]);
                 }
                 else
                 {
@@ -311,9 +320,9 @@ namespace PbxStandIn
                 if (f[0] == "EC6") memory["EC6/1"] = "FFFFFFFF";
                 Reply(line, type, id, OK);
             }
-            else if (f[0] == "F83")
+            else if (f[0] == "F83" || refused.Contains(key))
             {
-                Console.WriteLine("licence activation refused");
+                Console.WriteLine("{0} refused", f[0] == "F83" ? "licence activation" : key);
                 Reply(line, type, id, ERROR);
             }
             else
