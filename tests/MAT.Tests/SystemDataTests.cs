@@ -12,23 +12,20 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// The PBX stand-in (StandIn) with the connection account that points the program at it (what
-	/// a user sets in the connection settings), the program started connected to it, and the
-	/// answers a user gives to the program's dialogs.
+	/// The PBX stand-in and its connection account (PbxLine), the program started connected to it,
+	/// and the answers a user gives to the program's dialogs.
 	/// </summary>
 	sealed class SystemDataStandIn : IDisposable
 	{
-		public const string Account = "SD1";
+		public const string Account = PbxLine.Account;
 		public static string SaveAs;
 		private readonly StandIn pbx;
+		private readonly PbxLine line;
 
+		/// <param name="seed">the stand-in's whole memory (a file), or null for the shipped one</param>
 		public SystemDataStandIn(string seed = null)
 		{
-			pbx = new StandIn(0, seed);
-			NORREVO.OPProperties.AppFullPath = Host.AppDir;
-			ComDataCollection list = new ComDataCollection();
-			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = pbx.Port.ToString(), PBXPassword = "1234" });
-			ConnAccount.SaveConnAcnt(list);
+			line = new PbxLine(pbx = new StandIn(0, seed), false);
 		}
 
 		/// <summary>The lines the stand-in has written (READ/WRITE/DELETE cmd fd sd).</summary>
@@ -41,8 +38,7 @@ namespace MAT.Tests
 		public Host Connected()
 		{
 			Host host = new Host(Dialogs, null, "/C" + Account);
-			for (int i = 0; i < 200 && NORREVO.OPProperties.ConnectAccount != Account; i++) Host.Pump(100);
-			Assert.True(Account == NORREVO.OPProperties.ConnectAccount, string.Join(" | ", host.Messages));
+			Assert.True(PbxLine.Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 20000), string.Join(" | ", host.Messages));
 			return host;
 		}
 
@@ -64,20 +60,15 @@ namespace MAT.Tests
 			}
 			else if (form is frmConnect)
 			{
-				Field<ComboBox>(form, "cmbAccount").SelectedItem = Account;
-				Field<TextBox>(form, "txtPassword").Text = "1234";
-				Field<Button>(form, "btnOK").PerformClick();
+				PbxLine.Field<ComboBox>(form, "cmbAccount").SelectedItem = Account;
+				PbxLine.Field<TextBox>(form, "txtPassword").Text = "1234";
+				PbxLine.Field<Button>(form, "btnOK").PerformClick();
 			}
-		}
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
 		public void Dispose()
 		{
-			pbx.Dispose();
+			line.Dispose();
 		}
 	}
 
