@@ -30,13 +30,13 @@ namespace MAT.Tests
         }
 
         // The steps keep their entries; Confirm lists the commands; Write sends them, writes the
-        // result file (every row) and the NG file (the failed rows: none, the stand-in takes every
-        // write) and starts the backup.
+        // result file (every row) and the NG file (the failed rows: the stand-in refuses station
+        // 16's 1000) and starts the backup.
         [Fact]
         public void Steps_Confirm_Write()
         {
             foreach (string f in new[] { "confirm.html", "systemdata.csv", "result.csv", "resultNG.csv" }) File.Delete(PbxFile(f));
-            using (PbxLine line = new PbxLine())
+            using (PbxLine line = new PbxLine("REFUSE 1000 010116"))
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
                 QuickSetupPlugin qs = line.Open<QuickSetupPlugin>("SimpleSetup.dll");
@@ -91,7 +91,9 @@ namespace MAT.Tests
                     Assert.Contains(w, line.Log);
                 string result = File.ReadAllText(PbxFile("result.csv"));
                 Assert.Contains("\"1000\",\"010308\",\"D007\",\"OK\"", result);
-                Assert.Equal("", File.ReadAllText(PbxFile("resultNG.csv")));
+                // The refused row: marked ERROR in the result file, and alone in the NG file.
+                Assert.Contains("\"1000\",\"010116\",\"4015\",\"ERROR\"", result);
+                Assert.Equal("\"1000\",\"010116\",\"4015\",\"ERROR\",\"\"", File.ReadAllText(PbxFile("resultNG.csv")).Trim());
                 Assert.Equal(new[] { Local(qs, "SS003") }, line.Host.Messages);
             }
         }
