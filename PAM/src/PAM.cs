@@ -36,6 +36,8 @@ namespace MAT.Application
 		/// <summary>Clients by remoting id and the account each one is connected to.</summary>
 		private readonly Dictionary<string, string> clients = new Dictionary<string, string>();
 		private int lastKey;
+		/// <summary>The PAM log (LOGVISIBLE): PIM writes its transaction and MAT logs.</summary>
+		private bool logs;
 
 		public PAM()
 		{
@@ -179,6 +181,19 @@ namespace MAT.Application
 						Post(pim, args);
 					}
 					break;
+				case Code.LOGVISIBLE:
+					// The PAM log for every line worker, and for one started later (its start argument).
+					logs = (bool)args.In[1];
+					List<string> ids;
+					lock (pims)
+					{
+						ids = new List<string>(pims.Keys);
+					}
+					foreach (string id in ids)
+					{
+						Post(id, Code.PAMTRANSACTIONLOG, logs, logs);
+					}
+					break;
 			}
 		}
 
@@ -242,7 +257,7 @@ namespace MAT.Application
 				try
 				{
 					// key%transactionLog%MATLog
-					Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PIM.exe"), lastKey + "%false%false").Dispose();
+					Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PIM.exe"), string.Format("{0}%{1}%{1}", lastKey, logs)).Dispose();
 				}
 				catch (Exception)
 				{

@@ -193,6 +193,25 @@ namespace MAT.Tests
 			}
 		}
 
+		// Job 11: the navigation's "PAM Log" (LOGVISIBLE) turns PIM's logs on through PAM.exe: each
+		// request's frames go to logfiles\<account>.log.
+		[Fact]
+		public void PamLogWritesTheAccountLog()
+		{
+			string log = Path.Combine(Host.AppDir, "logfiles", PbxLine.Account + ".log");
+			File.Delete(log);
+			using (PbxLine line = new PbxLine())
+			{
+				CArgs args = new CArgs();
+				args.SetInArguments(PAM.PCHK_PLG, true);
+				line.Host.Main.PostMessage((int)MAT.Events.PBX.CALLPAM, args, null);
+				// The post has no answer and travels one-way, as the request does: it is given time.
+				Host.Pump(1000);
+				Send(line, new[] { "1", "4000", "B" });
+				Assert.Contains("CMD=4000 FD=B", File.ReadAllText(log));
+			}
+		}
+
 		// Job 6: the fault list: the newest fault (EA0 0), the fault area (192/200) saved and
 		// listed by 017, written as csv and html under the given name with the date added.
 		[Fact]
