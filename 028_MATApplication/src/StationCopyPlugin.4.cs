@@ -321,8 +321,10 @@ namespace MAT.Application
                 }
                 else
                 {
+                    // This row's log: logFullName may name the one an earlier failed row of the run wrote.
                     //正常終了時はログファイル削除
-                    StationCopyLog.DeleteLogFile(logFullName);
+                    string chStation = StringCheck.ChangeStationString(this.dgvCopyExe.Rows[this.CurrentExeRowNum].Cells["StationNum"].Value as string, true);
+                    StationCopyLog.DeleteLogFile(string.Format(this.logfile, (exeMode == ExeMode.KeyCopy ? this.keyCopyLogName : this.copyStaionLogName) + "_" + chStation));
                 }
             }
             catch 

@@ -113,11 +113,13 @@ namespace MAT.Tests
 		}
 
 		[Fact]
-		public void KeyCopy_WritesTheEditedRowsToTargetsOfTheSameKind_StationCopyRefusesUsedPortsAndStations()
+		public void KeyCopy_WritesTheEditedRowsToTargetsOfTheSameKind_LogsARefusedRow_StationCopyRefusesUsedPortsAndStations()
 		{
-			using (SystemDataStandIn pbx = Pbx())
+			using (SystemDataStandIn pbx = Pbx("F55 3003 2", "REFUSE 1201 3003"))
 			using (Host host = pbx.Connected())
 			{
+				Func<string> log = Log("KeyCopy_3003.csv");
+				File.WriteAllText(Path.Combine(Host.AppDir, "logfiles", "KeyCopy_3001.csv"), "an earlier run's");
 				Form plugin = Open(host, "StationCopy.dll");
 				DataGridView cm12 = ReadSource(plugin, "btnKeyCopy", "3000");
 				Assert.Equal(Local(plugin, "TERM2"), Get<TextBox>(plugin, "txtEditTerm").Text);
@@ -132,11 +134,16 @@ namespace MAT.Tests
 				cm12[3, 1].Value = "1";
 				Click(plugin, "btnEditNext");
 				DataGridView targets = Get<DataGridView>(plugin, "dgvCopyExe");
-				targets["StationNum", 0].Value = "3001";
-				targets["StationNum", 1].Value = "3002";
+				targets["StationNum", 0].Value = "3003";
+				targets["StationNum", 1].Value = "3001";
+				targets["StationNum", 2].Value = "3002";
 				Click(plugin, "btnExeCpy");
-				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(targets["Result", 0].Value)));
-				Assert.Equal(Result(plugin, "RESERR02"), targets["Result", 1].Value);
+				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(targets["Result", 1].Value)));
+				Assert.Equal(Result(plugin, "RESERR02"), targets["Result", 2].Value);
+				// 3003's write of 1201 is refused: its row fails and keeps its log; 3001's ends normally and has none.
+				Assert.Equal(Result(plugin, "RESERR09"), targets["Result", 0].Value);
+				Assert.Contains("\"1201\",\"3003\",\"1\"", log());
+				Assert.Empty(PbxLine.Files("logfiles", "KeyCopy_3001.csv"));
 				string[] pbxLines = pbx.Lines();
 				Assert.Contains("WRITE 1200 3001 1", pbxLines);
 				Assert.Contains("WRITE 1201 3001 1", pbxLines);
@@ -160,9 +167,9 @@ namespace MAT.Tests
 		}
 
 		[Fact]
-		public void MoveAndSwap_RewriteThePortsAtTheExchange_ATargetWithoutALineIsRefused()
+		public void MoveAndSwap_RewriteThePortsAtTheExchange_ATargetWithoutALineIsRefused_ARefusedWriteIsLogged()
 		{
-			using (SystemDataStandIn pbx = Pbx())
+			using (SystemDataStandIn pbx = Pbx("REFUSE 1000 010308"))
 			using (Host host = pbx.Connected())
 			{
 				Form plugin = Open(host, "StationCopy.dll");
@@ -185,6 +192,15 @@ namespace MAT.Tests
 				Assert.True(Array.IndexOf(lines, "DELETE 1000 010305 ") < Array.IndexOf(lines, "WRITE 1000 010307 F3000"));
 				Assert.Contains("WRITE 1200 3000 1", lines);
 
+				// Moved on to a port whose write the exchange refuses: the run's log stays and is linked.
+				Func<string> log = Log("MoveStation_3000.csv");
+				move["movePortNum", 0].Value = "010308";
+				Click(plugin, "btnExeMove");
+				Assert.True(WaitFor(() => Result(plugin, "RESERR15").Equals(move["moveResult", 0].Value)));
+				Assert.Contains("WRITE NEW DATA", log());
+				Assert.Contains("\"1000\",\"010308\",\"F3000\"", log());
+				Assert.EndsWith(@"\logfiles\MoveStation_3000.csv", Get<LinkLabel>(plugin, "llbMoveErrLog").Text);
+
 				// 3010 (on 010306) and 3011 (on 010402) swap their ports and keep their data.
 				host.MessageAnswer = DialogResult.Yes;
 				Click(plugin, "btnMoveMenu");
@@ -200,6 +216,13 @@ namespace MAT.Tests
 				Assert.Contains("WRITE 1000 010402 3010", lines);
 				Assert.Contains("WRITE 1300 3011 7", lines);
 			}
+		}
+
+		/// <summary>The log of a failed row (logfiles\NAME), gone before the run.</summary>
+		private static Func<string> Log(string name)
+		{
+			foreach (string file in PbxLine.Files("logfiles", name)) File.Delete(file);
+			return () => File.ReadAllText(PbxLine.Files("logfiles", name).Single());
 		}
 
 		[Fact]
