@@ -119,7 +119,7 @@ namespace MAT.Tests
 			using (Host host = pbx.Connected())
 			{
 				Func<string> log = Log("KeyCopy_3003.csv");
-				File.WriteAllText(Path.Combine(Host.AppDir, "logfiles", "KeyCopy_3001.csv"), "an earlier run's");
+				File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(Host.AppDir, "logfiles")).FullName, "KeyCopy_3001.csv"), "an earlier run's");
 				Form plugin = Open(host, "StationCopy.dll");
 				DataGridView cm12 = ReadSource(plugin, "btnKeyCopy", "3000");
 				Assert.Equal(Local(plugin, "TERM2"), Get<TextBox>(plugin, "txtEditTerm").Text);
