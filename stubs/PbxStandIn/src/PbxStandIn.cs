@@ -169,8 +169,9 @@ namespace PbxStandIn
                     new Thread(() => Serve(s)) { IsBackground = true }.Start();
                 }
             }
-            catch (SocketException)
+            catch (Exception)
             {
+                // The listener was stopped (Mono: ObjectDisposedException).
             }
         }
 
