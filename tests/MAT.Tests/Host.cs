@@ -171,6 +171,10 @@ namespace MAT.Tests
 				}
 				catch { }
 			}
+			// The closed windows' fonts are finalized here, between tests: libgdiplus 6.1 has aborted
+			// the test process (double free in GdipDeleteFont) when the finalizer freed one mid-test.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 	}
 }
