@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using MAT.Cygnus;
 using MAT.Interface;
@@ -18,7 +20,8 @@ namespace MAT.Tests
 		public readonly int Port;
 		public const string Account = "standin";
 		public readonly Host Host;
-		private readonly StandIn standIn;
+		private readonly Process standIn;
+		private readonly StringBuilder log = new StringBuilder();
 
 		/// <summary>Answers the dialogs other than the connect and disconnect ones (a file chooser, ...).</summary>
 		public Action<Form> OnDialog = f => { };
@@ -29,15 +32,24 @@ namespace MAT.Tests
 		}
 
 		/// <param name="connect">false: the stand-in and the account only, no host</param>
-		public PbxLine(bool connect, params string[] seed) : this(new StandIn(0, SeedFile(seed)), connect)
+		public PbxLine(bool connect, params string[] seed)
 		{
-		}
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			Port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			string file = Path.Combine(Path.GetTempPath(), "standin.dat");
+			File.WriteAllLines(file, File.ReadAllLines(Path.Combine(Host.AppDir, "PbxStandIn.dat")).Concat(seed));
+			// The stand-in is built into the program folder bin/ (the test folder gets only its data).
+			string exe = Path.GetFullPath(Path.Combine(Host.AppDir, "..", "..", "..", "bin", "PbxStandIn.exe"));
+			standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " \"" + file + "\"")
+			{
+				UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+			});
+			standIn.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+			standIn.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Log.Contains("PBX stand-in"); i++) System.Threading.Thread.Sleep(50);
 
-		/// <param name="standIn">the running stand-in that the account points at</param>
-		internal PbxLine(StandIn standIn, bool connect)
-		{
-			this.standIn = standIn;
-			Port = standIn.Port;
 			NORREVO.OPProperties.AppFullPath = Host.AppDir;
 			ComDataCollection list = new ComDataCollection();
 			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = Port.ToString(), PBXPassword = "1234" });
@@ -56,14 +68,6 @@ namespace MAT.Tests
 			}), null, "/C" + Account);
 			if (!Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 30000))
 				throw new InvalidOperationException("not connected: " + string.Join(" | ", Host.Messages) + " || " + Log);
-		}
-
-		/// <summary>The stand-in's shipped memory (PbxStandIn.dat) with these lines added, in a file.</summary>
-		private static string SeedFile(string[] seed)
-		{
-			string file = Path.Combine(Path.GetTempPath(), "standin.dat");
-			File.WriteAllLines(file, File.ReadAllLines(StandIn.Seed).Concat(seed));
-			return file;
 		}
 
 		/// <summary>The index-th message box shown (waits for it; null when none came).</summary>
@@ -103,7 +107,7 @@ namespace MAT.Tests
 		/// <summary>What the stand-in printed (one line per command it ran).</summary>
 		public string Log
 		{
-			get { return string.Join(Environment.NewLine, standIn.Lines()); }
+			get { lock (log) return log.ToString(); }
 		}
 
 		public T Open<T>(string dll) where T : Form
@@ -166,7 +170,8 @@ namespace MAT.Tests
 		public void Dispose()
 		{
 			Host?.Dispose();
-			standIn.Dispose();
+			standIn.StandardInput.WriteLine();
+			if (!standIn.WaitForExit(5000)) standIn.Kill();
 		}
 	}
 }

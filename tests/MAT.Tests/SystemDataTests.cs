@@ -12,20 +12,23 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// The PBX stand-in and its connection account (PbxLine), the program started connected to it,
-	/// and the answers a user gives to the program's dialogs.
+	/// The PBX stand-in (StandIn) with the connection account that points the program at it (what
+	/// a user sets in the connection settings), the program started connected to it, and the
+	/// answers a user gives to the program's dialogs.
 	/// </summary>
 	sealed class SystemDataStandIn : IDisposable
 	{
-		public const string Account = PbxLine.Account;
+		public const string Account = "SD1";
 		public static string SaveAs;
 		private readonly StandIn pbx;
-		private readonly PbxLine line;
 
-		/// <param name="seed">the stand-in's whole memory (a file), or null for the shipped one</param>
 		public SystemDataStandIn(string seed = null)
 		{
-			line = new PbxLine(pbx = new StandIn(0, seed), false);
+			pbx = new StandIn(0, seed);
+			NORREVO.OPProperties.AppFullPath = Host.AppDir;
+			ComDataCollection list = new ComDataCollection();
+			list.Add(new ComData { ConnectionAccount = Account, IPAddress = "127.0.0.1", IPPort = pbx.Port.ToString(), PBXPassword = "1234" });
+			ConnAccount.SaveConnAcnt(list);
 		}
 
 		/// <summary>The lines the stand-in has written (READ/WRITE/DELETE cmd fd sd).</summary>
@@ -38,7 +41,8 @@ namespace MAT.Tests
 		public Host Connected()
 		{
 			Host host = new Host(Dialogs, null, "/C" + Account);
-			Assert.True(PbxLine.Wait(() => NORREVO.OPProperties.ConnectAccount == Account, 20000), string.Join(" | ", host.Messages));
+			for (int i = 0; i < 200 && NORREVO.OPProperties.ConnectAccount != Account; i++) Host.Pump(100);
+			Assert.True(Account == NORREVO.OPProperties.ConnectAccount, string.Join(" | ", host.Messages));
 			return host;
 		}
 
@@ -60,15 +64,20 @@ namespace MAT.Tests
 			}
 			else if (form is frmConnect)
 			{
-				PbxLine.Field<ComboBox>(form, "cmbAccount").SelectedItem = Account;
-				PbxLine.Field<TextBox>(form, "txtPassword").Text = "1234";
-				PbxLine.Field<Button>(form, "btnOK").PerformClick();
+				Field<ComboBox>(form, "cmbAccount").SelectedItem = Account;
+				Field<TextBox>(form, "txtPassword").Text = "1234";
+				Field<Button>(form, "btnOK").PerformClick();
 			}
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
 		public void Dispose()
 		{
-			line.Dispose();
+			pbx.Dispose();
 		}
 	}
 
