@@ -296,22 +296,26 @@ namespace MAT.Application
                 {
                     this.dctValidStnRows.Remove(this.dgvCopyExe.Rows[this.CurrentExeRowNum].Cells["StationNum"].Value as string);
                 }
+                // This row's log (named before the branch: a row that ends normally deletes its own
+                // log, not the one an earlier failed row of the run wrote).
+                {
+                    string stnInf = string.Empty;
+                    string chStation = StringCheck.ChangeStationString(this.dgvCopyExe.Rows[this.CurrentExeRowNum].Cells["StationNum"].Value as string, true);
+                    if (exeMode == ExeMode.KeyCopy)
+                    {
+                        stnInf = this.keyCopyLogName + "_" + chStation;
+                    }
+                    else
+                    {
+                        stnInf = this.copyStaionLogName + "_" + chStation;
+                    }
+                    logFullName = string.Format(this.logfile, stnInf);
+                }
                 //正常終了以外のみログ出力する
                 if (!isSuccessCopy)
                 {
                     try
                     {
-                        string stnInf = string.Empty;
-                        string chStation = StringCheck.ChangeStationString(this.dgvCopyExe.Rows[this.CurrentExeRowNum].Cells["StationNum"].Value as string, true);
-                        if (exeMode == ExeMode.KeyCopy)
-                        {
-                            stnInf = this.keyCopyLogName + "_" + chStation;
-                        }
-                        else
-                        {
-                            stnInf = this.copyStaionLogName + "_" + chStation;
-                        }
-                        logFullName = string.Format(this.logfile, stnInf);
                         scplog = new StationCopyLog(logFullName);
                         scplog.WriteLog(resReq, FileMode.Append);
                     }
@@ -321,10 +325,8 @@ namespace MAT.Application
                 }
                 else
                 {
-                    // This row's log: logFullName may name the one an earlier failed row of the run wrote.
                     //正常終了時はログファイル削除
-                    string chStation = StringCheck.ChangeStationString(this.dgvCopyExe.Rows[this.CurrentExeRowNum].Cells["StationNum"].Value as string, true);
-                    StationCopyLog.DeleteLogFile(string.Format(this.logfile, (exeMode == ExeMode.KeyCopy ? this.keyCopyLogName : this.copyStaionLogName) + "_" + chStation));
+                    StationCopyLog.DeleteLogFile(logFullName);
                 }
             }
             catch 

@@ -47,9 +47,24 @@ namespace MAT.Tests
         {
             CardConfigGui gui = line.Open<CardConfigGui>("CardConfig.dll");
             PbxLine.Click(gui, "btnRead");
-            Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
+            WaitForReadEnd(line);
             line.Host.Messages.Clear();
             return gui;
+        }
+
+        /// <summary>Reads unit 1, then the slot's circuits on the detail screen.</summary>
+        static CardConfigGui ReadDetail(PbxLine line, string slot)
+        {
+            CardConfigGui gui = ReadUnit1(line);
+            Page(gui).CallMethods("DblClick", slot, "");
+            WaitForReadEnd(line);
+            return gui;
+        }
+
+        /// <summary>A read ends with M001.</summary>
+        static void WaitForReadEnd(PbxLine line)
+        {
+            Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
         }
 
         // Job 2: Read shows the slots; a card set in an empty slot is written (050) and restarted
@@ -99,9 +114,7 @@ namespace MAT.Tests
             using (PbxLine line = new PbxLine(Seed))
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
-                CardConfigGui gui = ReadUnit1(line);
-                Page(gui).CallMethods("DblClick", "03", "");
-                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
+                CardConfigGui gui = ReadDetail(line, "03");
                 Assert.Contains("READ 1000 010308", line.Log);
                 Assert.Contains("READ 3000 000", line.Log);
                 DataGridView grid = PbxLine.Field<DataGridView>(gui, "grdLen");
@@ -180,9 +193,7 @@ namespace MAT.Tests
             using (PbxLine line = new PbxLine(Seed))
             {
                 line.Host.MessageAnswer = DialogResult.Yes;
-                CardConfigGui gui = ReadUnit1(line);
-                Page(gui).CallMethods("DblClick", "01", "");
-                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
+                CardConfigGui gui = ReadDetail(line, "01");
                 line.Host.Messages.Clear();
                 DataGridView grid = PbxLine.Field<DataGridView>(gui, "grdLen");
                 Assert.Equal(new object[] { "F2000", "F2001", null }, new[] { 0, 1, 2 }.Select(i => grid.Rows[i].Cells["colData"].Value));

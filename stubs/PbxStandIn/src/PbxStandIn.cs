@@ -136,8 +136,7 @@ namespace PbxStandIn
                 }
                 else if (f[0] == "REFUSE")
                 {
-                    string[] n = line.Split(' ');
-                    refused.Add(n[1] + "/" + n[2]);
+                    refused.Add(f[1] + "/" + f[2]);
                 }
                 else
                 {
