@@ -8,12 +8,18 @@ namespace MAT.Application
 	/// </summary>
 	public class ProgressDialog
 	{
-		private Busy busy = new Busy();
+		private Busy busy;
 		private Control uiOwner;
 		private MethodInvoker userCancel;
 
 		public ProgressDialog()
 		{
+			NewBusy();
+		}
+
+		private void NewBusy()
+		{
+			busy = new Busy();
 			// Cancel asks the PAM to stop the running request.
 			busy.btnCancel.Click += delegate { if (userCancel != null) userCancel(); };
 		}
@@ -32,9 +38,13 @@ namespace MAT.Application
 			});
 		}
 
+		/// <summary>
+		/// Closes the form (a hidden one would keep MATApp.exe, which ends after all its forms
+		/// close, running); the next Show opens a new one.
+		/// </summary>
 		public void Close()
 		{
-			Run(delegate { busy.Hide(); });
+			Run(delegate { busy.Close(); NewBusy(); });
 		}
 
 		public string Title

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using MAT.Events;
 using MAT.Interface;
 
@@ -5,7 +6,8 @@ namespace MAT.Application
 {
 	/// <summary>
 	/// The menu module (type "menu"): it has no menu bar of its own. On Menu.Initialize it shows
-	/// the four navi tabs and the toolbar; the other Menu messages need no answer from it.
+	/// the four navi tabs and the toolbar; on the toolbar's "MATMENUCHARACTER" it starts the
+	/// system's on-screen keyboard; the other Menu messages need no answer from it.
 	/// </summary>
 	public class MatMenu : IMenu
 	{
@@ -21,6 +23,10 @@ namespace MAT.Application
 
 		public void ProcMessage(Menu message, ref CArgs args)
 		{
+			if (message == Menu.BASE && "MATMENUCHARACTER".Equals(args.In[0]))
+			{
+				Process.Start("osk.exe");
+			}
 			if (message != Menu.Initialize)
 			{
 				return;

@@ -177,7 +177,7 @@ namespace MAT.Tests
 		[Fact]
 		public void ToolbarButtons_OpenPluginsAndTheConnectionDialogs()
 		{
-			File.WriteAllLines(LayoutFile, new[] { "tsbucd", "tsbmaintenancereport", "", "tsbconnect", "tsbconnectionaccounts", "tsbconnectionsettings", "tsbhelp" });
+			File.WriteAllLines(LayoutFile, new[] { "tsbucd", "tsbmaintenancereport", "", "tsbconnect", "tsbconnectionaccounts", "tsbconnectionsettings", "tsbhelp", "tsbcharacter" });
 			string dialogs = "";
 			using (Host host = new Host(f =>
 			{
@@ -185,7 +185,7 @@ namespace MAT.Tests
 				else if (f.Modal) { dialogs += f.GetType().Name + " "; f.Close(); }
 			}))
 			{
-				Assert.Equal(new[] { "tsbucd", "tsbmaintenancereport", "", "tsbconnect", "tsbconnectionaccounts", "tsbconnectionsettings", "tsbhelp" }, Layout(host));
+				Assert.Equal(new[] { "tsbucd", "tsbmaintenancereport", "", "tsbconnect", "tsbconnectionaccounts", "tsbconnectionsettings", "tsbhelp", "tsbcharacter" }, Layout(host));
 				Click(host, "tsbucd");
 				Form ucd = OpenPlugin(host, "UCDPlugin");
 				Assert.NotNull(ucd);
@@ -206,6 +206,16 @@ namespace MAT.Tests
 				Assert.NotNull(viewer);
 				Assert.Contains("USERGUID.PDF\0h_cmn_cover\0", CommandLine(viewer));
 				viewer.Kill();
+
+				// The on-screen keyboard button: the menu module starts osk.exe (its stand-in here).
+				Click(host, "tsbcharacter");
+				System.Diagnostics.Process keyboard = null;
+				for (int i = 0; i < 30 && keyboard == null; i++, Host.Pump(100))
+				{
+					keyboard = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains("osk.exe"));
+				}
+				Assert.NotNull(keyboard);
+				keyboard.Kill();
 			}
 			File.Delete(LayoutFile);
 		}

@@ -119,6 +119,12 @@ namespace MAT.Tests
             Assert.True(WaitFor(() => NORREVO.OPProperties.ConnectAccount == Alias), string.Join("|", host.Messages));
         }
 
+        /// <summary>The status strip's fields: text, user, account, PBX version, BIOS version.</summary>
+        private string[] StatusFields()
+        {
+            return host.Main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
+
         private ToolStripItem ToolItem(string name)
         {
             return host.Main.Controls.OfType<ToolStrip>().Select(t => t.Items[name]).Single(i => i != null);
@@ -206,11 +212,13 @@ namespace MAT.Tests
                 SaveAccount(pbx.Port);
                 Assert.True(ToolItem("tsbconnect").Enabled);
                 Assert.False(ToolItem("tsbdisconnect").Enabled);
+                Assert.Equal(new[] { "", Host.User, "", "", "" }, StatusFields());
                 Request("connect");
                 Connected();
                 Assert.StartsWith(Alias + " - ", host.Main.Text);
                 Assert.Equal("2080", NORREVO.OPProperties.ConnectUnitProgSC);
                 Assert.Equal("A.5", NORREVO.OPProperties.ConnectBIOSVersion);
+                Assert.Equal(new[] { "", Host.User, Alias, "SC-2080 34-01 Unit 01 Single CPU", "A.5" }, StatusFields());
                 Assert.False(ToolItem("tsbconnect").Enabled);
                 Assert.True(ToolItem("tsbdisconnect").Enabled);
                 Assert.True(Running("PIM.exe"));
@@ -226,6 +234,7 @@ namespace MAT.Tests
                 Request("disconnect");
                 Assert.Equal("", NORREVO.OPProperties.ConnectAccount);
                 Assert.True(ToolItem("tsbconnect").Enabled);
+                Assert.Equal(new[] { "", Host.User, "", "", "" }, StatusFields());
                 Assert.True(WaitFor(() => !Running("PIM.exe")));
             }
         }
@@ -281,6 +290,9 @@ namespace MAT.Tests
                     SaveAccount(pbx.Port);
                     Request("connect");
                     Connected();
+                    // MATApp.exe ends after all its forms close: none is left (the connect's progress dialog neither).
+                    host.Main.Close();
+                    Assert.Empty(System.Windows.Forms.Application.OpenForms.Cast<Form>().Select(f => f.Name));
                 }
                 Assert.False(Host.PamRunning());
                 Assert.False(Running("PIM.exe"));
