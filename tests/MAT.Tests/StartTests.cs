@@ -22,7 +22,7 @@ namespace MAT.Tests
 				Assert.True(Host.Control(host.Main, "MdiManageTab").Visible);
 				// The menu module shows the navi's four tabs and the toolbar.
 				Assert.Equal(4, ((TabControl)Host.Control(host.Main, "tabNavi")).TabCount);
-				Assert.True(host.Main.Controls.OfType<ToolStrip>().Single().Visible);
+				Assert.True(Host.Control(host.Main, "tsBer").Visible);
 				Assert.Equal(Host.User, NORREVO.OPProperties.UserName);
 				Assert.Equal("1", NORREVO.OPProperties.UserMngNumber);
 				Assert.True(Host.PamRunning());
