@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MAT.Application;
 using Xunit;
@@ -138,11 +139,19 @@ namespace MAT.Tests
 				Form kinds = Page(plugin, "opt1000Block", "formBigBlockSetting");
 				Click(kinds, "btnRead");
 				DataGridView grid = Get<DataGridView>(kinds, "dgvBigBlock");
-				Func<object[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => r.Cells["colKind"].Value).ToArray();
-				object[] read = { BigBlockKind.SPEEDDIAL_STATION, BigBlockKind.SPEEDDIAL_SYSTEM, BigBlockKind.SPEEDDIAL_STATION };
+				Func<object[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Take(3).Select(r => r.Cells["colKind"].FormattedValue).ToArray();
+				object[] read = { Local(plugin, "L002"), Local(plugin, "L003"), Local(plugin, "L002") };
 				Assert.True(WaitFor(() => plugin.Enabled && grid.RowCount == 20 && read.SequenceEqual(shown()), 20), string.Join(" ", shown()));
-				grid["colKind", 1].Value = BigBlockKind.SPEEDDIAL_STATION;
-				grid["colKind", 2].Value = BigBlockKind.SPEEDDIAL_SYSTEM;
+				// Each kind is picked in its cell's drop-down; Apply is pressed with the last still open.
+				Action<int, string> pick = (row, kind) =>
+				{
+					grid.CurrentCell = grid["colKind", row];
+					grid.BeginEdit(true);
+					ComboBox edit = (ComboBox)grid.EditingControl;
+					edit.SelectedIndex = edit.FindStringExact(Local(plugin, kind));
+				};
+				pick(1, "L002");
+				pick(2, "L003");
 				Click(kinds, "btnApply");
 				Assert.True(WaitFor(() => plugin.Enabled && host.Messages.Count > 0));
 				string[] lines = pbx.Lines();
@@ -168,6 +177,23 @@ namespace MAT.Tests
 				DataGridView runs = Get<DataGridView>(confirm, "dgvConfimBlock");
 				Assert.Equal(new object[] { 98, 49, 9 }, new[] { 0, 1, 9 }.Select(i => runs[1, i].Value));
 			}
+		}
+
+		[DllImport("libX11.so.6")]
+		static extern IntPtr XOpenDisplay(string name);
+		[DllImport("libX11.so.6")]
+		static extern int XGetWindowAttributes(IntPtr display, IntPtr window, byte[] attributes);
+		[DllImport("libX11.so.6")]
+		static extern int XCloseDisplay(IntPtr display);
+
+		/// <summary>True when the X server shows the form's window (map_state IsViewable: it and every window above it are mapped).</summary>
+		static bool Viewable(Form form)
+		{
+			IntPtr display = XOpenDisplay(null);
+			byte[] attributes = new byte[136];
+			XGetWindowAttributes(display, form.Handle, attributes);
+			XCloseDisplay(display);
+			return BitConverter.ToInt32(attributes, 92) == 2;
 		}
 
 		/// <summary>Chooses an item of a middle block's context menu on the memory map.</summary>
@@ -196,6 +222,8 @@ namespace MAT.Tests
 				Form map = Get<Form>(plugin, "formMemoryAllocation");
 				Click(map, "btnRead");
 				Assert.True(WaitFor(() => map.Enabled && Get<TableLayoutPanel[,]>(map, "tlpPnlArea")[0, 0].ContextMenuStrip != null, 240));
+				// The window is still on the screen after the read.
+				Assert.True(Viewable(map));
 				host.MessageAnswer = DialogResult.Yes;
 				int seen = 0;
 				Func<string[]> writes = () => { Host.Pump(500); string[] w = pbx.Lines().Where(l => !l.StartsWith("READ")).Skip(seen).ToArray(); seen += w.Length; return w; };

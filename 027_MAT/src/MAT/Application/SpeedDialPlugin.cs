@@ -296,11 +296,9 @@ namespace MAT.Application
 				// SWP_NOMOVE|SWP_NOSIZE keeps the window's position and size.
 				WinAPI.SetWindowPos(form.Handle, -2,
 					0, 0, 0, 0, WinAPI.SWP_NOMOVE | WinAPI.SWP_NOSIZE);
+				// The form stays owned after the request: Mono's RemoveOwnedForm takes the form
+				// off its screen (it reparents the window under a hidden one).
 				parent.AddOwnedForm(form);
-			}
-			else
-			{
-				parent.RemoveOwnedForm(form);
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using MAT.Cygnus;
 
@@ -18,29 +19,19 @@ namespace MAT.Application
         private List<string> tmpAssignTroubleList = null;
 
         /// <summary>
-        /// Item of a kind combo cell; the grid binds to Data as value and Disp as text.
+        /// Text of a kind, an item of the kind cells. A cell holds the text itself: Mono's combo
+        /// cell shows its value and stores the chosen item's text (it maps items by
+        /// DisplayMember/ValueMember only with a DataSource).
         /// </summary>
-        private struct ComboData
+        private static string KindText(BigBlockKind kind)
         {
-            private string disp;
-            private BigBlockKind data;
+            return SpeedDialPlugin.GetLocalMsg(kind == BigBlockKind.SPEEDDIAL_SYSTEM ? "L003" : kind == BigBlockKind.TROUBLELIST ? "L004" : "L002");
+        }
 
-            public string Disp
-            {
-                get { return disp; }
-                set { disp = value; }
-            }
-
-            public BigBlockKind Data
-            {
-                get { return data; }
-                set { data = value; }
-            }
-
-            public override string ToString()
-            {
-                return this.disp;
-            }
+        /// <summary>The kind a kind cell's text names.</summary>
+        private static BigBlockKind Kind(object text)
+        {
+            return Enum.GetValues(typeof(BigBlockKind)).Cast<BigBlockKind>().First(kind => KindText(kind).Equals(text));
         }
 
         /// <summary>
@@ -104,6 +95,9 @@ namespace MAT.Application
             {
                 // 変更されたデータがあるかチェックし、リストにセットされたブロック番号を得る
                 List<string> changeBlockList;
+                // A combo still being edited is committed first: Mono's grid does not end the edit
+                // when the button is clicked.
+                this.dgvBigBlock.EndEdit();
                 // False also when more than two rows are set to the trouble list; then nothing is
                 // sent and only the red marks are cleared.
                 if(IsChangeDataBeforeApply(out changeBlockList))
@@ -249,7 +243,7 @@ namespace MAT.Application
                 BigBlockKind currentKind = parent.bigBlockKindList[blockNo]; // メモリ上ブロックモード
                 // The row index comes from the block number, which relies on RefreshScreen(true)
                 // adding rows in order "00" to "19".
-                BigBlockKind changeKind = (BigBlockKind)dgvBigBlock.Rows[int.Parse(blockNo)].Cells["colKind"].Value;//画面上ブロックモード
+                BigBlockKind changeKind = Kind(dgvBigBlock.Rows[int.Parse(blockNo)].Cells["colKind"].Value);//画面上ブロックモード
                 
                 // A block leaving the trouble list is a release candidate; otherwise a block
                 // entering it is an assignment candidate. A row left unchanged never reaches this
@@ -603,35 +597,21 @@ namespace MAT.Application
                     DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)dgvBigBlock.Rows[i].Cells["colKind"];
 
                     //短縮ブロック
-                    ComboData cd = new ComboData();
-                    cd.Data = BigBlockKind.SPEEDDIAL_STATION;
-                    cd.Disp = SpeedDialPlugin.GetLocalMsg("L002");
-                    cell.Items.Add(cd);
-
-                    // These names must match the ComboData properties, or the cells cannot map
-                    // values to items.
-                    cell.ValueMember = "Data";
-                    cell.DisplayMember = "Disp";
+                    cell.Items.Add(KindText(BigBlockKind.SPEEDDIAL_STATION));
 
                     // System speed dial is offered only for blocks 00 to 03, the same set
                     // WriteCM08 can write.
                     if (i <= 3)
                     {
                         //短縮システムブロック(#0～#3のみ設定可能)
-                        cd = new ComboData();
-                        cd.Data = BigBlockKind.SPEEDDIAL_SYSTEM;
-                        cd.Disp = SpeedDialPlugin.GetLocalMsg("L003");
-                        cell.Items.Add(cd);
+                        cell.Items.Add(KindText(BigBlockKind.SPEEDDIAL_SYSTEM));
                     }
 
                     //保守モードは日本のみ
                     if ("JA".Equals(NORREVO.Common.Message.GetMessage("MARKET").ToUpper()))
                     {
                         //保守
-                        cd = new ComboData();
-                        cd.Data = BigBlockKind.TROUBLELIST;
-                        cd.Disp = SpeedDialPlugin.GetLocalMsg("L004");
-                        cell.Items.Add(cd);
+                        cell.Items.Add(KindText(BigBlockKind.TROUBLELIST));
                     }
                 }
                 // BigBlock番号にてデータから取得した値をコンボボックスにセット
@@ -644,7 +624,7 @@ namespace MAT.Application
                     if ( ("JA".Equals(NORREVO.Common.Message.GetMessage("MARKET").ToUpper()))
                         || kind != BigBlockKind.TROUBLELIST )
                     {
-                        dgvBigBlock.Rows[i].Cells["colKind"].Value = kind;
+                        dgvBigBlock.Rows[i].Cells["colKind"].Value = KindText(kind);
                     }
                 }
 
@@ -696,7 +676,7 @@ namespace MAT.Application
                     //メモリ上のブロックモード
                     BigBlockKind now = parent.bigBlockKindList[blockNo];
                     //変更したブロックモード
-                    BigBlockKind change = (BigBlockKind)dgvBigBlock.Rows[i].Cells["colKind"].Value;
+                    BigBlockKind change = Kind(dgvBigBlock.Rows[i].Cells["colKind"].Value);
 
                     //モードを1つでも変更してたら
                     if (now != change)
@@ -738,7 +718,7 @@ namespace MAT.Application
                     BigBlockKind now = parent.bigBlockKindList[blockNo];
 
                     //変更したブロックモード
-                    BigBlockKind change = (BigBlockKind)dgvBigBlock.Rows[i].Cells["colKind"].Value;
+                    BigBlockKind change = Kind(dgvBigBlock.Rows[i].Cells["colKind"].Value);
 
                     //同じNo.のブロックモードを変更してたら
                     if (now != change)
