@@ -205,10 +205,6 @@ namespace MAT.Application {
         // 選んだ .ldt を検査して内容を見せる。PBXの情報も見るときは読んでから登録画面へ
         private void Select_next() {
             InitialDirectory_File_name = TextBox_select_file.Text;
-            if (!CSM_cord_read()) {
-                local_Messg("ES009", "");
-                return;
-            }
             if (!License_data_display()) return;
             License_on_dsp_mod(DSPLY_REGISTERED);
             if (CheckBox_config_pbx.Checked) {
@@ -219,24 +215,6 @@ namespace MAT.Application {
                 la_Reg_infor.Tag = DSP_set_OFF;
                 LoadPanel(LA_REG);
             }
-        }
-
-        /// <summary>
-        /// .ldt の検査値はファイル自身が持つ: ライセンスデータ (先頭 LICENSE_DATA_SIZE の後) の
-        /// LD_Checksum_LOWER の位置の1バイト。検査値の位置に届かない .ldt は false。
-        /// 開けないファイルは true を返し、存在と拡張子の検査 (License_data_display) に任せる。
-        /// </summary>
-        private bool CSM_cord_read() {
-            try {
-                using (FileStream fs = new FileStream(InitialDirectory_File_name, FileMode.Open, FileAccess.Read)) {
-                    if (fs.Length <= LICENSE_DATA_SIZE + LD_Checksum_LOWER) {
-                        return !InitialDirectory_File_name.ToLower().EndsWith(LicenseDataFile_chk);
-                    }
-                    fs.Position = LICENSE_DATA_SIZE + LD_Checksum_LOWER;
-                    CSM_CORD = (byte)fs.ReadByte();
-                }
-            } catch { }
-            return true;
         }
 
         // .ldt をPBXに登録する (PIM の License がファイルをPBXへ送る)

@@ -783,7 +783,7 @@ namespace MAT.Application
             }
             else
             {
-                // 一件もコピーに成功していなかった場合はエラー
+                // 一件でもコピーに失敗していた場合はエラー
                 if (!CopyOK)
                 {
                     MsgBox.Disp(this, Lng.GetResxString("ERR06"), ICom.MsgBoxIcon.Error);

@@ -314,10 +314,11 @@ namespace MAT.Tests
                 Write(plugin, host, new[] { "2301", "2304" }, Msg("E046", "2304"));
                 Write(plugin, host, new[] { "2301", "2312" }, Msg("E044", "2312"));
                 Get<ComboBox>(plugin, "cboNewGroup").SelectedItem = "07";
-                Write(plugin, host, new[] { "2301", "2302" }, Msg("M024"));
-                Assert.Equal(new[] { "2302", "2301" }, Memory(host, "170", "2301", "2302"));
-                Assert.Equal(new[] { "1", "0" }, Memory(host, "171", "2301", "2302"));
-                Assert.Equal(new[] { "07", "07" }, Memory(host, "172", "2301", "2302"));
+                // 2101 is in no UCD group (171 0) either.
+                Write(plugin, host, new[] { "2301", "2302", "2101" }, Msg("M024"));
+                Assert.Equal(new[] { "2302", "2101", "2301" }, Memory(host, "170", "2301", "2302", "2101"));
+                Assert.Equal(new[] { "1", "0", "0" }, Memory(host, "171", "2301", "2302", "2101"));
+                Assert.Equal(new[] { "07", "07", "07" }, Memory(host, "172", "2301", "2302", "2101"));
             }
         }
 

@@ -19,8 +19,8 @@ namespace MAT.Tests
 
 		/// <summary>
 		/// A licence data block (.ldt, 539 bytes): time at 0, order number at 12, comment at 44,
-		/// data name at 132, software key pieces in 194-233 (the last two bytes of the name field), and the check byte at 128 + 408. Its
-		/// byte sum equals the check byte when the other bytes add up to 0 (mod 256).
+		/// data name at 132, software key pieces in 194-233 (the last two bytes of the name field), and
+		/// the check byte at 128 + 408 that makes the 539 bytes sum to 0 (mod 256).
 		/// </summary>
 		public static byte[] Ldt(string name)
 		{
@@ -30,10 +30,9 @@ namespace MAT.Tests
 			Put(b, 44, "COMMENT".PadRight(64));
 			Put(b, 132, name.PadRight(62));
 			Put(b, 194, "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcd");
-			b[536] = 0x5A;
 			int sum = 0;
-			for (int i = 0; i < b.Length; i++) if (i != 536) sum += b[i];
-			b[537] = (byte)(256 - sum % 256);
+			for (int i = 0; i < b.Length; i++) sum += b[i];
+			b[536] = (byte)(256 - sum % 256);
 			return b;
 		}
 
@@ -172,10 +171,11 @@ namespace MAT.Tests
 		}
 
 		[Fact]
-		public void Ldt_FileChecks_ChecksumFromTheFile()
+		public void Ldt_FileChecks_ByteSumZero()
 		{
-			byte[] good = Ldt("SYSTEM"), bad = (byte[])good.Clone();
+			byte[] good = Ldt("SYSTEM"), bad = (byte[])good.Clone(), check = (byte[])good.Clone();
 			bad[300]++;
+			check[536]++;
 			using (Host host = new Host(PbxLine.Dialogs(f => { })))
 			{
 				LicenseAuthPlugin auth = PbxLine.Open<LicenseAuthPlugin>(host, "SoftwareAuth.dll");
@@ -187,7 +187,7 @@ namespace MAT.Tests
 				PbxLine.Click(auth, "Button_Menu_next_select");
 				Assert.False(PbxLine.Field<CheckBox>(auth, "CheckBox_config_pbx").Checked);
 				TextBox file = PbxLine.Field<TextBox>(auth, "TextBox_select_file");
-				foreach (string name in new[] { "/no/such.ldt", Write("a.txt", good), Write("short.ldt", new byte[536]), Write("bad.ldt", bad) })
+				foreach (string name in new[] { "/no/such.ldt", Write("a.txt", good), Write("check.ldt", check), Write("bad.ldt", bad) })
 				{
 					file.Text = name;
 					PbxLine.Click(auth, "Button_select_next");

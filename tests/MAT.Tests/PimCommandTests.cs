@@ -253,7 +253,7 @@ namespace MAT.Tests
 		[Fact]
 		public void TrunkListAndItsMemory()
 		{
-			using (PbxLine line = new PbxLine("F5B D000 000 001 00", "F5B D001 000 032 00", "F5B D002 000 020 00"))
+			using (PbxLine line = new PbxLine("1000 010201 D000", "1000 013301 D001", "1000 012101 D002"))
 			{
 				LISTREQUEST request = new LISTREQUEST { UniqueName = "pimtest" };
 				request.AddtoList(1, "@TRK", "");

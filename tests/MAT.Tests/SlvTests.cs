@@ -136,7 +136,7 @@ namespace MAT.Tests
 				Assert.Equal(new[] { Text("M0009"), Text("M0011") }, host.Messages);
 				string log = PbxLine.Field<LinkLabel>(slv, "lklbVerifyLogFile").Text;
 				Assert.Equal(Path.Combine(Host.AppDir, "pbxfiles", PbxLine.Account + "-Verify.log"), log.Replace('\\', '/'));
-				Assert.NotEqual("", File.ReadAllText(log));
+				Assert.Contains("Area/block:  1/00000001", File.ReadAllText(log));
 			}
 		}
 

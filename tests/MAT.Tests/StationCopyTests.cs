@@ -75,7 +75,7 @@ namespace MAT.Tests
 
 		/// <summary>
 		/// The PBX stand-in with the stations of these tests besides the
-		/// shipped memory: 3000 a digital multi-line station on port 0 2 4 (010305) with CM12 data,
+		/// shipped memory: 3000 a digital multi-line station on port 010305 with CM12 data,
 		/// 3001 and 3002 stations of a digital multi-line and a single line, 3010 and 3011 single
 		/// lines on the used ports 010306 and 010402, cards 0103 (digital) and 0104 (analog).
 		/// </summary>
@@ -83,10 +83,10 @@ namespace MAT.Tests
 		{
 			string seed = Path.Combine(Path.GetTempPath(), "speed-seed.dat");
 			File.WriteAllText(seed, File.ReadAllText(StandIn.Seed) + string.Join("\n", new[] {
-				"F55 3000 2", "F5B 3000 0 2 4", "1200 3000 1", "1201 3000 0", "1229 3000 1",
+				"F55 3000 2", "1000 010305 F3000", "1200 3000 1", "1201 3000 0", "1229 3000 1",
 				"F55 3001 2", "F55 3002 1", "050 0103 10", "050 0104 20",
-				"F55 3010 1", "F5B 3010 0 2 5", "1000 010306 3010", "1200 3010 2",
-				"F55 3011 1", "F5B 3011 0 3 1", "1000 010402 3011", "1300 3011 7" }.Concat(lines)) + "\n");
+				"F55 3010 1", "1000 010306 3010", "1200 3010 2",
+				"F55 3011 1", "1000 010402 3011", "1300 3011 7" }.Concat(lines)) + "\n");
 			return new SystemDataStandIn(seed);
 		}
 
@@ -139,6 +139,8 @@ namespace MAT.Tests
 				targets["StationNum", 2].Value = "3002";
 				Click(plugin, "btnExeCpy");
 				Assert.True(WaitFor(() => Local(plugin, "RESOK").Equals(targets["Result", 1].Value)));
+				// One row failed while another was written: ERR06 says some stations were not copied.
+				Assert.True(WaitFor(() => host.Messages.Contains(Local(plugin, "ERR06"))));
 				Assert.Equal(Result(plugin, "RESERR02"), targets["Result", 2].Value);
 				// 3003's write of 1201 is refused: its row fails and keeps its log; 3001's ends normally and has none.
 				Assert.Equal(Result(plugin, "RESERR09"), targets["Result", 0].Value);
@@ -192,11 +194,12 @@ namespace MAT.Tests
 				Assert.True(Array.IndexOf(lines, "DELETE 1000 010305 ") < Array.IndexOf(lines, "WRITE 1000 010307 F3000"));
 				Assert.Contains("WRITE 1200 3000 1", lines);
 
-				// Moved on to a port whose write the exchange refuses: the run's log stays and is linked.
+				// Moved again, from the port it now has, on to one whose write the exchange refuses: the run's log stays and is linked.
 				Func<string> log = Log("MoveStation_3000.csv");
 				move["movePortNum", 0].Value = "010308";
 				Click(plugin, "btnExeMove");
 				Assert.True(WaitFor(() => Result(plugin, "RESERR15").Equals(move["moveResult", 0].Value)));
+				Assert.Contains("DELETE 1000 010307 ", pbx.Lines());
 				Assert.Contains("WRITE NEW DATA", log());
 				Assert.Contains("\"1000\",\"010308\",\"F3000\"", log());
 				Assert.EndsWith(@"\logfiles\MoveStation_3000.csv", Get<LinkLabel>(plugin, "llbMoveErrLog").Text);

@@ -312,7 +312,9 @@ namespace MAT.Tests
 				Assert.Equal("3: Both ways", kind.Text);
 				string csv = Path.Combine(Host.AppDir, "pbxfiles", "systemdata", SystemDataStandIn.Account, "CM10_00.csv");
 				Assert.Contains("\"10\",\"01\",\"13\",\"\"", File.ReadAllLines(csv, System.Text.Encoding.Unicode));
-				Assert.Contains("<td>13</td>", File.ReadAllText(Path.Combine(Host.AppDir, "reports", "systemdata", SystemDataStandIn.Account, "CM10_00.html")));
+				string html = File.ReadAllText(Path.Combine(Host.AppDir, "reports", "systemdata", SystemDataStandIn.Account, "CM10_00.html"));
+				Assert.Contains("<td>13</td>", html);
+				Assert.Contains("<th>ED</th></tr>", html);
 			}
 		}
 

@@ -45,7 +45,7 @@ namespace MAT.Tests
                 int shown = pbx.Host.Messages.Count;
                 pbx.Host.MessageAnswer = DialogResult.Yes;
                 Act(reset, 0);
-                // The stand-in never finishes a backup; the user cancels it on the progress window.
+                // The stand-in runs a backup for 2 seconds; the user cancels it on the progress window meanwhile.
                 Assert.True(PbxLine.Wait(() => pbx.Log.Contains("WRITE EC6 0 0"), 30000));
                 Form busy = null;
                 PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "Busy" && f.Visible)) != null, 10000);

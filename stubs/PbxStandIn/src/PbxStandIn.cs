@@ -298,6 +298,12 @@ namespace PbxStandIn
                     Reply(line, type, id, jobs.TryGetValue(key, out end) && DateTime.Now < end ? BUSY : COMPLETE);
                 else if (jobs.TryGetValue(key, out end))
                     Reply(line, type, id, DateTime.Now < end ? "1" : "3");
+                else if (f[0] == "F5B")
+                {
+                    // A station's (or trunk's) port: the one whose CM10 value (1000) holds it.
+                    string port = PortOf(f[1]);
+                    if (port != null) Reply(line, type, id, port); else Reply(line, type, id, DATAERROR);
+                }
                 else if (memory.TryGetValue(key, out value))
                     Reply(line, type, id, value);
                 else
@@ -335,6 +341,20 @@ namespace PbxStandIn
                 Reply(line, type, id, OK);
                 Trace(line, f[0] + " " + f[1] + " " + (type == DELETE ? "CCC" : sd));
             }
+        }
+
+        /// <summary>
+        /// The port (1000 FD "uussll", from 01) whose value is the number, with the F or EF that
+        /// digital multi-line and ISDN stations carry there; zero-based "uuu sss ll", as F5B answers.
+        /// </summary>
+        static string PortOf(string number)
+        {
+            foreach (KeyValuePair<string, string> v in memory)
+            {
+                if (v.Key.Length == 11 && v.Key.StartsWith("1000/") && (v.Value == number || v.Value == "F" + number || v.Value == "EF" + number))
+                    return string.Format("{0:d3} {1:d3} {2:d2}", int.Parse(v.Key.Substring(5, 2)) - 1, int.Parse(v.Key.Substring(7, 2)) - 1, int.Parse(v.Key.Substring(9, 2)) - 1);
+            }
+            return null;
         }
 
         /// <summary>While F62/03 holds a trace level (not cleared, not 3) each change is traced.</summary>

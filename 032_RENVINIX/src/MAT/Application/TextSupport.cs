@@ -765,7 +765,7 @@ namespace MAT.Application
 			tmpStr.AppendLine("<table class='grid'>");
 
 
-			tmpStr.AppendLine("<tr><th>CMYY</th>" + "<th>FD</th>" + "<th>SD</th>" + "<th>ED</th</tr>");
+			tmpStr.AppendLine("<tr><th>CMYY</th>" + "<th>FD</th>" + "<th>SD</th>" + "<th>ED</th></tr>");
 
 			string wLeftSD, wRightSD;
 			foreach (DataRow r in this.htmlRepoDat.Rows)
