@@ -119,6 +119,55 @@ namespace MAT.Tests
 			}
 		}
 
+		// A key as Mono delivers it to the focused console: WM_KEYDOWN through the control's
+		// pre-processing (ProcessCmdKey, IsInputKey, ProcessDialogKey), then its window procedure.
+		static void Press(CommandPlugin plugin, Keys key)
+		{
+			TextBox console = PbxLine.Field<TextBox>(plugin, "tbxConsole");
+			Message m = Message.Create(console.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			if (console.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(console, new object[] { m });
+		}
+
+		// Return: STANDARD executes, ENTER (chosen in Advanced) steps CMD > FD, then executes. The
+		// console keeps the keyboard after an answer, and its size after Advanced's OK.
+		[Fact]
+		public void Console_ReturnKeyFocusAndAdvanced()
+		{
+			string conf = Path.Combine(Host.AppDir, "userdb", "Command.conf");
+			using (PbxLine line = new PbxLine("160 1234 1111", "160 1235 2222"))
+			{
+				line.OnDialog = f =>
+				{
+					if (f.Text != "Advanced") return;
+					PbxLine.Field<ComboBox>(f, "cboMode").SelectedIndex = 2;
+					PbxLine.Field<Button>(f, "btnOK").PerformClick();
+				};
+				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				TextBox console = PbxLine.Field<TextBox>(plugin, "tbxConsole");
+				console.Focus();
+				Press(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Press(plugin, Keys.Space);
+				Type(plugin, "1234");
+				Press(plugin, Keys.Return);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1234 : 1111"), 10000), Console(plugin));
+				Host.Pump(300);
+				Assert.True(console.Focused);
+
+				int height = console.Height;
+				PbxLine.Click(plugin, "btnAdvanced");
+				Assert.Equal(height, console.Height);
+				Press(plugin, Keys.Escape);
+				Type(plugin, "160");
+				Press(plugin, Keys.Return);
+				Type(plugin, "1235");
+				Press(plugin, Keys.Return);
+				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1235 : 2222"), 10000), Console(plugin));
+			}
+			File.Delete(conf);
+		}
+
 		// The parser's fields: ST starts, DE moves CMD > FD : SD, BS goes back a field when the
 		// field is empty, CE clears it, CCC puts the delete value; the filter keeps PBX characters.
 		[Fact]

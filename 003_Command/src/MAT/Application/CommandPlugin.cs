@@ -152,6 +152,8 @@ namespace MAT.Application
             else
             {
                 this.Cursor = Cursors.Default;
+                // The PBX's busy window took the keyboard; Mono gives it back to no control.
+                tbxConsole.Focus();
             }
         }
 
@@ -247,7 +249,9 @@ namespace MAT.Application
                 return;
             }
 
-            KeyCtl key = new KeyCtl(m_km.KeyValue(e.KeyData.ToString()));
+            // Mono names Return "Enter" and PageUp "Prior"; the key map holds the names .NET gives.
+            string name = e.KeyData.ToString().Replace("Enter", "Return").Replace("Prior", "PageUp");
+            KeyCtl key = new KeyCtl(m_km.KeyValue(name));
             // The key mapped to control bit 2048 only clears the display and returns. It never
             // touches the buffer or the parser.
             if (true == key.IsCtl(2048))   // DISPCLR key
@@ -269,7 +273,7 @@ namespace MAT.Application
             // コマンド入力解析のトリガを入れる
             mrEvent.Set();
 
-            string output = m_km.KeyMap_KeyDown(e.KeyData.ToString());
+            string output = m_km.KeyMap_KeyDown(name);
             if (output != "")
             {
                 buffer.Input(output);               // 入力文字列をバッファへ追加
@@ -383,6 +387,8 @@ namespace MAT.Application
                     tbxConsole.BackColor = System.Drawing.Color.FromArgb(ConfigData.backcolor);
                     tbxConsole.ForeColor = System.Drawing.Color.FromArgb(ConfigData.forecolor);
                     tbxConsole.Font = new System.Drawing.Font(ConfigData.fontname, ConfigData.fontsize);
+                    // Mono sets a multiline box's height from its font; the panel's dock fills it again.
+                    panel1.PerformLayout();
 
                     m_km.ReadKeyMap(ConfigData.commandmode);
                     ChangeFunctionKey();
