@@ -11,10 +11,14 @@ namespace MAT.Tests
 	[Collection("Host")]
 	public class CommandTests
 	{
+		// A key as Mono delivers it to the focused console: WM_KEYDOWN through the control's
+		// pre-processing (ProcessCmdKey, IsInputKey, ProcessDialogKey), then its window procedure.
 		static void Key(CommandPlugin plugin, Keys key)
 		{
-			typeof(CommandPlugin).GetMethod("TXTConsole_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(plugin, new object[] { null, new KeyEventArgs(key) });
+			TextBox console = PbxLine.Field<TextBox>(plugin, "tbxConsole");
+			Message m = Message.Create(console.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			if (console.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(console, new object[] { m });
 		}
 
 		static string Label(CommandPlugin plugin, int f)
@@ -82,19 +86,23 @@ namespace MAT.Tests
 			return PbxLine.Field<TextBox>(plugin, "tbxConsole").Text;
 		}
 
-		// STANDARD keys: Escape = ST, Space = DE, F2 = EXE, Down = next FD.
+		// STANDARD keys: Escape = ST, Space = DE, F2 and Return = EXE, Down = next FD. The console
+		// keeps the keyboard after an answer.
 		[Fact]
 		public void Console_ReadWriteStepAndUnknownCommand()
 		{
 			using (PbxLine line = new PbxLine("160 1234 1111", "160 1235 2222"))
 			{
 				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				PbxLine.Field<TextBox>(plugin, "tbxConsole").Focus();
 				Key(plugin, Keys.Escape);
 				Type(plugin, "160");
 				Key(plugin, Keys.Space);
 				Type(plugin, "1234");
-				Key(plugin, Keys.F2);
+				Key(plugin, Keys.Return);
 				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1234 : 1111"), 10000), Console(plugin));
+				Host.Pump(300);
+				Assert.True(PbxLine.Field<TextBox>(plugin, "tbxConsole").Focused);
 
 				Type(plugin, "5678");
 				Key(plugin, Keys.F2);
@@ -119,23 +127,13 @@ namespace MAT.Tests
 			}
 		}
 
-		// A key as Mono delivers it to the focused console: WM_KEYDOWN through the control's
-		// pre-processing (ProcessCmdKey, IsInputKey, ProcessDialogKey), then its window procedure.
-		static void Press(CommandPlugin plugin, Keys key)
-		{
-			TextBox console = PbxLine.Field<TextBox>(plugin, "tbxConsole");
-			Message m = Message.Create(console.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-			if (console.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
-				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(console, new object[] { m });
-		}
-
-		// Return: STANDARD executes, ENTER (chosen in Advanced) steps CMD > FD, then executes. The
-		// console keeps the keyboard after an answer, and its size after Advanced's OK.
+		// ENTER mode, chosen in Advanced (whose OK keeps the console's size): Return steps
+		// CMD > FD, then executes.
 		[Fact]
-		public void Console_ReturnKeyFocusAndAdvanced()
+		public void Console_EnterModeReturnAfterAdvanced()
 		{
 			string conf = Path.Combine(Host.AppDir, "userdb", "Command.conf");
-			using (PbxLine line = new PbxLine("160 1234 1111", "160 1235 2222"))
+			using (PbxLine line = new PbxLine("160 1235 2222"))
 			{
 				line.OnDialog = f =>
 				{
@@ -144,25 +142,14 @@ namespace MAT.Tests
 					PbxLine.Field<Button>(f, "btnOK").PerformClick();
 				};
 				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
-				TextBox console = PbxLine.Field<TextBox>(plugin, "tbxConsole");
-				console.Focus();
-				Press(plugin, Keys.Escape);
-				Type(plugin, "160");
-				Press(plugin, Keys.Space);
-				Type(plugin, "1234");
-				Press(plugin, Keys.Return);
-				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1234 : 1111"), 10000), Console(plugin));
-				Host.Pump(300);
-				Assert.True(console.Focused);
-
-				int height = console.Height;
+				int height = PbxLine.Field<TextBox>(plugin, "tbxConsole").Height;
 				PbxLine.Click(plugin, "btnAdvanced");
-				Assert.Equal(height, console.Height);
-				Press(plugin, Keys.Escape);
+				Assert.Equal(height, PbxLine.Field<TextBox>(plugin, "tbxConsole").Height);
+				Key(plugin, Keys.Escape);
 				Type(plugin, "160");
-				Press(plugin, Keys.Return);
+				Key(plugin, Keys.Return);
 				Type(plugin, "1235");
-				Press(plugin, Keys.Return);
+				Key(plugin, Keys.Return);
 				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1235 : 2222"), 10000), Console(plugin));
 			}
 			File.Delete(conf);
