@@ -381,10 +381,10 @@ namespace MAT.Application
                 mrEvent = new ManualResetEvent(false);
                 while (mSocket != null)
                 {
-                    // Reset comes before the wait, so a Set that arrives while ReceiveData is
-                    // still running is dropped.
-                    mrEvent.Reset();
+                    // Reset comes after the wait, so a Set that arrives while ReceiveData is
+                    // still running wakes the next round (which may find no new bytes).
                     mrEvent.WaitOne();
+                    mrEvent.Reset();
                     _Parent.ReceiveData();
                 }
             }

@@ -87,7 +87,8 @@ namespace MAT.Application
 		/// </summary>
 		private void tmrReConnect_Tick(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			if (Running == 0)
+			// Running 2 keeps the queue and health-check ticks out while reconnecting.
+			if (StartRunning(2))
 			{
 				bool lockTaken = false;
 				try
@@ -95,9 +96,6 @@ namespace MAT.Application
 					Monitor.Enter(_ReConnectEvent, ref lockTaken);
 					try
 					{
-						// Setting Running to 2 keeps the queue and health-check ticks out while
-						// reconnecting.
-						Running = 2;
 						if (_ClosedLineFlag == 1)
 						{
 							ReConnect();
@@ -128,9 +126,8 @@ namespace MAT.Application
 		/// </summary>
 		private void tmrQueue_Tick(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			if (Running == 0 && _ClosedLineFlag == 0)
+			if (_ClosedLineFlag == 0 && StartRunning(2))
 			{
-				Running = 2;
 				// The timer is started with a 1 ms interval and AutoReset, so it must stop itself
 				// before the run. Requests queued during the run are still picked up by the
 				// do/while loop in ProcessRequests.
@@ -179,9 +176,8 @@ namespace MAT.Application
 			// System.Timers.Timer can raise Elapsed again on another thread before the last tick
 			// ends. This flag drops overlapping ticks.
 			_HelthCheck = true;
-			if (Running == 0)
+			if (StartRunning(3))
 			{
-				Running = 3;
 				if (Log.TransactionSt) DisplayTransaction(1, "HelthCheck:Start");
 				_Comm.UpdateNetwork();
 				Running = 0;
@@ -293,6 +289,20 @@ namespace MAT.Application
 					_RunningEvent.Reset();
 				}
 				_Running = value;
+			}
+		}
+		/// <summary>
+		/// Sets Running to value only when it is 0, in one step, so that two timer ticks (the
+		/// queue's 1 ms ticks overlap on a busy machine) never run at once; false while another
+		/// run holds it.
+		/// </summary>
+		private bool StartRunning(int value)
+		{
+			lock (_RunningEvent)
+			{
+				if (_Running != 0) return false;
+				Running = value;
+				return true;
 			}
 		}
 		/// <summary>

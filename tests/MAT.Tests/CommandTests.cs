@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MAT.Application;
@@ -153,6 +154,42 @@ namespace MAT.Tests
 				Assert.True(PbxLine.Wait(() => Console(plugin).Contains("\r\n160 > 1235 : 2222"), 10000), Console(plugin));
 			}
 			File.Delete(conf);
+		}
+
+		// Issue 23: closing the console while its request waits for a PBX that does not answer
+		// (the stand-in held with SIGSTOP) ends the wait with no unhandled exception (which ends
+		// MATApp.exe; the test host lives on, so it is caught here).
+		[Fact]
+		public void Console_ClosedWhileWaiting_ProgramGoesOn()
+		{
+			object unhandled = null;
+			UnhandledExceptionEventHandler caught = (s, e) => unhandled = e.ExceptionObject;
+			AppDomain.CurrentDomain.UnhandledException += caught;
+			using (PbxLine line = new PbxLine())
+			{
+				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				int standIn = PbxLine.Field<System.Diagnostics.Process>(line, "standIn").Id;
+				System.Diagnostics.Process.Start("kill", "-STOP " + standIn).WaitForExit();
+				try
+				{
+					Key(plugin, Keys.Escape);
+					Type(plugin, "160");
+					Key(plugin, Keys.Space);
+					Type(plugin, "2111");
+					Key(plugin, Keys.F2);
+					// The PBX module's busy window: the request is out.
+					Assert.True(PbxLine.Wait(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "Busy" && f.Visible), 10000), Console(plugin));
+					plugin.Close();
+					Host.Pump(1000);
+					Assert.True(plugin.IsDisposed);
+					Assert.Null(unhandled);
+				}
+				finally
+				{
+					AppDomain.CurrentDomain.UnhandledException -= caught;
+					System.Diagnostics.Process.Start("kill", "-CONT " + standIn).WaitForExit();
+				}
+			}
 		}
 
 		// The parser's fields: ST starts, DE moves CMD > FD : SD, BS goes back a field when the

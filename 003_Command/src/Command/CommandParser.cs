@@ -238,7 +238,8 @@ namespace Command
 			finally
 			{
 				waitId = "";
-				plugin.ChangeWaitCursor(false);
+				// 待ち中にコンソールを閉じたとき (スレッド中止) は閉じた画面に触れない
+				if (!plugin.IsDisposed) plugin.ChangeWaitCursor(false);
 			}
 		}
 
