@@ -180,6 +180,8 @@ namespace MAT.Tests
                 OpenFileDialog chooser = PbxLine.Field<OpenFileDialog>(fault, "openReportFileDialog");
                 string folder = null, filter = null;
                 pbx.OnDialog = f => { folder = chooser.InitialDirectory; filter = chooser.Filter; f.Close(); };
+                // The panel comes back after the message box (ClearCallback's finally), as a user sees.
+                Assert.True(PbxLine.Wait(() => PbxLine.Field<Button>(fault, "BtnReports").Enabled, 10000));
                 PbxLine.Field<Button>(fault, "BtnReports").PerformClick();
                 Assert.Equal(Path.Combine(Host.AppDir, "reports"), Path.GetFullPath(folder.Replace('\\', '/')).TrimEnd('/'));
                 Assert.Contains("FaultDisplay_*.html", filter);
