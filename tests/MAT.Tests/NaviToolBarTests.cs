@@ -68,6 +68,8 @@ namespace MAT.Tests
 			Show(host, "tpSysData");
 			Find<CheckBox>(host, "ckbSysDatSearchFilter").Checked = allFields;
 			Find<TextBox>(host, "txtSysDatFind").Text = word;
+			// A search before this one unlocks the button after its count is shown.
+			Assert.True(PbxLine.Wait(() => Find<Button>(host, "btnSysDatFind").Enabled, 10000));
 			Find<Button>(host, "btnSysDatFind").PerformClick();
 			Label status = Find<Label>(host, "lblSysDatSearch");
 			for (int i = 0; i < 50 && !status.Text.EndsWith("item(s)"); i++) Host.Pump(100);

@@ -232,9 +232,9 @@ namespace MAT.Tests
                 Assert.True(ConnAccount.LoadConnAcnt(Alias, ref kept));
 
                 Request("disconnect");
-                Assert.Equal("", NORREVO.OPProperties.ConnectAccount);
-                Assert.True(ToolItem("tsbconnect").Enabled);
-                Assert.Equal(new[] { "", Host.User, "", "", "" }, StatusFields());
+                // The dialog ends at PIM's DISCONNECTED; the line's state is cleared just after it.
+                Assert.True(WaitFor(() => NORREVO.OPProperties.ConnectAccount == "" && ToolItem("tsbconnect").Enabled
+                    && StatusFields().SequenceEqual(new[] { "", Host.User, "", "", "" })), string.Join("|", StatusFields()));
                 Assert.True(WaitFor(() => !Running("PIM.exe")));
             }
         }

@@ -100,6 +100,8 @@ namespace MAT.Tests
 				Assert.True(File.Exists(saved));
 
 				host.Messages.Clear();
+				// Each panel comes back after its callback's message box, as a user sees.
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<Button>(slv, "btSaveBack").Enabled, 10000));
 				PbxLine.Click(slv, "btSaveBack");
 				PbxLine.Click(slv, "btMenuLoad");
 				PbxLine.Field<TextBox>(slv, "txtLoadFileName").Text = saved;
@@ -112,6 +114,7 @@ namespace MAT.Tests
 				Assert.Equal(new[] { Text("M0017"), Text("M0005"), Text("M0016"), Text("M0017"), Text("M0005"), Text("M0014"), Text("M0015") }, host.Messages);
 
 				host.Messages.Clear();
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<Button>(slv, "btLoadBack").Enabled, 10000));
 				PbxLine.Click(slv, "btLoadBack");
 				PbxLine.Click(slv, "btMenuVerify");
 				PbxLine.Field<TextBox>(slv, "txtVerifyFileName").Text = saved;
@@ -131,6 +134,7 @@ namespace MAT.Tests
 					if (other[i] == 1 && other[i + 1] == 0 && other[i + 2] == 1 && other[i + 3] == 192 && other[i + 4] == 0) { other[i] = 9; break; }
 				}
 				File.WriteAllBytes(saved, other);
+				Assert.True(PbxLine.Wait(() => PbxLine.Field<Button>(slv, "btVerify").Enabled, 10000));
 				PbxLine.Click(slv, "btVerify");
 				Assert.True(PbxLine.Wait(() => host.Messages.Count >= 2, 60000), string.Join("|", host.Messages));
 				Assert.Equal(new[] { Text("M0009"), Text("M0011") }, host.Messages);

@@ -70,6 +70,10 @@ namespace MAT.Tests
             Click(form, "btnConv");
             for (int i = 0; i < 300 && !Host.Control(form, "lnkRpt").Visible; i++) Host.Pump(100);
             Assert.True(Host.Control(form, "lnkRpt").Visible, "the result page is shown");
+            // The logs are written just after the result page shows (LogFiles.End empties its lines).
+            var events = (System.Collections.ICollection)typeof(SystemDataConv).Assembly.GetType("MAT.Application.SystemDataConvCommon.LogFiles")
+                .GetField("_EventsLine", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(PbxLine.Wait(() => events.Count == 0, 10000));
             return form;
         }
 
