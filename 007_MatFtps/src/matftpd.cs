@@ -57,10 +57,15 @@ namespace MatFtps
                 });
                 services = collection.BuildServiceProvider();
                 host = services.GetRequiredService<IFtpServerHost>();
+                // StartAsync returns before the listener has bound the port; a port that cannot be
+                // bound never starts listening.
+                ManualResetEventSlim listening = new ManualResetEventSlim();
+                services.GetRequiredService<IFtpServer>().ListenerStarted += (s, e) => listening.Set();
                 try
                 {
                     // Off the window's thread, whose synchronization context would wait on itself.
                     Task.Run(() => host.StartAsync(CancellationToken.None)).Wait();
+                    if (!listening.Wait(10000)) throw new TimeoutException();
                 }
                 catch (Exception ex)
                 {
