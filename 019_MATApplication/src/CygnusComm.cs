@@ -560,10 +560,6 @@ namespace MAT.Application {
                             lv = -1;
                         }
                         if (lv == 0) {
-                            // Resetting this after the first part frame makes the later parts of a
-                            // split reply fail the ID check.
-                            _ReqID = -1;
-
                             ret =  0; //正常受信
                             msWD = ( argDataB[4] & 0xF0 ).ToString();
                             // A repeated part number throws from Add, and the catch turns that
@@ -575,6 +571,8 @@ namespace MAT.Application {
                             if( (cFlag & 0x80) == 0x80 ) {
                                 ret =  1 ; //分割受信
                             } else {
+                                // The request ends with its last part; a late repeat is dropped.
+                                _ReqID = -1;
                                 Events = (int)RevEv.DATAARRIVAL;
                                 _receveEvent.Set();
                                 ret =  2; //イベント発行（データ受け取り完了)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using MAT.Application;
 using MAT.Cygnus;
@@ -42,6 +43,12 @@ namespace MAT.Tests
                 Assert.Equal(-1, comm.AnalyzeData(Frame(0x18, 0, 1, new byte[] { 4 })));
                 // Trace text is taken at any time.
                 Assert.Equal(0, comm.AnalyzeData(Frame(0x20, 0, 0, Encoding.ASCII.GetBytes("TRACE"))));
+                // A reply in parts: each part of the request in progress is taken, the last one
+                // completes it, and nothing after it is taken for that request.
+                typeof(CygnusComm).GetField("_ReqID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(comm, 5);
+                Assert.Equal(1, comm.AnalyzeData(Frame(0x81, 0x05, 0, Encoding.ASCII.GetBytes("12"))));
+                Assert.Equal(2, comm.AnalyzeData(Frame(0x01, 0x15, 0, Encoding.ASCII.GetBytes("34"))));
+                Assert.Equal(-2, comm.AnalyzeData(Frame(0x01, 0x25, 0, Encoding.ASCII.GetBytes("56"))));
             }
         }
 
