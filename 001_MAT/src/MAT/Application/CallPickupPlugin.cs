@@ -669,7 +669,7 @@ namespace MAT.Application
         /// <param name="argDt"></param>
         private void UpdateWindow(int index, List<string> argDt, bool argErr)
         {
-            if (this._txtfind[index] != null) { this._txtfind[index].Tag = this._txtfind[index].Text; }
+            if (this._txtfind[index] != null) { this._txtfind[index].Tag = argErr ? string.Empty : this._txtfind[index].Text; }
             if (index != 2) { this._grid[index].ReadOnly = false; }
             //登録数クリア
             this._RegistCunt[index].Clear();
@@ -1436,13 +1436,12 @@ namespace MAT.Application
             //Edit
             else if (this._ActiveIndex == 1)
             {
-                // Edit becomes Write_EDIT only if at least one member read from the exchange is
-                // still in the grid. If none remain, the mode stays Write_NEW and MakeData sends
-                // only the additions.
+                // Edit becomes Write_EDIT whenever members were read from the exchange, so
+                // MakeData removes the old members before sending the grid list.
                 List<string> pbxdt = _pbxdata[_ActiveIndex];
                 foreach (string station in pbxdt)
                 {
-                    if (_Griddt.Contains(station))
+                    if (!string.IsNullOrEmpty(station))
                     {
                         _writemode = (int)PBXMode.Write_EDIT;
                         break;
