@@ -103,6 +103,8 @@ namespace MAT.Application.Group
                 e.Effect = DragDropEffects.Move;
                 this._DropDestinationIsValid = false;
                 List<int> selectRows = this.GetSelectRows();
+                // The new-row placeholder stays where it is.
+                selectRows.Remove(base.NewRowIndex);
                 this.MoveDataValue(num, moveDown, selectRows);
             }
             base.OnDragDrop(e);
@@ -220,7 +222,15 @@ namespace MAT.Application.Group
 
         private bool DropEnd(DataGridView grid, DragEventArgs e, out int from, out int destination, out bool MoveDown)
         {
-            from = (int)e.Data.GetData(typeof(int));
+            object data = e.Data.GetData(typeof(int));
+            if (!(data is int))
+            {
+                from = -1;
+                destination = 0;
+                MoveDown = false;
+                return false;
+            }
+            from = (int)data;
             // The new-row placeholder cannot be dragged.
             if (grid.NewRowIndex != -1 && grid.NewRowIndex == from)
             {
@@ -316,8 +326,9 @@ namespace MAT.Application.Group
                 list.Add(dataGridViewRow);
                 list2.Clear();
             }
-            // Any exception ends the move without being rethrown; layout resumes in finally either
-            // way.
+            // Any exception puts the removed rows back and is rethrown; layout resumes in finally
+            // either way.
+            bool inserted = false;
             try
             {
                 base.SuspendLayout();
@@ -337,7 +348,7 @@ namespace MAT.Application.Group
                 // With 8 rows, selecting 1 and 2 and dropping on 5 leaves 6 rows and num2 at 2.
                 // Destination becomes 4, right after the old row 5. A target equal to Rows.Count
                 // appends instead.
-                if (destination != base.Rows.Count && destination > 1 && MoveDown)
+                if (destination != base.Rows.Count + num && destination > 1 && MoveDown)
                 {
                     destination -= num2 - 1;
                 }
@@ -347,8 +358,10 @@ namespace MAT.Application.Group
                 }
                 else
                 {
+                    destination = base.NewRowIndex != -1 ? base.NewRowIndex : base.Rows.Count;
                     base.Rows.AddRange(list.ToArray());
                 }
+                inserted = true;
                 // The moved block ends up selected, with the current cell on its first row in the
                 // same column.
                 base.ClearSelection();
@@ -364,7 +377,14 @@ namespace MAT.Application.Group
             }
             catch
             {
-
+                if (!inserted)
+                {
+                    for (int i = 0; i < num; i++)
+                    {
+                        base.Rows.Insert(listRowIndexSelect[i], list[i]);
+                    }
+                }
+                throw;
             }
             finally
             {
@@ -411,6 +431,7 @@ namespace MAT.Application.Group
                 list.Add(dataGridViewRow);
                 list2.Clear();
             }
+            bool inserted = false;
             try
             {
                 base.SuspendLayout();
@@ -442,6 +463,7 @@ namespace MAT.Application.Group
                 {
                     base.Rows.AddRange(list.ToArray());
                 }
+                inserted = true;
                 base.ClearSelection();
                 base.CurrentCell = base[base.CurrentCell.ColumnIndex, destination];
                 for (int i = 0; i < list.Count; i++)
@@ -455,7 +477,14 @@ namespace MAT.Application.Group
             }
             catch
             {
-
+                if (!inserted)
+                {
+                    for (int i = 0; i < num; i++)
+                    {
+                        base.Rows.Insert(listRowIndexSelect[i], list[i]);
+                    }
+                }
+                throw;
             }
             finally
             {
