@@ -935,9 +935,8 @@ namespace MAT.Application
             //カード情報削除して停止状態にする
             mREQ.AddtoList((int)MAT.Cygnus.ADType.DEL, "050", this.cboUnit.Text + SlotNo);
 
-            // The card type is judged from the card last opened in the detail screen
-            // (SelectCard050), not from the slot being removed.
-            if (this.CheckCardName() != 0)
+            // The card type is judged from the type stored for the slot being removed.
+            if (this.IsBladeCardType(this.CardTypeData[int.Parse(SlotNo) - 1]))
             {
                 // 幹線カードの場合：通話路ブレード番号削除
                 mREQ.AddtoList((int)MAT.Cygnus.ADType.DEL, "051", this.cboUnit.Text + SlotNo);
@@ -1465,10 +1464,26 @@ namespace MAT.Application
             this.UpdateSaveCCTType(Ca);
         }
         /// <summary>
-        /// The AA15 result codes are not read. LEN or card writing goes on whatever the reply is.
+        /// The AA15 result codes are read first. LEN or card writing goes on only when every write succeeded.
         /// </summary>
         private void UpdateSaveCCTType(CArgs Ca)
         {
+            LISTREQUEST mREQ = (LISTREQUEST)Ca.Out[0];
+            if (RequestID != mREQ.RequestID)
+            {
+                return;
+            }
+            for (int i = 0; i < mREQ.Count; i++)
+            {
+                int Code = mREQ.MSGCode(i);
+                if (Code != 0)
+                {
+                    this.ScreenEnable(true, SCREEN_DETAIL);
+                    string sMsg = NORREVO.Common.Message.GetMessage(Code == 4098 ? "M009" : "E003");
+                    MessageBox.Show(sMsg, this.Text, MessageBoxButtons.OK, Code == 4098 ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+                    return;
+                }
+            }
             if (LenUPdataFlag)
             {
                 //LENデータを更新
@@ -2870,6 +2885,25 @@ namespace MAT.Application
                     break;
             }
             return iRet;
+        }
+        // 通話路ブレード関連カードかどうか(カード種別コードで判定)
+        private bool IsBladeCardType(string sd050)
+        {
+            switch (sd050)
+            {
+                case "41":
+                case "42":
+                case "45":
+                case "43":
+                case "47":
+                case "40":
+                case "46":
+                case "60":
+                case "72":
+                    return true;
+                default:
+                    return false;
+            }
         }
         // グリッドクリア
         private void GridClear()
