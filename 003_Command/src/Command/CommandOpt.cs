@@ -240,9 +240,9 @@ namespace Command
 			// 戻り値のデフォルト値はデフォルトのＦＤ領域を返す
 			OptionData _od = new OptionData();	// デフォルト値
 
-			// Tries prefixes shortest first, so "F0" matches before "F01". The first hit ends the
+			// Tries prefixes longest first, so "F01" matches before "F0". The first hit ends the
 			// search; an empty _cm returns defaults (base 10, step 1).
-			for(int i=1;i<=_cm.Length;i++)
+			for(int i=_cm.Length;i>=1;i--)
 				{
 				try{
 					// とりあえずキーがあるかないかをチェック
