@@ -126,7 +126,10 @@ namespace MAT.Application
             }
             finally
             {
-                readForm = null;
+                if (_reqID.Length == 0)
+                {
+                    readForm = null;
+                }
             }
         }
 
