@@ -47,14 +47,13 @@ namespace MAT.Application
             // reach it.
             RunFTPServer();
             LoginFTPD();
+            Disposed += delegate { LogoutFTPD(); };
         }
         /// <summary>
-        /// The finalizer sends the logout, so it runs on the finalizer thread whenever the object
-        /// is collected.
+        /// The logout is sent when the form is disposed, not from the finalizer thread.
         /// </summary>
         ~ftpacc()
         {
-            LogoutFTPD();
         }
         private void RunFTPServer()
         {
