@@ -439,8 +439,8 @@ namespace MAT.Application
             // setComment reads indices 0 and 1. The elements must be non-null strings.
             this.spdate = new string[] { "", "", "", "", "", "", "", "", "" };
 
-            // The constructor fills the array directly rather than through the HtmlItems setter.
-            // On a fresh Profile the items therefore have no style until HtmlItems is assigned.
+            // The constructor fills the array directly and then passes it through the HtmlItems
+            // setter, so a fresh Profile's items carry their styles and hidden flags.
             this.htmlItems = new HTMLItem[HTMLITME_MAX];
             // These array lengths must match the element counts used in restoreHTML and storeHTML.
             // Examples: bugResult holds 3 bugs × OK/NG/NA = 9, and bughasMeasure holds 3 bugs ×
@@ -458,6 +458,7 @@ namespace MAT.Application
             this.html_summary = new bool[] { false, false, false, false };
 
             for (int i = 0; i < HTMLITME_MAX; i++) this.htmlItems[i] = new HTMLItem();
+            this.HtmlItems = this.htmlItems;
         }
 
         /// <summary>
