@@ -663,7 +663,9 @@ namespace MAT.Application
 		{
 			// Stepping starts from the last remembered node. "1" moves to the next sibling, "-1"
 			// to the previous one, and the result becomes the new remembered node.
-			if(tvwWizard.SelectedNode.Tag.ToString() != old_wizard_node.Tag.ToString())
+			if (old_wizard_node == null || old_wizard_node.Tag == null)
+				return;
+			if(tvwWizard.SelectedNode == null || tvwWizard.SelectedNode.Tag == null || tvwWizard.SelectedNode.Tag.ToString() != old_wizard_node.Tag.ToString())
 				tvwWizard.SelectedNode = old_wizard_node;
 			switch (set)
 			{
