@@ -128,9 +128,9 @@ namespace MAT.Application
                         ml.Btn = (int)MessageBoxButtons.YesNo;
                         ml.Icon = (int)MessageBoxIcon.Asterisk;
                         break;
-                    // Type is left unchanged here, so the button and icon set below take effect
-                    // only if Type was set earlier.
+                    // Shows Yes/No buttons with the icon set below.
                     case 99:
+                        ml.Type = STYLE_ICON;
                         ml.Btn = (int)MessageBoxButtons.YesNo;
                         ml.Icon = (int)MessageBoxIcon.Asterisk;
                         break;
