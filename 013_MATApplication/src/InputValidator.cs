@@ -27,7 +27,7 @@ namespace MAT.Application
                     mtRet = Regex.Match(argSt, "^[0-9]+$");
                     break;
                 case 2://英数
-                    mtRet = Regex.Match(argSt, "^[a-bA-B0-9]+$");
+                    mtRet = Regex.Match(argSt, "^[a-zA-Z0-9]+$");
                     break;
                 case 3://16進数
                     mtRet = Regex.Match(argSt, "^[a-fA-F0-9]+$");
@@ -77,8 +77,7 @@ namespace MAT.Application
                     if (('a' <= chTarget && chTarget <= 'z') || ('A' <= chTarget && chTarget <= 'Z'))
                         return true;
                     break;
-                // Only the letters a, b, A and B are accepted alongside digits, matching Filter's
-                // mode 2 pattern.
+                // Only the letters a, b, A and B are accepted alongside digits.
                 case 4:
                     if (('0' <= chTarget && chTarget <= '9') || chTarget == (char)8)
                         return true;
