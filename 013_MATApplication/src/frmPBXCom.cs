@@ -363,7 +363,14 @@ namespace MAT.Application
 				}
 				else if ((int)args.In[0] == (int)PAM.OPERATION)
 				{
-					tmpArgs.SetOutArguments((int)PAM.RETURN, (ErrCD)((int)PAM.NOCONNECTED | (int)ErrCD.IFNOTCONNECTED));
+					if (args.In[1] is PIMREQUEST)
+					{
+						tmpArgs.SetOutArguments((int)PAM.RETURN, args.In[1], (int)PAM.NOCONNECTED | (int)ErrCD.IFNOTCONNECTED);
+					}
+					else
+					{
+						tmpArgs.SetOutArguments((int)PAM.RETURN, (ErrCD)((int)PAM.NOCONNECTED | (int)ErrCD.IFNOTCONNECTED));
+					}
 				}
 				else if ((int)args.In[0] == (int)PAM.GETINFO)
 				{
