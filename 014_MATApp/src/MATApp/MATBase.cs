@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Remoting.Messaging;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -42,9 +43,10 @@ namespace MATApp
 		
 		/// <summary>
 		/// Pending callbacks keyed by CArgs.CallBackId. PostMessage adds an entry, and
-		/// CallBackMessageThread removes it after invoking it.
+		/// CallBackMessageThread removes it after invoking it. Adding takes no lock: a callback
+		/// holds the lock while it runs and may wait for the UI thread, which posts too.
 		/// </summary>
-		private Dictionary<string, CallBack> _ServerManager;
+		private ConcurrentDictionary<string, CallBack> _ServerManager;
 
 		/// <summary>
 		/// InitializeBaseApplication sets this to true after an engineer start or after a logon
@@ -127,7 +129,7 @@ namespace MATApp
 		{
 			if( callBack != null ) {
 				args.CallBackId = Guid.NewGuid().ToString().Replace('-','.');
-				_ServerManager.Add(args.CallBackId,callBack);
+				_ServerManager.TryAdd(args.CallBackId,callBack);
 			}
 
 			// PMD is overwritten on every post. ThreadCallback ends each call through the delegate
@@ -236,7 +238,7 @@ namespace MATApp
 			{
 				if (_ServerManager.TryGetValue(args.CallBackId, out _CB)) {
 					_CB(args);
-					_ServerManager.Remove(args.CallBackId);
+					_ServerManager.TryRemove(args.CallBackId, out _CB);
 				}
 			}
 		}
@@ -925,7 +927,7 @@ namespace MATApp
 		{
 			ModMng = new ModuleManager();
 			
-			_ServerManager = new Dictionary<string, CallBack>();
+			_ServerManager = new ConcurrentDictionary<string, CallBack>();
 			
 			if( !ModMng.LoadModules( Environment.CurrentDirectory + "\\database\\IPSMATModules.xml" , new object[] { this } ) ) {
 				MessageBox.Show( global::MATBase.Properties.Resources.E001 + "\n" + ( ModMng.ErrorModule ) , "SV8300 PCPro" , MessageBoxButtons.OK , MessageBoxIcon.Error );
@@ -1370,8 +1372,8 @@ namespace MATApp
 		
 		/// <summary>
 		/// Saves the window bounds only in Normal state, so a maximized or minimized size is never
-		/// kept. The bounds are written before the bars are asked, so they are saved even if a bar
-		/// then cancels. A bar vetoes by putting anything in Out.
+		/// kept. The bounds are written after the bars are asked, and are saved even if a bar
+		/// cancels. A bar vetoes by putting anything in Out.
 		/// </summary>
 		void MATBase_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -1379,18 +1381,6 @@ namespace MATApp
 				return;
 			}
 			
-			if (IPS_FormClosing() == false) {
-				e.Cancel = true;
-			} else if (WindowState == FormWindowState.Normal) {
-				PCProConfMng mng = new PCProConfMng();
-				PCProConf conf = new PCProConf();
-				conf.Point_Left = this.Left;
-				conf.Point_Top = this.Top;
-				conf.Size_Height = this.Height;
-				conf.Size_Width = this.Width;
-				mng.SaveConf(conf);
-			}
-
 			CArgs args = new CArgs();
 			if( ModMng.Menu.IsLoad() ) {
 				args.Out.Clear();
@@ -1423,6 +1413,18 @@ namespace MATApp
 				if( args.Out.Count > 0 ) {
 					e.Cancel = true;
 				}
+			}
+
+			if (e.Cancel == false && IPS_FormClosing() == false) {
+				e.Cancel = true;
+			} else if (WindowState == FormWindowState.Normal) {
+				PCProConfMng mng = new PCProConfMng();
+				PCProConf conf = new PCProConf();
+				conf.Point_Left = this.Left;
+				conf.Point_Top = this.Top;
+				conf.Size_Height = this.Height;
+				conf.Size_Width = this.Width;
+				mng.SaveConf(conf);
 			}
 		}
 		
