@@ -94,8 +94,16 @@ namespace NORREVO.Common{
             {
                 using (CryptoStream cs = new CryptoStream(ms, dec, CryptoStreamMode.Read))
                 {
-                    bRet = new byte[enc.Length];
-                    cs.Read(bRet, 0, bRet.Length);
+                    byte[] buf = new byte[enc.Length];
+                    int len;
+                    using (MemoryStream outMs = new MemoryStream())
+                    {
+                        while ((len = cs.Read(buf, 0, buf.Length)) != 0)
+                        {
+                            outMs.Write(buf, 0, len);
+                        }
+                        bRet = outMs.ToArray();
+                    }
                 }
             }
 
