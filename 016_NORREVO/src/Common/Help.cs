@@ -68,8 +68,8 @@ namespace NORREVO.Common
                 p = Path;
             }
             CopyData.dwData = IntPtr.Zero;
-            System.Text.Encoding enc = System.Text.Encoding.GetEncoding("utf-8");
-            // The size is counted in UTF-8 bytes plus 1 for the terminating null; for example,
+            System.Text.Encoding enc = System.Text.Encoding.Default;
+            // The size is counted in ANSI code page bytes plus 1 for the terminating null; for example,
             // "a.chm" gives 6.
             CopyData.cbData = (uint)(enc.GetByteCount(p) + 1);
             CopyData.lpData = p;
