@@ -630,7 +630,7 @@ namespace NorreVo.FaultDisplay
 			// タイトル
 			sb.Append(Properties.Resources.FK0021_TITLE + "\r\n");
 			// VALが00だったらDCN
-			if ("00".Equals(ToString(_data[21], CONV_DECIMAL))) {
+			if ("0".Equals(ToString(_data[21], CONV_DECIMAL))) {
 				sb.Append(Properties.Resources.FK0021_DCH_NO_LABEL);
 				sb.Append(" " + ToString(_data[20], CONV_DECIMAL) + "\r\n");
 			}
@@ -967,7 +967,7 @@ namespace NorreVo.FaultDisplay
 			// タイトル
 			sb.Append(Properties.Resources.FK0031_TITLE + "\r\n");
 			// VALが00だったらDCN
-			if ("00".Equals(ToString(_data[21], CONV_DECIMAL))) {
+			if ("0".Equals(ToString(_data[21], CONV_DECIMAL))) {
 				sb.Append(Properties.Resources.FK0031_DCH_NO_LABEL);
 				sb.Append(" " + ToString(_data[20], CONV_DECIMAL) + "\r\n");
 			}
@@ -1347,7 +1347,7 @@ namespace NorreVo.FaultDisplay
 			// Seven bits of byte 21 are joined above byte 20, giving a trunk number of up to
 			// 32767, shown with at least three digits.
 			string trkno = ToString(GetBytes("07,08", new byte[] { _data[21], _data[20] }), CONV_DECIMAL);
-			sb.Append(" " + PadLeftDAN(trkno, 3, '0')  + "\r\n");
+			sb.Append(" " + trkno.PadLeft(3, '0')  + "\r\n");
 
 			// 信号種別
 			sb.Append(Properties.Resources.FK004A_CONSTS_LABEL);
@@ -1633,7 +1633,7 @@ namespace NorreVo.FaultDisplay
 			sb.Append(Properties.Resources.FK0102_TITLE + "\r\n");
 
 			// 自動遠隔警報
-			if ("00".Equals(ToString(_data[22], CONV_DECIMAL))) {
+			if ("0".Equals(ToString(_data[22], CONV_DECIMAL))) {
 				sb.Append(Properties.Resources.FK0102_FTDK_LABEL);
 				sb.Append(" " + ToString(_data[20], CONV_DECIMAL) + "\r\n");
 				wk = ToString(_data[21], CONV_NONE);
@@ -1705,7 +1705,7 @@ namespace NorreVo.FaultDisplay
 			sb.Append(Properties.Resources.FK0103_TITLE + "\r\n");
 
 			// 自動遠隔警報
-			if ("00".Equals(ToString(_data[22], CONV_DECIMAL))) {
+			if ("0".Equals(ToString(_data[22], CONV_DECIMAL))) {
 				wk = ToString(_data[21], CONV_NONE);
 				if (!"FF".Equals(wk)) {
 					sb.Append(Properties.Resources.FK0103_PORT_LABEL);
@@ -2762,7 +2762,7 @@ namespace NorreVo.FaultDisplay
 			// The low nibble of byte 21 is placed above byte 20, giving values from 0 to 4095; for
 			// example {0x01, 0x2C} gives 300.
 			string disp = ToString(new byte[] {(byte)(_data[21]&0x0f),_data[20]}, CONV_DECIMAL);
-			sb.Append(" " + PadLeftDAN(disp, 3, '0') + "\r\n");
+			sb.Append(" " + disp.PadLeft(3, '0') + "\r\n");
 
 			//Group 番号
 			sb.Append(Properties.Resources.FK0122_GROUP_NO_LABEL);
