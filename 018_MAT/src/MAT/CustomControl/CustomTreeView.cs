@@ -4,8 +4,8 @@ using System.ComponentModel;
 namespace MAT.CustomControl
 {
     /// <summary>
-    /// Tree view that raises NodeMouseClickAfter on the first GotFocus after a node click, so
-    /// handlers run once selection and focus have settled.
+    /// Tree view that raises NodeMouseClickAfter on the first GotFocus after a node click (or at
+    /// once if it already has focus), so handlers run once selection and focus have settled.
     /// </summary>
     public class CustomTreeView : System.Windows.Forms.TreeView
     {
@@ -46,7 +46,15 @@ namespace MAT.CustomControl
             // raise nothing.
             if (OnNodeMouseClickAfter != null)
             {
-                flgOnNodeMouseClickAfter = true;
+                if (this.Focused)
+                {
+                    flgOnNodeMouseClickAfter = false;
+                    OnNodeMouseClickAfter(this);
+                }
+                else
+                {
+                    flgOnNodeMouseClickAfter = true;
+                }
             }
         }
 
@@ -54,8 +62,8 @@ namespace MAT.CustomControl
         {
             base.OnGotFocus(e);
 
-            // If the control already has focus, no GotFocus follows the click, so the flag stays
-            // set and the event fires at the next focus gain.
+            // If the control already has focus, no GotFocus follows the click, so the event is
+            // raised directly from OnNodeMouseClick instead of here.
             if (flgOnNodeMouseClickAfter == true)
             {
                 // Cleared before invoking so one click yields at most one event, even if a handler
