@@ -217,7 +217,7 @@ namespace MAT
 				XmlDocument doc_my = new XmlDocument();
 				using( MemoryStream ms = new MemoryStream() ) {
 					serializer.Serialize( ms, dt );
-					doc_my.LoadXml( System.Text.Encoding.UTF8.GetString( ms.GetBuffer() ) );
+					doc_my.LoadXml( System.Text.Encoding.UTF8.GetString( ms.ToArray() ) );
 				}
 
 				XmlElement setting = doc.ChildNodes[1] as XmlElement;
@@ -369,7 +369,9 @@ namespace MAT
 			using( MemoryStream ms = new MemoryStream( enc ) ) {
 				using( CryptoStream decStream = new CryptoStream( ms, decryptor, CryptoStreamMode.Read ) ) {
 					byte[] cryptData = new byte[enc.Length];
-					decStream.Read( cryptData, 0, cryptData.Length );
+					int total = 0, n;
+					while( ( n = decStream.Read( cryptData, total, cryptData.Length - total ) ) > 0 ) total += n;
+					Array.Resize( ref cryptData, total );
 
 					return cryptData;
 				}
