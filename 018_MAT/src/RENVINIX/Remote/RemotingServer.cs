@@ -187,6 +187,7 @@ namespace MAT.Remote
             }
             catch (Exception)
             {
+                return false;
             }
             return true;
         }
@@ -356,7 +357,12 @@ namespace MAT.Remote
         public void BroadCastMessage(CArgs arg)
         {
             IBridgeGen<CArgs> server;
-            foreach (string key in _ServerManager.Keys)
+            List<string> keys;
+            lock (_ServerManager)
+            {
+                keys = new List<string>(_ServerManager.Keys);
+            }
+            foreach (string key in keys)
             {
                 server = Activator.GetObject(typeof(IBridgeGen<CArgs>), string.Format("ipc://{0}/{1}", key, typeof(OneWayRemotingMessage<CArgs>).ToString())) as IBridgeGen<CArgs>;
                 if (null != server)
