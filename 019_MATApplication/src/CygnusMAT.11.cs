@@ -281,7 +281,7 @@ namespace MAT.Application
 			{ 
 				// Runs even if closing fails, so the port is disposed and both references are
 				// dropped on every call.
-				_Serial.Dispose(); 
+				if (_Serial != null) { _Serial.Dispose(); } 
 				_Serial = null; 
 				_Parent = null; 
 			} 
@@ -444,14 +444,14 @@ namespace MAT.Application
 			int ret = 4096; 
 			try
 			{
-				InitModem(argComData.DUInitString); 
+				if (!InitModem(argComData.DUInitString)) { ret = 4119; } 
 				if (argComData.DUDialSet)
 				{
-					ConnectAssisted(); 
+					if (ret == 4096 && !ConnectAssisted()) { ret = 4119; } 
 				} 
 				else
 				{
-					ConnectToModem(argComData);
+					if (ret == 4096 && !ConnectToModem(argComData)) { ret = 4119; }
 				} 
 			} 
 			catch 
