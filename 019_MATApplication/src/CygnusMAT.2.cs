@@ -630,9 +630,10 @@ namespace MAT.Application
                     cy0.MSGCode = 4128;
                     cy0.ED = ConvErrMsg(4128);
                     // A timeout or a final status other than "FFFFFFFF" is shown as 4128, with
-                    // 4097 text in SD, but the return value stays MAT_NOERR.
+                    // 4097 text in SD, and 4128 is returned.
                     cy0.SD = ConvErrMsg(4097);
                     mRequest.AddtoList(cy0);
+                    result = 4128;
                 }
             }
             else
@@ -721,9 +722,8 @@ namespace MAT.Application
                     cy0.ED = ConvErrMsg(cqm.ErrCD);
                     mRequest.AddtoList(cy0);
                     _Parent.BusyType(0);
-                    // This path returns MAT_NOERR even though the row records the exchange error
-                    // code.
-                    return result;
+                    // This path returns the exchange error code that the row records.
+                    return cqm.ErrCD;
                 }
             }
             else
