@@ -477,7 +477,7 @@ namespace MAT.Application
             int intFDNoneMin = 0;
             int intFDNoneMax = 0;
             string strFDNoneFm = "";
-            int intFDNoneStep = 0;
+            int intFDNoneStep = 1;
             int intCMDCount = 0;
             int intStep;
 
