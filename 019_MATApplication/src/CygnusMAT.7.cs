@@ -445,9 +445,8 @@ namespace MAT.Application
 
                 /********ページ番号が"0"～"19"の場合**********/
                 case 2:
-                    // int.Parse throws on two non-digit characters, so a value like "ab" does not
-                    // reach the range check.
-                    if (int.Parse(strFD) >= Constants.MAT_RCV_0 && int.Parse(strFD) <= Constants.MAT_RCV_19)
+                    // A value that is not numeric, such as "ab", is reported as a format error.
+                    if (int.TryParse(strFD, out lrq_tmp) && lrq_tmp >= Constants.MAT_RCV_0 && lrq_tmp <= Constants.MAT_RCV_19)
                     {
                         lrq_tmp = int.Parse(strFD) * Constants.MAT_RCV_1000;
                         intDataFrom = lrq_tmp;
