@@ -92,7 +92,7 @@ namespace MAT.Application
 
         public void Close()
         {
-            if (this.form != null)
+            if ((this.form != null) && !this.form.IsDisposed && this.form.IsHandleCreated)
             {
                 // BeginInvoke throws if the form's handle is gone, e.g. after the user cancelled.
                 this.form.BeginInvoke(new MethodInvoker(this.form.Close));
@@ -100,7 +100,7 @@ namespace MAT.Application
         }
         public void Dispose()
         {
-            if (this.form != null)
+            if ((this.form != null) && !this.form.IsDisposed && this.form.IsHandleCreated)
             {
                 this.form.BeginInvoke(new MethodInvoker(this.form.Dispose));
             }
