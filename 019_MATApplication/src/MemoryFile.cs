@@ -61,7 +61,7 @@ namespace MAT.Application
             {
                 // ディレクトリがなければ作る
                 string dir = System.IO.Path.GetDirectoryName(fileName);
-                if (!Directory.Exists(dir))
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                 {
                     Directory.CreateDirectory(dir);
                 }
@@ -138,7 +138,7 @@ namespace MAT.Application
             {
                 // ディレクトリがなければ作る
                 string dir = System.IO.Path.GetDirectoryName(fileName);
-                if (!Directory.Exists(dir))
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                 {
                     Directory.CreateDirectory(dir);
                 }
