@@ -121,11 +121,12 @@ namespace MAT.Application
                             {
                                 Directory.CreateDirectory(folderName);
                             }
-                            // If WriteFile threw past its own catch, the lock would stay held;
-                            // WriteFile catches everything, so Exit is reached.
-                            Monitor.Enter(logQueue);
-                            WriteFile();
-                            Monitor.Exit(logQueue);
+                            // The lock statement releases the lock even if WriteFile is left
+                            // early, as when this thread is aborted.
+                            lock (logQueue)
+                            {
+                                WriteFile();
+                            }
                         }
                     }
                 }
@@ -210,7 +211,7 @@ namespace MAT.Application
 
         public void ResLogEnd()
         {
-            if (timerWorker.IsAlive)
+            if (timerWorker != null && timerWorker.IsAlive)
             {
                 // The flush thread is aborted before draining so it cannot take the lock and write
                 // concurrently with the loop below.
@@ -218,10 +219,15 @@ namespace MAT.Application
                 timerWorker.Join(1000);
             }
             // WriteFile here runs without taking the lock; the loop repeats until a write succeeds
-            // and clears the queue, so a file that stays unwritable keeps it spinning.
+            // and clears the queue, and stops when a write leaves the queue no shorter.
             while (0 < GetQueCount())
             {
+                int before = GetQueCount();
                 WriteFile();
+                if (GetQueCount() >= before)
+                {
+                    break;
+                }
             }
         }
 
