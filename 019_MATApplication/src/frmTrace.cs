@@ -63,9 +63,9 @@ namespace MAT.Application
             this._parent = argparent;
             this._Alias = argAlias;
             TimerCallback callback = new TimerCallback(this.DisplayScreen);
-            // Polling starts at once and repeats every 200 ms until the first tick changes the
-            // schedule.
-            this._timer = new System.Threading.Timer(callback, null, 0, 200);
+            // Polling is created stopped and starts from frmTrace_Load, once the window handle
+            // exists; it then repeats every 200 ms until the first tick changes the schedule.
+            this._timer = new System.Threading.Timer(callback, null, Timeout.Infinite, 200);
         }
 
         public string[] Search(string dir, string file)
@@ -753,6 +753,10 @@ namespace MAT.Application
         private void frmTrace_Load(object sender, EventArgs e)
         {
             this.init();
+            if (this._timer != null)
+            {
+                this._timer.Change(0, 200);
+            }
         }
 
         private void frmTrace_FormClosing(object sender, FormClosingEventArgs e)
@@ -811,6 +815,11 @@ namespace MAT.Application
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (this._timer != null))
+            {
+                this._timer.Dispose();
+                this._timer = null;
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
