@@ -370,6 +370,7 @@ namespace MAT.Application.Pbxi
 			int result = ERR_OK;
 			
 			Cancel = false;
+			idx = 0;
 			EvCallback_Command = callback;
 			
 			_pbxifile = file;
@@ -402,7 +403,7 @@ namespace MAT.Application.Pbxi
 		
 		/// <summary>
 		/// State machine: idx 0 connects, 1 sends the commands, 2 disconnects. Each posted message
-		/// returns, and its callback calls this method again. idx is not reset between runs.
+		/// returns, and its callback calls this method again. Start resets idx for each run.
 		/// </summary>
 		private void Execute_Command()
 		{
