@@ -325,7 +325,10 @@ namespace MAT.Application.Pbxi
                 // Registered before the message is posted so that a fast reply can already find
                 // it. Add throws on a duplicate key. A fresh GUID per call keeps the keys
                 // distinct.
-                _ServerManager.Add(args.CallBackId, callBack);
+                lock (_ServerManager)
+                {
+                    _ServerManager.Add(args.CallBackId, callBack);
+                }
             }
 
             // The field is overwritten on every call. ThreadCallback therefore ends each call
