@@ -428,6 +428,7 @@ namespace Pbxi
                 // A failed account load keeps error 4153, so the command step skips this group.
                 continue;
               }
+              idx = 0;
               Currentitem = null;
               End();
               return;
