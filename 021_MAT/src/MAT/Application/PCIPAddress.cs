@@ -188,9 +188,8 @@ namespace MAT.Application
 				// An adapter holding several addresses is also reported as MORE_THAN_ONE.
 				if( sips.Length != 1 ) { Ret = ResultCheckIPAddress.MORE_THAN_ONE; break; }
 				
-				// A match breaks out with Ret still at its initial value, so a match and a
-				// mismatch both yield IPADDRESS_NOT_OFFLINE.
-				if( sips[ 0 ] == _to.IPAddress ) { break; }
+				// A match yields IPADDRESS_OFFLINE; a mismatch yields IPADDRESS_NOT_OFFLINE.
+				if( sips[ 0 ] == _to.IPAddress ) { Ret = ResultCheckIPAddress.IPADDRESS_OFFLINE; break; }
 				Ret = ResultCheckIPAddress.IPADDRESS_NOT_OFFLINE;
 				break;
 			}
@@ -293,7 +292,16 @@ namespace MAT.Application
 		/// <param name="ar">結果オブジェクト</param>
 		private void AfterRetrnIP( IAsyncResult ar )
 		{
-			cea.Result = thredChangeIP.EndInvoke( ar );
+			try
+			{
+				cea.Result = thredChangeIP.EndInvoke( ar );
+				cea.Error = null;
+			}
+			catch( Exception ex )
+			{
+				cea.Error = ex;
+				cea.Result = ResultChangeIPAddress.FAILD;
+			}
 			// Raised without a null check, so a subscriber must be attached before
 			// ChangeIPAddressAsync is called.
 			ChangeIPAddressCompleted( cea );
