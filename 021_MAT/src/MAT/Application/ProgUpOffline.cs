@@ -640,18 +640,19 @@ namespace MAT.Application
 
         private bool FTPStart(string IP)
         {
+            bool flag = false;
             try
             {
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
                 args.SetInArguments(new object[] { "ftpacc.dll", "FTPACC_START", IP });
                 this.SendMessage(0x8000005, ref args);
-                "GOOD".Equals(args.Out[0].ToString());
+                flag = "GOOD".Equals(args.Out[0].ToString());
             }
             catch (Exception exception)
             {
                 NORREVO.LogDiagnosing.Log("ProgramUpgradeOffline.dll", @"[LEVEL-Exception][FTPStart]{0}", new object[] { exception.ToString() });
             }
-            return true;
+            return flag;
         }
 
         /// <summary>
