@@ -3052,6 +3052,16 @@ namespace MAT.Application
             {
                 return;
             }
+
+            if (this.InvokeRequired)
+            {
+                MethodInvoker del = delegate
+                {
+                    WritePBXFTPInfoCallback(args);
+                };
+                this.Invoke(del);
+                return;
+            }
             try
             {
                 LISTREQUEST res = args.Out[0] as LISTREQUEST;
@@ -3161,6 +3171,16 @@ namespace MAT.Application
                 return;
             }
 
+            if (this.InvokeRequired)
+            {
+                MethodInvoker del = delegate
+                {
+                    WriteRemoteCopyCallback(args);
+                };
+                this.Invoke(del);
+                return;
+            }
+
             try
             {
                 LISTREQUEST res = args.Out[0] as LISTREQUEST;
@@ -3238,6 +3258,16 @@ namespace MAT.Application
         {
             if (this.IsDisposed)
             {
+                return;
+            }
+
+            if (this.InvokeRequired)
+            {
+                MethodInvoker del = delegate
+                {
+                    WritePBXDateTimeCallback(args);
+                };
+                this.Invoke(del);
                 return;
             }
 
