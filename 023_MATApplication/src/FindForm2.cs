@@ -507,6 +507,10 @@ namespace MAT.Application
 			}
 			// The search text is always escaped, so replacement treats it literally. Whole-cell
 			// does not narrow replacement: every occurrence inside the cell is replaced.
+			if (pattern.Length == 0)
+			{
+				return @"\A\z";
+			}
 			pattern = Regex.Escape(pattern);
 			return pattern;
 		}
@@ -897,10 +901,12 @@ namespace MAT.Application
 
 				// The loop runs rows + 1 times so the starting row is visited again for the cells
 				// before the start column. The inner loop breaks at each row edge.
+				int visits = 0;
 				for (int i = 0; i < rows + 1; i++)
 				{
-					for (int j = 0; j < MAX_COLS; j++)
+					for (int j = 0; j < MAX_COLS && visits < rows * MAX_COLS; j++)
 					{
+						visits++;
 						bflg = false;
 						srcStr = "";
 
