@@ -1112,11 +1112,13 @@ namespace MAT.Application
                         break;
                     }
 
-                    // At the last middle block of a big block, the start of an incomplete run is
-                    // dropped. A run that reached iCount has already left the loop above.
+                    // At the last middle block of a big block, the start and length of an
+                    // incomplete run are dropped. A run that reached iCount has already left the
+                    // loop above.
                     if (j == 99)
                     {
                         SeqmentNo = "";
+                        Seqment = 0;
                     }
                 }
 
