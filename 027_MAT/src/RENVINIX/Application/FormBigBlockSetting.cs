@@ -482,12 +482,14 @@ namespace MAT.Application
                             else
                             {
                                 // An empty value is a release: the block held in the slot goes
-                                // back to SPEEDDIAL_STATION in memory and the slot is cleared.
+                                // back to SPEEDDIAL_STATION in memory unless CM08 already set its
+                                // kind, and the slot is cleared.
                                 string oldTroubleBlockNo = parent.troubleBigBlockArray[0];
                                 // メモリ情報がある場合
                                 if (oldTroubleBlockNo != "")
                                 {
-                                    parent.bigBlockKindList[oldTroubleBlockNo] = BigBlockKind.SPEEDDIAL_STATION;
+                                    if (parent.bigBlockKindList[oldTroubleBlockNo] == BigBlockKind.TROUBLELIST)
+                                        parent.bigBlockKindList[oldTroubleBlockNo] = BigBlockKind.SPEEDDIAL_STATION;
 
                                     // 保守モード設定Noの情報をクリア
                                     parent.troubleBigBlockArray[0] = "";
@@ -509,7 +511,8 @@ namespace MAT.Application
                                 // メモリ情報がある場合
                                 if (oldTroubleBlockNo != "")
                                 {
-                                    parent.bigBlockKindList[oldTroubleBlockNo] = BigBlockKind.SPEEDDIAL_STATION;
+                                    if (parent.bigBlockKindList[oldTroubleBlockNo] == BigBlockKind.TROUBLELIST)
+                                        parent.bigBlockKindList[oldTroubleBlockNo] = BigBlockKind.SPEEDDIAL_STATION;
 
                                     // 保守モード設定Noの情報をクリア
                                     parent.troubleBigBlockArray[1] = "";
