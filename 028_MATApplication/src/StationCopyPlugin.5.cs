@@ -424,6 +424,11 @@ namespace MAT.Application
             }
             catch
             {
+                FocusedResultCell(dgvMoveOrSwap, columnResult, CurrentExeRowNum);
+                MsgBox.Disp(this, Lng.GetResxCommString("E006"), MsgBoxIcon.Warning);             // メッセージ内容 :予期せぬエラーが発生しました。
+                moveOrSwapReqData.Clear();
+                LockContlols(false);
+                return;
             }
 
             //ログ出力処理
@@ -548,6 +553,11 @@ namespace MAT.Application
             }
             catch
             {
+                FocusedResultCell(dgvMoveOrSwap, columnResult, CurrentExeRowNum);
+                MsgBox.Disp(this, Lng.GetResxCommString("E006"), MsgBoxIcon.Warning);     // メッセージ内容 :予期せぬエラーが発生しました。
+                moveOrSwapReqData.Clear();
+                LockContlols(false);
+                return;
             }
             // ログ操作処理
             try
@@ -559,8 +569,8 @@ namespace MAT.Application
             {
             }
 
-            // Step 5 runs after any normal result. The CH_BUSY and default cases have already
-            // returned.
+            // Step 5 runs after a normal result processed without an exception. The CH_BUSY and
+            // default cases have already returned.
             RemoveStation();
         }
 
@@ -765,6 +775,11 @@ namespace MAT.Application
                     scplog.WriteLog(resReq, FileMode.Append, "REMOVE STATION DATA");
                 }
             } catch {
+                FocusedResultCell(dgvMoveOrSwap, columnResult, CurrentExeRowNum);
+                MsgBox.Disp(this, Lng.GetResxCommString("E006"), MsgBoxIcon.Warning);     // メッセージ内容 :予期せぬエラーが発生しました。
+                moveOrSwapReqData.Clear();
+                LockContlols(false);
+                return;
             }
 
             WriteStation();
@@ -898,6 +913,9 @@ namespace MAT.Application
             }
             catch
             {
+                MsgBox.Disp(this, Lng.GetResxCommString("E006"), MsgBoxIcon.Warning);     // メッセージ内容 :予期せぬエラーが発生しました。
+                moveOrSwapReqData.Clear();
+                LockContlols(false);
             }
         }
         /// <summary>
