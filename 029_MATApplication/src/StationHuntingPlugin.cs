@@ -1831,12 +1831,11 @@ namespace MAT.Application
             else if (_ActiveIndex == (int)Action.EDIT)
             {
                 List<string> target = _pbxdata[_ActiveIndex].Station;
-                // Write_EDIT is chosen only when the old group and the new list share a station.
-                // With no station in common, the edit writes the new group as Write_NEW does,
-                // without clearing the old members.
+                // Edit becomes Write_EDIT whenever members were read from the exchange, so
+                // MakeData clears the old group before writing the new list.
                 foreach (string str in target)
                 {
-                    if (_data.Station.Contains(str))
+                    if (!string.IsNullOrEmpty(str))
                     {
                         _writemode = (int)PBXMode.Write_EDIT;
                         break;
