@@ -924,7 +924,7 @@ namespace MAT.Application
             }
             if (this._setBothDefgw.Count > 0)
             {
-                num |= 0x16;
+                num |= 0x10;
                 builder.Append("\r\n<div class='CollisionIP'>");
                 builder.Append("\r\n<br>" + this.GetLocalMsg("L109"));
                 builder.Append("\r\n<br>&nbsp;" + this.GetLocalMsg("L020") + "&nbsp;");
