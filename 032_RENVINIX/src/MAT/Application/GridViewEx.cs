@@ -354,9 +354,14 @@ namespace MAT.Application
                 throw new ArgumentNullException("str");
             Rangeitem r;
 
-            // CRLF is turned into LF before splitting, so both line endings work; clipboard text
-            // that ends with a line break still gives one last empty line.
-            string[] lines = str.Replace("\r\n", "\n").Split(charsEnt);
+            // CRLF is turned into LF before splitting, so both line endings work; one trailing
+            // line break is dropped first, so it gives no extra empty line.
+            string text = str.Replace("\r\n", "\n");
+            if (text.EndsWith("\n"))
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            string[] lines = text.Split(charsEnt);
 
             switch (Act)
             {
@@ -635,6 +640,10 @@ namespace MAT.Application
             {
                 // 末尾行か、末尾行+最終行チェック時に最終行の場合は抜ける
                 endRow = this.RowCount - 1;
+                if (this.CurrentCell == null)
+                {
+                    return false;
+                }
                 // Enter carries a value only when a row exists below the current one; on the last
                 // row it returns false so the base grid handles the key.
                 if ((this.CurrentCell.RowIndex + 1) <= endRow)
@@ -1069,10 +1078,10 @@ namespace MAT.Application
             if (!this.TabStop)
                 return false;
             Point nextPosition;
-            int x = 0, y = 0;
+            int x = this.GetFirstColumnIndex(), y = 0;
             Point nowCellAddress = CurrentCellAddress;
-            // Negative addresses (no current cell) are treated as 0, so a tab with no current cell
-            // starts from cell (0,0).
+            // Negative addresses (no current cell) fall back to the first visible column and row 0,
+            // so a tab with no current cell starts from there.
             if (nowCellAddress.X > 0)
             {
                 nowCellAddress = CurrentCellAddress;
