@@ -2325,8 +2325,11 @@ namespace MAT.Application
 			}
 			if (argXml.subCtlType[0] == TYPE_PICTURE)
 			{
-				PIndex = Temp.PicCnt - 1;
+				PIndex = Temp.PicCnt;
 				LoadPic(Temp, argXml);
+				this.AddsubTableToControl(myTblPnl[Temp.TblCnt], myComboBoxes[Number], Temp.subtableCol, Temp.subtableRow, argHeder);
+				Temp.subtableCol++;
+				CmdtoCtl.Add(argXml.CtlKey, myComboBoxes[Number]);
 			}
 			else if (argXml.subCtlType[1] == TYPE_PICTURE)
 			{
@@ -2409,10 +2412,10 @@ namespace MAT.Application
 					chk.UseMnemonic = false;
 					chk.Font = DefFont;
 					xwid = xwid + chk.Width;
+					chk.CheckedChanged += myControls_SelectedChanged;
 
 				}
 			}
-			chk.CheckedChanged += myControls_SelectedChanged;
 			myGroupCheck[Number].SetFindTag(argXml.Def);
 			argXml.Ctl = myGroupCheck[Number];
 			Temp.chkCnt++;
@@ -2470,8 +2473,11 @@ namespace MAT.Application
 
 			if (argXml.subCtlType[0] == TYPE_PICTURE)
 			{
-				PIndex = Temp.PicCnt - 1;
+				PIndex = Temp.PicCnt;
 				LoadPic(Temp, argXml);
+				this.AddsubTableToControl(myTblPnl[Temp.TblCnt], myRadioGp[number], Temp.subtableCol, Temp.subtableRow, 0);
+				Temp.subtableCol++;
+				CmdtoCtl.Add(argXml.CtlKey, myRadioGp[number]);
 			}
 			else if (argXml.subCtlType[1] == TYPE_PICTURE)
 			{
@@ -5060,6 +5066,11 @@ namespace MAT.Application
 									break;
 								case PBX_SEND_ERR:
 									ReqID = "";
+									LockContlols(true);
+									SetFocus(TABINDEX_KEY_INDEX_MIN);
+									break;
+								case TRK_DATA_SAME:
+									lng.DispMessage(this, 2, "E041", "");
 									LockContlols(true);
 									SetFocus(TABINDEX_KEY_INDEX_MIN);
 									break;
