@@ -141,8 +141,13 @@ namespace MAT.Application
             
             string CMD_no = Key.Substring(0, 2);
             // Key is put into the XPath as is, so a quote in it breaks the query. If no rcmd
-            // matches, xTemp is null and the next lookup throws.
+            // matches, xTemp is null and -1 is returned.
             XmlNode xTemp = document.SelectSingleNode("//rcmd[info= '" + CMD_no + "']");
+            if (xTemp == null)
+            {
+                this.xmlStyle = null;
+                return -1;
+            }
 
             if (Key.Length > 2)
             {
@@ -155,8 +160,8 @@ namespace MAT.Application
                 xmlnode = xTemp.SelectSingleNode("cmd/screen/style");
             }
 
-            // If no style matches, xmlnode is null and this line throws instead of returning -1.
-            if (xmlnode.Name == "style")
+            // If no style matches, xmlnode is null and -1 is returned.
+            if (xmlnode != null && xmlnode.Name == "style")
             {
                 b = true;
             }
