@@ -991,7 +991,7 @@ namespace MAT.Application
 							break;
 						}
 					}
-					Idx = Idx + retString.Length;
+					Idx = Idx + retString.Length + ",".Length;
 				}
 			}
 			else     // 固定長又は可変長
