@@ -83,8 +83,7 @@ namespace MAT.Application
                     iNo = i;
                 }
             }
-            // An unmatched value clears every box; a match only checks that box and leaves others
-            // as they are.
+            // An unmatched value clears every box; a match checks that box and clears the others.
             if (iNo == -1)
             {
                 for (int i = 0; i < Index; i++)
@@ -94,7 +93,10 @@ namespace MAT.Application
             }
             else
             {
-                mychk[iNo].Checked = true;
+                for (int i = 0; i < Index; i++)
+                {
+                    mychk[i].Checked = (i == iNo);
+                }
             }
 
         }
