@@ -107,8 +107,9 @@ namespace MAT.Application
         /// <param name="item">追加するデータ値</param>
         public void Additem(Myitem item)
         {
-            // Additem does not grow the array, so it throws unless AddNew made room first; AddNew
+            // Additem grows the array by one slot and stores the given item; AddNew
             // both grows and fills.
+            System.Array.Resize(ref items, count + 1);
             items[count] = item;
             count += 1;
         }
