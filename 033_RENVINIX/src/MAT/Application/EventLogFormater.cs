@@ -91,6 +91,7 @@ namespace MAT.Application
                 _cmdyy = cmd + yy;
                 _fd = fd;
                 _ci = ci;
+                _rci = null;
                 _logFlag = true;
             }
         }
@@ -125,7 +126,7 @@ namespace MAT.Application
                 if (_errorFlag) {
                     //イベントログ
                     LogFiles.WriteEventsLog(_els, _ci.FileName, LOG_SPACE + LogFiles.FormatFeild(LOG_META, _cmdyy, _fd, _ci.SD, _ci.ED) + LOG_SPACE2);
-                } else {
+                } else if (_rci != null) {
                     //サマリログ
                     LogFiles.WriteConvertedLog(_rcmdyy, _rfd, _rci.SD, _rci.ED, LOG_SPACE + LogFiles.FormatFeild(LOG_META, _cmdyy, _fd, _ci.SD, _ci.ED) + LOG_SPACE2);
                 }
