@@ -3178,6 +3178,10 @@ namespace MAT.Application
                                             return;
                                         }
                                     }
+                                    else
+                                    {
+                                        ImpleConvUtil.Log.SetErrorLog(EventLogState.NOT_WRITE, "10", "", fd, Global.ConvBase["10"][""][fd]);
+                                    }
                                 }
                                 else
                                 {
