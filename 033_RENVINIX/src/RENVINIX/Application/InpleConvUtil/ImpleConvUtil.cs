@@ -543,7 +543,7 @@ namespace MAT.Application.InpleConvUtil
             IPS_VERSION ipsVer = IPS_VERSION.PI;
             // Only the first entry of command 05/8 decides the version: "CODE NOT USED" means CI,
             // and anything else means PI.
-            if (Global.IsAliveCmdData("05", "8", apfp, Global.DATA_SOURCE.BASE))
+            if (Global.IsAliveCmdData("05", "8", null, Global.DATA_SOURCE.BASE))
             {
                 foreach (string key in Global.ConvBase["05"]["8"].Keys)
                 {
