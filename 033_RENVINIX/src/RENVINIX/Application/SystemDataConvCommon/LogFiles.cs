@@ -19,6 +19,7 @@ namespace MAT.Application.SystemDataConvCommon
         private static int _EvCnt = 1;                                      // EventLog連番
         private static int _ConvCnt = 1;                                    // ConvLog連番
         private static int _ScriptCnt = 1;                                  // Script連番
+        private static Dictionary<string, int> _ScriptNextCnt = new Dictionary<string, int>(); // CMD毎の次のScript連番
         private static string _cmd = string.Empty;
         private static List<string> _ConvLine = new List<string>();         // ファイルに書込む内容ログ
         private static List<string> _EventsLine = new List<string>();       // ファイルに書込む内容イベント
@@ -38,6 +39,7 @@ namespace MAT.Application.SystemDataConvCommon
             _EvCnt = 1;
             _ConvCnt = 1;
             _ScriptCnt = 1;
+            _ScriptNextCnt.Clear();
             _cmd = string.Empty;
             _ConvLine.Clear();
             _EventsLine.Clear();
@@ -452,18 +454,21 @@ namespace MAT.Application.SystemDataConvCommon
                                 // A change of command prefix flushes the pending lines under the
                                 // old prefix and its current count, so a run of 10,003 lines for
                                 // one prefix leaves files 001 and 002 before the new prefix starts
-                                // again at 001.
+                                // at its own next number.
                                 WriteLog(ConvPath, fname, _ScriptLine);
                                 WriteScenario(fname);
+                                _ScriptCnt++;
                             }
+                            if (_cmd.Length > 0)
+                                _ScriptNextCnt[_cmd] = _ScriptCnt;
 
                             //新規CMDで処理開始
                             _ScriptLine.Add(Value);
                             _cmd = sf.CMD.Substring(0, 2);
-                            // The count restarts per prefix, so returning to an earlier prefix
-                            // later reuses its number 001 and, because WriteLog appends, adds to
-                            // that existing file and lists it in the scenario file a second time.
-                            _ScriptCnt = 1;
+                            // The count continues per prefix, so returning to an earlier prefix
+                            // later uses the next unused number for that prefix.
+                            int nextCnt;
+                            _ScriptCnt = _ScriptNextCnt.TryGetValue(_cmd, out nextCnt) ? nextCnt : 1;
                         }
                     }
                 }
