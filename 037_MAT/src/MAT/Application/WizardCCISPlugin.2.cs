@@ -520,7 +520,7 @@ namespace MAT.Application
             // 出群相手先局側局番(１局)
             string dpc = this.txtIpDpc.Text;
             string ipadr = string.Empty;
-            string[] ipstr = this.txtIpIp.Text.Split('.');
+            string[] ipstr = string.IsNullOrEmpty(this.txtIpIp.Text) ? new string[0] : this.txtIpIp.Text.Split('.');
             for (int i = 0; i < ipstr.Length; i++)
             {
                 ipadr += ipstr[i].PadLeft(3, '0');
