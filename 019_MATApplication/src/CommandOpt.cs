@@ -234,14 +234,14 @@ namespace MAT.Application
             }
         }
         /// <summary>
-        /// Searches the shortest prefix first and returns the first one found. For "EA01", an "E"
-        /// entry would win over "EA0". With no match, the defaults are returned: mode 0, base 10,
+        /// Searches the longest prefix first and returns the first one found. For "EA01", an "EA0"
+        /// entry wins over "E". With no match, the defaults are returned: mode 0, base 10,
         /// interval 1.
         /// </summary>
         public static OptionData GetOpt(string _cm)
         {
             OptionData opt = new OptionData();
-            for (int i = 1; i <= _cm.Length; i++)
+            for (int i = _cm.Length; i >= 1; i--)
             {
                 try
                 {
