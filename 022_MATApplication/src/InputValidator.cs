@@ -28,7 +28,7 @@ namespace MAT.Application
                     match = Regex.Match(argSt, "^[0-9]+$");
                     break;
                 case 2:
-                    match = Regex.Match(argSt, "^[a-bA-B0-9]+$");
+                    match = Regex.Match(argSt, "^[a-zA-Z0-9]+$");
                     break;
                 case 3:
                     match = Regex.Match(argSt, "^[a-fA-F0-9]+$");
