@@ -124,6 +124,11 @@ namespace MAT.Tests
 				((Button)Host.Control(page, "btnRight")).PerformClick();
 				Host.Pump(300);
 				Assert.Equal("Route name", wizard.SelectedNode.Text);
+				// With the pages' group node picked in the navi, Back still steps from the page shown.
+				wizard.SelectedNode = Node(wizard, "Trunk route setup");
+				((Button)Host.Control(page, "btnLeft")).PerformClick();
+				Host.Pump(300);
+				Assert.Equal("Route kind and digits", wizard.SelectedNode.Text);
 				Assert.Empty(host.Messages);
 			}
 		}
