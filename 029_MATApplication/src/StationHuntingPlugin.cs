@@ -887,8 +887,9 @@ namespace MAT.Application
         {
             if (_txtfind[index] != null)
             {
-                // Tag keeps the key that was read; txtIndex_TextChanged compares against it.
-                _txtfind[index].Tag = _txtfind[index].Text;
+                // Tag keeps the key of a group read without error; txtIndex_TextChanged compares
+                // against it.
+                _txtfind[index].Tag = argErr ? string.Empty : _txtfind[index].Text;
             }
             this._groupControl[index].Text = GetGroupTypeMsg(argDt.GroupType);
             if (this._pilotControl[index] != null)
