@@ -751,9 +751,9 @@ namespace MAT.Application
         {
             if (this._txtfind[index] != null)
             {
-                // Tag records the number that was read. txtIndex_TextChanged compares against it
-                // to tell whether the box still matches the grid.
-                this._txtfind[index].Tag = this._txtfind[index].Text;
+                // Tag records the number of a group read without error. txtIndex_TextChanged
+                // compares against it to tell whether the box still matches the grid.
+                this._txtfind[index].Tag = argErr ? string.Empty : this._txtfind[index].Text;
             }
 
             this._groupControl[index].Text = argDt.GroupNo;
