@@ -284,6 +284,27 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void StationHunting_Edit_EveryMemberOfACircularGroupReplaced_TheOldGroupIsCleared()
+        {
+            // 2211-2213 as a circular group (181 1 for every member), which has no pilot to keep.
+            string seed = Path.Combine(Path.GetTempPath(), "pbx-circular.dat");
+            File.WriteAllText(seed, File.ReadAllText(StandIn.Seed) + "\n181 2212 1\n181 2213 1\n");
+            using (StandIn pbx = new StandIn(0, seed))
+            using (Host host = Connect(pbx, "StationHunting.dll", out Form plugin))
+            {
+                Click(plugin, "btnTopEdit");
+                Get<TextBox>(plugin, "txtEditFind").Text = "2211";
+                Run(plugin, "btnEditRead");
+                Enter(Get<DataGridView>(plugin, "dgvEdit"), "2201", "2202", "");
+                Assert.Equal(new[] { "2201", "2202" }, Grid(plugin, "dgvEdit"));
+                Run(plugin, "btnEditWrite");
+                Assert.Equal(Msg("M026"), host.Messages.Single());
+                Assert.Equal(new[] { "2202", "2201", "", "", "" }, Memory(host, "180", "2201", "2202", "2211", "2212", "2213"));
+                Assert.Equal(new[] { "1", "1", "0", "0", "0" }, Memory(host, "181", "2201", "2202", "2211", "2212", "2213"));
+            }
+        }
+
+        [Fact]
         public void StationHunting_Delete_ClearsLinksAndTypes()
         {
             using (StandIn pbx = new StandIn())
