@@ -347,6 +347,26 @@ namespace MAT.Tests
 		}
 
 		[Fact]
+		public void SystemData_GridPasteOfSpreadsheetRowsLeavesTheNextRowAlone()
+		{
+			using (Form form = new Form())
+			{
+				GridViewEx grid = new GridViewEx { AllowUserToAddRows = false };
+				grid.Columns.Add(new TextBoxColumnEx { Length = 4 });
+				grid.Rows.Add("a");
+				grid.Rows.Add("b");
+				grid.Rows.Add("c");
+				form.Controls.Add(grid);
+				form.Show();
+				grid.CurrentCell = grid[0, 0];
+				// A spreadsheet copy of two rows: each row ends with a line break.
+				Clipboard.SetText("1\r\n2\r\n");
+				Invoke(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+				Assert.Equal(new object[] { "1", "2", "c" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+			}
+		}
+
+		[Fact]
 		public void Wizard_UnsavedChangesAskBeforeLeavingThePage()
 		{
 			using (SystemDataStandIn pbx = new SystemDataStandIn())
