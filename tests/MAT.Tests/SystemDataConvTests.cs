@@ -122,6 +122,26 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void CiCardDataTakesItsUnitsFromCommand054()
+        {
+            // CI data (the first 058 row says CODE NOT USED) with three FP cards: 01 has no 058 row
+            // of its own, its 054 pair 00/01 is unit 01's; 02 has no unit (056 defers to 057, absent).
+            File.WriteAllText(Path.Combine(folder, "office.csv"),
+                "\"050\",\"00\",\"00\",\"\"\r\n\"050\",\"01\",\"00\",\"\"\r\n\"050\",\"02\",\"00\",\"\"\r\n\"054\",\"00\",\"00\",\"\"\r\n\"054\",\"01\",\"01\",\"\"\r\n"
+                + "\"056\",\"00\",\"2\",\"\"\r\n\"056\",\"01\",\"2\",\"\"\r\n\"056\",\"02\",\"1\",\"\"\r\n\"058\",\"00\",\"CODE NOT USED\",\"\"\r\n"
+                + "\"10\",\"0000\",\"2000\",\"\"\r\n\"10\",\"0100\",\"2001\",\"\"\r\n\"10\",\"0200\",\"2002\",\"\"\r\n",
+                Encoding.GetEncoding("Shift_JIS"));
+
+            using (Convert())
+            {
+                Assert.Equal(new[] { "\"1000\",\"010101\",\"2000\",\"\",\"\"", "\"1000\",\"010203\",\"2001\",\"\",\"\"" },
+                    Output("Converted/SV83-CM10-001.csv").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Contains("\"050\",\"0102\",\"20\",\"\",\"\"", Output("Converted/SV83-CM05-001.csv"));
+                Assert.Contains("[\"\"10\"\",\"\"0200\"\",\"\"2002\"\"", Output("SV83-Others-001.log"));
+            }
+        }
+
+        [Fact]
         public void PatternsDropConvertAndCombineRows()
         {
             // The patterns a maintainer writes into database\SystemDataConv.xml (ptn 1 drops, no ptn
