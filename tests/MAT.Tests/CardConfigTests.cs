@@ -8,7 +8,7 @@ using Xunit;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 9: the Card Configuration plugin (002, CardConfig.dll) against the PBX stand-in. The
+    /// The Card Configuration plugin (002, CardConfig.dll) against the PBX stand-in. The
     /// slot page's events (a WebBrowser page that Mono does not render) reach the plugin through
     /// CardConfigControl.CallMethods, as the page's script calls it.
     /// </summary>
@@ -67,7 +67,7 @@ namespace MAT.Tests
             Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M001")), 60000), string.Join("|", line.Host.Messages));
         }
 
-        // Job 2: Read shows the slots; a card set in an empty slot is written (050) and restarted
+        // Read shows the slots; a card set in an empty slot is written (050) and restarted
         // (E03); removing a card deletes its circuits (1000) and the card (050).
         [Fact]
         public void Mount_ReadSetApplyRemove()
@@ -105,7 +105,7 @@ namespace MAT.Tests
             }
         }
 
-        // Job 3: the detail screen reads a trunk card's circuits (1000) and routes (3000); the
+        // The detail screen reads a trunk card's circuits (1000) and routes (3000); the
         // changed circuits and routes are written, the card restarted (E03) and the data copied
         // (@COPY to the standby unit).
         [Fact]
@@ -137,7 +137,7 @@ namespace MAT.Tests
             }
         }
 
-        // Job 1: the card database is read when the plugin opens: missing gives E032, in use by
+        // The card database is read when the plugin opens: missing gives E032, in use by
         // another terminal E034, and the plugin does not open.
         [Fact]
         public void Open_DatabaseMissingOrInUse_Refused()
@@ -169,8 +169,8 @@ namespace MAT.Tests
             }
         }
 
-        // Job 4: card status asks the host to open StatusDisplay.dll, which is not in the program:
-        // the host answers that it cannot load it. Job 6: F1 starts the help viewer.
+        // Card status asks the host to open StatusDisplay.dll, which is not in the program:
+        // the host answers that it cannot load it. F1 starts the help viewer.
         [Fact]
         public void CardStatus_OpensStatusDisplay_F1ShowsHelp()
         {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 12, job 1: the command console (Command.dll).</summary>
+	/// <summary>The command console (Command.dll).</summary>
 	[Collection("Host")]
 	public class CommandTests
 	{
@@ -156,7 +156,7 @@ namespace MAT.Tests
 			File.Delete(conf);
 		}
 
-		// Issue 23: closing the console while its request waits for a PBX that does not answer
+		// Closing the console while its request waits for a PBX that does not answer
 		// (the stand-in held with SIGSTOP) ends the wait with no unhandled exception (which ends
 		// MATApp.exe; the test host lives on, so it is caught here).
 		[Fact]
@@ -229,7 +229,7 @@ namespace MAT.Tests
 	using System.Diagnostics;
 	using System.Linq;
 
-	/// <summary>Issue 12, job 5: F1 on the console, script, SLV and licence windows starts the help viewer.</summary>
+	/// <summary>F1 on the console, script, SLV and licence windows starts the help viewer.</summary>
 	[Collection("Host")]
 	public class CmdPluginHelpTests
 	{

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-    /// <summary>Issue 7: Fault Display (005 with 017): the fault area's format, and the jobs against the PBX stand-in.</summary>
+    /// <summary>Fault Display (005 with 017): the fault area's format, and the jobs against the PBX stand-in.</summary>
     [Collection("Host")]
     public class FaultDisplayTests
     {

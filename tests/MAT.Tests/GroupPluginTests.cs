@@ -12,7 +12,7 @@ using Xunit;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 8: the group plugins 001 Call Pickup, 029 Station Hunting and 035 UCD, opened in the
+    /// The group plugins 001 Call Pickup, 029 Station Hunting and 035 UCD, opened in the
     /// host as the toolbar and the navi open them.
     /// </summary>
     [Collection("Host")]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 12, job 4: licence authorisation (SoftwareAuth.dll), its file checks.</summary>
+	/// <summary>Licence authorisation (SoftwareAuth.dll), its file checks.</summary>
 	[Collection("Host")]
 	public class LicenceTests
 	{

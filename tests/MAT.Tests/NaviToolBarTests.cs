@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 3: the navi (011) and the toolbar (012) as the host loads them.</summary>
+	/// <summary>The navi (011) and the toolbar (012) as the host loads them.</summary>
 	[Collection("Host")]
 	public class NaviToolBarTests
 	{

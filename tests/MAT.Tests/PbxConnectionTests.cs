@@ -15,7 +15,7 @@ using PAM = MAT.Cygnus.PAM;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 4: the PBX connection. The program started as the user does (Host), PAM.exe and
+    /// The PBX connection. The program started as the user does (Host), PAM.exe and
     /// PIM.exe started by it, and the PBX stand-in of stubs/ on a free port of this machine.
     /// </summary>
     [Collection("Host")]

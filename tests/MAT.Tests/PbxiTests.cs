@@ -9,7 +9,7 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// Issue 6: the batch runner Pbxi.exe (020), its Main run on this thread as "mono Pbxi.exe
+	/// The batch runner Pbxi.exe (020), its Main run on this thread as "mono Pbxi.exe
 	/// script" runs it, through PAM.exe and PIM.exe to the PBX stand-in.
 	/// </summary>
 	[Collection("Host")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// Issue 5: PIM.exe's special commands (CygnusMAT.PBXTaskList), sent as a plugin sends its
+	/// PIM.exe's special commands (CygnusMAT.PBXTaskList), sent as a plugin sends its
 	/// rows (a LISTREQUEST through MATBase, PAM.exe and PIM.exe) to the PBX stand-in.
 	/// </summary>
 	[Collection("Host")]
@@ -44,7 +44,7 @@ namespace MAT.Tests
 			return (text.Length - text.Replace(part, "").Length) / part.Length;
 		}
 
-		// Job 1: backup (the PBX's result FFFFFFFF), copy to the standby unit, a wait, the clock
+		// Backup (the PBX's result FFFFFFFF), copy to the standby unit, a wait, the clock
 		// set from the PC; a copy to a unit outside 2-50 is refused before sending.
 		[Fact]
 		public void BackupCopyWaitTime()
@@ -63,7 +63,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 2: system restart with backup (!) and without (!+), card and PHS module restarts;
+		// System restart with backup (!) and without (!+), card and PHS module restarts;
 		// a card outside unit 1-50 / slot 1-18 is refused.
 		[Fact]
 		public void Restarts()
@@ -79,7 +79,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 4: list-ups of ListupCmd.xml: a member's group (pickup, UCD, hunting), the hardware keys; and @HELP.
+		// List-ups of ListupCmd.xml: a member's group (pickup, UCD, hunting), the hardware keys; and @HELP.
 		[Fact]
 		public void Listups()
 		{
@@ -96,7 +96,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 8: step mode repeats the last command with the next FD by database\CommandOpt.dat
+		// Step mode repeats the last command with the next FD by database\CommandOpt.dat
 		// (F0: hex, step 16); an entry of userdb\CommandUserOpt.dat takes the place of the system's.
 		[Fact]
 		public void StepMode()
@@ -111,7 +111,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 7: a CSV script's rows run and their results written beside it; a list file runs
+		// A CSV script's rows run and their results written beside it; a list file runs
 		// each script it names, with the results under the given folder.
 		[Fact]
 		public void Scripts()
@@ -132,7 +132,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 10: a licence file upload (object id 5): no file or an unreadable one 4117; a file is
+		// A licence file upload (object id 5): no file or an unreadable one 4117; a file is
 		// sent block by block and the PBX's refusal (4) of the first returns. (The size check, 4115,
 		// comes with the second block, after a PBX accepted the first: the stand-in never does.)
 		[Fact]
@@ -151,7 +151,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 9: office data save (object id 2) from the PBX's areas, verify (4) of the file, a
+		// Office data save (object id 2) from the PBX's areas, verify (4) of the file, a
 		// changed file's verify (mismatch 0x1011 and its log), load (3) of a file of the wrong format (0x1013).
 		[Fact]
 		public void OfficeData()
@@ -177,7 +177,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 11: each written command (not a read, not a refused one) is logged in pbxfiles\Log_<account>.csv.
+		// Each written command (not a read, not a refused one) is logged in pbxfiles\Log_<account>.csv.
 		[Fact]
 		public void WrittenCommandsLog()
 		{
@@ -193,7 +193,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 11: the navigation's "PAM Log" (LOGVISIBLE) turns PIM's logs on through PAM.exe: each
+		// The navigation's "PAM Log" (LOGVISIBLE) turns PIM's logs on through PAM.exe: each
 		// request's frames go to logfiles\<account>.log.
 		[Fact]
 		public void PamLogWritesTheAccountLog()
@@ -212,7 +212,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 6: the fault list: the newest fault (EA0 0), the fault area (192/200) saved and
+		// The fault list: the newest fault (EA0 0), the fault area (192/200) saved and
 		// listed by 017, written as csv and html under the given name with the date added.
 		[Fact]
 		public void FaultList()
@@ -248,7 +248,7 @@ namespace MAT.Tests
 			return (bool)answer;
 		}
 
-		// Job 5: @TRK lists the trunks by kind (F5B's second field: TDM up to 17, IP 32-47) and
+		// @TRK lists the trunks by kind (F5B's second field: TDM up to 17, IP 32-47) and
 		// keeps them under the request's name, for "@TRK" FDs too; PIM's memory request finds and clears them.
 		[Fact]
 		public void TrunkListAndItsMemory()
@@ -272,7 +272,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 3: a slot's card (050 kind, FB01 firmware) described by database\CardInformation.xml,
+		// A slot's card (050 kind, FB01 firmware) described by database\CardInformation.xml,
 		// an empty slot, the clock sync card of a unit; a unit outside 01-50 is refused.
 		[Fact]
 		public void CardAndSyncStatus()
@@ -288,7 +288,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 5: the busy station and trunk lists (Z). Stations: 8F54 blocks, kind 8F55, mount 8F5B, state
+		// The busy station and trunk lists (Z). Stations: 8F54 blocks, kind 8F55, mount 8F5B, state
 		// 8F56 (01 = idle); trunks: 8F56 D<nnn> (FF = none), mount, card (050), number (8F54). FD 1 reads
 		// only the stations and trunks of the last full read, kept in pbxfiles\*.mem.
 		[Fact]
@@ -306,7 +306,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 3: VoIP firmware: the list of units with VoIP (E83 10nn/11nn) and their versions (FCnn),
+		// VoIP firmware: the list of units with VoIP (E83 10nn/11nn) and their versions (FCnn),
 		// an update started (E83 written with its processor), the update's result (E85).
 		[Fact]
 		public void VoipFirmware()
@@ -320,7 +320,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 3: @LAN: the units with a VoIP port (0B1uu 00), then each one's maintenance and VoIP
+		// @LAN: the units with a VoIP port (0B1uu 00), then each one's maintenance and VoIP
 		// port addresses, with the standby addresses (140) where FB00 uu17 answers.
 		[Fact]
 		public void LanInformation()
@@ -336,7 +336,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 3: @BSSTS of one base station (BS 001, every status bit): its mode (AE18 against AD00's
+		// @BSSTS of one base station (BS 001, every status bit): its mode (AE18 against AD00's
 		// first two characters: 1), the origination, termination, location, hand-over and
 		// out-of-cell counters (B04 0-4 + BS), in one tab-separated row; a BS number out of range is refused.
 		[Fact]
@@ -349,7 +349,7 @@ namespace MAT.Tests
 			}
 		}
 
-		// Job 5: "@STN6" as an FD runs the command for each PS station (1004 000-511) and keeps the
+		// "@STN6" as an FD runs the command for each PS station (1004 000-511) and keeps the
 		// list under the request's name: the same FD again reads nothing more.
 		[Fact]
 		public void StationExpansion()

@@ -10,7 +10,7 @@ using Xunit;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 13: the FTP server window, the offline and the online program upgrade, from the
+    /// The FTP server window, the offline and the online program upgrade, from the
     /// program's start (toolbar buttons the user put on the bar).
     /// </summary>
     [Collection("Host")]

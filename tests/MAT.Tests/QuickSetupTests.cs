@@ -7,7 +7,7 @@ using Xunit;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 9, job 5: Quick Setup (024, SimpleSetup.dll) against the PBX stand-in. The slot pages'
+    /// Quick Setup (024, SimpleSetup.dll) against the PBX stand-in. The slot pages'
     /// events reach the plugin through CardConfigControl.CallMethods, as the page's script calls it.
     /// The stand-in ends a backup (@BK) after 2 seconds: a test sees it start (EC6 written).
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 12, job 2: the script editor (Script.dll).</summary>
+	/// <summary>The script editor (Script.dll).</summary>
 	[Collection("Host")]
 	public class ScriptTests
 	{

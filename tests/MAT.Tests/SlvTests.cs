@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 12, job 3: office data save, load and verify (Slv.dll), its file checks.</summary>
+	/// <summary>Office data save, load and verify (Slv.dll), its file checks.</summary>
 	[Collection("Host")]
 	public class SlvTests
 	{

@@ -10,7 +10,7 @@ using static MAT.Tests.StationCopyTests;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// Issue 10: Speed Dial (027, SpeedDial.dll) opened in the host as the toolbar opens it. Its
+	/// Speed Dial (027, SpeedDial.dll) opened in the host as the toolbar opens it. Its
 	/// pages are forms inside the plugin window; the memory map and the free blocks are windows.
 	/// </summary>
 	[Collection("Host")]

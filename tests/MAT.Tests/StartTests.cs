@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-	/// <summary>Issue 2: the program's start up to its main window, its close, and a missing module.</summary>
+	/// <summary>The program's start up to its main window, its close, and a missing module.</summary>
 	[Collection("Host")]
 	public class StartTests
 	{

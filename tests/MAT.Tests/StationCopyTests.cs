@@ -10,7 +10,7 @@ using Xunit;
 namespace MAT.Tests
 {
 	/// <summary>
-	/// Issue 10: Station Copy (028, StationCopy.dll) opened in the host as the toolbar opens it.
+	/// Station Copy (028, StationCopy.dll) opened in the host as the toolbar opens it.
 	/// </summary>
 	[Collection("Host")]
 	public class StationCopyTests

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-    /// <summary>Issue 7: System Configuration (031 with 015).</summary>
+    /// <summary>System Configuration (031 with 015).</summary>
     [Collection("Host")]
     public class SystemConfigTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace MAT.Tests
 {
     /// <summary>
-    /// Issue 14: the System Data Converter (SystemDataConv.exe, 033), as its Main starts it: the
+    /// The System Data Converter (SystemDataConv.exe, 033), as its Main starts it: the
     /// wizard window, driven through its pages as the user does; its questions are answered Yes.
     /// </summary>
     [Collection("Host")]

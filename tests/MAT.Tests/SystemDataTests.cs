@@ -81,7 +81,7 @@ namespace MAT.Tests
 		}
 	}
 
-	/// <summary>Issue 11: System Data (032), Wizard (036), CCIS wizard (037), common sub-window (004).</summary>
+	/// <summary>System Data (032), Wizard (036), CCIS wizard (037), common sub-window (004).</summary>
 	[Collection("Host")]
 	public class SystemDataTests
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MAT.Tests
 {
-    /// <summary>Issue 7: System Reset (034) against the PBX stand-in.</summary>
+    /// <summary>System Reset (034) against the PBX stand-in.</summary>
     [Collection("Host")]
     public class SystemResetTests
     {
