@@ -874,8 +874,8 @@ namespace MAT.Application
                             SlvBusy(idxBlockNo, iBlockNoEnd, idx, this._File.AreaCount);
                             IsExit = true;
                             break;
-                        // Replies 0 and 120 both count as success. A write stopped by the end
-                        // mark, or after three errors, leaves a non-zero code, and the load stops.
+                        // Only 0 is success. 120 (a version check error) or the end mark stops the
+                        // load with its code, and so do three other errors.
                         case 120:
                         case (int)MsgCode.slvEndMark:
                             IsExit = true;
