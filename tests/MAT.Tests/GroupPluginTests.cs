@@ -219,6 +219,12 @@ namespace MAT.Tests
                 Run(plugin, "btnEditWrite");
                 Assert.Equal(Msg("M026"), host.Messages.Single());
                 Assert.Equal(new[] { "2111", "2101", "", "2112" }, Memory(host, "160", "2112", "2111", "2113", "2101"));
+                // Every member replaced: the old members leave the group, no second group is left.
+                Get<NORREVO.Controls.GridRestriction.GridRst>(plugin, "dgvEdit").ClearAll();
+                Enter(grid, "2102", "2103");
+                Run(plugin, "btnEditWrite");
+                Assert.Equal(Msg("M026"), host.Messages.Last());
+                Assert.Equal(new[] { "2103", "2102", "", "", "" }, Memory(host, "160", "2102", "2103", "2112", "2111", "2101"));
             }
         }
 
