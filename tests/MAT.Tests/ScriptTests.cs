@@ -136,6 +136,11 @@ namespace MAT.Tests
 				Assert.Equal(new object[] { "160", "70" }, new[] { grid[0, 2].Value, grid[1, 2].Value });
 				fr = ReplaceAll(plugin, "nothing", "7");
 				Assert.Equal(PbxLine.Text(typeof(ScriptPlugin), "T008"), Status(fr));
+				// A replacement that holds the search text is made once in each cell.
+				grid.CurrentCell = grid[0, 3];
+				fr = ReplaceAll(plugin, "96", "960");
+				Assert.Equal("1 cells were replaced.", Status(fr));
+				Assert.Equal("12960", grid[1, 3].Value);
 			}
 		}
 
