@@ -92,6 +92,17 @@ namespace MAT.Tests
             Assert.Equal(3, fdb.MakeBinaryDB(area, ""));
         }
 
+        [Fact]
+        public void Detail_ShowsTheDChannelOfValueZero_AndTrunksFrom1000()
+        {
+            byte[] dch = Record(0x21, 0x01, 0x02);
+            dch[20] = 5;
+            Assert.Contains("D channel number: 5\r\n", new AnalyzeFault().ToFaultData(dch).Detail);
+            byte[] trunk = Record(0x4A, 0x01, 0x02);
+            trunk[20] = 0xE8; trunk[21] = 0x03;
+            Assert.Contains("Trunk: 1000\r\n", new AnalyzeFault().ToFaultData(trunk).Detail);
+        }
+
         // Removes what an earlier read saved (the fault file is read-only once written).
         static void Forget(string folder, string name)
         {
