@@ -65,8 +65,6 @@ namespace MAT.Tests
             finally
             {
                 Ftpacc(acc, "FTPACC_CHANGEUSERINFO", "anonymous", "anonymous", "ftproot");
-                System.Collections.Generic.List<string> answer = new System.Collections.Generic.List<string>();
-                MAT.Application.ftpacc.RemtClt.matftpRequest(new System.Collections.Generic.List<string> { "MATFTPS_LOGOUT" }, ref answer);
                 acc.Dispose();
             }
         }

@@ -56,9 +56,8 @@ namespace MAT.Tests
         }
 
         /// <summary>
-        /// Runs a test, then ends matftps.exe, which ends when its last MAT client logs out. A closed
-        /// host's ftpacc logs out from its finalizer, which starts the server again once it is gone,
-        /// so the finalizers run first (the test's locals are out of reach by then).
+        /// Runs a test, then ends matftps.exe, which ends when its last MAT client logs out (an ftpacc
+        /// logs out when it is disposed).
         /// </summary>
         internal static void EndingServer(Action test)
         {
@@ -74,8 +73,6 @@ namespace MAT.Tests
 
         internal static void EndServer()
         {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             for (int i = 0; i < 5; i++)
             {
                 System.Collections.Generic.List<string> answer = new System.Collections.Generic.List<string>();
