@@ -619,7 +619,7 @@ namespace MAT.Application {
                             s = _Timeout * 1000 ;
                         } else {
                             // A timeout of zero or less means the wait has no limit.
-                            s = (int)Timeout.Infinite ;
+                            s = Timeout.Infinite ;
                         }
 
                         _receveEvent.WaitOne(s, false);

@@ -1217,7 +1217,7 @@ namespace MAT.Application
 			{
 				for (int i = 0; i < list.Count; i++)
 				{
-					CygnusFormat tmpcy = (CygnusFormat)list[i];
+					CygnusFormat tmpcy = list[i];
 					mRequest.AddtoList(tmpcy);
 				}
 			}
@@ -1234,7 +1234,7 @@ namespace MAT.Application
 			}
 			for (int i = 0; i < list.Count; i++)
 			{
-				CygnusFormat tmpcy = (CygnusFormat)list[i];
+				CygnusFormat tmpcy = list[i];
 				if (tmpcy.MSGCode == -1)
 				{
 					// Each 050 entry that succeeded is extended with sub-addresses 01-32. For

@@ -1234,7 +1234,7 @@ namespace MAT.Application
                     // Close has no further effect.
                     if (fs != null)
                     {
-                        ((IDisposable)fs).Dispose();
+                        fs.Dispose();
                     }
                 }
             }

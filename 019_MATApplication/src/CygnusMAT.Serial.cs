@@ -480,7 +480,7 @@ namespace MAT.Application
 		private bool ConnectAssisted() 
 		{ 
 			bool ret = false; 
-			if(lng.DispMessage(null,DLGBTNS.OK_CANCEL,"2","") == (int)DLGBTNS.OK)
+			if(lng.DispMessage(null,DLGBTNS.OK_CANCEL,"2","") == DLGBTNS.OK)
 			{ 
 				ret = WatchTimeout("ATD\r","ATD\r","\r",60); 
 			} 

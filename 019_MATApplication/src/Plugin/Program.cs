@@ -21,7 +21,7 @@ namespace Plugin
                 // With no argument this throws, name is reset to empty and the program exits
                 // without a window.
                 name = args[1];
-                string[] subArg = (string[])(name.Split('%'));
+                string[] subArg = name.Split('%');
                 for (int i = 0; i < subArg.Length; i++)
                 {
                     switch (i)
