@@ -269,7 +269,7 @@ namespace MAT.Application
                 }
                 else
                 {
-                    return (4153);
+                    return (PIMConst.RETERR);
                 }
             }
 
@@ -301,7 +301,7 @@ namespace MAT.Application
                 }
                 else if (PCP.ErrCD != 161)
                 {
-                    return (4153);
+                    return (PIMConst.RETERR);
 
                 }
             }
@@ -351,7 +351,7 @@ namespace MAT.Application
                 }
                 else
                 {
-                    return (4153);
+                    return (PIMConst.RETERR);
                 }
             }
 
@@ -414,7 +414,7 @@ namespace MAT.Application
                 }
                 else if (PCP.ErrCD != 161)
                 {
-                    return (4153);
+                    return (PIMConst.RETERR);
                 }
             }
 
@@ -480,7 +480,7 @@ namespace MAT.Application
                         }
                         else if (PCP.ErrCD != 161)
                         {
-                            return (4153);
+                            return (PIMConst.RETERR);
                         }
                     }
                 }
@@ -524,7 +524,7 @@ namespace MAT.Application
                         }
                         else if (PCP.ErrCD != 161)
                         {
-                            return (4153);
+                            return (PIMConst.RETERR);
                         }
                     }
                 }
@@ -720,7 +720,7 @@ namespace MAT.Application
                         }
                         else if (PCP.ErrCD != 161)
                         {
-                            return (4153);     //--- V2.6.0.0 CHG ---
+                            return (PIMConst.RETERR);     //--- V2.6.0.0 CHG ---
                         }
                     }
                 }
@@ -765,7 +765,7 @@ namespace MAT.Application
                     }
                     else if (PCP.ErrCD != 161)
                     {
-                        return (4153);     //--- V2.6.0.0 CHG ---
+                        return (PIMConst.RETERR);     //--- V2.6.0.0 CHG ---
                     }
                 }
             }
@@ -977,7 +977,7 @@ namespace MAT.Application
                     }
                     else if (PCP.ErrCD != 161)
                     {
-                        return (4153);
+                        return (PIMConst.RETERR);
                     }
 
                 }
@@ -1037,7 +1037,7 @@ namespace MAT.Application
                     }
                     else if (PCP.ErrCD != 161)
                     {
-                        return (4153);
+                        return (PIMConst.RETERR);
                     }
                 }
             }
@@ -1073,7 +1073,7 @@ namespace MAT.Application
                 }
                 else if (PCP.ErrCD != 161)
                 {
-                    return (4153);
+                    return (PIMConst.RETERR);
                 }
             }
 
@@ -1120,7 +1120,7 @@ namespace MAT.Application
                 {
                     // Unlike the other reads, error 161 is not tolerated here. Any error other
                     // than -1 aborts with 4153.
-                    return (4153);
+                    return (PIMConst.RETERR);
                 }
             }
 
