@@ -30,7 +30,7 @@ namespace MAT.Application
 			List<BSStatusData> lbs = new List<BSStatusData>();
 			// 4096 is the success code in every exchange call here. Each step returns as soon as a
 			// call gives anything else, after one error line has been added.
-			Int32 [] ret = { 4096 };
+			Int32 [] ret = { PIMConst.RETNOERR };
 			CygnusDataMethod retPBX;
 			Dictionary<string, string> dbs;
 			BSStatusData bd;
@@ -39,7 +39,7 @@ namespace MAT.Application
 			{
 				// 実装されている基地局を列挙(BS No.)
 				dbs = new Dictionary<string, string>();
-				if ((ret[0] = this.ReadBSStatusBSNo(dbs)) != 4096)
+				if ((ret[0] = this.ReadBSStatusBSNo(dbs)) != PIMConst.RETNOERR)
 				{
 					// エラー発生
 					AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -51,7 +51,7 @@ namespace MAT.Application
 				{
 					// 基地局なしなのでPXシステムデータなし
 					AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(1L), 1);
-					return 4096;
+					return PIMConst.RETNOERR;
 				}
 
 				foreach (string key in dbs.Keys)
@@ -65,7 +65,7 @@ namespace MAT.Application
 					// Keys of length 6 come from the 050/1000 scan and are marked kind "00"; the
 					// four-digit keys from the 1001 scan are marked "01".
 					bd._kind = (key.Length == 6) ? "00" : "01";
-					if ((ret[0] = this.ReadBSname(bd)) != 4096)
+					if ((ret[0] = this.ReadBSname(bd)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -93,7 +93,7 @@ namespace MAT.Application
 					retPBX = new CygnusDataMethod();
 					retPBX.Add(1, new string[] { "AD92", b._no });
 					_Parent.BusyMessage(lng.MSG(46) + " AD92>" + b._no);
-					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -117,7 +117,7 @@ namespace MAT.Application
 					retPBX = new CygnusDataMethod();
 					retPBX.Add(1, new string[] { "E53", b._no });
 					_Parent.BusyMessage(lng.MSG(46) + " E53>" + b._no);
-					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -141,7 +141,7 @@ namespace MAT.Application
 					if (b._usc.Length == 6)
 					{
 						// 通話路のみ
-						if ((ret[0] = this.ReadBSchannelFB01(b)) != 4096)
+						if ((ret[0] = this.ReadBSchannelFB01(b)) != PIMConst.RETNOERR)
 						{
 							// エラー発生
 							AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -157,7 +157,7 @@ namespace MAT.Application
 				// 通話中/解放中
 				if ((ist & 0x08) != 0)
 				{
-					if ((ret[0] = this.ReadBSsomode(b)) != 4096)
+					if ((ret[0] = this.ReadBSsomode(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -168,7 +168,7 @@ namespace MAT.Application
 				// 発信規制
 				if ((ist & 0x40) != 0)
 				{
-					if ((ret[0] = this.ReadBSorg(b)) != 4096)
+					if ((ret[0] = this.ReadBSorg(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -179,7 +179,7 @@ namespace MAT.Application
 				// 着信規制
 				if ((ist & 0x80) != 0)
 				{
-					if ((ret[0] = this.ReadBSterm(b)) != 4096)
+					if ((ret[0] = this.ReadBSterm(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -190,7 +190,7 @@ namespace MAT.Application
 				// 局間規制
 				if ((ist & 0x100) != 0)
 				{
-					if ((ret[0] = this.ReadBSloca(b)) != 4096)
+					if ((ret[0] = this.ReadBSloca(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -201,7 +201,7 @@ namespace MAT.Application
 				// 内部ハンドオーバ規制状態
 				if ((ist & 0x200) != 0)
 				{
-					if ((ret[0] = this.ReadBShandover(b)) != 4096)
+					if ((ret[0] = this.ReadBShandover(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -212,7 +212,7 @@ namespace MAT.Application
 				// 局間Hand-Over規制状態
 				if ((ist & 0x400) != 0)
 				{
-					if ((ret[0] = this.ReadBSoutofcell(b)) != 4096)
+					if ((ret[0] = this.ReadBSoutofcell(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						AddRequest(cy.CMDStr, cy.FDStr, "", this.ConvErrMsg(ret[0]), ret[0]);
@@ -257,7 +257,7 @@ namespace MAT.Application
 		{
 			List<BSStatusData> lbs = new List<BSStatusData>();
 			Int32 [] ret = {
-					4096
+					PIMConst.RETNOERR
 				};
 			string si;
 			#region 基地局属性一覧(CM52/ATR)可変長対応
@@ -280,7 +280,7 @@ namespace MAT.Application
 					});
 				_Parent.BusyMessage(lng.MSG(46)
 						+ " FD01>" + si);
-				if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+				if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 				{
 					this.AddRequest(cy.CMDStr, cy.FDStr, "",
 							this.ConvErrMsg(ret[0]), ret[0]);
@@ -319,7 +319,7 @@ namespace MAT.Application
 						retPBX.Add(1, new string[] { "AD94", b._no });
 						_Parent.BusyMessage(lng.MSG(46)
 								+ " AD94>" + b._no);
-						if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+						if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 						{
 							this.AddRequest(cy.CMDStr, cy.FDStr, "",
 									this.ConvErrMsg(ret[0]), ret[0]);
@@ -346,7 +346,7 @@ namespace MAT.Application
 								}
 							}
 						}
-						if ((ret[0] = this.ReadBSname(b)) != 4096)
+						if ((ret[0] = this.ReadBSname(b)) != PIMConst.RETNOERR)
 						{
 							// エラー発生
 							this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -378,7 +378,7 @@ namespace MAT.Application
 						});
 					_Parent.BusyMessage(lng.MSG(46)
 							+ " AD95>" + b._no);
-					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 					{
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
 								this.ConvErrMsg(ret[0]), ret[0]);
@@ -419,7 +419,7 @@ namespace MAT.Application
 				// 通話中/解放中
 				if ((ist & 0x08) != 0)
 				{
-					if ((ret[0] = this.ReadBSsomode(b)) != 4096)
+					if ((ret[0] = this.ReadBSsomode(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -431,7 +431,7 @@ namespace MAT.Application
 				// 発信規制
 				if ((ist & 0x40) != 0)
 				{
-					if ((ret[0] = this.ReadBSorg(b)) != 4096)
+					if ((ret[0] = this.ReadBSorg(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -443,7 +443,7 @@ namespace MAT.Application
 				// 着信規制
 				if ((ist & 0x80) != 0)
 				{
-					if ((ret[0] = this.ReadBSterm(b)) != 4096)
+					if ((ret[0] = this.ReadBSterm(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -455,7 +455,7 @@ namespace MAT.Application
 				// 局間規制
 				if ((ist & 0x100) != 0)
 				{
-					if ((ret[0] = this.ReadBSloca(b)) != 4096)
+					if ((ret[0] = this.ReadBSloca(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -467,7 +467,7 @@ namespace MAT.Application
 				// 内部ハンドオーバ規制状態
 				if ((ist & 0x200) != 0)
 				{
-					if ((ret[0] = this.ReadBShandover(b)) != 4096)
+					if ((ret[0] = this.ReadBShandover(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -479,7 +479,7 @@ namespace MAT.Application
 				// 局間Hand-Over規制状態
 				if ((ist & 0x400) != 0)
 				{
-					if ((ret[0] = this.ReadBSoutofcell(b)) != 4096)
+					if ((ret[0] = this.ReadBSoutofcell(b)) != PIMConst.RETNOERR)
 					{
 						// エラー発生
 						this.AddRequest(cy.CMDStr, cy.FDStr, "",
@@ -512,7 +512,7 @@ namespace MAT.Application
 		/// <returns>ri</returns>
 		private Int32 ReadBSStatusBSNo(Dictionary<string, string>lbs)
 		{
-			Int32 [] ret = { 4096 };
+			Int32 [] ret = { PIMConst.RETNOERR };
 			List<string> bv = new List<string>();
 			
 			// BS点線有無
@@ -526,7 +526,7 @@ namespace MAT.Application
 					CygnusDataMethod retPBX = new CygnusDataMethod();
 					retPBX.Add(1, new string[] { "050", i.ToString("d2") + j.ToString("d2") });
 					_Parent.BusyMessage(lng.MSG(46) + " 050>" + i.ToString("d2") + j.ToString("d2"));
-					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+					if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 					{
 						return ret[0];
 					}
@@ -552,7 +552,7 @@ namespace MAT.Application
 						CygnusDataMethod retPBX = new CygnusDataMethod();
 						retPBX.Add(1, new string[] { "1000", s + i.ToString("d2") });
 						_Parent.BusyMessage(lng.MSG(46) + " 1000>" + s + i.ToString("d2"));
-						if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+						if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 						{
 							return ret[0];
 						}
@@ -570,7 +570,7 @@ namespace MAT.Application
 				CygnusDataMethod retPBX = new CygnusDataMethod();
 				retPBX.Add(1, new string[] { "1001", i.ToString("d4") });
 				_Parent.BusyMessage(lng.MSG(46) + " 1001>" + i.ToString("d4"));
-				if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+				if ((ret[0] = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 				{
 					return ret[0];
 				}
@@ -585,7 +585,7 @@ namespace MAT.Application
 			}
 			// A scan that finds nothing still returns success, and the caller is the one that
 			// handles the empty result.
-			return 4096;
+			return PIMConst.RETNOERR;
 
 		}
 
@@ -596,11 +596,11 @@ namespace MAT.Application
 		/// <returns>MAT<-->PBX処理結果</returns>
 		private Int32 ReadBSname(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "778", d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " 778>" + d._no);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -614,11 +614,11 @@ namespace MAT.Application
 
 		private int ReadBSchannelFB01(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "FB01", "02" + d._usc.Substring(0,4) });
 			_Parent.BusyMessage(lng.MSG(46) + " FB01>02" + d._usc.Substring(0,4));
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -644,13 +644,13 @@ namespace MAT.Application
 		private Int32 ReadBSsomode(BSStatusData d)
 		{
 			d._somode = "0";
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX;
 
 			retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "AE18", "00"});
 			_Parent.BusyMessage(lng.MSG(46) + " AE18>00");
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -667,7 +667,7 @@ namespace MAT.Application
 			retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "AD00", d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " AD00>" + d._no);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -685,14 +685,14 @@ namespace MAT.Application
 
 		private Int32 ReadBSorg(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			// All B04 restriction reads share one request code; the leading digit 0-4 chooses org,
 			// term, loca, hand or cell. The reply must parse as a decimal integer, or Convert
 			// throws.
 			retPBX.Add(1, new string[] { "B04", "0" + d._no});
 			_Parent.BusyMessage(lng.MSG(46) + " " + retPBX.CMDStr + ">" + retPBX.FDStr);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -705,11 +705,11 @@ namespace MAT.Application
 
 		private Int32 ReadBSterm(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "B04", "1" + d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " " + retPBX.CMDStr + ">" + retPBX.FDStr);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -722,11 +722,11 @@ namespace MAT.Application
 
 		private Int32 ReadBSloca(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "B04", "2" + d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " " + retPBX.CMDStr + ">" + retPBX.FDStr);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -739,11 +739,11 @@ namespace MAT.Application
 
 		private Int32 ReadBShandover(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "B04", "3" + d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " " + retPBX.CMDStr + ">" + retPBX.FDStr);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -757,11 +757,11 @@ namespace MAT.Application
 
 		private Int32 ReadBSoutofcell(BSStatusData d)
 		{
-			Int32 ret = 4096;
+			Int32 ret = PIMConst.RETNOERR;
 			CygnusDataMethod retPBX = new CygnusDataMethod();
 			retPBX.Add(1, new string[] { "B04", "4" + d._no });
 			_Parent.BusyMessage(lng.MSG(46) + " " + retPBX.CMDStr + ">" + retPBX.FDStr);
-			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != 4096)
+			if ((ret = _Parent.PBXComm.MATtoSend(retPBX)) != PIMConst.RETNOERR)
 			{
 				return ret;
 			}
@@ -880,7 +880,7 @@ namespace MAT.Application
 		}
 		private Int32 PBXListupSwitch(CygnusFormat cy, string CMD, bool Filter)
 		{
-			Int32 ri = 4096;
+			Int32 ri = PIMConst.RETNOERR;
 			int idx = -1;
 			string strExtra = "";
 			string strDN = cy.FD;
@@ -898,11 +898,11 @@ namespace MAT.Application
 				// This is not a copy, so MSGCode and ED are written onto the caller's cy before it
 				// is added.
 				CygnusFormat retcy = cy;
-				retcy.MSGCode = 4153;
+				retcy.MSGCode = PIMConst.RETERR;
 				retcy.ED = this.ConvErrMsg(4100L);
 				mRequest.AddtoList(retcy);
 				// データベースに情報がありません
-				return 4153;
+				return PIMConst.RETERR;
 			}
 
 			// 指定CMDのIndexToCMD列挙番号を取得
@@ -934,7 +934,7 @@ namespace MAT.Application
 				cygnus.MSGCode = 163;
 				cygnus.ED = this.ConvErrMsg(cygnus.MSGCode);
 				mRequest.AddtoList(cygnus);
-				return 4153;
+				return PIMConst.RETERR;
 			}
 
 			// An entry marked Extra="true" needs a non-empty FD. The non-short-circuit & still
@@ -945,7 +945,7 @@ namespace MAT.Application
 				retEW.MSGCode = 4100;
 				retEW.ED = ConvErrMsg(retEW.MSGCode);
 				mRequest.AddtoList(retEW);
-				return 4153;
+				return PIMConst.RETERR;
 			}
 
 			switch (idx)
@@ -1092,7 +1092,7 @@ namespace MAT.Application
 					cygnus.MSGCode = 163;
 					cygnus.ED = this.ConvErrMsg(cygnus.MSGCode);
 					mRequest.AddtoList(cygnus);
-					ri = 4153;
+					ri = PIMConst.RETERR;
 					break;
 			}
 			return ri;
@@ -1105,14 +1105,14 @@ namespace MAT.Application
 		#region 複合Command制御
 		private Int32 PBX_L90_Listup(CygnusFormat cy, string CMD, string strFd, Boolean Filter)
 		{
-			Int32 ri = 4096;
+			Int32 ri = PIMConst.RETNOERR;
 			string fmt = "00";
 			// The sub-commands CMD+"00" through CMD+"04" are run in order, stopping at the first
 			// failure.
 			for (int i = 0; i <= 4; i++)
 			{
 				ri = this.PBX_L90xx_Listup(cy, CMD + i.ToString(fmt), strFd, Filter);
-				if (ri != 4096)
+				if (ri != PIMConst.RETNOERR)
 				{
 					return ri;
 				}
@@ -1124,7 +1124,7 @@ namespace MAT.Application
 
 		private Int32 PBX_L05_Listup(CygnusFormat cy, string CMD, string strFd, Boolean Filter)
 		{
-			Int32 ri = 4096;
+			Int32 ri = PIMConst.RETNOERR;
 			LISTREQUEST list = new LISTREQUEST();
 			ri = this.PBX_multiFDxxFD_Listup(cy, list, "050", strFd, Filter);
 			// The 050 results are shown before the error check runs, so partial output still
@@ -1133,7 +1133,7 @@ namespace MAT.Application
 			{
 				mRequest.AddtoList(list[i]);
 			}
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
@@ -1146,7 +1146,7 @@ namespace MAT.Application
 					// 051
 					string FD = e.FD;
 					ri = this.PBXGetListup("051", FD, Filter);
-					if (ri != 4096)
+					if (ri != PIMConst.RETNOERR)
 					{
 						return ri;
 					}
@@ -1154,7 +1154,7 @@ namespace MAT.Application
 			}
 
 			ri = this.PBX_multiFDxxFD_Listup(cy, "052", strFd, Filter);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
@@ -1164,37 +1164,37 @@ namespace MAT.Application
 
 		private Int32 PBX_LLEN_Listup(CygnusFormat cy, string CMD, string strFd, Boolean Filter)
 		{
-			Int32 ri = 4096;
+			Int32 ri = PIMConst.RETNOERR;
 			// The FD is cleared on purpose, so every stage of this composite list covers the full
 			// range whatever the user entered.
 			strFd = "";
 			ri = this.PBX_L1000_Listup(cy, "1000", strFd, Filter, true);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
 			ri = this.PBX_L1001_Listup(cy, "1001", false);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
 			ri = this.PBX_L1002_Listup(cy, "1002", false);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
 			ri = this.PBX_L1003_Listup(cy, "1003", false);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
 			ri = this.PBX_L1004_Listup(cy, "1004", false);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
 			ri = this.PBX_FD_Listup(cy, "11", strFd, Filter);
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				return ri;
 			}
@@ -1208,7 +1208,7 @@ namespace MAT.Application
 
 		private Int32 PBX_L1000_Listup(CygnusFormat cy, string CMD, string strFd, Boolean Filter, Boolean dispCM05)
 		{
-			Int32 ri = 4096;
+			Int32 ri = PIMConst.RETNOERR;
 			LISTREQUEST list = new LISTREQUEST();
 			ri = this.PBX_multiFDxxFD_Listup(cy, list, "050", strFd, Filter);
 			// When dispCM05 is true, the intermediate 050 lines are shown as well. When it is
@@ -1221,7 +1221,7 @@ namespace MAT.Application
 					mRequest.AddtoList(tmpcy);
 				}
 			}
-			if (ri != 4096)
+			if (ri != PIMConst.RETNOERR)
 			{
 				if (!dispCM05) // Listup用一覧に出力
 				{
@@ -1243,7 +1243,7 @@ namespace MAT.Application
 					{
 						string FD = tmpcy.FD + n.ToString("d2");
 						ri = this.PBXGetListup(CMD, FD, Filter);
-						if (ri != 4096)
+						if (ri != PIMConst.RETNOERR)
 						{
 							return ri;
 						}
