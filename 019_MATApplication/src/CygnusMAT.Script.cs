@@ -87,7 +87,7 @@ namespace MAT.Application
                             // 4098 and 4099 stop the whole list, so the scripts after it do not
                             // run and are not logged; any other error is recorded and the next
                             // script runs.
-                            if (sub == 4098 || sub == 4099)
+                            if (sub == Const.MAT_ESTOP || sub == 4099)
                             {
                                 break;
                             }
@@ -121,7 +121,7 @@ namespace MAT.Application
                     {
                         // ログデータ出力
                         if (!NORREVO.Common.File.Script.Write(Path.Combine(logPath, Path.GetFileName(Path.ChangeExtension(file, ".log"))), log_list, filemode, Encoding.Unicode))
-                            if (result != 4098 && sub != 4099)
+                            if (result != Const.MAT_ESTOP && sub != 4099)
                                 result = 4112;
                     }
                     log_list.Clear();
@@ -236,7 +236,7 @@ namespace MAT.Application
                                 // code is 4098 or 4099.
                                 if (cdata != Const.MAT_NOERR) result = cdata;
 
-                                if (cdata == 4098 || cdata == 4099)
+                                if (cdata == Const.MAT_ESTOP || cdata == 4099)
                                 {
                                     break;
                                 }
@@ -271,14 +271,14 @@ namespace MAT.Application
                     {
                         // 検査データ出力
                         if (!NORREVO.Common.File.Script.Write(outfile, list, FileMode.Create, Encoding.Unicode))
-                            if (result != 4098 && result != 4099)
+                            if (result != Const.MAT_ESTOP && result != 4099)
                                 result = 4112;
                     }
                     // ログデータ出力
                     if (logfile.Length > 0)
                     {
                         if (!NORREVO.Common.File.Script.Write(logfile, list, filemode, Encoding.Unicode))
-                            if (result != 4098 && result != 4099)
+                            if (result != Const.MAT_ESTOP && result != 4099)
                                 result = 4112;
                     }
                 }
@@ -558,7 +558,7 @@ namespace MAT.Application
                     cy0.ED = ConvErrMsg(4128);
                     mRequest.AddtoList(cy0);
                     _Parent.BusyType(0);
-                    return 4153;
+                    return Const.MAT_ESYSTEM;
                 }
             }
             else
@@ -603,10 +603,10 @@ namespace MAT.Application
                         pbxretern = cqm.SDStr;
                     }
 
-                    if (result == 4098) break;
+                    if (result == Const.MAT_ESTOP) break;
                 }
 
-                if (result == 4098) break;
+                if (result == Const.MAT_ESTOP) break;
 
                 TimeSpan sp = DateTime.Now - stdate;
                 edtime = (long)sp.TotalSeconds;
@@ -786,7 +786,7 @@ namespace MAT.Application
                 }
                 else
                 {
-                    if (result == 4098)
+                    if (result == Const.MAT_ESTOP)
                         break;
                 }
 
@@ -1060,11 +1060,11 @@ namespace MAT.Application
                 cy0.CMD = cy.CMD;
                 cy0.FD = cy.FD;
                 cy0.SD = cy.SD;
-                cy0.MSGCode = 4153;
+                cy0.MSGCode = Const.MAT_ESYSTEM;
                 cy0.ED = ConvErrMsg(cy0.MSGCode);
                 mRequest.AddtoList(cy0);
                 _Parent.BusyType(0);
-                return 4153;
+                return Const.MAT_ESYSTEM;
             }
 
             string outname = cy.SD;
