@@ -24,7 +24,7 @@ namespace MAT.Application
             }
             // 4096 is the success code throughout this class. Any other value from a read is
             // passed to AddRequest with the request and returned at once.
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             // Only an empty string, "0" or "1" is accepted. "1" lists each station with its _len
             // in place of its type name. Any other value answers with 4100 and reads nothing.
             if (!"".Equals(cy.FDStr) && !"0".Equals(cy.FDStr) && !"1".Equals(cy.FDStr))
@@ -40,7 +40,7 @@ namespace MAT.Application
                 if (ix == 0 || ix == 1 || ix == 2 || ix == 7 || ix == 8)
                 {
                     ret = ReadSTN1278();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, ret);
                         return ret;
@@ -52,7 +52,7 @@ namespace MAT.Application
                 if (ix == 0 || ix == 5)
                 {
                     ret = ReadSTN5();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, ret);
                         return ret;
@@ -64,7 +64,7 @@ namespace MAT.Application
                 if (ix == 0 || ix == 6)
                 {
                     ret = ReadSTN6();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, ret);
                         return ret;
@@ -76,7 +76,7 @@ namespace MAT.Application
                 if (ix == 0 || ix == 3)
                 {
                     ret = ReadSTN3();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, ret);
                         return ret;
@@ -215,7 +215,7 @@ namespace MAT.Application
                 PIMMemory.ATSTNMEMClear("");
                 NORREVO.LogDiagnosing.Debug("PIM", "ListupLSTN ATSTNMEMClear", new object[0]);
             }
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
 
             if (!"".Equals(cy.FDStr) && !"0".Equals(cy.FDStr) && !"1".Equals(cy.FDStr))
             {
@@ -228,7 +228,7 @@ namespace MAT.Application
                 // The count report always needs every type, so each group is read whatever type
                 // was asked for.
                 ret = ReadSTN1278();
-                if (ret != 4096)
+                if (ret != PIMConst.RETNOERR)
                 {
                     AddRequest(cy, ret);
                     return ret;
@@ -237,7 +237,7 @@ namespace MAT.Application
             if (!AtStnMem._iscashflag_5)
             {
                 ret = ReadSTN5();
-                if (ret != 4096)
+                if (ret != PIMConst.RETNOERR)
                 {
                     AddRequest(cy, ret);
                     return ret;
@@ -246,7 +246,7 @@ namespace MAT.Application
             if (!AtStnMem._iscashflag_6)
             {
                 ret = ReadSTN6();
-                if (ret != 4096)
+                if (ret != PIMConst.RETNOERR)
                 {
                     AddRequest(cy, ret);
                     return ret;
@@ -260,7 +260,7 @@ namespace MAT.Application
                 if (!AtStnMem._iscashflag_3)
                 {
                     ret = ReadSTN3();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, ret);
                         return ret;
@@ -303,7 +303,7 @@ namespace MAT.Application
 
         private int ReadSTN1278()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             // Version selection: below H uses the G method, from H up to but not including J uses
             // the H method, and J or later uses the combined read.
             if (NORREVO.OPProperties.CompareVersion("H") < 0)
@@ -325,7 +325,7 @@ namespace MAT.Application
         private int ReadSTN1278VerG()
         {
             CygnusDataMethod cyd;
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             // The four lists are cleared before reading, so a new read never appends to stale
             // entries.
             AtStnMem._atstn_1_sl.Clear();
@@ -348,7 +348,7 @@ namespace MAT.Application
                     // visible during the long probe loops.
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -372,7 +372,7 @@ namespace MAT.Application
                     cyd.Add(1, new string[] { "1000", s1 + kCard.ToString("d2") });
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -423,7 +423,7 @@ namespace MAT.Application
             cyd.Add(1, new string[] { "4010", "1" });
             _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
             ret = _Parent.PBXComm.MATtoSend(cyd);
-            if (ret != 4096)
+            if (ret != PIMConst.RETNOERR)
             {
                 return ret;
             }
@@ -443,7 +443,7 @@ namespace MAT.Application
         private int ReadSTN1278VerH()
         {
             CygnusDataMethod cyd;
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_1_sl.Clear();
             AtStnMem._atstn_2_dtm.Clear();
 
@@ -463,7 +463,7 @@ namespace MAT.Application
                     cyd.Add(1, new string[] { "050", kCabinet.ToString("d2") + kBox.ToString("d2") });
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -483,7 +483,7 @@ namespace MAT.Application
                     cyd.Add(1, new string[] { "1000", s1 + kCard.ToString("d2") });
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -531,7 +531,7 @@ namespace MAT.Application
             cyd.Add(1, new string[] { "4010", "1" });
             _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
             ret = _Parent.PBXComm.MATtoSend(cyd);
-            if (ret != 4096)
+            if (ret != PIMConst.RETNOERR)
             {
                 return ret;
             }
@@ -554,7 +554,7 @@ namespace MAT.Application
         /// </summary>
         private int ReadSTN1235678VerJ()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
 
             AtStnMem._atstn_1_sl.Clear();
             AtStnMem._atstn_2_dtm.Clear();
@@ -575,7 +575,7 @@ namespace MAT.Application
                 cyd.Add(1, new string[] { "FD04", i.ToString("d3") });
                 _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                 ret = _Parent.PBXComm.MATtoSend(cyd);
-                if (ret != 4096)
+                if (ret != PIMConst.RETNOERR)
                 {
                     return ret;
                 }
@@ -647,7 +647,7 @@ namespace MAT.Application
 
         private int ReadSTN5()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             if (NORREVO.OPProperties.CompareVersion("H") < 0)
             {
                 ret = ReadSTN5VerG();
@@ -666,7 +666,7 @@ namespace MAT.Application
 
         private int ReadSTN5VerG()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_5_ipt.Clear();
 
             CygnusDataMethod cyd;
@@ -682,7 +682,7 @@ namespace MAT.Application
                   lng.MSG(46) + " " +
                   cyd.CMDStr + ">" + cyd.FDStr);
               ret = _Parent.PBXComm.MATtoSend(cyd);
-              if (ret != 4096) {
+              if (ret != PIMConst.RETNOERR) {
                 return ret;
               }
               if (cyd.ErrCD == -1) {
@@ -705,7 +705,7 @@ namespace MAT.Application
 
         private int ReadSTN5VerH()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_5_ipt.Clear();
 
             CygnusDataMethod cyd;
@@ -717,7 +717,7 @@ namespace MAT.Application
             cyd.Add(1, new string[] { "FD03", "0100" });
             _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
             ret = _Parent.PBXComm.MATtoSend(cyd);
-            if (ret != 4096)
+            if (ret != PIMConst.RETNOERR)
             {
                 return ret;
             }
@@ -730,7 +730,7 @@ namespace MAT.Application
             cyd.Add(1, new string[] { "FD03", "0101" });
             _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
             ret = _Parent.PBXComm.MATtoSend(cyd);
-            if (ret != 4096)
+            if (ret != PIMConst.RETNOERR)
             {
                 return ret;
             }
@@ -751,7 +751,7 @@ namespace MAT.Application
                     cyd.Add(1, new string[] { "1001", i.ToString("d4") });
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -775,7 +775,7 @@ namespace MAT.Application
 
         private int ReadSTN6()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             if (NORREVO.OPProperties.CompareVersion("H") < 0)
             {
                 ret = ReadSTN6VerG();
@@ -794,7 +794,7 @@ namespace MAT.Application
 
         private int ReadSTN6VerG()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_6_ps.Clear();
 
             CygnusDataMethod cyd;
@@ -809,7 +809,7 @@ namespace MAT.Application
                   lng.MSG(46) + " " +
                   cyd.CMDStr + ">" + cyd.FDStr);
               ret = _Parent.PBXComm.MATtoSend(cyd);
-              if (ret != 4096) {
+              if (ret != PIMConst.RETNOERR) {
                 return ret;
               }
               if (cyd.ErrCD == -1) {
@@ -828,7 +828,7 @@ namespace MAT.Application
 
         private int ReadSTN6VerH()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_6_ps.Clear();
 
             CygnusDataMethod cyd;
@@ -840,7 +840,7 @@ namespace MAT.Application
             cyd.Add(1, new string[] { "FD03", "04" });
             _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
             ret = _Parent.PBXComm.MATtoSend(cyd);
-            if (ret != 4096)
+            if (ret != PIMConst.RETNOERR)
             {
                 return ret;
             }
@@ -859,7 +859,7 @@ namespace MAT.Application
                     cyd.Add(1, new string[] { "1004", i.ToString("d3") });
                     _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                     ret = _Parent.PBXComm.MATtoSend(cyd);
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -879,7 +879,7 @@ namespace MAT.Application
 
         private int ReadSTN3()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             // Versions G and H share the same virtual station read. Only J and later use the
             // combined read.
             if (NORREVO.OPProperties.CompareVersion("H") < 0)
@@ -900,7 +900,7 @@ namespace MAT.Application
 
         private int ReadSTN3VerGVerH()
         {
-            int ret = 4096;
+            int ret = PIMConst.RETNOERR;
             AtStnMem._atstn_3_vl.Clear();
 
             CygnusDataMethod cyd;
@@ -911,7 +911,7 @@ namespace MAT.Application
                 cyd.Add(1, new string[] { "11", i.ToString("d4") });
                 _Parent.BusyMessage(lng.MSG(46) + " " + cyd.CMDStr + ">" + cyd.FDStr);
                 ret = _Parent.PBXComm.MATtoSend(cyd);
-                if (ret != 4096)
+                if (ret != PIMConst.RETNOERR)
                 {
                     return ret;
                 }
@@ -946,11 +946,11 @@ namespace MAT.Application
                 "@STN2".Equals(cy.FDStr) || "@STN7".Equals(cy.FDStr) ||
                 "@STN8".Equals(cy.FDStr))
             {
-                ret = 4096;
+                ret = PIMConst.RETNOERR;
                 if (!AtStnMem._iscashflag_1278)
                 {
                     ret = ReadSTN1278();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -958,11 +958,11 @@ namespace MAT.Application
             }
             if ("@STN".Equals(cy.FDStr) || "@STN3".Equals(cy.FDStr))
             {
-                ret = 4096;
+                ret = PIMConst.RETNOERR;
                 if (!AtStnMem._iscashflag_3)
                 {
                     ret = ReadSTN3();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -970,11 +970,11 @@ namespace MAT.Application
             }
             if ("@STN".Equals(cy.FDStr) || "@STN5".Equals(cy.FDStr))
             {
-                ret = 4096;
+                ret = PIMConst.RETNOERR;
                 if (!AtStnMem._iscashflag_5)
                 {
                     ret = ReadSTN5();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
@@ -982,11 +982,11 @@ namespace MAT.Application
             }
             if ("@STN".Equals(cy.FDStr) || "@STN6".Equals(cy.FDStr))
             {
-                ret = 4096;
+                ret = PIMConst.RETNOERR;
                 if (!AtStnMem._iscashflag_6)
                 {
                     ret = ReadSTN6();
-                    if (ret != 4096)
+                    if (ret != PIMConst.RETNOERR)
                     {
                         return ret;
                     }
