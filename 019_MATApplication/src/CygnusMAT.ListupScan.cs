@@ -23,7 +23,7 @@ namespace MAT.Application
             CygnusFormat cyRes;
             // 4096 equals 0x1000, the OK code, so a command with no matching XML entry returns OK
             // without sending anything.
-            int rtn = 4096;
+            int rtn = PIMConst.RETNOERR;
             int[] YYMin=new int[0];
             int[] YYMax=new int[0];
             string[] YYFm = new string[0];
@@ -49,10 +49,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode;
@@ -199,7 +199,7 @@ namespace MAT.Application
             }
             catch
             {
-                rtn = 4153;
+                rtn = PIMConst.RETERR;
             }
             finally
             {
@@ -226,7 +226,7 @@ namespace MAT.Application
         int PBX_xxYY_multiFD_Listup(CygnusFormat cy, string CMD, string strFd, bool Filter)
         {
             CygnusFormat cyRes;
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             string[] strCMD = new string[0];
             int[] intX1Min = new int[0];
             int[] intX1Max = new int[0];
@@ -254,10 +254,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode;
@@ -414,7 +414,7 @@ namespace MAT.Application
                                     rtn = PBXGetListup(strCmd + strX2s, strFD1, Filter);
                                     // Here any result that is not OK stops the scan, unlike the YY
                                     // scan, which stops only on an abort.
-                                    if (rtn != 0x1000)
+                                    if (rtn != PIMConst.RETNOERR)
                                     {
                                         return rtn;
                                     }
@@ -424,7 +424,7 @@ namespace MAT.Application
                             else
                             {
                                 rtn = PBXGetListup(strCmd, strFD1, Filter);
-                                if (rtn != 0x1000)
+                                if (rtn != PIMConst.RETNOERR)
                                 {
                                     return rtn;
                                 }
@@ -437,7 +437,7 @@ namespace MAT.Application
             }
             catch
             {
-                rtn = 4153;
+                rtn = PIMConst.RETERR;
             }
             finally
             {
@@ -464,7 +464,7 @@ namespace MAT.Application
         int PBX_multiYY_xxFD_Listup(CygnusFormat cy, string CMD, string strFd, bool Filter)
         {
             CygnusFormat cyRes;
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             string[] strCMD = new string[0];
             int[] intX1Min = new int[0];
             int[] intX1Max = new int[0];
@@ -489,10 +489,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode;
@@ -618,7 +618,7 @@ namespace MAT.Application
                             {
                                 string strCmds = strCmdm + intX2.ToString(strX2Fm[intY]);
                                 rtn = PBXGetListup(CMD, strCmds, Filter);
-                                if (rtn != 0x1000)
+                                if (rtn != PIMConst.RETNOERR)
                                 {
                                     return rtn;
                                 }
@@ -627,7 +627,7 @@ namespace MAT.Application
                         else
                         {
                             rtn = PBXGetListup(CMD, strCmdm, Filter);
-                            if (rtn != 0x1000)
+                            if (rtn != PIMConst.RETNOERR)
                             {
                                 return rtn;
                             }
@@ -649,7 +649,7 @@ namespace MAT.Application
         int PBX_YY_FD_Listup(CygnusFormat cy, string CMD, bool Filter)
         {
             CygnusFormat cyRes;
-            int rtn = 4096;
+            int rtn = PIMConst.RETNOERR;
             int[] YYMin=new int[0];
             int[] YYMax=new int[0];
             string[] YYFm = new string[0];
@@ -666,10 +666,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode;
@@ -721,7 +721,7 @@ namespace MAT.Application
                     for (int intFD = FDMin[intY]; intFD <= FDMax[intY]; intFD++)
                     {
                         rtn = PBXGetListup(CMD + intYY.ToString(YYFm[intY]), intFD.ToString(FDFm[intY]), Filter);
-                        if (rtn != 0x1000)
+                        if (rtn != PIMConst.RETNOERR)
                         {
                             return rtn;
                         }
@@ -741,7 +741,7 @@ namespace MAT.Application
         int PBX_YY_inputFD_Listup(CygnusFormat cy, string CMD, string strFd, bool Filter)
         {
             CygnusFormat cyRes;
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             int[] YYMin = new int[0];
             int[] YYMax = new int[0];
             string[] YYFm = new string[0];
@@ -755,10 +755,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode;
@@ -796,7 +796,7 @@ namespace MAT.Application
                     // The given FD text is sent unchanged with every YY. An empty FD sends an
                     // empty FD field.
                     rtn = PBXGetListup(CMD + intYY.ToString(YYFm[intY]), strFd, Filter);
-                    if (rtn != 0x1000)
+                    if (rtn != PIMConst.RETNOERR)
                     {
                         return rtn;
                     }
@@ -815,7 +815,7 @@ namespace MAT.Application
         int PBX_FD_Listup(CygnusFormat cy, string CMD, string strFd, bool Filter)
         {
             CygnusFormat cyRes;
-            int rtn = 4096;
+            int rtn = PIMConst.RETNOERR;
             int intCMDCount = 0;
             int[] FDMin=new int[0];
             int[] FDMax=new int[0];
@@ -834,10 +834,10 @@ namespace MAT.Application
             catch
             {
                 cyRes = cy;
-                cyRes.MSGCode = 4153;
+                cyRes.MSGCode = PIMConst.RETERR;
                 cyRes.ED = ConvErrMsg(4100);
                 mRequest.AddtoList(cyRes);
-                return 4153;
+                return PIMConst.RETERR;
             }
 
             XmlNodeList xNode = objXml.SelectNodes("listup/cmddata");
@@ -946,7 +946,7 @@ namespace MAT.Application
                 foreach (var strFD1 in strFDData[intY])
                 {
                     rtn = PBXGetListup(CMD, strFD1, Filter);
-                    if (rtn != 0x1000)
+                    if (rtn != PIMConst.RETNOERR)
                     {
                         return rtn;
                     }
@@ -977,7 +977,7 @@ namespace MAT.Application
         /// </summary>
         private int PBXGetListup(string CMD, string strFd, bool Filter, LISTREQUEST lreq)
         {
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
 
             // The busy display is updated before each single query, so progress shows the command
             // and FD now being sent.
@@ -991,7 +991,7 @@ namespace MAT.Application
 
             // A reply with ErrCD 1 is recorded only when Filter is false. This lets a full scan
             // skip slots the switch reports as empty.
-            if (rtn == 0x1000) //Call OKで応答ありの場合
+            if (rtn == PIMConst.RETNOERR) //Call OKで応答ありの場合
             {
                 if (mat.ErrCD == 1)
                 {
@@ -1039,7 +1039,7 @@ namespace MAT.Application
         /// <param name="Filter">エラー表示拒否フラグ</param>
         private int PBXNumPlanListup(CygnusFormat cy, string CMD, bool Filter)
         {
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             int intCheck;
             int intRcnt = mRequest.Count;
             string strFD = cy.FD;
@@ -1055,7 +1055,7 @@ namespace MAT.Application
                     for (int intAA = 0; intAA <= 3; intAA++)
                     {
                         rtn = ProPBXNumPlanListup(CMD + intAA.ToString(), "", Filter);
-                        if (rtn != 0x1000)
+                        if (rtn != PIMConst.RETNOERR)
                         {
                             return rtn;
                         }
@@ -1122,7 +1122,7 @@ namespace MAT.Application
         {
             string TCND = string.Empty; //数桁のF0S値
             string Cnt = string.Empty; //応答値
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             string strMsg = lng.MSG(46) + " " + CMD + ">";
 
             //１セット(12bit)ループ
@@ -1138,7 +1138,7 @@ namespace MAT.Application
                 rtn = _Parent.PBXComm.MATtoSend(mat);
                 switch (rtn)
                 {
-                    case 0x1000:
+                    case PIMConst.RETNOERR:
                         // On an OK reply the answer text is read from SDStr before ErrCD is
                         // checked.
                         Cnt = mat.SDStr;
@@ -1210,7 +1210,7 @@ namespace MAT.Application
         /// <remarks>システム共通で用いるMaxDigitBe型をバックアップする。</remarks>
         private int PBXMaxDigitListup(CygnusFormat cy, string CMD)
         {
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             int intCheck;
             string strFD = cy.FD;
             switch (strFD.Length)
@@ -1224,7 +1224,7 @@ namespace MAT.Application
                         // replaced by 0 to 7. CMD must therefore be at least 2 characters long, or
                         // Substring throws.
                         rtn = ProPBXMaxDigitListup(CMD.Substring(0, 2) + intBB.ToString(), "");
-                        if (rtn != 0x1000)
+                        if (rtn != PIMConst.RETNOERR)
                         {
                             return rtn;
                         }
@@ -1286,7 +1286,7 @@ namespace MAT.Application
         {
             string TCND = string.Empty;                  //数桁のF0S値
             string Cnt = string.Empty;                   //応答値
-            int rtn = 0x1000;
+            int rtn = PIMConst.RETNOERR;
             string strMsg = lng.MSG(46) + " " + CMD + ">";
             //１セット(12bit)ループ
             for (int intCC = 0; intCC < 12; intCC ++)
@@ -1298,7 +1298,7 @@ namespace MAT.Application
                 rtn = _Parent.PBXComm.MATtoSend(mat);
                 switch (rtn)
                 {
-                    case 0x1000:
+                    case PIMConst.RETNOERR:
                         Cnt = mat.SDStr;
                         // The prefix can grow to at most 8 characters before this check stops it.
                         // A TCND of 9 characters or more makes the level query all twelve digits
