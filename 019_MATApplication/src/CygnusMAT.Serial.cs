@@ -126,7 +126,7 @@ namespace MAT.Application
 		/// </summary>
 		public int Accept(ComData argComData)
 		{ 
-			int ret = 4096;
+			int ret = PIMConst.RETNOERR;
 			_ConnectType = argComData.ConnectionType;
 
 			#region Create instance
@@ -150,7 +150,7 @@ namespace MAT.Application
 			} 
 			#endregion
 
-			if (ret == 4096 & _Serial.IsOpen)
+			if (ret == PIMConst.RETNOERR & _Serial.IsOpen)
 			{
 				
 				if (_ConnectType == "DIALUP" || _ConnectType == "TA")
@@ -163,8 +163,8 @@ namespace MAT.Application
 						// block swaps in the normal data handler only when the connection
 						// succeeded.
 						_Serial.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(Serial_ModemReceivedData); 
-						if (ret == 4096){ ret = ModemOpen(argComData);   System.Threading.Thread.Sleep(3000);} 
-						if (ret == 4096 && argComData.DUpasswd) 
+						if (ret == PIMConst.RETNOERR){ ret = ModemOpen(argComData);   System.Threading.Thread.Sleep(3000);} 
+						if (ret == PIMConst.RETNOERR && argComData.DUpasswd) 
 						{ 
 							_Parent.oMain.BusyVisible(false); 
 							// Blocks until WaitReset signals _Modal, so the dialog has to call
@@ -188,7 +188,7 @@ namespace MAT.Application
 					finally
 					{ 
 						_Serial.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(Serial_ModemReceivedData); 
-						if (ret == 4096) 
+						if (ret == PIMConst.RETNOERR) 
 						{ 
 							_Serial.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(Serial_ReceivedData); 
 						} 
@@ -209,7 +209,7 @@ namespace MAT.Application
 						System.Threading.Thread.Sleep(500);  
 					} 
 
-					if (ret == 4096) 
+					if (ret == PIMConst.RETNOERR) 
 					{ 
 						try
 						{ 
@@ -237,11 +237,11 @@ namespace MAT.Application
 			}
 			else 
 			{ 
-				ret = 4153; 
+				ret = PIMConst.RETERR; 
 			} 
 
 			if( _Cancel) { ret = 4098; } 
-			if(ret == 4096)
+			if(ret == PIMConst.RETNOERR)
 			{ 
 				_ConnectON = true; 
 			}
@@ -359,11 +359,11 @@ namespace MAT.Application
 				try 
 				{ 
 					_Serial.Write(argStrB); 
-					ret = 4096; 
+					ret = PIMConst.RETNOERR; 
 				} 
 				catch 
 				{ 
-					ret = 4153; 
+					ret = PIMConst.RETERR; 
 				} 
 			} 
 			return ret; 
@@ -380,11 +380,11 @@ namespace MAT.Application
 				try 
 				{ 
 					_Serial.Write(argStrB,0,argStrB.Length); 
-					ret = 4096; 
+					ret = PIMConst.RETNOERR; 
 				} 
 				catch 
 				{ 
-					ret = 4153; 
+					ret = PIMConst.RETERR; 
 				} 
 			} 
 			return ret; 
@@ -441,17 +441,17 @@ namespace MAT.Application
 
 		private int ModemOpen(ComData argComData) 
 		{ 
-			int ret = 4096; 
+			int ret = PIMConst.RETNOERR; 
 			try
 			{
 				if (!InitModem(argComData.DUInitString)) { ret = 4119; } 
 				if (argComData.DUDialSet)
 				{
-					if (ret == 4096 && !ConnectAssisted()) { ret = 4119; } 
+					if (ret == PIMConst.RETNOERR && !ConnectAssisted()) { ret = 4119; } 
 				} 
 				else
 				{
-					if (ret == 4096 && !ConnectToModem(argComData)) { ret = 4119; }
+					if (ret == PIMConst.RETNOERR && !ConnectToModem(argComData)) { ret = 4119; }
 				} 
 			} 
 			catch 
@@ -703,7 +703,7 @@ namespace MAT.Application
 					{ 
 						case 0	: 
 						{ 
-							if(_Parent.ChkPBXConnect() == 4096) { Sequence++; } 
+							if(_Parent.ChkPBXConnect() == PIMConst.RETNOERR) { Sequence++; } 
 							else
 							{ 
 								System.Threading.Thread.Sleep(3000); //リトライ時間
