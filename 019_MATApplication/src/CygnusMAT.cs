@@ -34,7 +34,7 @@ namespace MAT.Application
         /// <returns>入力エラー</returns>
         private int ExtraStepMode(CygnusFormat cy, string CMD)
         {
-            int returnint = 0x1000;
+            int returnint = PIMConst.RETNOERR;
             CygnusFormat cy2;
             string text = CMD;
             if ((text != null) && (text == "S"))
@@ -59,7 +59,7 @@ namespace MAT.Application
         /// <returns>入力エラー</returns>
         private int PBXStepMode(CygnusFormat cy)
         {
-            int returnint = 0x1000;
+            int returnint = PIMConst.RETNOERR;
             int num2;
             // Step mode repeats the previous command, so Former_cy must already hold a command;
             // its options decide how the next FD is derived.
@@ -171,7 +171,7 @@ namespace MAT.Application
         /// <param name="CMD">入力コマンド</param>
         private int ExtraMOCCmd(CygnusFormat cy, string CMD)
         {
-            int returnint = 0x1000;
+            int returnint = PIMConst.RETNOERR;
             // The leading character of the command is dropped, so "xS" runs MOCS and "xSYY" runs
             // MOCSYY.
             string text = CMD.Substring(1);
@@ -206,7 +206,7 @@ namespace MAT.Application
             Regex regex;
             Match match;
             CygnusFormat cy2 = cy;
-            int num = 0x1000;
+            int num = PIMConst.RETNOERR;
             int index = 1;
             int num3 = 10;
             string fDStr = cy.FDStr;
@@ -346,7 +346,7 @@ namespace MAT.Application
             Regex regex;
             Match match;
             CygnusFormat cy2 = cy;
-            int num = 0x1000;
+            int num = PIMConst.RETNOERR;
             int num3 = 10;
             string fD = cy.FD;
             if (0 < fD.Length)
@@ -456,7 +456,7 @@ namespace MAT.Application
         /// </summary>
         private int ExtraCmdPBXInitialize(CygnusFormat cy, string CMD)
         {
-            int returnint = 0x1000;
+            int returnint = PIMConst.RETNOERR;
             switch (CMD)
             {
                 case "!CARD":
@@ -471,7 +471,7 @@ namespace MAT.Application
                     if (CMD == "!")
                     {
                         returnint = this.PBXBackUp(cy, false);
-                        if (returnint != 0x1000)
+                        if (returnint != PIMConst.RETNOERR)
                         {
                             return returnint;
                         }
@@ -492,7 +492,7 @@ namespace MAT.Application
         /// <returns>エラー番号</returns>
         private int ExtraCmdFindLen(CygnusFormat cy, string CMD)
         {
-            int returnint = 0x1000;
+            int returnint = PIMConst.RETNOERR;
             string text = CMD.Substring(1);
             CygnusFormat cy2;
             int num2;
@@ -614,7 +614,7 @@ namespace MAT.Application
             this._Parent.BusyMessage(lng.MSG(13));
             this._Parent.BusyType(99);
             CygnusFormat cy2 = cy;
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             if (cy.FDStr.Length == 0)
             {
                 index = 0x1004;
@@ -633,14 +633,14 @@ namespace MAT.Application
             if ("".Equals(cy.SDStr))
             {
                 index = this.downloadfirmware(us, cy2);
-                if (index != 0x1000)
+                if (index != PIMConst.RETNOERR)
                 {
                     this._Parent.BusyType(0);
                     return index;
                 }
             }
             index = this.watchdownloadstatus(us, cy2);
-            if (index != 0x1000)
+            if (index != PIMConst.RETNOERR)
             {
                 this._Parent.BusyType(0);
                 return index;
@@ -653,12 +653,12 @@ namespace MAT.Application
         #region CardUpdate
         private int downloadfirmware(string us, CygnusFormat mcy)
         {
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             CygnusDataMethod method = new CygnusDataMethod();
             method.Add((byte)1, new string[] { "E80", us });
             index = this._Parent.PBXComm.MATtoSend(method);
             this.AddRequest(method);
-            if (index != 0x1000)
+            if (index != PIMConst.RETNOERR)
             {
                 return index;
             }
@@ -675,7 +675,7 @@ namespace MAT.Application
             method.Add((byte)2, new string[] { "E80", us, str });
             index = this._Parent.PBXComm.MATtoSend(method);
             this.AddRequest(method);
-            if (index != 0x1000)
+            if (index != PIMConst.RETNOERR)
             {
                 return index;
             }
@@ -688,7 +688,7 @@ namespace MAT.Application
 
         private int watchdownloadstatus(string us, CygnusFormat mcy)
         {
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             CygnusDataMethod method;
             int num2 = 0;
             Stopwatch stopwatch = new Stopwatch();
@@ -698,7 +698,7 @@ namespace MAT.Application
                 method = new CygnusDataMethod();
                 method.Add((byte)1, new string[] { "E82", us });
                 index = this._Parent.PBXComm.MATtoSend(method);
-                if (index != 0x1000)
+                if (index != PIMConst.RETNOERR)
                 {
                     break;
                 }
@@ -720,17 +720,17 @@ namespace MAT.Application
                 // 0x1039, and any other value is polled again.
                 if ("FFFF".Equals(str.ToUpper()) || "00FF".Equals(str.ToUpper()))
                 {
-                    index = 0x1000;
+                    index = PIMConst.RETNOERR;
                     break;
                 }
                 if ("0000".Equals(str.ToUpper()))
                 {
-                    index = 0x1039;
+                    index = PIMConst.RETERR;
                     break;
                 }
                 if ("F00F".Equals(str.ToUpper()))
                 {
-                    index = 0x1039;
+                    index = PIMConst.RETERR;
                     break;
                 }
                 // Gives up with 0x1001 after 600000 ms (10 minutes); the check runs only after
@@ -743,12 +743,12 @@ namespace MAT.Application
                 // The pause between polls also ends the loop if it does not return 0x1000.
                 index = this._Parent.PBXComm.MATWait(5);
             }
-            while (index == 0x1000);
+            while (index == PIMConst.RETNOERR);
             stopwatch.Stop();
             mcy.CMDStr = method.CMDStr;
             mcy.FDStr = method.FDStr;
             mcy.SD = method.SDStr;
-            if (index != 0x1000)
+            if (index != PIMConst.RETNOERR)
             {
                 mcy.ED = ConvErrMsg(index);
             }
@@ -759,7 +759,7 @@ namespace MAT.Application
 
         private int getbladever(string us, CygnusFormat mcy)
         {
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             CygnusDataMethod method = new CygnusDataMethod();
             method.Add((byte)1, new string[] { "E80", us });
             index = this._Parent.PBXComm.MATtoSend(method);
@@ -778,11 +778,11 @@ namespace MAT.Application
             string text;
             string text2;
             CygnusFormat cy2 = cy;
-            int num = 0x1000;
+            int num = PIMConst.RETNOERR;
             CygnusDataMethod method = new CygnusDataMethod();
             method.Add((byte)1, new string[] { "02", "1" });
             num = this._Parent.PBXComm.MATtoSend(method);
-            if (num != 0x1000)
+            if (num != PIMConst.RETNOERR)
             {
                 cy2.MSGCode = num;
                 cy2.EDStr = ConvErrMsg(num);
@@ -804,7 +804,7 @@ namespace MAT.Application
             method = new CygnusDataMethod();
             method.Add((byte)1, new string[] { "02", "2" });
             num = this._Parent.PBXComm.MATtoSend(method);
-            if (num != 0x1000)
+            if (num != PIMConst.RETNOERR)
             {
                 cy2.MSGCode = num;
                 cy2.EDStr = ConvErrMsg(num);
@@ -844,10 +844,10 @@ namespace MAT.Application
             {
                 if (this._Parent.PBXComm.Socket.reCreateSocket())
                 {
-                    cy2.MSGCode = 0x1000;
-                    cy2.EDStr = ConvErrMsg(0x1000);
+                    cy2.MSGCode = PIMConst.RETNOERR;
+                    cy2.EDStr = ConvErrMsg(PIMConst.RETNOERR);
                     this.mRequest.AddtoList(cy2);
-                    return 0x1000;
+                    return PIMConst.RETNOERR;
                 }
                 cy2.MSGCode = 0x1002;
                 cy2.EDStr = ConvErrMsg(0x1002);
@@ -869,7 +869,7 @@ namespace MAT.Application
         {
             this._Parent.BusyMessage(lng.MSG(0x2a));
             this._Parent.BusyType(99);
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             string str = "";
             int num2;
             int.TryParse(cy.FDStr, out num2);
@@ -893,7 +893,7 @@ namespace MAT.Application
             // as both the start and the end of the range.
             method.Add((byte)2, new string[] { "E03", num2.ToString("d2") + num3.ToString("d2"), num2.ToString("d2") + num3.ToString("d2") });
             index = this._Parent.PBXComm.MATtoSend(method);
-            if (index == 0x1000)
+            if (index == PIMConst.RETNOERR)
             {
                 if (method.ErrCD == 0)
                 {
@@ -908,7 +908,7 @@ namespace MAT.Application
                         method = new CygnusDataMethod();
                         method.Add((byte)1, new string[] { "FB01", "01" + num2.ToString("d2") + num3.ToString("d2") });
                         index = this._Parent.PBXComm.MATtoSend(method);
-                        if (index != 0x1000)
+                        if (index != PIMConst.RETNOERR)
                         {
                             break;
                         }
@@ -934,7 +934,7 @@ namespace MAT.Application
                     return index;
                 }
             }
-            if (index == 0x1000)
+            if (index == PIMConst.RETNOERR)
             {
                 if (str == "FF")
                 {
@@ -973,7 +973,7 @@ namespace MAT.Application
         /// <returns>エラー番号</returns>
         private int PhsModuleInitialize(CygnusFormat cy)
         {
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             this._Parent.BusyMessage(lng.MSG(0x3b));
             this._Parent.BusyType(99);
             int num2;
@@ -990,7 +990,7 @@ namespace MAT.Application
             CygnusDataMethod method = new CygnusDataMethod();
             method.Add((byte)2, new string[] { "E0B", str, str });
             index = this._Parent.PBXComm.MATtoSend(method);
-            if (index == 0x1000)
+            if (index == PIMConst.RETNOERR)
             {
                 if (method.ErrCD == 0)
                 {
@@ -1023,7 +1023,7 @@ namespace MAT.Application
         /// <returns>正否結果</returns>
         private int WatchPhsModuleStatus(CygnusFormat cy, string unit)
         {
-            int index = 0x1000;
+            int index = PIMConst.RETNOERR;
             DateTime now = DateTime.Now;
             long num2 = 120L;
             long num3 = 0L;
@@ -1036,7 +1036,7 @@ namespace MAT.Application
                 CygnusDataMethod method = new CygnusDataMethod();
                 method.Add((byte)1, new string[] { "E0B", unit });
                 index = this._Parent.PBXComm.MATtoSend(method);
-                if (index != 0x1000)
+                if (index != PIMConst.RETNOERR)
                 {
                     break;
                 }
@@ -1049,7 +1049,7 @@ namespace MAT.Application
                 }
                 break;
             }
-            if (index == 0x1000)
+            if (index == PIMConst.RETNOERR)
             {
                 // 5 is success and a lasting 0x8e is logged as time-out 0x1001; the method still
                 // returns index, which is 0x1000 in these cases.
@@ -1090,7 +1090,7 @@ namespace MAT.Application
             // Stays 0x1039 if an exception escapes before any other code is set; 0x1016 from the
             // switch below remains when the extension does not match the mode, e.g. a ".list" file
             // given to CSV.
-            int returnint = 0x1039;
+            int returnint = PIMConst.RETERR;
             // The request list is saved and cleared so the script builds its own entries; the
             // finally block throws them away, restores the saved copy and appends only the
             // script's result line.
@@ -1201,7 +1201,7 @@ namespace MAT.Application
                 }
                 catch
                 {
-                    returnint = 0x1039;
+                    returnint = PIMConst.RETERR;
                 }
             }
             finally
