@@ -27,7 +27,7 @@ namespace MAT.Application
         {
             // Starts at the success code 0x1000 so that, when units are given explicitly and no
             // send runs, the method reports success.
-            int res = 0x00001000;
+            int res = PIMConst.RETNOERR;
             List<String> unitList = new List<String>();
             
             String strFD = cy.FD;
@@ -79,7 +79,7 @@ namespace MAT.Application
                 res = this._Parent.PBXComm.MATtoSend(cData);
                 // ErrCD == -1 is the exchange's acceptance mark. The STBY address reads below run
                 // only when FB00 was both delivered and accepted.
-                if (res == 0x00001000 && cData.ErrCD == -1)
+                if (res == PIMConst.RETNOERR && cData.ErrCD == -1)
                 {
                     httpWriteFlag = true;
                 }
@@ -98,7 +98,7 @@ namespace MAT.Application
                     cData = new CygnusDataMethod();
                     cData.Add((byte)(1), "0B0" + unit, protList[i]);
                     res = this._Parent.PBXComm.MATtoSend(cData);
-                    if (res != 0x00001000) // 通信エラー遷移
+                    if (res != PIMConst.RETNOERR) // 通信エラー遷移
                     {
                         // This break leaves only the inner loop. After a communication error, the
                         // method still goes on to the STBY and VoIP reads for the same unit.
@@ -119,7 +119,7 @@ namespace MAT.Application
                     // port.
                     cData.Add((byte)(1), "0B0" + unit, "140");
                     res = this._Parent.PBXComm.MATtoSend(cData);
-                    if (res != 0x00001000) // 通信エラー遷移
+                    if (res != PIMConst.RETNOERR) // 通信エラー遷移
                     {
                         // This break is outside any inner loop, so it leaves the whole unit loop.
                         // The remaining units are skipped, and the failing code is returned.
@@ -137,7 +137,7 @@ namespace MAT.Application
                     cData = new CygnusDataMethod();
                     cData.Add((byte)(1), "0B1" + unit, protList[i]);
                     res = this._Parent.PBXComm.MATtoSend(cData);
-                    if (res != 0x00001000) // 通信エラー遷移
+                    if (res != PIMConst.RETNOERR) // 通信エラー遷移
                     {
                         // As in the maintenance loop, this exits only the inner loop and lets
                         // processing of the unit continue.
@@ -154,7 +154,7 @@ namespace MAT.Application
                     cData = new CygnusDataMethod();
                     cData.Add((byte)(1), "0B1" + unit, "140");
                     res = this._Parent.PBXComm.MATtoSend(cData);
-                    if (res != 0x00001000) // 通信エラー遷移
+                    if (res != PIMConst.RETNOERR) // 通信エラー遷移
                     {
                         // Leaves the unit loop, so later units are not queried.
                         break;
@@ -174,7 +174,7 @@ namespace MAT.Application
         /// </summary>
         private int GetActiveUnit(List<String> unitList)
         {
-            int res = 0x00001000;
+            int res = PIMConst.RETNOERR;
 
             if (0<=OPProperties.CompareVersion("H"))
             {
@@ -185,7 +185,7 @@ namespace MAT.Application
                 res = this._Parent.PBXComm.MATtoSend(cData);
                 // The bulk reply is used only if it is exactly 200 characters, 4 per unit for 50
                 // units. Any other length leaves the list empty even when the send succeeded.
-                if (res == 0x00001000 && cData.SDStr.Length == 50*4)
+                if (res == PIMConst.RETNOERR && cData.SDStr.Length == 50*4)
                 {
                     for (int i = 0; i < cData.SDStr.Length; i += 4)
                     { 
@@ -217,7 +217,7 @@ namespace MAT.Application
                     res = this._Parent.PBXComm.MATtoSend(cData);
                     // A failed send for one unit does not stop the probe, but res keeps only the
                     // result for unit 50.
-                    if (res == 0x00001000 && cData.ErrCD == -1)
+                    if (res == PIMConst.RETNOERR && cData.ErrCD == -1)
                     {
                         unitList.Add(unit);
                     }
@@ -271,7 +271,7 @@ namespace MAT.Application
         /// <returns>プログラム処理</returns>
         public int TaskList(object oRequest)
         {
-            int resReq   = 0x00001000; // エラー(応答値)
+            int resReq   = PIMConst.RETNOERR; // エラー(応答値)
             int iRequest = 0;          // リクエストリストの入力数
 
             int i;
@@ -321,7 +321,7 @@ namespace MAT.Application
                 // 返却するエラー値肉付け
                 if (i >= iRequest)
                 {
-                    resReq = 0x00001000; // 正常終了
+                    resReq = PIMConst.RETNOERR; // 正常終了
                 }
                 else
                 {
@@ -329,14 +329,14 @@ namespace MAT.Application
                     // the generic NG code 0x1039.
                     if (resReq != 0x00001002)
                     {
-                        resReq = 0x00001039; // 通信エラー
+                        resReq = PIMConst.RETERR; // 通信エラー
                     }
                 }
 
             }
             catch
             {
-                resReq = 0x00001039;
+                resReq = PIMConst.RETERR;
             }
             finally
             {
@@ -359,7 +359,7 @@ namespace MAT.Application
         /// <returns>エラーコード</returns>
         private int NormalCmd(CygnusFormat cy)
         {
-            int iPBX = 0x00001000; // エラー(応答値)
+            int iPBX = PIMConst.RETNOERR; // エラー(応答値)
             int PBXFlag = -1; // データタイプ
 
             CygnusFormat SD = null;
@@ -409,7 +409,7 @@ namespace MAT.Application
                 }
                 // On delivery, the exchange's own message and code are stored. On a transport
                 // failure, the local code and its text are stored instead.
-                if (iPBX == 0x00001000)
+                if (iPBX == PIMConst.RETNOERR)
                 {
                     SD.ED = cp.MsgStr;
                     SD.MSGCode = cp.ErrCD;
@@ -700,7 +700,7 @@ namespace MAT.Application
         /// <returns></returns>
         private int PBXTaskList(CygnusFormat cy, string CMD)
         {
-            int res = 0x00001000;
+            int res = PIMConst.RETNOERR;
             int iChk = 0;
             string sChkChar = string.Empty;
             bool _blLogFlg = false;
@@ -713,7 +713,7 @@ namespace MAT.Application
                 if (cy.FDStr.ToUpper().StartsWith("@STN"))
                 {
                     res = MakeFDAtSTN(cy, _mRequest);
-                    if (res != 0x00001000)
+                    if (res != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, res);
                         return res;
@@ -725,7 +725,7 @@ namespace MAT.Application
                 else if (cy.FDStr.ToUpper().StartsWith("@TRK"))
                 {
                     res = MakeFDAtTRK(cy, _mRequest);
-                    if (res != 0x00001000)
+                    if (res != PIMConst.RETNOERR)
                     {
                         AddRequest(cy, res);
                         return res;
@@ -811,7 +811,7 @@ namespace MAT.Application
             }
             catch
             {
-                res = 0x00001039; // 通信エラー
+                res = PIMConst.RETERR; // 通信エラー
             }
             return res;
         }
@@ -825,7 +825,7 @@ namespace MAT.Application
                 PIMMemory.ATTRKMEMClear("");
             }
 
-            int tmpRes = 0x00001000; // エラー(応答値)
+            int tmpRes = PIMConst.RETNOERR; // エラー(応答値)
             // This listing takes no FD, and any given FD is rejected with LACKINPUT.
             if (!"".Equals(cy.FDStr))
             {
@@ -837,7 +837,7 @@ namespace MAT.Application
             if (!AtTrkMem._iscashflag_0 || !AtTrkMem._iscashflag_2 || !AtTrkMem._iscashflag_3) // 端子試験メモリ初期化
             {
                 tmpRes = ReadTRK();
-                if (tmpRes != 0x00001000)
+                if (tmpRes != PIMConst.RETNOERR)
                 {
                     AddRequest(cy, tmpRes);
                     return tmpRes;
@@ -876,7 +876,7 @@ namespace MAT.Application
 
         private int ReadTRK()
         {
-            int tmpRes = 0x00001000; // エラー(応答値)
+            int tmpRes = PIMConst.RETNOERR; // エラー(応答値)
 
             // The version decides how trunks are found. Before H, every trunk is probed; from H
             // on, a bitmap guides the probes.
@@ -894,7 +894,7 @@ namespace MAT.Application
 
         private int ReadTRKVerG()
         {
-            int tmpRes = 0x00001000; // 正常終了(応答値)
+            int tmpRes = PIMConst.RETNOERR; // 正常終了(応答値)
             AtTrkMem._attrk_0.Clear();
             AtTrkMem._attrk_2.Clear();
             AtTrkMem._attrk_3.Clear();
@@ -906,7 +906,7 @@ namespace MAT.Application
                 CygnusDataMethod cp = new CygnusDataMethod();
                 cp.Add(1, "F5B", "D" + i.ToString("d3"));
                 int iPBX_Sts = _Parent.PBXComm.MATtoSend(cp);
-                if (iPBX_Sts != 0x00001000)
+                if (iPBX_Sts != PIMConst.RETNOERR)
                 {
                     return iPBX_Sts;
                 }
@@ -936,7 +936,7 @@ namespace MAT.Application
                     }
                     else if (cp.ErrCD != 161)
                     {
-                        return 0x00001039;
+                        return PIMConst.RETERR;
                     }
                 }
             }
@@ -951,7 +951,7 @@ namespace MAT.Application
 
         private int ReadTRKVerH()
         {
-            int tmpRes = 0x00001000; // エラー(応答値)
+            int tmpRes = PIMConst.RETNOERR; // エラー(応答値)
             AtTrkMem._attrk_0.Clear();
             AtTrkMem._attrk_2.Clear();
             AtTrkMem._attrk_3.Clear();
@@ -961,7 +961,7 @@ namespace MAT.Application
                 _Parent.BusyMessage(lng.MSG(46) + " " + cp.CMDStr + ">" + cp.FDStr);
                     
                 tmpRes = _Parent.PBXComm.MATtoSend(cp);
-                if (tmpRes != 0x00001000)
+                if (tmpRes != PIMConst.RETNOERR)
                 {
                     return tmpRes;
                 }
@@ -982,7 +982,7 @@ namespace MAT.Application
                             cp = new CygnusDataMethod();
                             cp.Add(1, "F5B", "D" + i.ToString("d3"));
                             tmpRes = _Parent.PBXComm.MATtoSend(cp);
-                            if (tmpRes != 0x00001000)
+                            if (tmpRes != PIMConst.RETNOERR)
                             {
                                 return tmpRes;
                             }
@@ -1009,7 +1009,7 @@ namespace MAT.Application
                                 }
                                 else if (cp.ErrCD != 161)
                                 {
-                                    return 0x00001039;
+                                    return PIMConst.RETERR;
                                 }
                             }
                         }
@@ -1036,11 +1036,11 @@ namespace MAT.Application
             // LACKINPUT with no expansion.
             if ("@TRK".Equals(cy.FDStr) || "@TRK0".Equals(cy.FDStr) || "@TRK2".Equals(cy.FDStr) || "@TRK3".Equals(cy.FDStr))
             {
-                res = 0x00001000;
+                res = PIMConst.RETNOERR;
                 if (!AtTrkMem._iscashflag_0 || !AtTrkMem._iscashflag_2 || !AtTrkMem._iscashflag_3) // 端子試験メモリ初期化
                 {
                     res = ReadTRK();
-                    if (res != 0x00001000)
+                    if (res != PIMConst.RETNOERR)
                     {
                         return res;
                     }
