@@ -1065,11 +1065,9 @@ namespace MAT.Application {
         }
 
         public int LogoutPasswordMode() {
-            int ret;
             ICYGNUS m = new CygnusDataMethod();
             m.Add((int)FormatMode.MODE_WR, "03", "9", "CCCCCCCC");
-            ret = MATtoSend(m);
-            return ret;
+            return MATtoSend(m);
         }
         public void BusyMessage(string str) {
             Parent.BusyMessage(str);

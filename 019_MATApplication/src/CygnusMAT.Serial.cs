@@ -508,8 +508,7 @@ namespace MAT.Application
 			} 
 
 			Phone += argComData.PhoneNumber; 
-			bool ret = WatchTimeout(Phone + "\r", Phone + "\r", "\r", 60); 
-			return ret; 
+			return WatchTimeout(Phone + "\r", Phone + "\r", "\r", 60); 
 		} 
 		private void DiscModem()
 		{
