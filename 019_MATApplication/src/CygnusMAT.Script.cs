@@ -815,7 +815,7 @@ namespace MAT.Application
         private int Wait(MAT.Cygnus.CygnusFormat cy)
         {
             int result;
-            int num;
+            int seconds;
             string word;
 
             MAT.Cygnus.CygnusFormat cy0 = cy;
@@ -828,7 +828,7 @@ namespace MAT.Application
                 mRequest.AddtoList(cy0);
                 return 4100;
             }
-            else if (!int.TryParse(word, out num))
+            else if (!int.TryParse(word, out seconds))
             {
                 cy0.MSGCode = 131;
                 cy0.ED = ConvErrMsg(cy0.MSGCode);
@@ -839,15 +839,15 @@ namespace MAT.Application
             {
                 // The wait is kept between 1 and 300 seconds, and a changed value is written back
                 // into FD so the log shows the time actually used.
-                if (num <= 0)
+                if (seconds <= 0)
                 {
-                    num = 1;
-                    cy0.FD = num.ToString();
+                    seconds = 1;
+                    cy0.FD = seconds.ToString();
                 }
-                if (num > 300)
+                if (seconds > 300)
                 {
-                    num = 300;
-                    cy0.FD = num.ToString();
+                    seconds = 300;
+                    cy0.FD = seconds.ToString();
                 }
             }
 
@@ -856,7 +856,7 @@ namespace MAT.Application
             cqm.Add((byte)0x00);
             _Parent.PBXComm.MATtoSend(cqm);
 
-            result = _Parent.PBXComm.MATWait(num);
+            result = _Parent.PBXComm.MATWait(seconds);
             switch (result)
             {
                 case Const.MAT_ESTOP:

@@ -60,21 +60,21 @@ namespace MAT.Application
         private int PBXStepMode(CygnusFormat cy)
         {
             int returnint = PIMConst.RETNOERR;
-            int num2;
+            int interval;
             // Step mode repeats the previous command, so Former_cy must already hold a command;
             // its options decide how the next FD is derived.
             OptionData data = CommandOpt.GetOpt(this.Former_cy.CMDStr);
             if (cy.FDStr.Length != 0)
             {
-                if (int.TryParse(cy.FDStr, out num2))
+                if (int.TryParse(cy.FDStr, out interval))
                 {
                     // The step interval is taken only from 1 to 16; larger values are capped at
                     // 16, and zero, negative or non-numeric input keeps the option's default.
-                    if ((num2 >= 1) && (num2 <= 0x10))
+                    if ((interval >= 1) && (interval <= 0x10))
                     {
-                        data.nextFD.fdInterval = num2;
+                        data.nextFD.fdInterval = interval;
                     }
-                    else if (num2 > 0x10)
+                    else if (interval > 0x10)
                     {
                         data.nextFD.fdInterval = 0x10;
                     }
@@ -82,10 +82,10 @@ namespace MAT.Application
             }
             // The next FD is computed from Former_cy before Former_cy is overwritten by
             // ChangeChangeCM below.
-            string str = this.NextFD(this.Former_cy, data);
+            string nextFd = this.NextFD(this.Former_cy, data);
             cy.MODE = this.Former_cy.MODE;
             cy.CMDStr = this.Former_cy.CMDStr;
-            cy.FDStr = str;
+            cy.FDStr = nextFd;
             returnint = this.NormalCmd(cy);
             // Former_cy is updated only after the command has been sent, so the next "S" steps on
             // from the FD just used.
@@ -690,7 +690,7 @@ namespace MAT.Application
         {
             int index = PIMConst.RETNOERR;
             CygnusDataMethod method;
-            int num2 = 0;
+            int dotCount = 0;
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Start();
             do
@@ -707,28 +707,28 @@ namespace MAT.Application
                     index = method.ErrCD;
                     break;
                 }
-                string str = method.SDStr;
-                num2++;
+                string status = method.SDStr;
+                dotCount++;
                 // Counts 1 to 6 dots, then back to none, as a progress indicator.
-                if (6 < num2)
+                if (6 < dotCount)
                 {
-                    num2 = 0;
+                    dotCount = 0;
                 }
-                string str2 = "".PadRight(num2, '.');
-                this._Parent.BusyMessage(lng.MSG(13) + "(" + str + ")" + str2);
+                string dots = "".PadRight(dotCount, '.');
+                this._Parent.BusyMessage(lng.MSG(13) + "(" + status + ")" + dots);
                 // FFFF or 00FF means the download finished; 0000 or F00F means it failed with
                 // 0x1039, and any other value is polled again.
-                if ("FFFF".Equals(str.ToUpper()) || "00FF".Equals(str.ToUpper()))
+                if ("FFFF".Equals(status.ToUpper()) || "00FF".Equals(status.ToUpper()))
                 {
                     index = PIMConst.RETNOERR;
                     break;
                 }
-                if ("0000".Equals(str.ToUpper()))
+                if ("0000".Equals(status.ToUpper()))
                 {
                     index = PIMConst.RETERR;
                     break;
                 }
-                if ("F00F".Equals(str.ToUpper()))
+                if ("F00F".Equals(status.ToUpper()))
                 {
                     index = PIMConst.RETERR;
                     break;

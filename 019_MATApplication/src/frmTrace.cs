@@ -169,8 +169,8 @@ namespace MAT.Application
                 }
             }
             item.Checked = true;
-            int num2 = int.Parse(item.Tag.ToString());
-            if (num2 == 0)
+            int seconds = int.Parse(item.Tag.ToString());
+            if (seconds == 0)
             {
                 this.tmrStamp.Enabled = false;
             }
@@ -178,11 +178,11 @@ namespace MAT.Application
             {
                 // The Tag holds seconds and the Interval is in milliseconds, so "30" gives 30,000.
                 // Tag "0" stops the periodic stamp.
-                this.tmrStamp.Interval = num2 * 0x3e8;
+                this.tmrStamp.Interval = seconds * 0x3e8;
                 this.tmrStamp.Enabled = true;
             }
             // Stored as a string so init can match it against each item's Tag.
-            this.st.MenuTimeS = num2.ToString();
+            this.st.MenuTimeS = seconds.ToString();
         }
 
         private void FileoutputItem_Click(object sender, EventArgs e)
