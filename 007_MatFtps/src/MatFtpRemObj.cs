@@ -17,7 +17,7 @@ namespace MatFtps
             {
                 switch (args[0])
                 {
-                    case (string)"MATFTPS_LOGIN":
+                    case "MATFTPS_LOGIN":
                     {
                         int result = FTPCommon.ftpLogin();
 
@@ -27,7 +27,7 @@ namespace MatFtps
                         break;
                     }
 
-                    case (string)"MATFTPS_LOGOUT":
+                    case "MATFTPS_LOGOUT":
                     {
                         int result = FTPCommon.ftpLogout();
 
@@ -37,7 +37,7 @@ namespace MatFtps
                         break;
                     }
 
-                    case (string)"MATFTPS_DISP":
+                    case "MATFTPS_DISP":
                     {
                         FTPCommon.FtpServerGUIVisible();
 
@@ -45,7 +45,7 @@ namespace MatFtps
                         break;
                     }
                     
-                    case (string)"MATFTPS_START":
+                    case "MATFTPS_START":
                     {            
                         if (matftpd.start(args[1]))
                             success = true;
@@ -55,7 +55,7 @@ namespace MatFtps
                         break;
                     }
                     
-                    case (string)"MATFTPS_STOP":
+                    case "MATFTPS_STOP":
                     {
                         if (matftpd.stop())
                             success = true;
@@ -65,11 +65,11 @@ namespace MatFtps
                         break;
                     }
 
-                    case (string)"MATFTPS_USERINFO":
+                    case "MATFTPS_USERINFO":
                     {
                         try
                         {
-                            FtpUser user = FtpUserCtl.GetFtpUserInfo(((string)args[1]).ToUpper());
+                            FtpUser user = FtpUserCtl.GetFtpUserInfo(args[1].ToUpper());
 
                             ret.Add(user.user);
                             ret.Add(user.pass);
@@ -90,7 +90,7 @@ namespace MatFtps
                         
                         break;
                     }
-                    case (string)"MATFTPS_CHANGEUSERINFO":
+                    case "MATFTPS_CHANGEUSERINFO":
                     {
                         if (FtpUserCtl.ChangeFtpUserInfo(args[1], args[1], args[2], args[3]))
                             success = true;
@@ -100,7 +100,7 @@ namespace MatFtps
                         break;
                     }
                     
-                    case (string)"MATFTPS_FILELIST":
+                    case "MATFTPS_FILELIST":
                     {
                         string _filelist = "";
                         foreach (string _key in FTPCommon.MPDLFileList.Keys)
@@ -116,7 +116,7 @@ namespace MatFtps
                         
                         break;
                     }
-                    case (string)"MATFTPS_USERLIST":
+                    case "MATFTPS_USERLIST":
                     {
                         try
                         {
@@ -141,7 +141,7 @@ namespace MatFtps
                         break;
                     }
                     
-                    case (string)"MATFTPS_IPADDRESS":
+                    case "MATFTPS_IPADDRESS":
                     {
                         ret.Clear();
                         ret.Add(FtpConfMng.FtpConfigData.FTPIPAddress);
