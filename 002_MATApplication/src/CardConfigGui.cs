@@ -1021,7 +1021,7 @@ namespace MAT.Application
             string UnitNo = cboUnit.Text;
             string SlotNo = this.HTMLControl.SelectSlot;
             // Number of ports the card type can hold.
-            int max = (int)this.HTMLControl.GetMaxPort(SelectCardName);
+            int max = this.HTMLControl.GetMaxPort(SelectCardName);
             if (this.HTMLControl.GetCardType(SelectCardName) == "CSI")
             {
                 // CSI cards use one circuit number in four: ports 1,2,3 map to circuits 01,05,09.
@@ -2678,11 +2678,11 @@ namespace MAT.Application
             // shows its maximum port count. IsUpdateHWCH uses the same rule.
             if (HTMLControl.isNewEntry(SelectSlotNo) == true)
             {
-                iMaxPort = (int)HTMLControl.GetPort(SelectCardName);
+                iMaxPort = HTMLControl.GetPort(SelectCardName);
             }
             else
             {
-                iMaxPort = (int)HTMLControl.GetMaxPort(SelectCardName);
+                iMaxPort = HTMLControl.GetMaxPort(SelectCardName);
             }
             for (int i = 1; i <= iMaxPort; i++)
             {
@@ -3428,11 +3428,11 @@ namespace MAT.Application
             int portNum;
             if (HTMLControl.isNewEntry(slotNo) == true)
             {
-                portNum = (int)HTMLControl.GetPort(cardName);
+                portNum = HTMLControl.GetPort(cardName);
             }
             else
             {
-                portNum = (int)HTMLControl.GetMaxPort(cardName);
+                portNum = HTMLControl.GetMaxPort(cardName);
             }
             if (HTMLControl.GetCardType(cardName) == "CSI")
             {
