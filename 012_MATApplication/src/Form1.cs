@@ -79,7 +79,7 @@ namespace MAT.Application
                 // loses that button.
                 if (!("JA").Equals(Message.GetMessage("MARKET").ToUpper()) || !("tsbcharacter").Equals(item.Name))
                 {
-                    _menuallitem.Add((ToolStripItem)((ToolStripButton)item));
+                    _menuallitem.Add((ToolStripButton)item);
                 }
             }
 
