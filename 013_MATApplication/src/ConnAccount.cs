@@ -53,7 +53,7 @@ namespace MAT.Application
             {
                 // Stays as returned by the lookup; when no profile matches, argCom is left as that
                 // result and false is returned.
-                argCom = (ComData)ComList.GetComData(account);
+                argCom = ComList.GetComData(account);
                 if (argCom != null)
                 {
                     ret = true;

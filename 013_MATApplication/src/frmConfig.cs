@@ -242,7 +242,7 @@ namespace MAT.Application {
                     // otherwise the data is appended.
                     int iSameIndex = ComList.GetIndexOfComData(argData.ConnectionAccount);
                     if (iSameIndex != -1) {
-                        ComList.OverWriteComData(iSameIndex,(MAT.Cygnus.ComData)argData);
+                        ComList.OverWriteComData(iSameIndex,argData);
                     }
                     else {
                         ComList.Add(argData);
