@@ -91,8 +91,7 @@ namespace Command
 		public static String CtlString(int ctl)
 		{
 			// Always at least four hex digits, which the constructor and GetCtlString parse back.
-			String s = String.Format("CTL{0:X4}", ctl);
-			return s;
+			return String.Format("CTL{0:X4}", ctl);
 		}
 
 		//現在指定中のColtrolキーを文字列で返す
