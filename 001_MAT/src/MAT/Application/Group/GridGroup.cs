@@ -92,11 +92,11 @@ namespace MAT.Application.Group
             if (e.Effect == DragDropEffects.Move)
             {
                 int count;
-                int num;
+                int destination;
                 bool moveDown;
                 // A false result leaves the rows untouched: the drop is on the pressed row, or the
                 // new-row placeholder was dragged.
-                if (!this.DropEnd(this, e, out count, out num, out moveDown))
+                if (!this.DropEnd(this, e, out count, out destination, out moveDown))
                 {
                     return;
                 }
@@ -105,7 +105,7 @@ namespace MAT.Application.Group
                 List<int> selectRows = this.GetSelectRows();
                 // The new-row placeholder stays where it is.
                 selectRows.Remove(base.NewRowIndex);
-                this.MoveDataValue(num, moveDown, selectRows);
+                this.MoveDataValue(destination, moveDown, selectRows);
             }
             base.OnDragDrop(e);
         }
@@ -133,32 +133,32 @@ namespace MAT.Application.Group
         {
             e.Effect = DragDropEffects.Move;
             this.ScrollRow();
-            int num;
-            int num2;
-            bool flag;
-            bool flag2 = this.DropEnd(this, e, out num, out num2, out flag);
+            int from;
+            int destination;
+            bool moveDown;
+            bool isValid = this.DropEnd(this, e, out from, out destination, out moveDown);
             // Only the old and new marker rows are invalidated, and only when the marker's
             // validity, row or edge changes. This redraws the marker without repainting the whole
             // grid on each DragOver.
-            bool flag3 = flag2 != this._DropDestinationIsValid;
-            if (flag2)
+            bool changed = isValid != this._DropDestinationIsValid;
+            if (isValid)
             {
-                flag3 = (flag3 || num2 != this._DropDestinationRowIndex || flag != this._DropDestinationIsNextRow);
+                changed = (changed || destination != this._DropDestinationRowIndex || moveDown != this._DropDestinationIsNextRow);
             }
-            if (flag3)
+            if (changed)
             {
                 if (this._DropDestinationIsValid)
                 {
                     base.InvalidateRow(this._DropDestinationRowIndex);
                 }
-                if (flag2)
+                if (isValid)
                 {
-                    base.InvalidateRow(num2);
+                    base.InvalidateRow(destination);
                 }
             }
-            this._DropDestinationIsValid = flag2;
-            this._DropDestinationRowIndex = num2;
-            this._DropDestinationIsNextRow = flag;
+            this._DropDestinationIsValid = isValid;
+            this._DropDestinationRowIndex = destination;
+            this._DropDestinationIsNextRow = moveDown;
             base.OnDragOver(e);
         }
 
@@ -203,10 +203,10 @@ namespace MAT.Application.Group
             Point point = Cursor.Position;
             point = base.PointToClient(point);
             Rectangle clientRectangle = base.ClientRectangle;
-            int num = clientRectangle.Height + clientRectangle.Y;
+            int bottom = clientRectangle.Height + clientRectangle.Y;
             // Within 10 pixels of the bottom or top edge, the grid scrolls one row per DragOver.
             // Scrolling down stops once the last rows are on screen.
-            if (num - 10 < point.Y)
+            if (bottom - 10 < point.Y)
             {
                 if (base.FirstDisplayedScrollingRowIndex < base.Rows.Count - base.DisplayedRowCount(true))
                 {
@@ -245,9 +245,9 @@ namespace MAT.Application.Group
             // Anywhere else targets Rows.Count, past the last row.
             if (destination == -1)
             {
-                int num = grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
-                num++;
-                if (num > client.Y)
+                int headerBottom = grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
+                headerBottom++;
+                if (headerBottom > client.Y)
                 {
                     destination = grid.FirstDisplayedCell.RowIndex;
                 }
@@ -297,7 +297,7 @@ namespace MAT.Application.Group
             {
                 return;
             }
-            List<object> list2 = new List<object>();
+            List<object> cellValues = new List<object>();
             // Moving down with the last row selected, or up with row 0 selected, does nothing.
             if (MoveDown)
             {
@@ -319,12 +319,12 @@ namespace MAT.Application.Group
             {
                 foreach (DataGridViewCell dataGridViewCell in base.Rows[current].Cells)
                 {
-                    list2.Add(dataGridViewCell.Value);
+                    cellValues.Add(dataGridViewCell.Value);
                 }
                 DataGridViewRow dataGridViewRow = base.Rows.SharedRow(current);
-                dataGridViewRow.SetValues(list2.ToArray());
+                dataGridViewRow.SetValues(cellValues.ToArray());
                 list.Add(dataGridViewRow);
-                list2.Clear();
+                cellValues.Clear();
             }
             // Any exception puts the removed rows back and is rethrown; layout resumes in finally
             // either way.
@@ -405,7 +405,7 @@ namespace MAT.Application.Group
             {
                 return;
             }
-            List<object> list2 = new List<object>();
+            List<object> cellValues = new List<object>();
             if (MoveDown)
             {
                 if (listRowIndexSelect[listRowIndexSelect.Count - 1] >= base.Rows.Count - 1)
@@ -424,12 +424,12 @@ namespace MAT.Application.Group
             {
                 foreach (DataGridViewCell dataGridViewCell in base.Rows[current].Cells)
                 {
-                    list2.Add(dataGridViewCell.Value);
+                    cellValues.Add(dataGridViewCell.Value);
                 }
                 DataGridViewRow dataGridViewRow = base.Rows.SharedRow(current);
-                dataGridViewRow.SetValues(list2.ToArray());
+                dataGridViewRow.SetValues(cellValues.ToArray());
                 list.Add(dataGridViewRow);
-                list2.Clear();
+                cellValues.Clear();
             }
             bool inserted = false;
             try
