@@ -198,48 +198,48 @@ namespace MAT.Application.CallPickup
             string result;
             try
             {
-                string[] array = new string[]
+                string[] separators = new string[]
                 {
                     "&%"
                 };
                 // "&%CR" is turned into a line break before splitting, because the split on "&%"
                 // would otherwise leave it as a literal "CR" segment.
-                string[] array2 = CHGstrings.Replace("&%CR", "\r\n").Split(array, global::System.StringSplitOptions.RemoveEmptyEntries);
-                string[] array3 = STRings.Split(new char[]
+                string[] segments = CHGstrings.Replace("&%CR", "\r\n").Split(separators, global::System.StringSplitOptions.RemoveEmptyEntries);
+                string[] values = STRings.Split(new char[]
                 {
                     '%'
                 });
                 string text = "";
-                for (int i = 0; i < array2.Length; i++)
+                for (int i = 0; i < segments.Length; i++)
                 {
-                    string text2 = "";
-                    if (array2[i].Length > 1)
+                    string head = "";
+                    if (segments[i].Length > 1)
                     {
-                        text2 = array2[i].Substring(0, 2);
+                        head = segments[i].Substring(0, 2);
                     }
                     // A segment "STn..." replaces its first three characters with argument n,
                     // counting from 0. For example, "Hello &%ST1 world" with "a%b" gives "Hello b
                     // world". An index past the last argument adds nothing, and a non-digit after
                     // "ST" drops the whole segment.
-                    if (text2 == "ST")
+                    if (head == "ST")
                     {
-                        string text3 = array2[i].Substring(2, 1);
-                        if (lng.IsNumeric(text3))
+                        string digit = segments[i].Substring(2, 1);
+                        if (lng.IsNumeric(digit))
                         {
-                            int num = int.Parse(text3);
-                            if (array3.Length > num && array3[num] != null)
+                            int index = int.Parse(digit);
+                            if (values.Length > index && values[index] != null)
                             {
-                                text += array3[num].ToString();
+                                text += values[index].ToString();
                             }
-                            if (array2[i].Length > 2)
+                            if (segments[i].Length > 2)
                             {
-                                text += array2[i].Substring(3);
+                                text += segments[i].Substring(3);
                             }
                         }
                     }
                     else
                     {
-                        text += array2[i].ToString();
+                        text += segments[i].ToString();
                     }
                 }
                 return text;
