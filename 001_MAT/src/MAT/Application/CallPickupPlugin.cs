@@ -320,7 +320,7 @@ namespace MAT.Application
 
         private void txtIndex_TextChanged(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool readOnly = true;
             try
             {
                 // Typing invalidates the last read. The grid is editable again only when the text
@@ -333,7 +333,7 @@ namespace MAT.Application
                      && txt.Tag.ToString() == txt.Text)
                     {
                         _readFlag[_ActiveIndex] = true;
-                        flag = false;
+                        readOnly = false;
                     }
                 }
 
@@ -345,7 +345,7 @@ namespace MAT.Application
                 // The Delete grid always stays read-only.
                 if (_ActiveIndex != 2)
                 {
-                    this._grid[_ActiveIndex].ReadOnly = flag;
+                    this._grid[_ActiveIndex].ReadOnly = readOnly;
                 }
             }
         }
