@@ -2415,10 +2415,10 @@ namespace MAT.Application
             }
             switch (Page)
             {
-                case 0://SCREEN_MOUNT
+                case SCREEN_MOUNT:
                     NowPagePanel = this.pnlCardMounting;
                     break;
-                case 1://SCREEN_DETAIL
+                case SCREEN_DETAIL:
                     NowPagePanel = this.pnlCardDetails;
                     break;
             }
