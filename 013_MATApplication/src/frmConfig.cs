@@ -360,13 +360,13 @@ namespace MAT.Application {
                 return;
             }
             
-            mTemp1 [2] = Makeinfo( cd );
+            mTemp1 [INFO_COL] = Makeinfo( cd );
 
             // st is 0 for add and 1 for update, and any other value deletes. Added rows go at the
             // end and are not re-sorted.
             if (0 == st) { // Add
 
-                grdAliasList.Rows.Add( cd.ConnectionAccount, TranslateConnType( cd.ConnectionType ), mTemp1[2] );
+                grdAliasList.Rows.Add( cd.ConnectionAccount, TranslateConnType( cd.ConnectionType ), mTemp1[INFO_COL] );
 
 
             }
@@ -374,7 +374,7 @@ namespace MAT.Application {
                 iTemp5 = FindRow(cd.ConnectionAccount);
                 if (-1 != iTemp5) {
                     grdAliasList.Rows[iTemp5].Cells[TYPE_COL].Value = TranslateConnType(cd.ConnectionType);
-                    grdAliasList.Rows[iTemp5].Cells[INFO_COL].Value = mTemp1[2];
+                    grdAliasList.Rows[iTemp5].Cells[INFO_COL].Value = mTemp1[INFO_COL];
                 }
             }
             else { // Delete
