@@ -121,8 +121,7 @@ namespace MAT.Application.CallPickup
                 return iLastResult;
             }
             lng.MsgList msgList = new lng.MsgList();
-            int msgType = MsgType;
-            switch (msgType)
+            switch (MsgType)
             {
                 case 1:
                     lng.SetMSGList(ref msgList, MSGKey);
@@ -262,8 +261,7 @@ namespace MAT.Application.CallPickup
             {
                 if (lng.s_resourceManager == null)
                 {
-                    Type typeFromHandle = typeof(global::MAT.Application.Properties.Resources);
-                    lng.s_resourceManager = new global::System.Resources.ResourceManager("MAT.Application.Properties.Resources", typeFromHandle.Assembly);
+                    lng.s_resourceManager = new global::System.Resources.ResourceManager("MAT.Application.Properties.Resources", typeof(global::MAT.Application.Properties.Resources).Assembly);
                 }
                 return lng.s_resourceManager;
             }
