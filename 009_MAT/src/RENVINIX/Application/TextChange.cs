@@ -13,8 +13,7 @@ namespace RENVINIX.Application {
             _tbExhistory.Clear();
             _tbExhistory.AppendText(str);
             // Lines splits only on hard line breaks, not on word wrap.
-            String[] lines = _tbExhistory.Lines;
-            return lines.Length;
+            return _tbExhistory.Lines.Length;
 
         }
     }
