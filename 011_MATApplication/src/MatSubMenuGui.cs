@@ -1257,9 +1257,7 @@ namespace MAT.Application
 		/// </summary>
 		private bool SysDatStringIsMatch(string actual)
 		{
-			var bl = false;
-			bl = Regex.IsMatch(actual, Regex.Escape(SearchStr), RegexOptions.IgnoreCase);
-			return bl;
+			return Regex.IsMatch(actual, Regex.Escape(SearchStr), RegexOptions.IgnoreCase);
 		}
 
 		/// <summary>
