@@ -751,11 +751,9 @@ namespace MAT.Application
             }
             finally
             {
-                // The literals 1 and 5 equal GroupErrCD.NOT_CONNECT and GroupErrCD.TEXT_INVALID.
-                // Reordering the enum would break these cases.
                 switch (Errnum)
                 {
-                    case 0:
+                    case (int)GroupErrCD.OK:
                         // The page is cleared and locked before the request, so the grid cannot be
                         // edited while the read is in flight. Read_End unlocks it on every path.
                         InitializeWindow(this._ActiveIndex, false);
@@ -763,10 +761,10 @@ namespace MAT.Application
                         //PBXからの読み出し処理
                         ReadPBX(pbxstation);
                         break;
-                    case 1:
+                    case (int)GroupErrCD.NOT_CONNECT:
                          MAT.Application.CallPickup.lng.DispMessage(this, 2, "E031", "");
                          break;
-                     case 5:
+                     case (int)GroupErrCD.TEXT_INVALID:
                          MAT.Application.CallPickup.lng.DispMessage(this, 2, "E056", "");
                          this._txtfind[this._ActiveIndex].Select();
                          break;
