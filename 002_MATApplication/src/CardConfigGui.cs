@@ -368,7 +368,7 @@ namespace MAT.Application
                 ScreenEnable(true, SCREEN_MOUNT);
                 return;
             }
-            else if (mREQ.ErrCode != 4096)
+            else if (mREQ.ErrCode != (int)MAT.Cygnus.RESULT.NORMAL)
             {
                 MessageBox.Show(NORREVO.Common.Message.GetMessage("E002"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DisplayMountScreen();
