@@ -299,7 +299,7 @@ namespace MAT.Application {
         /// グリッドにデータを読み込む
         /// </summary>
         public void LoadGrid() {
-            String[] mTemp1 = new string[3];
+            String[] values = new string[3];
 
             // Grid changes must run on the UI thread. Invoke blocks until the call made there
             // completes.
@@ -317,7 +317,7 @@ namespace MAT.Application {
                 return;
             }
             
-            mTemp1 = new string[3];
+            values = new string[3];
             this.grdAliasList.SuspendLayout();
             this.grdAliasList.Rows.Clear();
             // Rows are added before sorting and then filled by index, so the grid shows ComList in
@@ -327,19 +327,19 @@ namespace MAT.Application {
 
 
 
-            for (int iTemp3 = 0; iTemp3 < ComList.Count; iTemp3++) {
+            for (int row = 0; row < ComList.Count; row++) {
 
                 // A null entry stops filling, and any rows after it stay blank.
-                if ( ComList[ iTemp3 ] == null ) { break; }
+                if ( ComList[ row ] == null ) { break; }
 
-                mTemp1[ALIAS_COL] = ComList[iTemp3].ConnectionAccount;
-                mTemp1[TYPE_COL] = TranslateConnType(ComList[iTemp3].ConnectionType);
-                mTemp1[INFO_COL] = Makeinfo(ComList[iTemp3]);
+                values[ALIAS_COL] = ComList[row].ConnectionAccount;
+                values[TYPE_COL] = TranslateConnType(ComList[row].ConnectionType);
+                values[INFO_COL] = Makeinfo(ComList[row]);
                 
-                foreach (DataGridViewCell dgvC in this.grdAliasList.Rows[iTemp3].Cells) {
+                foreach (DataGridViewCell dgvC in this.grdAliasList.Rows[row].Cells) {
                     // Values are placed by ColumnIndex, so ALIAS_COL, TYPE_COL and INFO_COL must
                     // match the order of Columns.AddRange.
-                    dgvC.Value = mTemp1[dgvC.ColumnIndex];
+                    dgvC.Value = values[dgvC.ColumnIndex];
                 }
             }
             this.grdAliasList.ResumeLayout();
@@ -351,8 +351,8 @@ namespace MAT.Application {
         /// </summary>
         public void LoadGrid(int st ,ComData cd) {
 
-            int iTemp5;
-            string[] mTemp1 = new string[3];
+            int row;
+            string[] values = new string[3];
 
             if ( this.grdAliasList.InvokeRequired ) {
                 MethodInvoker mi = delegate() { LoadGrid( st, cd ); };
@@ -360,33 +360,33 @@ namespace MAT.Application {
                 return;
             }
             
-            mTemp1 [INFO_COL] = Makeinfo( cd );
+            values [INFO_COL] = Makeinfo( cd );
 
             // st is 0 for add and 1 for update, and any other value deletes. Added rows go at the
             // end and are not re-sorted.
             if (0 == st) { // Add
 
-                grdAliasList.Rows.Add( cd.ConnectionAccount, TranslateConnType( cd.ConnectionType ), mTemp1[INFO_COL] );
+                grdAliasList.Rows.Add( cd.ConnectionAccount, TranslateConnType( cd.ConnectionType ), values[INFO_COL] );
 
 
             }
             else if ( 1 == st ) { //　Update
-                iTemp5 = FindRow(cd.ConnectionAccount);
-                if (-1 != iTemp5) {
-                    grdAliasList.Rows[iTemp5].Cells[TYPE_COL].Value = TranslateConnType(cd.ConnectionType);
-                    grdAliasList.Rows[iTemp5].Cells[INFO_COL].Value = mTemp1[INFO_COL];
+                row = FindRow(cd.ConnectionAccount);
+                if (-1 != row) {
+                    grdAliasList.Rows[row].Cells[TYPE_COL].Value = TranslateConnType(cd.ConnectionType);
+                    grdAliasList.Rows[row].Cells[INFO_COL].Value = values[INFO_COL];
                 }
             }
             else { // Delete
-                iTemp5 = FindRow(cd.ConnectionAccount);
-                if (-1 != iTemp5) {
-                    grdAliasList.Rows.RemoveAt(iTemp5);
+                row = FindRow(cd.ConnectionAccount);
+                if (-1 != row) {
+                    grdAliasList.Rows.RemoveAt(row);
                 }
             }
         }
 
         private int FindRow(string argAlias) {
-            int iTemp5;
+            int row;
 
             // Callers here reach FindRow only after LoadGrid has switched to the UI thread.
             if ( this.grdAliasList.InvokeRequired ) {
@@ -395,10 +395,10 @@ namespace MAT.Application {
                 return -1;
             }
 
-            for ( iTemp5 = 0; iTemp5 < this.grdAliasList.Rows.Count; iTemp5++ ) {
+            for ( row = 0; row < this.grdAliasList.Rows.Count; row++ ) {
                 // Exact, case-sensitive match on the alias column.
-                if (this.grdAliasList[ALIAS_COL, iTemp5].Value.ToString() == argAlias ) {
-                    return iTemp5;
+                if (this.grdAliasList[ALIAS_COL, row].Value.ToString() == argAlias ) {
+                    return row;
                 }
             }
             return -1;
