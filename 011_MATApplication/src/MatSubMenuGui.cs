@@ -292,7 +292,7 @@ namespace MAT.Application
 					MakeTreeCmd(nodes_item[i].FirstChild, node);
 					tvwCmd.Nodes.Add(node);
 				}
-				((TreeView)tvwCmd).ShowRootLines = false;
+				tvwCmd.ShowRootLines = false;
 			}
 			return true;
 		}
