@@ -635,10 +635,10 @@ namespace MAT.Application
 		{
 			CArgs args = new CArgs();
 
-			args.SetInArguments((String)"MATMENUCONNECT", flg);	// enable	
+			args.SetInArguments("MATMENUCONNECT", flg);	// enable	
 			base.SendMessage((int)MAT.Cygnus.PAM.DISABLE_MENUITEM, ref args);
 
-			args.SetInArguments((String)"MATTOOLBARCONNECT", flg);	// enable
+			args.SetInArguments("MATTOOLBARCONNECT", flg);	// enable
 			base.SendMessage((int)MAT.Cygnus.PAM.DISABLE_TOOLITEM, ref args);
 		}
 
