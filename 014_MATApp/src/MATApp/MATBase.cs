@@ -1130,7 +1130,7 @@ namespace MATApp
 						f1 = new MethodInvoker(
 							delegate()
 							{
-								pluginForm.MdiParent = (Form)this;
+								pluginForm.MdiParent = this;
 								pluginForm.WindowState = FormWindowState.Maximized;
 								pluginForm.FormBorderStyle = FormBorderStyle.None;
 								pluginForm.ControlBox = false;
@@ -1139,7 +1139,7 @@ namespace MATApp
 					}
 					this.Invoke(f1);
 				} else {
-					pluginForm.MdiParent = (Form) this;
+					pluginForm.MdiParent = this;
 					pluginForm.WindowState = FormWindowState.Maximized;
 					pluginForm.FormBorderStyle = FormBorderStyle.None;
 					pluginForm.ControlBox = false;
@@ -1251,7 +1251,7 @@ namespace MATApp
 			
 			Module<IPlugin> Select1 = GetSelectedTabChildForm();
 			
-			obja.MdiParent = (Form) this;
+			obja.MdiParent = this;
             obja.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			obja.WindowState = FormWindowState.Maximized;
 			
