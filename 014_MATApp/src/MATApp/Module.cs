@@ -168,7 +168,7 @@ namespace MATApp
             {
                 // InitializeMATPlugin receives the arguments given to Load and must return a bool;
                 // a false result fails the load.
-                ret = (bool)_modBaseInterface.GetType().InvokeMember("InitializeMATPlugin", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, (object)_modBaseInterface, _param);
+                ret = (bool)_modBaseInterface.GetType().InvokeMember("InitializeMATPlugin", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, _modBaseInterface, _param);
             }
             catch (Exception e)
             {
@@ -185,7 +185,7 @@ namespace MATApp
                 // GetChildWindowInstance is optional. If the call throws, the module's own object
                 // serves as the view. If it returns something that is not IF, the view is null and
                 // IsLoad reports false.
-                _modViewInterface = _modBaseInterface.GetType().InvokeMember("GetChildWindowInstance", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, (object)_modBaseInterface, null) as IF;
+                _modViewInterface = _modBaseInterface.GetType().InvokeMember("GetChildWindowInstance", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, _modBaseInterface, null) as IF;
             }
             catch (Exception e)
             {
