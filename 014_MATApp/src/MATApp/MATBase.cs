@@ -369,7 +369,7 @@ namespace MATApp
 						
 						if( module != null ) {
 							CArgs args2 = new CArgs();
-							module.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.CloseCheck,ref args2);
+							module.Interface.ProcMessage(MAT.Events.Plugin.CloseCheck,ref args2);
 							if( args2.Out.Count > 0 && "CANCEL".Equals( args2.Out[0] ) ) {
 								break;
 							}
@@ -568,25 +568,25 @@ namespace MATApp
 			tmp.SetInArguments(new object[]{ args.In[0] } );
 			
 			if( ModMng.Status.Interface!=null ) {
-				ModMng.Status.Interface.ProcMessage((MAT.Events.Status)MAT.Events.Status.SetText ,ref tmp );
+				ModMng.Status.Interface.ProcMessage(MAT.Events.Status.SetText ,ref tmp );
 			}
 			
 			if( ModMng.ToolBar.Interface!=null ) {
-				ModMng.ToolBar.Interface.ProcMessage((MAT.Events.ToolBar)MAT.Events.ToolBar.SetText ,ref tmp );
+				ModMng.ToolBar.Interface.ProcMessage(MAT.Events.ToolBar.SetText ,ref tmp );
 			}
 			
 			if( ModMng.Menu.Interface!=null ) {
-				ModMng.Menu.Interface.ProcMessage((MAT.Events.Menu)MAT.Events.Menu.SetText ,ref tmp );
+				ModMng.Menu.Interface.ProcMessage(MAT.Events.Menu.SetText ,ref tmp );
 			}
 			
 			if( ModMng.Navi.Interface!=null ) {
-				ModMng.Navi.Interface.ProcMessage((MAT.Events.Navi)MAT.Events.Navi.SetText ,ref tmp );
+				ModMng.Navi.Interface.ProcMessage(MAT.Events.Navi.SetText ,ref tmp );
 			}
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
 					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.SetText ,ref tmp );
+					b.Interface.ProcMessage(MAT.Events.Plugin.SetText ,ref tmp );
 				}
 			}
 		}
@@ -600,25 +600,25 @@ namespace MATApp
 			CArgs args = new CArgs();
 			
 			if( ModMng.Status.Interface!=null ) {
-				ModMng.Status.Interface.ProcMessage((MAT.Events.Status)MAT.Events.Status.ConnectPBX ,ref args );
+				ModMng.Status.Interface.ProcMessage(MAT.Events.Status.ConnectPBX ,ref args );
 			}
 			
 			if( ModMng.ToolBar.Interface!=null ) {
-				ModMng.ToolBar.Interface.ProcMessage((MAT.Events.ToolBar)MAT.Events.ToolBar.ConnectPBX ,ref args );
+				ModMng.ToolBar.Interface.ProcMessage(MAT.Events.ToolBar.ConnectPBX ,ref args );
 			}
 			
 			if( ModMng.Menu.Interface!=null ) {
-				ModMng.Menu.Interface.ProcMessage((MAT.Events.Menu)MAT.Events.Menu.ConnectPBX ,ref args );
+				ModMng.Menu.Interface.ProcMessage(MAT.Events.Menu.ConnectPBX ,ref args );
 			}
 			
 			if( ModMng.Navi.Interface!=null ) {
-				ModMng.Navi.Interface.ProcMessage((MAT.Events.Navi)MAT.Events.Navi.ConnectPBX ,ref args );
+				ModMng.Navi.Interface.ProcMessage(MAT.Events.Navi.ConnectPBX ,ref args );
 			}
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
 					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.ConnectPBX ,ref args );
+					b.Interface.ProcMessage(MAT.Events.Plugin.ConnectPBX ,ref args );
 				}
 			}
 		}
@@ -633,7 +633,7 @@ namespace MATApp
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
 					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.ConnectedPBX ,ref args );
+					b.Interface.ProcMessage(MAT.Events.Plugin.ConnectedPBX ,ref args );
 				}
 			}
 		}
@@ -646,25 +646,25 @@ namespace MATApp
 			CArgs args = new CArgs();
 			
 			if( ModMng.Status.Interface!=null ) {
-				ModMng.Status.Interface.ProcMessage((MAT.Events.Status)MAT.Events.Status.DisconnectPBX ,ref args );
+				ModMng.Status.Interface.ProcMessage(MAT.Events.Status.DisconnectPBX ,ref args );
 			}
 			
 			if( ModMng.ToolBar.Interface!=null ) {
-				ModMng.ToolBar.Interface.ProcMessage((MAT.Events.ToolBar)MAT.Events.ToolBar.DisconnectPBX ,ref args );
+				ModMng.ToolBar.Interface.ProcMessage(MAT.Events.ToolBar.DisconnectPBX ,ref args );
 			}
 			
 			if( ModMng.Menu.Interface!=null ) {
-				ModMng.Menu.Interface.ProcMessage((MAT.Events.Menu)MAT.Events.Menu.DisconnectPBX ,ref args );
+				ModMng.Menu.Interface.ProcMessage(MAT.Events.Menu.DisconnectPBX ,ref args );
 			}
 			
 			if( ModMng.Navi.Interface!=null ) {
-				ModMng.Navi.Interface.ProcMessage((MAT.Events.Navi)MAT.Events.Navi.DisconnectPBX ,ref args );
+				ModMng.Navi.Interface.ProcMessage(MAT.Events.Navi.DisconnectPBX ,ref args );
 			}
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
 					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.DisconnectPBX ,ref args );
+					b.Interface.ProcMessage(MAT.Events.Plugin.DisconnectPBX ,ref args );
 				}
 			}
 		}
@@ -676,7 +676,7 @@ namespace MATApp
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
 					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.DisconnectedPBX ,ref args );
+					b.Interface.ProcMessage(MAT.Events.Plugin.DisconnectedPBX ,ref args );
 				}
 			}
 		}
@@ -1328,7 +1328,7 @@ namespace MATApp
 			
 			CArgs args2 = new CArgs();
 			
-			mem.Interface.ProcMessage((MAT.Events.Plugin)MAT.Events.Plugin.CloseCheck,ref args2);
+			mem.Interface.ProcMessage(MAT.Events.Plugin.CloseCheck,ref args2);
 			
 			if( args2.Out.Count > 0 && "CANCEL".Equals( args2.Out[0] ) ) {
 				return;
