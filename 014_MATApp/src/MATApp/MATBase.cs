@@ -692,8 +692,8 @@ namespace MATApp
 			bool result = false;
 			bool isEmpty = false;
 			
-			Form obj = child.Interface as Form;
-			if( obj==null ) return result;
+			Form form = child.Interface as Form;
+			if( form==null ) return result;
 			
 			// With no active child yet, the form is activated first, so the block below has an
 			// active child to work with.
@@ -707,42 +707,42 @@ namespace MATApp
 							delegate()
 							{
 								if (MdiManageTab.TabCount > 0) {
-									if (obj.Text != MdiManageTab.SelectedTab.Text) {
+									if (form.Text != MdiManageTab.SelectedTab.Text) {
 										try {
 											// Tabs are selected by the form's Name, which AddTab
 											// copies to the TabPage name.
-											if( MdiManageTab.TabPages.ContainsKey( obj.Name ) ) {
-												MdiManageTab.SelectTab(obj.Name);
+											if( MdiManageTab.TabPages.ContainsKey( form.Name ) ) {
+												MdiManageTab.SelectTab(form.Name);
 											}
 										} catch {
 										}
 									}
 								}
-								obj.Enabled = true;
-								obj.TopMost = true;
-								obj.BringToFront();
-								obj.WindowState = FormWindowState.Maximized;
-								ActivateMdiChild(obj);
+								form.Enabled = true;
+								form.TopMost = true;
+								form.BringToFront();
+								form.WindowState = FormWindowState.Maximized;
+								ActivateMdiChild(form);
 							}
 						);
 					}
 					this.Invoke(f1);
 				} else {
 					if (MdiManageTab.TabCount > 0) {
-						if (obj.Text != MdiManageTab.SelectedTab.Text) {
+						if (form.Text != MdiManageTab.SelectedTab.Text) {
 							try {
-								if( MdiManageTab.TabPages.ContainsKey( obj.Name ) ) {
-									MdiManageTab.SelectTab(obj.Name);
+								if( MdiManageTab.TabPages.ContainsKey( form.Name ) ) {
+									MdiManageTab.SelectTab(form.Name);
 								}
 							} catch {
 							}
 						}
 					}
-					obj.Enabled = true;
-					obj.TopMost = true;
-					obj.BringToFront();
-					obj.WindowState = FormWindowState.Maximized;
-					ActivateMdiChild(obj);
+					form.Enabled = true;
+					form.TopMost = true;
+					form.BringToFront();
+					form.WindowState = FormWindowState.Maximized;
+					ActivateMdiChild(form);
 				}
 			}
 			
@@ -761,46 +761,46 @@ namespace MATApp
 								delegate()
 								{
 									if (MdiManageTab.TabCount > 0) {
-										if (obj.Text != MdiManageTab.SelectedTab.Text) {
+										if (form.Text != MdiManageTab.SelectedTab.Text) {
 											try {
-												if( MdiManageTab.TabPages.ContainsKey( obj.Name ) ) {
-													MdiManageTab.SelectTab(obj.Name);
+												if( MdiManageTab.TabPages.ContainsKey( form.Name ) ) {
+													MdiManageTab.SelectTab(form.Name);
 												}
 											} catch {
 											}
 										}
 									}
-									if( activeForm != null && obj.Text!=activeForm.Text ) {
+									if( activeForm != null && form.Text!=activeForm.Text ) {
 										activeForm.TopMost = false;
 									}
-									obj.Enabled = true;
-									obj.TopMost = true;
-									obj.BringToFront();
-									obj.WindowState = FormWindowState.Maximized;
-									ActivateMdiChild(obj);
+									form.Enabled = true;
+									form.TopMost = true;
+									form.BringToFront();
+									form.WindowState = FormWindowState.Maximized;
+									ActivateMdiChild(form);
 								}
 							);
 						}
 						this.Invoke(f1);
 					} else {
 						if (MdiManageTab.TabCount > 0) {
-							if (obj.Text != MdiManageTab.SelectedTab.Text) {
+							if (form.Text != MdiManageTab.SelectedTab.Text) {
 								try {
-									if( MdiManageTab.TabPages.ContainsKey( obj.Name ) ) {
-										MdiManageTab.SelectTab(obj.Name);
+									if( MdiManageTab.TabPages.ContainsKey( form.Name ) ) {
+										MdiManageTab.SelectTab(form.Name);
 									}
 								} catch {
 								}
 							}
 						}
-						if( activeForm != null && obj.Text!=activeForm.Text ) {
+						if( activeForm != null && form.Text!=activeForm.Text ) {
 							activeForm.TopMost = false;
 						}
-						obj.Enabled = true;
-						obj.TopMost = true;
-						obj.BringToFront();
-						obj.WindowState = FormWindowState.Maximized;
-						ActivateMdiChild(obj);
+						form.Enabled = true;
+						form.TopMost = true;
+						form.BringToFront();
+						form.WindowState = FormWindowState.Maximized;
+						ActivateMdiChild(form);
 					}
 				}
 
@@ -808,14 +808,14 @@ namespace MATApp
 					result = true;
 					// Forms and tab pages are matched by caption, which AddTab copies from form
 					// Text to page Text.
-					if (activeForm.Text != obj.Text) {
+					if (activeForm.Text != form.Text) {
 						List<Form> activeObjLi;
 						activeObjLi = new List<Form>( MdiManageTab.Controls.Count );
 						foreach (Control ctl in MdiManageTab.Controls) {
 							if (ctl.Text == activeForm.Text) {
 								((Module<IPlugin>)ctl.Tag).LastActivateControl = ActiveMdiControl;
 							}
-							if (ctl.Text != obj.Text) {
+							if (ctl.Text != form.Text) {
 								activeObjLi.Add( ((Module<IPlugin>) ctl.Tag).Interface as Form );
 							}
 						}
@@ -1232,8 +1232,8 @@ namespace MATApp
 			if (!mdiChildTabVisibleState && ( this.MdiManageTab.Controls.Count > 0 )) {
 				TabPage page = this.MdiManageTab.Controls[0] as TabPage;
 				if (page != null) {
-					Module<IPlugin> mem1 = page.Tag as Module<IPlugin>;
-					if(!mem1.Close()) {
+					Module<IPlugin> existing = page.Tag as Module<IPlugin>;
+					if(!existing.Close()) {
 						return false;
 					}
 					this.MdiManageTab.TabPages.Remove(page);
@@ -1246,43 +1246,43 @@ namespace MATApp
 				((Module<IPlugin>)MdiManageTab.SelectedTab.Tag).LastActivateControl = ActiveMdiChild.ActiveControl;
 			}
 			
-			Form obja = obj.Interface as Form;
-			obja.ControlBox = false;
+			Form form = obj.Interface as Form;
+			form.ControlBox = false;
 			
 			Module<IPlugin> Select1 = GetSelectedTabChildForm();
 			
-			obja.MdiParent = this;
-            obja.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-			obja.WindowState = FormWindowState.Maximized;
+			form.MdiParent = this;
+            form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			form.WindowState = FormWindowState.Maximized;
 			
 			try {
-				obja.Show();
+				form.Show();
 			} catch {
 			}
-			obja.PerformLayout();
+			form.PerformLayout();
 			
 			// Tab icons are keyed by form caption, so plugins sharing a caption share the first
 			// icon added.
-			if( this.imlTabImageList.Images.IndexOfKey( obja.Text ) == -1 ) {
-				this.imlTabImageList.Images.Add( obja.Icon );
-				this.imlTabImageList.Images.SetKeyName(this.imlTabImageList.Images.Count - 1, obja.Text);
+			if( this.imlTabImageList.Images.IndexOfKey( form.Text ) == -1 ) {
+				this.imlTabImageList.Images.Add( form.Icon );
+				this.imlTabImageList.Images.SetKeyName(this.imlTabImageList.Images.Count - 1, form.Text);
 			}
 			
 			// The page copies the form's Name and Text, so ActiveChildForm and FireEventBlurPlugin
 			// can find the page from the form.
 			TabPage tp = new TabPage();
-			tp.Name = obja.Name;
+			tp.Name = form.Name;
 			tp.Padding = new System.Windows.Forms.Padding(3);
-			tp.Text = obja.Text;
+			tp.Text = form.Text;
 			tp.Tag = obj;
 			tp.UseVisualStyleBackColor = true;
 			tp.ContextMenuStrip = new System.Windows.Forms.ContextMenuStrip();
 
-			tp.ImageIndex = imlTabImageList.Images.IndexOfKey( obja.Text );
+			tp.ImageIndex = imlTabImageList.Images.IndexOfKey( form.Text );
 			
 			// A form closed by its own close button (Mono shows one on MDI children) takes its tab
 			// and its instance with it, as "Close tab" does.
-			obja.FormClosed += delegate {
+			form.FormClosed += delegate {
 				if( MdiManageTab.TabPages.Contains( tp ) ) {
 					MdiManageTab.TabPages.Remove( tp );
 					obj.Close();
