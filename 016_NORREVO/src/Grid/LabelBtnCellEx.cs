@@ -42,8 +42,7 @@ namespace Grid{
         }
 
         public override object Clone(){
-            LabelBtnCellEx cell = base.Clone() as LabelBtnCellEx;
-            return cell;
+            return base.Clone() as LabelBtnCellEx;
         }
     }
 }
