@@ -121,8 +121,7 @@ namespace NORREVO.Controls.GridRestriction
 		public override object Clone()
 		{
 			// The cell adds no fields of its own, so the base copy is complete.
-			TextBoxRstCell textBoxRstCell = base.Clone() as TextBoxRstCell;
-			return textBoxRstCell;
+			return base.Clone() as TextBoxRstCell;
 		}
 
         #endregion
