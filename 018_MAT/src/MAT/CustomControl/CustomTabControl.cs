@@ -184,8 +184,7 @@ namespace MAT.CustomControl
 			try
 			{
 				Point p = this.GetButtonLocation(index);
-				Rectangle r = new Rectangle(p, _ButtonSize);
-				return r;
+				return new Rectangle(p, _ButtonSize);
 
 			}
 			catch
