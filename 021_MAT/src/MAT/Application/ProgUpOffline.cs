@@ -304,20 +304,20 @@ namespace MAT.Application
                     }
                 case ResultCheckIPAddress.MORE_THAN_ONE:
                     {
-                        string str2 = this.GetLocalMsg("MSG003");
-                        MessageBox.Show(this, str2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        string localMsg = this.GetLocalMsg("MSG003");
+                        MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
                     }
                 case ResultCheckIPAddress.IPV6:
                     {
-                        string str3 = this.GetLocalMsg("MSG021");
-                        MessageBox.Show(this, str3, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        string localMsg = this.GetLocalMsg("MSG021");
+                        MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
                     }
                 case ResultCheckIPAddress.IPADDRESS_NOT_OFFLINE:
                     {
-                        string str4 = this.GetLocalMsg("MSG001");
-                        if (DialogResult.Yes == MessageBox.Show(this, str4, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
+                        string question = this.GetLocalMsg("MSG001");
+                        if (DialogResult.Yes == MessageBox.Show(this, question, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                         {
                             frmWait wait = new frmWait(ipProps);
                             wait.ShowDialog();
@@ -332,8 +332,8 @@ namespace MAT.Application
                             }
                             else
                             {
-                                string str5 = this.GetLocalMsg("MSG007");
-                                MessageBox.Show(this, str5, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                string localMsg = this.GetLocalMsg("MSG007");
+                                MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
                             wait.Dispose();
                             // The file is written whenever the user agreed to the change,
@@ -380,12 +380,12 @@ namespace MAT.Application
                 }
                 if (this.IPChange)
                 {
-                    string str2 = this.GetLocalMsg("MSG012");
-                    MessageBox.Show(this, str2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    string localMsg = this.GetLocalMsg("MSG012");
+                    MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return true;
                 }
-                string str3 = this.GetLocalMsg("MSG018");
-                if (DialogResult.Yes == MessageBox.Show(this, str3, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
+                string question = this.GetLocalMsg("MSG018");
+                if (DialogResult.Yes == MessageBox.Show(this, question, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                 {
                     return true;
                 }
@@ -468,9 +468,9 @@ namespace MAT.Application
                 BorderStyle = BorderStyle.FixedSingle,
                 ReadOnly = true
             };
-            int num = ix % 6;
+            int row = ix % 6;
             int x = 15 + ((box.Width - 1) * (ix / 6));
-            int y = (box.Height - 1) * num;
+            int y = (box.Height - 1) * row;
             box.Location = new Point(x, y);
             return box;
         }
@@ -481,17 +481,17 @@ namespace MAT.Application
         /// </summary>
         private ChkText AddUpgradeTextFileNameControl(int ix)
         {
-            ChkText text = new ChkText {
+            ChkText box = new ChkText {
                 Parent = this.panel2,
                 BorderStyle = BorderStyle.FixedSingle,
                 Size = new Size(100, 20),
                 ReadOnly = true
             };
-            int num = ix % 6;
-            int x = 15 + ((text.Width - 1) * (ix / 6));
-            int y = (text.Height - 1) * num;
-            text.Location = new Point(x, y);
-            return text;
+            int row = ix % 6;
+            int x = 15 + ((box.Width - 1) * (ix / 6));
+            int y = (box.Height - 1) * row;
+            box.Location = new Point(x, y);
+            return box;
         }
 
         private void DeleteTmpFile()
@@ -513,7 +513,7 @@ namespace MAT.Application
         /// </summary>
         private bool DisplayFileList(string FolderPath, bool ismsg)
         {
-            bool flag = false;
+            bool hasChksum64 = false;
             string filePath = "";
             this.txtPrepareProgInfo.Text = "";
             this.panel1.Controls.Clear();
@@ -529,7 +529,7 @@ namespace MAT.Application
             {
                 filePath = FolderPath + @"\CHKSUM64.TXT";
                 this.GetChecksumFile(filePath, this._lmFile64List);
-                flag = true;
+                hasChksum64 = true;
             }
             if (filePath.Length == 0)
             {
@@ -544,20 +544,20 @@ namespace MAT.Application
             // the upgrade page.
             fileList.Sort();
             int ix = 0;
-            foreach (string str2 in fileList)
+            foreach (string fileName in fileList)
             {
-                if (!File.Exists(FolderPath + @"\" + str2))
+                if (!File.Exists(FolderPath + @"\" + fileName))
                 {
                     return false;
                 }
                 TextBox control = this.AddTextFileNameControl(ix);
-                control.Text = str2;
+                control.Text = fileName;
                 this.panel1.Controls.Add(control);
                 ix++;
             }
             this.lblPrepareList.Text = this.GetLocalMsg("LIST_OF_FILES") + " (" + this.panel1.Controls.Count.ToString() + " " + this.GetLocalMsg("FILES") + ")";
             // MSG022 appears only when CHKSUM64.TXT exists and the caller asked for messages.
-            if (flag && ismsg)
+            if (hasChksum64 && ismsg)
             {
                 MessageBox.Show(this, this.GetLocalMsg("MSG022"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -570,7 +570,7 @@ namespace MAT.Application
         /// </summary>
         private bool FTPGetUserInfo(string User, out string Password, out string Folder)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
@@ -580,22 +580,22 @@ namespace MAT.Application
                 {
                     Password = args.Out[2].ToString();
                     Folder = args.Out[3].ToString();
-                    flag = true;
+                    succeeded = true;
                 }
                 else
                 {
                     Password = "";
                     Folder = "";
-                    flag = false;
+                    succeeded = false;
                 }
             }
             catch
             {
                 Password = "";
                 Folder = "";
-                flag = false;
+                succeeded = false;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -620,7 +620,7 @@ namespace MAT.Application
         /// </summary>
         private bool FTPUserChange(string User, string Password, string Folder)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
@@ -628,31 +628,31 @@ namespace MAT.Application
                 this.SendMessage(0x8000005, ref args);
                 if ("GOOD".Equals(args.Out[0].ToString()))
                 {
-                    flag = true;
+                    succeeded = true;
                 }
             }
             catch (Exception exception)
             {
                 NORREVO.LogDiagnosing.Log("ProgramUpgradeOffline.dll", @"[LEVEL-Exception][FTPUserChange]{0}", new object[] { exception.ToString() });
             }
-            return flag;
+            return succeeded;
         }
 
         private bool FTPStart(string IP)
         {
-            bool flag = false;
+            bool succeeded = false;
             try
             {
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
                 args.SetInArguments(new object[] { "ftpacc.dll", "FTPACC_START", IP });
                 this.SendMessage(0x8000005, ref args);
-                flag = "GOOD".Equals(args.Out[0].ToString());
+                succeeded = "GOOD".Equals(args.Out[0].ToString());
             }
             catch (Exception exception)
             {
                 NORREVO.LogDiagnosing.Log("ProgramUpgradeOffline.dll", @"[LEVEL-Exception][FTPStart]{0}", new object[] { exception.ToString() });
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -679,18 +679,18 @@ namespace MAT.Application
                 if (wait.Result == ResultChangeIPAddress.COMPLETED)
                 {
                     this.DeleteTmpFile();
-                    string str2 = this.GetLocalMsg("MSG016");
-                    MessageBox.Show(this, str2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    string localMsg = this.GetLocalMsg("MSG016");
+                    MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else if (wait.Result == ResultChangeIPAddress.COMPLETED_RESTART)
                 {
-                    string str3 = this.GetLocalMsg("MSG006");
-                    MessageBox.Show(this, str3, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    string localMsg = this.GetLocalMsg("MSG006");
+                    MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    string str4 = this.GetLocalMsg("MSG017");
-                    MessageBox.Show(this, str4, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    string localMsg = this.GetLocalMsg("MSG017");
+                    MessageBox.Show(this, localMsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 wait.Dispose();
             }
@@ -743,11 +743,11 @@ namespace MAT.Application
             {
                 using (StreamReader reader = new StreamReader(FilePath))
                 {
-                    for (string str = ""; (str = reader.ReadLine()) != null; str = "")
+                    for (string line = ""; (line = reader.ReadLine()) != null; line = "")
                     {
-                        if (((str.Length == 10) && (str.Substring(0, 2) == this.GetLocalMsg("L001"))) && !FileList.Contains(str))
+                        if (((line.Length == 10) && (line.Substring(0, 2) == this.GetLocalMsg("L001"))) && !FileList.Contains(line))
                         {
-                            FileList.Add(str);
+                            FileList.Add(line);
                         }
                     }
                 }
@@ -770,17 +770,17 @@ namespace MAT.Application
                 using (StreamReader reader = new StreamReader(FilePath))
                 {
                     string mes = "";
-                    bool flag = false;
+                    bool nextIsInfo = false;
                     while ((mes = reader.ReadLine()) != null)
                     {
                         if (mes == this.GetLocalMsg("L000"))
                         {
-                            flag = true;
+                            nextIsInfo = true;
                         }
-                        else if (flag)
+                        else if (nextIsInfo)
                         {
                             ProgramInfo = mes;
-                            flag = false;
+                            nextIsInfo = false;
                         }
                         if (((mes.Length == 10) && (mes.Substring(0, 2) == this.GetLocalMsg("L001"))) && !FileList.Contains(mes))
                         {
@@ -957,7 +957,7 @@ namespace MAT.Application
                 }
                 else
                 {
-                    ProgramUpgradeOfflineConfMng mng2;
+                    ProgramUpgradeOfflineConfMng mng;
                     if (!this.WatchFlag)
                     {
                         this.WatchFlag = true;
@@ -965,7 +965,7 @@ namespace MAT.Application
                         this.btnAbort.Enabled = true;
                         this._lmListStatus = false;
                     }
-                    string[] strArray = args.Out[1].ToString().Split(new char[] { '\t' });
+                    string[] names = args.Out[1].ToString().Split(new char[] { '\t' });
                     // Watching has two phases. Until CHECKSUM.TXT or CHKSUM64.TXT has been
                     // fetched, a tick only decides which list to track. After that, each tick
                     // marks fetched names and updates progress.
@@ -973,13 +973,13 @@ namespace MAT.Application
                     {
                         // Every element but the last is compared, ignoring case, with the file
                         // boxes, and the first matching box is checked.
-                        for (int i = 0; i < (strArray.Length - 1); i++)
+                        for (int i = 0; i < (names.Length - 1); i++)
                         {
-                            foreach (ChkText text in this.panel2.Controls)
+                            foreach (ChkText box in this.panel2.Controls)
                             {
-                                if (text.Text.ToUpper() == strArray[i].ToUpper())
+                                if (box.Text.ToUpper() == names[i].ToUpper())
                                 {
-                                    text.Checked = true;
+                                    box.Checked = true;
                                     break;
                                 }
                             }
@@ -988,19 +988,19 @@ namespace MAT.Application
                         // list is empty, every box is hidden, so the check passes at once and the
                         // division below never sees a zero count.
                         bool flag = true;
-                        int num2 = 0;
-                        foreach (ChkText text2 in this.panel2.Controls)
+                        int checkedCount = 0;
+                        foreach (ChkText box in this.panel2.Controls)
                         {
-                            if (!text2.CheckVisible)
+                            if (!box.CheckVisible)
                             {
                                 continue;
                             }
-                            if (!text2.Checked)
+                            if (!box.Checked)
                             {
                                 flag = false;
                                 continue;
                             }
-                            num2++;
+                            checkedCount++;
                         }
                         // On completion the service is stopped first. Then the anonymous user gets
                         // back the password and folder read at plug-in start, and the preparation
@@ -1014,9 +1014,9 @@ namespace MAT.Application
                             string localMsg = "";
                             if (this.FTPUserChange("anonymous", this.OriPassword, this.OriFolder))
                             {
-                                mng2 = new ProgramUpgradeOfflineConfMng();
+                                mng = new ProgramUpgradeOfflineConfMng();
                                 ProgramUpgradeOfflineConf ProgramUpgradeOfflineConf = new ProgramUpgradeOfflineConf();
-                                mng2.ReadConf(ref ProgramUpgradeOfflineConf);
+                                mng.ReadConf(ref ProgramUpgradeOfflineConf);
                                 this.txtPreparFolder.Text = ProgramUpgradeOfflineConf.folderlm;
                                 this.toolTip.SetToolTip(this.txtPreparFolder, this.txtPreparFolder.Text);
                                 // ismsg is false, so the note about CHKSUM64.TXT is not shown
@@ -1037,16 +1037,16 @@ namespace MAT.Application
                             // The percentage is truncated: 3 of 8 fetched gives 300 / 8 = 37.5,
                             // shown as 37%. It is clamped before assignment because
                             // ProgressBar.Value throws outside Minimum..Maximum.
-                            int num3 = (int)((num2 * 100.0) / ((double)this._lmFilecnt));
-                            if (this.progUpgrade.Maximum < num3)
+                            int percent = (int)((checkedCount * 100.0) / ((double)this._lmFilecnt));
+                            if (this.progUpgrade.Maximum < percent)
                             {
-                                num3 = this.progUpgrade.Maximum;
+                                percent = this.progUpgrade.Maximum;
                             }
-                            else if (num3 < this.progUpgrade.Minimum)
+                            else if (percent < this.progUpgrade.Minimum)
                             {
-                                num3 = this.progUpgrade.Minimum;
+                                percent = this.progUpgrade.Minimum;
                             }
-                            this.progUpgrade.Value = num3;
+                            this.progUpgrade.Value = percent;
                             this.LblPercent.Text = this.progUpgrade.Value + "%";
                             this.timer.Enabled = true;
                         }
@@ -1056,31 +1056,31 @@ namespace MAT.Application
                         // Whichever checksum name comes first in the fetched list picks the
                         // tracked list, and the loop breaks there. This tick marks no files;
                         // marking starts on the next tick.
-                        foreach (string str in strArray)
+                        foreach (string name in names)
                         {
-                            if (str.Equals("CHECKSUM.TXT", StringComparison.CurrentCultureIgnoreCase))
+                            if (name.Equals("CHECKSUM.TXT", StringComparison.CurrentCultureIgnoreCase))
                             {
                                 this._lmListStatus = true;
-                                foreach (ChkText text3 in this.panel2.Controls)
+                                foreach (ChkText box in this.panel2.Controls)
                                 {
-                                    bool flag2 = false;
-                                    foreach (string str2 in this._lmFile32List)
+                                    bool listed = false;
+                                    foreach (string listedName in this._lmFile32List)
                                     {
                                         // This match is case-sensitive, while marking fetched
                                         // names ignores case.
-                                        if (text3.Text.Equals(str2))
+                                        if (box.Text.Equals(listedName))
                                         {
-                                            flag2 = true;
+                                            listed = true;
                                             break;
                                         }
                                     }
-                                    if (!flag2)
+                                    if (!listed)
                                     {
                                         // A box not in the tracked list is hidden and disabled,
                                         // and the completion and count loops skip it through
                                         // CheckVisible.
-                                        text3.CheckVisible = false;
-                                        text3.Enabled = false;
+                                        box.CheckVisible = false;
+                                        box.Enabled = false;
                                     }
                                 }
                                 // The divisor is the size of the tracked list, not the number of
@@ -1090,24 +1090,24 @@ namespace MAT.Application
                                 this.lblUpgradeList.Text = this.GetLocalMsg("LIST_OF_FILES") + " (" + this._lmFile32List.Count.ToString() + " " + this.GetLocalMsg("FILES") + ")";
                                 break;
                             }
-                            if (str.Equals("CHKSUM64.TXT", StringComparison.CurrentCultureIgnoreCase))
+                            if (name.Equals("CHKSUM64.TXT", StringComparison.CurrentCultureIgnoreCase))
                             {
                                 this._lmListStatus = true;
-                                foreach (ChkText text4 in this.panel2.Controls)
+                                foreach (ChkText box in this.panel2.Controls)
                                 {
-                                    bool flag3 = false;
-                                    foreach (string str3 in this._lmFile64List)
+                                    bool listed = false;
+                                    foreach (string listedName in this._lmFile64List)
                                     {
-                                        if (text4.Text.Equals(str3))
+                                        if (box.Text.Equals(listedName))
                                         {
-                                            flag3 = true;
+                                            listed = true;
                                             break;
                                         }
                                     }
-                                    if (!flag3)
+                                    if (!listed)
                                     {
-                                        text4.CheckVisible = false;
-                                        text4.Enabled = false;
+                                        box.CheckVisible = false;
+                                        box.Enabled = false;
                                     }
                                 }
                                 this._lmFilecnt = this._lmFile64List.Count;
