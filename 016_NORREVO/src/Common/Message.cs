@@ -10,8 +10,7 @@ namespace NORREVO.Common{
         /// </summary>
         /// <returns>メッセージ</returns>
         public static string GetMessage(string key){
-            System.Resources.ResourceManager resMng = Resources.ResourceManager;
-            return resMng.GetString(key);
+            return Resources.ResourceManager.GetString(key);
         }
     }
 }
