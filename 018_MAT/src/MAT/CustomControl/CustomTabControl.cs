@@ -226,8 +226,7 @@ namespace MAT.CustomControl
 
 			try
 			{
-				Rectangle r = GetTabRect(index);
-				return this.GetButtonLocation(r);
+				return this.GetButtonLocation(GetTabRect(index));
 			}
 			catch
 			{
@@ -826,8 +825,7 @@ namespace MAT.CustomControl
 			// add accessor wires them later.
 			if (OnTabClickAfter != null)
 			{
-				Control ctl = e.Control;
-				ctl.Enter +=new EventHandler(tp_Enter);
+				e.Control.Enter +=new EventHandler(tp_Enter);
 			}
 		}
 
