@@ -211,8 +211,7 @@ namespace MAT.Application
 
 		private string GetLocalMsg( string Key )
 		{
-			ResourceManager rm = Properties.Resources.ResourceManager;
-			return rm.GetString( Key );
+			return Properties.Resources.ResourceManager.GetString( Key );
 		}
 
 		/// <summary>
