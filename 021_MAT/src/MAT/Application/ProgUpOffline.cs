@@ -881,8 +881,7 @@ namespace MAT.Application
         /// </summary>
         private string GetLocalMsg(string Key)
         {
-            ResourceManager manager = MAT.Application.Properties.Resources.ResourceManager;
-            return manager.GetString(Key);
+            return MAT.Application.Properties.Resources.ResourceManager.GetString(Key);
         }
 
         /// <summary>
