@@ -585,8 +585,8 @@ namespace MATApp
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
-					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage(MAT.Events.Plugin.SetText ,ref tmp );
+					Module<IPlugin> module = C.Tag as Module<IPlugin>;
+					module.Interface.ProcMessage(MAT.Events.Plugin.SetText ,ref tmp );
 				}
 			}
 		}
@@ -617,8 +617,8 @@ namespace MATApp
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
-					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage(MAT.Events.Plugin.ConnectPBX ,ref args );
+					Module<IPlugin> module = C.Tag as Module<IPlugin>;
+					module.Interface.ProcMessage(MAT.Events.Plugin.ConnectPBX ,ref args );
 				}
 			}
 		}
@@ -632,8 +632,8 @@ namespace MATApp
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
-					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage(MAT.Events.Plugin.ConnectedPBX ,ref args );
+					Module<IPlugin> module = C.Tag as Module<IPlugin>;
+					module.Interface.ProcMessage(MAT.Events.Plugin.ConnectedPBX ,ref args );
 				}
 			}
 		}
@@ -663,8 +663,8 @@ namespace MATApp
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
-					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage(MAT.Events.Plugin.DisconnectPBX ,ref args );
+					Module<IPlugin> module = C.Tag as Module<IPlugin>;
+					module.Interface.ProcMessage(MAT.Events.Plugin.DisconnectPBX ,ref args );
 				}
 			}
 		}
@@ -675,8 +675,8 @@ namespace MATApp
 			
 			if( MdiManageTab.HasChildren ) {
 				foreach ( Control C in MdiManageTab.Controls ) {
-					Module<IPlugin> b = C.Tag as Module<IPlugin>;
-					b.Interface.ProcMessage(MAT.Events.Plugin.DisconnectedPBX ,ref args );
+					Module<IPlugin> module = C.Tag as Module<IPlugin>;
+					module.Interface.ProcMessage(MAT.Events.Plugin.DisconnectedPBX ,ref args );
 				}
 			}
 		}
