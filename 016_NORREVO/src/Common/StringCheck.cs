@@ -1594,8 +1594,8 @@ namespace NORREVO.Common
                 }
                 else
                 {
-                    string[] str1 = ip.Split('.');
-                    ss = str1[0].PadLeft(3, '0') + str1[1].PadLeft(3, '0') + str1[2].PadLeft(3, '0') + str1[3].PadLeft(3, '0');
+                    string[] octets = ip.Split('.');
+                    ss = octets[0].PadLeft(3, '0') + octets[1].PadLeft(3, '0') + octets[2].PadLeft(3, '0') + octets[3].PadLeft(3, '0');
                 }
             }
             catch
