@@ -565,7 +565,7 @@ namespace MAT.CustomControl
 					finally
 					{
 						if (pen != null)
-							((IDisposable)pen).Dispose();
+							pen.Dispose();
 					}
 				}
 
@@ -662,7 +662,7 @@ namespace MAT.CustomControl
 
 					//	Tab上の文字 & Icon描画を行う領域を演算。タブ本体が小さく描画する場合はオフセット
 					//	しないように変更
-					RectangleF contentsRect = (RectangleF)r ;
+					RectangleF contentsRect = r ;
 					contentsRect.Y += Margin.Top ;
 					contentsRect.X += Margin.Left ;
 					
@@ -680,7 +680,7 @@ namespace MAT.CustomControl
 						finally
 						{
 							if (tempImage != null)
-								((System.IDisposable)tempImage).Dispose();
+								tempImage.Dispose();
 						}
 					}
 
@@ -707,7 +707,7 @@ namespace MAT.CustomControl
 					finally
 					{
 						if (pen != null)
-							((IDisposable)pen).Dispose();
+							pen.Dispose();
 					}
 				}
 
@@ -723,7 +723,7 @@ namespace MAT.CustomControl
 					finally
 					{
 						if (pen != null)
-							((IDisposable)pen).Dispose();
+							pen.Dispose();
 					}
 
 					//閉じるボタンのサイズを取得
@@ -777,7 +777,7 @@ namespace MAT.CustomControl
 					finally
 					{
 						if (img != null)
-							((System.IDisposable)img).Dispose();
+							img.Dispose();
 					}
 				}
 			}
