@@ -191,7 +191,7 @@ namespace MAT.Cygnus
         /// </summary>
         public int CompareTo(Object obj)
         {
-            ComData self = (ComData)this;
+            ComData self = this;
             ComData other = (ComData)obj;
             return String.Compare(self.ConnectionAccount, other.ConnectionAccount);
         }
