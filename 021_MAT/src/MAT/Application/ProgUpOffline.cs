@@ -1450,7 +1450,7 @@ namespace MAT.Application
         /// </summary>
         private bool AddToControl(System.Windows.Forms.Control c, System.Windows.Forms.Control obj)
         {
-            System.Windows.Forms.MethodInvoker method = (System.Windows.Forms.MethodInvoker)null;
+            System.Windows.Forms.MethodInvoker method = null;
             bool flag = true;
             if (c.InvokeRequired)
             {
@@ -1482,7 +1482,7 @@ namespace MAT.Application
         /// </summary>
         private void ExecMethod(object obj, string name, params object[] args)
         {
-            System.Windows.Forms.MethodInvoker method = (System.Windows.Forms.MethodInvoker)null;
+            System.Windows.Forms.MethodInvoker method = null;
             if (this.InvokeRequired)
             {
                 try
@@ -1516,7 +1516,7 @@ namespace MAT.Application
         /// </summary>
         private void InitComponent()
         {
-            System.Windows.Forms.MethodInvoker method = (System.Windows.Forms.MethodInvoker)null;
+            System.Windows.Forms.MethodInvoker method = null;
             if (this.InvokeRequired)
             {
                 try
