@@ -1451,10 +1451,8 @@ namespace MAT.Application
         private bool AddToControl(System.Windows.Forms.Control c, System.Windows.Forms.Control obj)
         {
             System.Windows.Forms.MethodInvoker method = null;
-            bool flag = true;
             if (c.InvokeRequired)
             {
-                Control control = c;
                 if (method == null)
                 {
                     method = new System.Windows.Forms.MethodInvoker(() => {
@@ -1467,13 +1465,13 @@ namespace MAT.Application
                         }
                     });
                 }
-                control.Invoke(method);
+                c.Invoke(method);
             }
             else
             {
                 c.Controls.Add(obj);
             }
-            return flag;
+            return true;
         }
    
         /// <summary>
