@@ -578,7 +578,7 @@ namespace MAT.Application
 			{
 				this.cboAutoItemAdd(this.cboFind);
 			}
-			this.FindNext(0);
+			this.FindNext((int)FunctionMode.Serch);
 		}
 
 		private void closeButton_Click(object sender, System.EventArgs e)
@@ -620,7 +620,7 @@ namespace MAT.Application
 			{
 				this.cboAutoItemAdd(this.cboReplaceStr);
 			}
-			this.FindNext(2);
+			this.FindNext((int)FunctionMode.ReplaceAll);
 		}
 
 		private void btnReplace_Click(object sender, System.EventArgs e)
@@ -630,7 +630,7 @@ namespace MAT.Application
 			{
 				this.cboAutoItemAdd(this.cboReplaceStr);
 			}
-			this.FindNext(1);
+			this.FindNext((int)FunctionMode.Replace);
 		}
 
 		private void cboAutoItemAdd(ComboBox cbo)
@@ -1149,7 +1149,7 @@ namespace MAT.Application
 				{
 					this.cboAutoItemAdd(this.cboFind);
 				}
-				this.FindNext(0);
+				this.FindNext((int)FunctionMode.Serch);
 			}
 		}
 		#endregion
