@@ -461,7 +461,7 @@ namespace MAT.Application
 		/// </summary>
 		private string GetSerchStr(string pattern)
 		{
-			int num = 0;
+			int mode = 0;
 
 			// An empty pattern stays empty; IsMatch then matches only empty cells.
 			if (pattern.Length == 0)
@@ -471,15 +471,15 @@ namespace MAT.Application
 
 			if (this._matchCase)
 			{
-				num++;
+				mode++;
 			}
 
 			if (this._wholeWord)
 			{
-				num += 2;
+				mode += 2;
 			}
 
-			switch (num)
+			switch (mode)
 			{
 				case 0:
 				case 1:
@@ -496,14 +496,14 @@ namespace MAT.Application
 
 		private string GetReplaceStr(string pattern)
 		{
-			int num = 0;
+			int mode = 0;
 			if (this._matchCase)
 			{
-				num++;
+				mode++;
 			}
 			if (this._wholeWord)
 			{
-				num += 2;
+				mode += 2;
 			}
 			// The search text is always escaped, so replacement treats it literally. Whole-cell
 			// does not narrow replacement: every occurrence inside the cell is replaced.
@@ -650,7 +650,7 @@ namespace MAT.Application
 
 		// Functions
 
-		private void Replace(ref string str1)
+		private void Replace(ref string text)
 		{
 			int mode = 0;
 			Regex regex;
@@ -672,19 +672,19 @@ namespace MAT.Application
 			{
 				case 0:
 					regex = new Regex(this.ReplaceFlag, RegexOptions.IgnoreCase);
-					str1 = regex.Replace(str1, this._ReplaceStr);
+					text = regex.Replace(text, this._ReplaceStr);
 					break;
 				case 1:
 					regex = new Regex(this.ReplaceFlag, RegexOptions.Singleline);
-					str1 = regex.Replace(str1, this._ReplaceStr);
+					text = regex.Replace(text, this._ReplaceStr);
 					break;
 				case 2:
 					regex = new Regex(this.ReplaceFlag, RegexOptions.IgnoreCase);
-					str1 = regex.Replace(str1, this._ReplaceStr);
+					text = regex.Replace(text, this._ReplaceStr);
 					break;
 				case 3:
 					regex = new Regex(this.ReplaceFlag, RegexOptions.Singleline);
-					str1 = regex.Replace(str1, this._ReplaceStr);
+					text = regex.Replace(text, this._ReplaceStr);
 					break;
 			}
 		}
@@ -699,14 +699,14 @@ namespace MAT.Application
 		private bool IsMatch(string actual)
 		{
 			bool result = false;
-			int num = 0;
+			int mode = 0;
 			if (this._matchCase)
 			{
-				num++;
+				mode++;
 			}
 			if (this._wholeWord)
 			{
-				num += 2;
+				mode += 2;
 			}
 			if (this.SerchFlag.Length == 0 && actual.Length == 0)
 			{
@@ -716,7 +716,7 @@ namespace MAT.Application
 			{
 				return false;
 			}
-			switch (num)
+			switch (mode)
 			{
 				case 0:
 					result = Regex.IsMatch(actual, this.SerchFlag, RegexOptions.IgnoreCase);
@@ -767,12 +767,12 @@ namespace MAT.Application
 			}
 			else
 			{
-				string text2 = "";
-				this.Replace(ref text2);
-				result = ("" != text2);
+				string newText = "";
+				this.Replace(ref newText);
+				result = ("" != newText);
 				cell.Value = "";
 				cell.BefValue = "";
-				dc.Value = text2;
+				dc.Value = newText;
 			}
 
 			if (result == true)
