@@ -12,11 +12,11 @@ namespace MAT.Application
     {
         private void comboBox_IPAdd_1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox obj = (ComboBox)sender;
+            ComboBox combo = (ComboBox)sender;
 
             // The index selects how many address boxes are editable. 0 disables all of them, 1 and
             // 9 enable all eight, and any other index n enables the first n-1 in order.
-            switch (obj.SelectedIndex)
+            switch (combo.SelectedIndex)
             {
                 case 0:
                     textBox_Dvoipc_IPAdd_1.Enabled = false;
@@ -254,9 +254,9 @@ namespace MAT.Application
         /// </summary>
         private void textBox_Dgw_KeyUp(object sender, KeyEventArgs e)
         {
-            TextBox Obj = (TextBox)sender;
+            TextBox tb = (TextBox)sender;
 
-            switch (Obj.Name)
+            switch (tb.Name)
             {
                 case "textBox_SYS_Dgw":
                     if (textBox_SYS_Dgw.Text != "")
@@ -279,20 +279,20 @@ namespace MAT.Application
         /// </summary>
         private void dataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView Obj = (DataGridView)sender;
+            DataGridView dg = (DataGridView)sender;
 
-            switch (Obj.Name)
+            switch (dg.Name)
             {
                 case "dataGridView_DtermIP_1":
                     if (e.ColumnIndex == 2)
                     {
-                        Obj[e.ColumnIndex, e.RowIndex].Value = StringCheck.ChangeStationString(Obj[e.ColumnIndex, e.RowIndex].Value.ToString(), false);
+                        dg[e.ColumnIndex, e.RowIndex].Value = StringCheck.ChangeStationString(dg[e.ColumnIndex, e.RowIndex].Value.ToString(), false);
                     }
                     break;
                 case "dataGridView_Dtation_ZoomIn_1":
                     if (e.ColumnIndex == 4)
                     {
-                        Obj[e.ColumnIndex, e.RowIndex].Value = StringCheck.ChangeStationString(Obj[e.ColumnIndex, e.RowIndex].Value.ToString(), false);
+                        dg[e.ColumnIndex, e.RowIndex].Value = StringCheck.ChangeStationString(dg[e.ColumnIndex, e.RowIndex].Value.ToString(), false);
                     }
                     break;
             }
