@@ -319,8 +319,7 @@ namespace MAT.Application
             }
             try
             {
-                int ret = ((LISTREQUEST)args.Out[0]).ErrCode;
-                switch (ret)
+                switch (((LISTREQUEST)args.Out[0]).ErrCode)
                 {
                     // For 0x1002 and 0x1001 the message is shown only when the callback arrived on
                     // a worker thread. On the UI thread these codes show no message. The default
