@@ -2090,9 +2090,7 @@ namespace MAT.Application
         {
             // The row's own dualCpu flag decides, not dualCpuUnitList; it is false on standby
             // rows.
-            bool ret = !(bool)dgvrow.Cells[DG_DUAL_CPU].Value;
-
-            return ret;
+            return !(bool)dgvrow.Cells[DG_DUAL_CPU].Value;
         }
         /// <summary>
         /// DualCpu判定
