@@ -305,7 +305,7 @@ namespace MAT.Application
 
          // 号機のローカル変数宣言
 
-         for (int unit = 1; unit <= 50; unit++)
+         for (int unit = 1; unit <= ProgUpOnline.MAX_UNIT; unit++)
 
          {
 
