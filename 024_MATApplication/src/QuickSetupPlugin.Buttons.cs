@@ -531,12 +531,12 @@ namespace MAT.Application
             // The character class also admits a comma, so "F,0-9" accepts the characters F, ','
             // and digits.
             Regex ios = new Regex("^[F,0-9]+$");
-            string a;
-            string b;
-            string c;
-            string d;
-            string f;
-            string g;
+            string tenant;
+            string rfcD;
+            string rfcN;
+            string sfcA;
+            string sfcB;
+            string sfcC;
 
             string itext = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSTN"].Value.ToString();
             if (itext == "")
@@ -578,12 +578,12 @@ namespace MAT.Application
                 this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSTN"].Value = "";
 
             }
-            a = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["STN"].Value.ToString();
-            b = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SRFCD"].Value.ToString();
-            c = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SRFCN"].Value.ToString();
-            d = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCA"].Value.ToString();
-            f = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCB"].Value.ToString();
-            g = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCC"].Value.ToString();
+            tenant = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["STN"].Value.ToString();
+            rfcD = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SRFCD"].Value.ToString();
+            rfcN = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SRFCN"].Value.ToString();
+            sfcA = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCA"].Value.ToString();
+            sfcB = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCB"].Value.ToString();
+            sfcC = this.dataGridView_Dtation_ZoomIn_1.Rows[0].Cells["SSFCC"].Value.ToString();
 
             int Mod1000 = int.Parse(this.dtermSLT.PKG[(int.Parse(this.textBox_Dtation_ZoomIn_3.Text) - 1)]["LinCount"].ToString());
             for (int m = 1; m < Mod1000; m++)
@@ -598,12 +598,12 @@ namespace MAT.Application
                     continue;
                 }
                 this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSTN"].Value = next_stn;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["STN"].Value = a;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SRFCD"].Value = b;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SRFCN"].Value = c;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCA"].Value = d;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCB"].Value = f;
-                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCC"].Value = g;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["STN"].Value = tenant;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SRFCD"].Value = rfcD;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SRFCN"].Value = rfcN;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCA"].Value = sfcA;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCB"].Value = sfcB;
+                this.dataGridView_Dtation_ZoomIn_1.Rows[m].Cells["SSFCC"].Value = sfcC;
                 itext = next_stn;
             }
             this.dataGridView_Dtation_ZoomIn_1.ResumeLayout();
@@ -644,12 +644,12 @@ namespace MAT.Application
         {
             Regex ios = new Regex("^[F,0-9]+$");
             string mstn;
-            string a;
-            string b;
-            string c;
-            string d;
-            string f;
-            string g;
+            string tenant;
+            string rfcD;
+            string rfcN;
+            string sfcA;
+            string sfcB;
+            string sfcC;
 
             int index = 0;
 
@@ -724,12 +724,12 @@ namespace MAT.Application
                     }
 
                 }
-                a = this.dataGridView_DtermIP_1.Rows[index].Cells["ITN"].Value.ToString();
-                b = this.dataGridView_DtermIP_1.Rows[index].Cells["IRFCD"].Value.ToString();
-                c = this.dataGridView_DtermIP_1.Rows[index].Cells["IRFCN"].Value.ToString();
-                d = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCA"].Value.ToString();
-                f = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCB"].Value.ToString();
-                g = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCC"].Value.ToString();
+                tenant = this.dataGridView_DtermIP_1.Rows[index].Cells["ITN"].Value.ToString();
+                rfcD = this.dataGridView_DtermIP_1.Rows[index].Cells["IRFCD"].Value.ToString();
+                rfcN = this.dataGridView_DtermIP_1.Rows[index].Cells["IRFCN"].Value.ToString();
+                sfcA = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCA"].Value.ToString();
+                sfcB = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCB"].Value.ToString();
+                sfcC = this.dataGridView_DtermIP_1.Rows[index].Cells["ISFCC"].Value.ToString();
 
 
                 for (int m = 1; m < int.Parse(f2.textBox1.Text); m++)
@@ -741,12 +741,12 @@ namespace MAT.Application
                         continue;
                     }
                     this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISTN"].Value = next_stn;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ITN"].Value = a;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["IRFCD"].Value = b;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["IRFCN"].Value = c;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCA"].Value = d;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCB"].Value = f;
-                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCC"].Value = g;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ITN"].Value = tenant;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["IRFCD"].Value = rfcD;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["IRFCN"].Value = rfcN;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCA"].Value = sfcA;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCB"].Value = sfcB;
+                    this.dataGridView_DtermIP_1.Rows[m + index].Cells["ISFCC"].Value = sfcC;
                     mstn = next_stn;
                 }
                 this.dataGridView_DtermIP_1.ResumeLayout();
