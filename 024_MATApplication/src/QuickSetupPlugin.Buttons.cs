@@ -798,7 +798,7 @@ namespace MAT.Application
         /// </summary>
         private void button_Trunk_Sub_FillIn_Click(object sender, EventArgs e)
         {
-            string a;
+            string trunk;
             string itext;
             string trktext = "";
             bool error = true;
@@ -833,21 +833,21 @@ namespace MAT.Application
                 this.dataGridView_Trunk_ZoomIn_1.Rows[j].Cells["TTrunk"].Value = "";
 
             }
-            a = itext;
+            trunk = itext;
 
-            string b = this.dataGridView_Trunk_ZoomIn_1.Rows[0].Cells["TRT"].Value.ToString();
-            string c = this.dataGridView_Trunk_ZoomIn_1.Rows[0].Cells["TTN"].Value.ToString();
+            string route = this.dataGridView_Trunk_ZoomIn_1.Rows[0].Cells["TRT"].Value.ToString();
+            string tenant = this.dataGridView_Trunk_ZoomIn_1.Rows[0].Cells["TTN"].Value.ToString();
 
             for (int j = 1; j < this.dataGridView_Trunk_ZoomIn_1.RowCount; j++)
             {
                 if (error)
 
                 {
-                    if (next_trk_get(a, out trktext))
+                    if (next_trk_get(trunk, out trktext))
                     {
-                        a = trktext;
-                        this.dataGridView_Trunk_ZoomIn_1.Rows[j].Cells["TRT"].Value = b;
-                        this.dataGridView_Trunk_ZoomIn_1.Rows[j].Cells["TTN"].Value = c;
+                        trunk = trktext;
+                        this.dataGridView_Trunk_ZoomIn_1.Rows[j].Cells["TRT"].Value = route;
+                        this.dataGridView_Trunk_ZoomIn_1.Rows[j].Cells["TTN"].Value = tenant;
                     }
                     else
                     {
