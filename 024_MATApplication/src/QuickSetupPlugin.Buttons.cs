@@ -183,7 +183,7 @@ namespace MAT.Application
             string LinCount;
             string check_9;
             string TargetRow;
-            string a;
+            string slotFilter;
             int PKG_row;
 
             if (!html_data_get(TRUNK, out PKG_row))
@@ -224,14 +224,14 @@ namespace MAT.Application
 
             // The filter compares SlotNo only. Equal slot numbers in different units would share
             // one trunk view and one "already created" check.
-            a = "SlotNo='" + Slot + "'";
-            TRKV.RowFilter = a;
+            slotFilter = "SlotNo='" + Slot + "'";
+            TRKV.RowFilter = slotFilter;
 
-            TRKV = new DataView(dtermSLT.officedata_trk, a, "Unit,SlotNo,CKTNo", DataViewRowState.CurrentRows);
+            TRKV = new DataView(dtermSLT.officedata_trk, slotFilter, "Unit,SlotNo,CKTNo", DataViewRowState.CurrentRows);
 
             this.dataGridView_Trunk_ZoomIn_1.DataSource = TRKV;
 
-            DataRow[] m_Rows_set = dtermSLT.officedata_trk.Select(a);
+            DataRow[] m_Rows_set = dtermSLT.officedata_trk.Select(slotFilter);
             if (m_Rows_set.Length == 0)
             {
                 for (int j = 1; j < (int.Parse(LinCount) + 1); j++)
