@@ -308,16 +308,16 @@ namespace MAT.Application
             {
                 DataGridView dgvVw = (DataGridView)sender;
 
-                bool b = false;
+                bool wasChecked = false;
 
                 if (dgvVw.Rows[e.RowIndex].Cells["check"].Value != null)
                 {
-                    b = (bool)dgvVw.Rows[e.RowIndex].Cells["check"].Value;
+                    wasChecked = (bool)dgvVw.Rows[e.RowIndex].Cells["check"].Value;
                 }
 
                 this.ClearCurrentChk();
 
-                dgvVw.Rows[e.RowIndex].Cells["check"].Value = !b;
+                dgvVw.Rows[e.RowIndex].Cells["check"].Value = !wasChecked;
             }
         }
 
