@@ -2008,7 +2008,6 @@ namespace MAT.Application
         /// <returns>ulong値</returns>
         private ulong ByteArrayToUlong(byte[] data)
         {
-            UInt64 ul = 0;
             if (data.Length != 8)
             {
                 // Array.Resize allocates a new array and pads the high-index bytes with zero.
@@ -2017,8 +2016,7 @@ namespace MAT.Application
                 // 300.
                 System.Array.Resize(ref data, 8);
             }
-            ul = BitConverter.ToUInt64(data, 0);
-            return ul;
+            return BitConverter.ToUInt64(data, 0);
         }
 
         /// <summary>
