@@ -252,7 +252,7 @@ namespace MAT.Application
         {
             if ((bool) this.label_menu_R6.Tag)
             {
-                for (int i = 0; i < 0x400; i++)
+                for (int i = 0; i < DTERMIP_LOOP_COUNT; i++)
                 {
                     // Terminals with no station number are skipped entirely.
                     if (this.dtermSLT.officeData_DtermIP[i]["STN"].ToString() != "")
@@ -292,7 +292,7 @@ namespace MAT.Application
         /// </summary>
         private void CMD_PKGdata_setting(LISTREQUEST QS_PBX_set_data)
         {
-            for (int i = 0; i < 0x12; i++)
+            for (int i = 0; i < PKG_LOOP_COUNT; i++)
             {
                 bool isDlc;
                 string pkg = this.dtermSLT.PKG[i]["PKG"].ToString();
