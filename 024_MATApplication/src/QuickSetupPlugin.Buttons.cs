@@ -299,7 +299,7 @@ namespace MAT.Application
                 argList.Parent = base.Handle;
                 args.SetInArguments(new object[] { PAM.LIST, argList });
                 // Returns straight away; the result arrives later through QS_CallBack.
-                base.PostMessage(0x1000005, args, new CallBack(this.QS_CallBack));
+                base.PostMessage((int)PAM.EXECUTE, args, new CallBack(this.QS_CallBack));
                 return;
             }
             local_Messg("SS004", "");
