@@ -421,9 +421,7 @@ namespace MAT.Application
                 this.reqId = list.RequestID;
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
                 list.Parent = base.Handle;
-                MAT.Interface.CArgs inArgs = args;
-                object[] o = new object[] { PAM.INTERNEL_SEND, list };
-                inArgs.SetInArguments(o);
+                args.SetInArguments(new object[] { PAM.INTERNEL_SEND, list });
                 base.PostMessage((int) PAM.EXECUTE, args, new CallBack(this.CM00_callBack));
             }
         }
@@ -508,9 +506,7 @@ namespace MAT.Application
                 this.reqId = list.RequestID;
                 MAT.Interface.CArgs args = new MAT.Interface.CArgs();
                 list.Parent = base.Handle;
-                MAT.Interface.CArgs inArgs = args;
-                object[] o = new object[] { PAM.INTERNEL_SEND, list };
-                inArgs.SetInArguments(o);
+                args.SetInArguments(new object[] { PAM.INTERNEL_SEND, list });
                 base.PostMessage((int) PAM.EXECUTE, args, new CallBack(this.wait_callBack));
             }
         }
@@ -586,9 +582,7 @@ namespace MAT.Application
             this.reqId = list.RequestID;
             MAT.Interface.CArgs args = new MAT.Interface.CArgs();
             list.Parent = base.Handle;
-            MAT.Interface.CArgs inArgs = args;
-            object[] o = new object[] { PAM.INTERNEL_SEND, list };
-            inArgs.SetInArguments(o);
+            args.SetInArguments(new object[] { PAM.INTERNEL_SEND, list });
             base.PostMessage((int) PAM.EXECUTE, args, new CallBack(this.CMEC6_callBack));
         }
 
