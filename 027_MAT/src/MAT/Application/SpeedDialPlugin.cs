@@ -767,14 +767,14 @@ namespace MAT.Application
 					// 短縮LEN配分情報の処理
 					for (int len = 0; len < 2048; len++)
 					{
-						string lcr;
-						string b;
-						string e;
-						string i;
-						this.GetAllocationData(len, tmpLenAllocationList, out lcr, out b, out e, out i);
-						if (lcr != "")
+						string bigBlock;
+						string middleBlock;
+						string middleBlockCnt;
+						string assign;
+						this.GetAllocationData(len, tmpLenAllocationList, out bigBlock, out middleBlock, out middleBlockCnt, out assign);
+						if (bigBlock != "")
 						{
-							stationManager.SetSpeedDialLenData(len.ToString("d4"), lcr, b, e, i);
+							stationManager.SetSpeedDialLenData(len.ToString("d4"), bigBlock, middleBlock, middleBlockCnt, assign);
 						}
 					}
 
@@ -1109,14 +1109,14 @@ namespace MAT.Application
 					// 短縮LEN配分情報の処理
 					for (int len = 0; len < 2048; len++)
 					{
-						string lcr;
-						string b;
-						string e;
-						string i;
-						this.GetAllocationData(len, tmpLenAllocationList, out lcr, out b, out e, out i);
-						if (lcr != "")
+						string bigBlock;
+						string middleBlock;
+						string middleBlockCnt;
+						string assign;
+						this.GetAllocationData(len, tmpLenAllocationList, out bigBlock, out middleBlock, out middleBlockCnt, out assign);
+						if (bigBlock != "")
 						{
-							stationManager.SetOneTouchLenData(len.ToString("d4"), lcr, b, e, i);
+							stationManager.SetOneTouchLenData(len.ToString("d4"), bigBlock, middleBlock, middleBlockCnt, assign);
 						}
 					}
 
