@@ -995,9 +995,9 @@ namespace MAT.Application
 			{
 				// Byte layout per LEN: +0 middle block, +1 middle-block count, +2 big block, +3
 				// flags. 0xFF means the value is not set.
-				byte bb = (byte)tmpLenAllocationList[(len * 4) + 2];
-				byte mb = (byte)tmpLenAllocationList[(len * 4)];
-				byte mbs = (byte)tmpLenAllocationList[(len * 4) + 1];
+				byte bb = tmpLenAllocationList[(len * 4) + 2];
+				byte mb = tmpLenAllocationList[(len * 4)];
+				byte mbs = tmpLenAllocationList[(len * 4) + 1];
 				bigBlock = bb == 0xff ? "" : bb.ToString("d2");
 				middleBlock = mb == 0xff ? "" : mb.ToString("d2");
 				middleBlockCnt = mbs == 0xff ? "" : mbs.ToString("d2");
