@@ -1234,17 +1234,17 @@ namespace MAT.Application
             string StationNoText = "";
             // The dialog shows at most 10 station numbers, separated by commas. The operation
             // still covers every selected row.
-            int i2 = 0;
+            int stationCount = 0;
             foreach (int Index in rows.Keys)
             {
-                if (i2 != 0)
+                if (stationCount != 0)
                 {
                     StationNoText = StationNoText + ", ";
                 }
                 StationNoText = StationNoText + rows[Index].Value.ToString();
 
-                i2++;
-                if (i2 == 10)
+                stationCount++;
+                if (stationCount == 10)
                 {
                     break;
                 }
