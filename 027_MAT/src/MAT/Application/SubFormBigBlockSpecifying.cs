@@ -86,13 +86,13 @@ namespace MAT.Application
 
 		private void AddComboItems()
 		{
-			for (int num = 0; num < 20; num++)
+			for (int blockNo = 0; blockNo < 20; blockNo++)
 			{
 				// Numbers 00 to 19 are keyed as two-digit strings; only those whose kind is 0 are
 				// offered.
-				if ((int)parent.bigBlockKindList[num.ToString("d2")] == 0)
+				if ((int)parent.bigBlockKindList[blockNo.ToString("d2")] == 0)
 				{
-					cmbBlockNo.Items.Add(num.ToString("d2"));
+					cmbBlockNo.Items.Add(blockNo.ToString("d2"));
 				}
 			}
 			if (cmbBlockNo.Items.Contains("10"))
