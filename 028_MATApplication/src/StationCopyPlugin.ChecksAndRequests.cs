@@ -449,7 +449,7 @@ namespace MAT.Application
             reqObj.AddtoList((int)PAM.GetONLY,"771", station);              //CM77-1 名称表示(日本語英字記号)(内線)
             // Kanji names are requested only when the Kanji column is visible, and Chinese names
             // only when MARKET is EN, so the reply list varies in length with these settings.
-            if (((DataGridView)dgvCopyExe).Columns["NameDispKanji"].Visible)
+            if (dgvCopyExe.Columns["NameDispKanji"].Visible)
             {
                 reqObj.AddtoList((int)PAM.GetONLY,"774", station);              //CM77-4 名称表示(漢字)(内線)
             }
@@ -880,25 +880,25 @@ namespace MAT.Application
                 case "CM77":
                     // Each name is written only when its cell holds a value. An empty cell leaves
                     // the target's existing name unchanged.
-                    tmpCmd = ((DataGridView)dgvCopyExe).Rows[CurrentExeRowNum].Cells["NameDisp"].Value as string;
+                    tmpCmd = dgvCopyExe.Rows[CurrentExeRowNum].Cells["NameDisp"].Value as string;
                     if (!string.IsNullOrEmpty(tmpCmd))
                     {
                         reqObj.AddtoList((int)PAM.SET2, "771", station, tmpCmd);	//CM77-1 名称表示(日本語英字記号)(固定長20桁)(内線)
                     }
 
-                    tmpCmd = ((DataGridView)dgvCopyExe).Rows[CurrentExeRowNum].Cells["NameDispKanji"].Value as string;
+                    tmpCmd = dgvCopyExe.Rows[CurrentExeRowNum].Cells["NameDispKanji"].Value as string;
                     if (!string.IsNullOrEmpty(tmpCmd))
                     {
                         reqObj.AddtoList((int)PAM.SET2, "774", station, tmpCmd);	//CM77-4 名称表示(漢字)(文字情報) (固定長21文字)(内線)
                     }
 
-                    tmpCmd = ((DataGridView)dgvCopyExe).Rows[CurrentExeRowNum].Cells["NameDispSCH"].Value as string;
+                    tmpCmd = dgvCopyExe.Rows[CurrentExeRowNum].Cells["NameDispSCH"].Value as string;
                     if (!string.IsNullOrEmpty(tmpCmd))
                     {
                         reqObj.AddtoList((int)PAM.SET2, "77D", station, tmpCmd);	//CM77-D 名称表示(簡体字)(文字情報) (固定長21文字)(内線)
                     }
 
-                    tmpCmd = ((DataGridView)dgvCopyExe).Rows[CurrentExeRowNum].Cells["NameDispTCH"].Value as string;
+                    tmpCmd = dgvCopyExe.Rows[CurrentExeRowNum].Cells["NameDispTCH"].Value as string;
                     if (!string.IsNullOrEmpty(tmpCmd))
                     {
 
