@@ -401,17 +401,17 @@ namespace MAT.Application
         {
             try
             {
-                bool flag = false;
+                bool hasChanges = false;
                 for (int i = 0; i < _ChangeFlag.Length; i++)
                 {
                     if (_ChangeFlag[i])
                     {
-                        flag = true;
+                        hasChanges = true;
                         break;
                     }
                 }
                 // Any unsaved change on any panel asks before closing; No keeps the window open.
-                if (flag && lng.DispMessage(this, (int)DialogKind.DIALOG_BTN.YESNO, "M014") == (int)DialogResult.No)
+                if (hasChanges && lng.DispMessage(this, (int)DialogKind.DIALOG_BTN.YESNO, "M014") == (int)DialogResult.No)
                 {
                     e.Cancel = true;
                     return;
