@@ -1367,12 +1367,12 @@ namespace MAT.Application
 
                     case (int)GroupErrCD.GROUP_OVER_LIMIT:
                         lng.DispMessage(this, (int)DialogKind.DIALOG_BTN.YESNO, "E055");
-                        ((Control)_grid[_ActiveIndex]).Select();
+                        _grid[_ActiveIndex].Select();
                         break;
 
                     case (int)GroupErrCD.PILOT_WRONG:
                         lng.DispMessage(this, (int)DialogKind.DIALOG_BTN.YESNO, "E057");
-                        ((Control)_grid[_ActiveIndex]).Select();
+                        _grid[_ActiveIndex].Select();
                         break;
 
                     case (int)GroupErrCD.NOT_CONNECT:
@@ -1387,7 +1387,7 @@ namespace MAT.Application
                         break;
                     case (int)GroupErrCD.GRID_INVALID:
                         lng.DispMessage(this, (int)DialogKind.DIALOG_BTN.YESNO, "E043");
-                        ((Control)_grid[_ActiveIndex]).Select();
+                        _grid[_ActiveIndex].Select();
                         break;
 
                     default:
@@ -1662,7 +1662,7 @@ namespace MAT.Application
                                 // first station as the search key, so the group can be edited
                                 // straight away.
                                 UpdateWindow((int)Action.EDIT, _data, _data.Station[0]);
-                                ((Control)_grid[_ActiveIndex]).Select();
+                                _grid[_ActiveIndex].Select();
                             }
                             else
                             {
@@ -2019,10 +2019,10 @@ namespace MAT.Application
                     if (this.InvokeRequired)
                     {
                         if (del == null)
-                            del = (MethodInvoker)(() =>
+                            del = () =>
                             {
                                 this.EvCallback(oResponse);
-                            });
+                            };
                         this.Invoke(del);
                     }
                     else
