@@ -448,7 +448,7 @@ namespace MAT.Application
 			}
 			for (int cnt = 0; cnt < resRequest.Count; cnt++)
 			{
-				if (resRequest.MSGCode(cnt) != (int)MsgCode.SYS_NOT_TRUNK)
+				if (resRequest.MSGCode(cnt) != MsgCode.SYS_NOT_TRUNK)
 				{
 					string no = StringCheck.ChangeStationString(resRequest.FD(cnt), false);
 					string unique = resRequest.SD(cnt);
