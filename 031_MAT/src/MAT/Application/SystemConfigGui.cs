@@ -411,8 +411,8 @@ namespace MAT.Application
             // The report path is fixed per account, so each run overwrites that account's previous
             // report. The folder name must match SAVE_FOLDER_NAME, which btnDisplay_Click uses to
             // open reports.
-            string str2 = (path + "SystemConfig_") + OPProperties.ConnectAccount + ".html";
-            using (writer = new StreamWriter(str2, false, Encoding.GetEncoding("UTF-8")))
+            string reportPath = (path + "SystemConfig_") + OPProperties.ConnectAccount + ".html";
+            using (writer = new StreamWriter(reportPath, false, Encoding.GetEncoding("UTF-8")))
             {
                 try
                 {
@@ -474,7 +474,7 @@ namespace MAT.Application
                 }
             }
             MessageBox.Show(this, Message.GetMessage("M001"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            this.DisplayHTML(str2);
+            this.DisplayHTML(reportPath);
         }
 
         private string CreateHTMLDetailsofPort_IPTerminal()
@@ -484,16 +484,16 @@ namespace MAT.Application
             {
                 str = ("\r\n<table class='title' border=1>\r\n<tr>\r\n<td>" + this.GetLocalMsg("L054") + "</td>\r\n</tr>\r\n") + "</table>\r\n<br>";
                 str = str + "\r\n<table class='grid'>\r\n<tr>\r\n<th>" + this.GetLocalMsg("L055") + "</th><th>" + this.GetLocalMsg("L030") + "</th><th>" + this.GetLocalMsg("L021") + "</th><th>" + this.GetLocalMsg("L069") + "</th><th>" + this.GetLocalMsg("L070") + "</th>\r\n</tr>";
-                int num2 = 0x5ff;
-                for (int i = 0; i <= num2; i++)
+                int lastPort = 0x5ff;
+                for (int i = 0; i <= lastPort; i++)
                 {
                     // IP terminal keys are four-digit decimal port numbers, 0000 to 1535, matching
                     // the FD values stored by IPtermial.
                     StnData data = this.ipStnCol.GetCM10DataFromPort(i.ToString("d4"));
                     if (data != null)
                     {
-                        string str2 = this.CreateHTMLIpAddStyle(data.IpAddress);
-                        str = (((str + "\r\n<tr>\r\n<td>" + data.Port + "</td><td>" + data.GetDisplayStation() + "</td>") + str2 + "<td>" + data.Connect + "</td>") + "<td>" + data.StnType + "</td>\r\n</tr>");
+                        string ipAddCell = this.CreateHTMLIpAddStyle(data.IpAddress);
+                        str = (((str + "\r\n<tr>\r\n<td>" + data.Port + "</td><td>" + data.GetDisplayStation() + "</td>") + ipAddCell + "<td>" + data.Connect + "</td>") + "<td>" + data.StnType + "</td>\r\n</tr>");
                     }
                 }
                 str = str + "\r\n</table>";
@@ -515,36 +515,36 @@ namespace MAT.Application
                     UnitData data = this.UnitCol[key];
                     for (int j = 1; j <= 0x12; j++)
                     {
-                        string str2 = data.CMDData[j - 1];
-                        string str3 = "-";
-                        this.GetSlotData(data, j - 1, out str3);
-                        if (str2 != "")
+                        string cmdData = data.CMDData[j - 1];
+                        string cardName = "-";
+                        this.GetSlotData(data, j - 1, out cardName);
+                        if (cmdData != "")
                         {
-                            string str4 = j.ToString("d2");
-                            if (this.LenCol.ContainsKey(key + str4))
+                            string slotNo = j.ToString("d2");
+                            if (this.LenCol.ContainsKey(key + slotNo))
                             {
-                                LenData data2 = this.LenCol[key + str4];
+                                LenData lenData = this.LenCol[key + slotNo];
                                 flag = !flag;
                                 // Row colour alternates per slot, so all circuits of one slot
                                 // share a colour.
-                                string str5 = flag ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
+                                string rowStart = flag ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
                                 for (int k = 1; k <= data.CktNo[j - 1]; k++)
                                 {
-                                    string str6 = k.ToString("d2");
-                                    string str7 = "";
-                                    string str8 = data2.Data[k - 1];
+                                    string circuitNo = k.ToString("d2");
+                                    string stnType = "";
+                                    string lineData = lenData.Data[k - 1];
                                     // Station numbers and mobile terminals are reformatted for
                                     // display. Only mobile terminals get a type, found in
                                     // multiStnCol by their filtered raw data.
-                                    if ((StringCheck.GetLenDataKind(str8) == StringCheck.DataKind.Number) || (StringCheck.GetLenDataKind(str8) == StringCheck.DataKind.MobileTerminal))
+                                    if ((StringCheck.GetLenDataKind(lineData) == StringCheck.DataKind.Number) || (StringCheck.GetLenDataKind(lineData) == StringCheck.DataKind.MobileTerminal))
                                     {
-                                        str8 = StringCheck.ChangeStationString(str8, false);
-                                        if (StringCheck.GetLenDataKind(str8) == StringCheck.DataKind.MobileTerminal)
+                                        lineData = StringCheck.ChangeStationString(lineData, false);
+                                        if (StringCheck.GetLenDataKind(lineData) == StringCheck.DataKind.MobileTerminal)
                                         {
-                                            StnData data3 = this.multiStnCol.GetCM10DataFormData(StringCheck.FilterLenData(data2.Data[k - 1]), StringCheck.DataKind.MobileTerminal);
-                                            if (data3 != null)
+                                            StnData stnData = this.multiStnCol.GetCM10DataFormData(StringCheck.FilterLenData(lenData.Data[k - 1]), StringCheck.DataKind.MobileTerminal);
+                                            if (stnData != null)
                                             {
-                                                str7 = data3.StnType;
+                                                stnType = stnData.StnType;
                                             }
                                         }
                                     }
@@ -552,11 +552,11 @@ namespace MAT.Application
                                     {
                                         // Only the first circuit row carries the unit-plus-slot
                                         // anchor that the unit and slot tables link to.
-                                        builder.Append(str5 + "\r\n<a name='" + key + str4 + "'></a><td>" + key + "</td><td>" + str4 + "</td><td>" + str6 + "</td><td>" + key + str4 + str6 + "</td><td>" + str8 + "</td><td>" + str3 + "</td><td>" + str7 + "</td>\r\n</tr>");
+                                        builder.Append(rowStart + "\r\n<a name='" + key + slotNo + "'></a><td>" + key + "</td><td>" + slotNo + "</td><td>" + circuitNo + "</td><td>" + key + slotNo + circuitNo + "</td><td>" + lineData + "</td><td>" + cardName + "</td><td>" + stnType + "</td>\r\n</tr>");
                                     }
                                     else
                                     {
-                                        builder.Append(str5 + "<td>" + key + "</td><td>" + str4 + "</td><td>" + str6 + "</td><td>" + key + str4 + str6 + "</td><td>" + str8 + "</td><td>" + str3 + "</td><td>" + str7 + "</td>\r\n</tr>");
+                                        builder.Append(rowStart + "<td>" + key + "</td><td>" + slotNo + "</td><td>" + circuitNo + "</td><td>" + key + slotNo + circuitNo + "</td><td>" + lineData + "</td><td>" + cardName + "</td><td>" + stnType + "</td>\r\n</tr>");
                                     }
                                 }
                             }
@@ -577,14 +577,14 @@ namespace MAT.Application
                 str = str + "\r\n<table class='grid'>\r\n<tr>\r\n<th>" + this.GetLocalMsg("L055") + "</th><th>" + this.GetLocalMsg("L056") + "</th><th>" + this.GetLocalMsg("L021") + "</th><th>" + this.GetLocalMsg("L069") + "</th><th>" + this.GetLocalMsg("L070") + "</th>\r\n</tr>";
                 // Wireless rows cover ports 0 to 1023 from version J, otherwise 0 to 511. Above
                 // 999 the "d3" key has four digits.
-                int num2 = (OPProperties.CompareVersion("J") >= 0) ? 0x3ff : 0x1ff;
-                for (int i = 0; i <= num2; i++)
+                int lastPort = (OPProperties.CompareVersion("J") >= 0) ? 0x3ff : 0x1ff;
+                for (int i = 0; i <= lastPort; i++)
                 {
                     StnData data = this.wirelessStnCol.GetCM10DataFromPort(i.ToString("d3"));
                     if (data != null)
                     {
-                        string str2 = this.CreateHTMLIpAddStyle(data.IpAddress);
-                        str = (((str + "\r\n<tr>\r\n<td>" + data.Port + "</td><td>" + data.GetDisplayStation() + "</td>") + str2 + "<td>" + data.Connect + "</td>") + "<td>" + data.StnType + "</td>\r\n</tr>");
+                        string ipAddCell = this.CreateHTMLIpAddStyle(data.IpAddress);
+                        str = (((str + "\r\n<tr>\r\n<td>" + data.Port + "</td><td>" + data.GetDisplayStation() + "</td>") + ipAddCell + "<td>" + data.Connect + "</td>") + "<td>" + data.StnType + "</td>\r\n</tr>");
                     }
                 }
                 str = str + "\r\n</table>";
@@ -629,8 +629,8 @@ namespace MAT.Application
             {
                 str = ("\r\n<table class='title' border=1>\r\n<tr>\r\n<td>" + this.GetLocalMsg("L057") + "</td>\r\n</tr>\r\n") + "</table>\r\n<br>";
                 str = str + "\r\n<table class='grid'>\r\n<tr>\r\n<th>" + this.GetLocalMsg("L055") + "</th><th>" + this.GetLocalMsg("L058") + "</th>\r\n</tr>";
-                int num2 = 0x1ff;
-                for (int i = 0; i <= num2; i++)
+                int lastPort = 0x1ff;
+                for (int i = 0; i <= lastPort; i++)
                 {
                     CM10Data data = this.ipTrunkCol.GetCM10DataFromPort(i.ToString("d3"));
                     if (data != null)
@@ -692,8 +692,8 @@ namespace MAT.Application
             str = ("\r\n<table class='title' border=1>\r\n<tr>\r\n<td>" + this.GetLocalMsg("L059") + "</td>\r\n</tr>\r\n") + "</table>\r\n<br>";
             str = str + "\r\n<table class='grid'>\r\n<tr>\r\n<th>" + this.GetLocalMsg("L055") + "</th><th>" + this.GetLocalMsg("L058") + "</th>\r\n</tr>";
             // SIP rows cover ports 000 to 127, the same range as ReadSIPtrunk.
-            int num2 = 0x7f;
-            for (int i = 0; i <= num2; i++)
+            int lastPort = 0x7f;
+            for (int i = 0; i <= lastPort; i++)
             {
                 CM10Data data = this.sipCol.GetCM10DataFromPort(i.ToString("d3"));
                 if (data != null)
@@ -725,60 +725,60 @@ namespace MAT.Application
                 {
                     UnitData data = this.UnitCol[key];
                     flag = !flag;
-                    string str2 = flag ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
+                    string rowStart = flag ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
                     for (int j = 0; j < 0x12; j++)
                     {
-                        string str4;
-                        string str5;
-                        string str6;
+                        string cardName;
+                        string setSt;
+                        string lineCount;
                         string detail;
-                        int num5 = j + 1;
-                        string str3 = data.Version[j];
-                        string str7 = data.FirmVersionOnCPU[j];
-                        string str8 = data.CardPortCnt[j];
+                        int slotNo = j + 1;
+                        string bladeVersion = data.Version[j];
+                        string cpuVersion = data.FirmVersionOnCPU[j];
+                        string portCount = data.CardPortCnt[j];
                         string cardSerialNo = data.CardSerialNo[j];
                         string cardLotNo = data.CardLotNo[j];
-                        if (this.LenCol.ContainsKey(key + num5.ToString("d2")))
+                        if (this.LenCol.ContainsKey(key + slotNo.ToString("d2")))
                         {
-                            LenData data2 = this.LenCol[key + num5.ToString("d2")];
-                            str6 = data2.getDataCount().ToString();
+                            LenData lenData = this.LenCol[key + slotNo.ToString("d2")];
+                            lineCount = lenData.getDataCount().ToString();
                         }
                         else
                         {
-                            str6 = "-";
+                            lineCount = "-";
                         }
                         // A slot without a CPU-held version also shows no blade version, so
                         // CheckFirmwareDiff sees "-" on both sides.
-                        if ("-".Equals(str7))
+                        if ("-".Equals(cpuVersion))
                         {
-                            str3 = "-";
+                            bladeVersion = "-";
                         }
-                        this.GetSlotData(data, j, out str4, out str5, out detail);
-                        int diff = this.CheckFirmwareDiff(str5, str3, str7);
-                        string str9 = this.CreateFirmDiffElement(diff);
-                        builder.Append(str2);
+                        this.GetSlotData(data, j, out cardName, out setSt, out detail);
+                        int diff = this.CheckFirmwareDiff(setSt, bladeVersion, cpuVersion);
+                        string firmDiffCell = this.CreateFirmDiffElement(diff);
+                        builder.Append(rowStart);
                         builder.Append("<td>" + i.ToString("d2") + "</td>");
                         if (detail == "-")
                         {
-                            builder.Append("<td>" + num5.ToString("d2") + "</td>");
+                            builder.Append("<td>" + slotNo.ToString("d2") + "</td>");
                         }
                         else
                         {
                             // The link targets the unit-plus-slot anchor in the line data table;
                             // slots without detail get no link.
-                            builder.Append("<td><a class='Link' href='#" + data.No + num5.ToString("d2") + "'>" + num5.ToString("d2") + "</a></td>");
+                            builder.Append("<td><a class='Link' href='#" + data.No + slotNo.ToString("d2") + "'>" + slotNo.ToString("d2") + "</a></td>");
                         }
                         if (this.LenFlag)
                         {
                             builder.Append(string.Concat(new object[] { 
-                                "<td>", str4, "</td><td>", str3, "</td><td>", str7, "</td>", str9, "<td>", str5, "</td><td>", detail, "</td><td>", str8, "</td><td>", str6, 
+                                "<td>", cardName, "</td><td>", bladeVersion, "</td><td>", cpuVersion, "</td>", firmDiffCell, "<td>", setSt, "</td><td>", detail, "</td><td>", portCount, "</td><td>", lineCount, 
                                 "</td><td>", cardSerialNo, "</td><td>", cardLotNo, "</td>\r\n</tr>"
                              }));
                         }
                         else
                         {
                             builder.Append(string.Concat(new object[] { 
-                                "<td>", str4, "</td><td>", str3, "</td><td>", str7, "</td>", str9, "<td>", str5, "</td><td>", detail, "</td><td>", str8, "</td><td>", cardSerialNo, 
+                                "<td>", cardName, "</td><td>", bladeVersion, "</td><td>", cpuVersion, "</td>", firmDiffCell, "<td>", setSt, "</td><td>", detail, "</td><td>", portCount, "</td><td>", cardSerialNo, 
                                 "</td><td>", cardLotNo, "</td>\r\n</tr>"
                              }));
                         }
