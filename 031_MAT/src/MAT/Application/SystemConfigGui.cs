@@ -824,8 +824,8 @@ namespace MAT.Application
         /// </summary>
         private int CheckFirmwareDiff(string SetSt, string FirmVersionOnBlade, string FirmVersionOnCPU)
         {
-            string str = FirmVersionOnBlade.Replace(".", string.Empty);
-            string str2 = FirmVersionOnCPU.Replace(".", string.Empty);
+            string bladeVersion = FirmVersionOnBlade.Replace(".", string.Empty);
+            string cpuVersion = FirmVersionOnCPU.Replace(".", string.Empty);
             // A slot in the L034 state, set by SaveCardInfo for card state "3", always counts as
             // unknown, whatever its versions are.
             if (SetSt.Equals(this.GetLocalMsg("L034")))
@@ -833,23 +833,23 @@ namespace MAT.Application
                 return 3;
             }
             // Both sides hold the L067 text only when E80 answered with code 140 for that slot.
-            if (str.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)) && str2.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)))
+            if (bladeVersion.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)) && cpuVersion.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)))
             {
                 return 3;
             }
-            if (!str.Equals("-") && !str2.Equals("-"))
+            if (!bladeVersion.Equals("-") && !cpuVersion.Equals("-"))
             {
-                if (str.CompareTo(str2) == 0)
+                if (bladeVersion.CompareTo(cpuVersion) == 0)
                 {
                     return 0;
                 }
-                if (str.CompareTo(str2) > 0)
+                if (bladeVersion.CompareTo(cpuVersion) > 0)
                 {
                     return 1;
                 }
                 return 2;
             }
-            if (str.Equals("-") && str2.Equals("-"))
+            if (bladeVersion.Equals("-") && cpuVersion.Equals("-"))
             {
                 return 9;
             }
@@ -913,9 +913,9 @@ namespace MAT.Application
                 num |= 1;
                 builder.Append("\r\n<div class='CollisionIP'>");
                 builder.Append("\r\n<br>" + this.GetLocalMsg("L068"));
-                foreach (string str2 in this.ColliIP.GetCollisionAdrs())
+                foreach (string collisionAdr in this.ColliIP.GetCollisionAdrs())
                 {
-                    builder.Append("\r\n<br>&nbsp;" + str2);
+                    builder.Append("\r\n<br>&nbsp;" + collisionAdr);
                 }
                 builder.Append("\r\n<br>");
                 builder.Append("\r\n</div>");
@@ -954,17 +954,17 @@ namespace MAT.Application
                         UnitData data = this.UnitCol[key];
                         for (int index = 0; index < 0x12; index++)
                         {
-                            string str3;
-                            string str4;
-                            string str5;
-                            string str6 = data.Version[index].Replace(".", string.Empty);
-                            string str7 = data.FirmVersionOnCPU[index].Replace(".", string.Empty);
-                            this.GetSlotData(data, index, out str4, out str5, out str3);
+                            string detail;
+                            string cardName;
+                            string setSt;
+                            string bladeVersion = data.Version[index].Replace(".", string.Empty);
+                            string cpuVersion = data.FirmVersionOnCPU[index].Replace(".", string.Empty);
+                            this.GetSlotData(data, index, out cardName, out setSt, out detail);
                             // This is the same test as a result of 2 from CheckFirmwareDiff: not
                             // L034, not both unreadable, neither side "-", and blade older. Keep
                             // the two in step, or the check result and the slot table will
                             // disagree.
-                            if (!str5.Equals(this.GetLocalMsg("L034")) && (!str6.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)) || !str7.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty))) && (!str6.Equals("-") && !str7.Equals("-") && (str6.CompareTo(str7) < 0)))
+                            if (!setSt.Equals(this.GetLocalMsg("L034")) && (!bladeVersion.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty)) || !cpuVersion.Equals(this.GetLocalMsg("L067").Replace(".", string.Empty))) && (!bladeVersion.Equals("-") && !cpuVersion.Equals("-") && (bladeVersion.CompareTo(cpuVersion) < 0)))
                             {
                                 num |= 2;
                                 builder.Append("\r\n<div class='CollisionIP'>");
@@ -979,20 +979,20 @@ namespace MAT.Application
                                     // returns -1 and Substring throws. The same rule holds for
                                     // L080, L099, L101, L103 and L105 with their "_001" parts
                                     // below.
-                                    string str8 = this.GetLocalMsg("L073").Substring(0, this.GetLocalMsg("L073").IndexOf(this.GetLocalMsg("L073_001")));
-                                    string str9 = this.GetLocalMsg("L073_001");
-                                    string str10 = this.GetLocalMsg("L073").Substring(str8.Length + str9.Length);
-                                    builder.Append(str8 + "<a class='Link' href='#SlotInformation'>" + str9 + "</a>" + str10);
+                                    string linkBefore = this.GetLocalMsg("L073").Substring(0, this.GetLocalMsg("L073").IndexOf(this.GetLocalMsg("L073_001")));
+                                    string linkText = this.GetLocalMsg("L073_001");
+                                    string linkAfter = this.GetLocalMsg("L073").Substring(linkBefore.Length + linkText.Length);
+                                    builder.Append(linkBefore + "<a class='Link' href='#SlotInformation'>" + linkText + "</a>" + linkAfter);
                                 }
                                 builder.Append("\r\n<br>");
                                 builder.Append("\r\n</div>");
                                 this.g_wbMessage.Append("<br><font color=\"red\">" + this.GetLocalMsg("L079") + "</font>");
                                 if (this.GetLocalMsg("L080").Length > 0)
                                 {
-                                    string str35 = this.GetLocalMsg("L080").Substring(0, this.GetLocalMsg("L080").IndexOf(this.GetLocalMsg("L080_001")));
-                                    string str36 = this.GetLocalMsg("L080_001");
-                                    string str37 = this.GetLocalMsg("L080").Substring(str35.Length + str36.Length);
-                                    this.g_wbMessage.Append(str35 + "<a class='Link' href='GOTOFIRMWAREUPDATE'>" + str36 + "</a>" + str37);
+                                    string linkBefore = this.GetLocalMsg("L080").Substring(0, this.GetLocalMsg("L080").IndexOf(this.GetLocalMsg("L080_001")));
+                                    string linkText = this.GetLocalMsg("L080_001");
+                                    string linkAfter = this.GetLocalMsg("L080").Substring(linkBefore.Length + linkText.Length);
+                                    this.g_wbMessage.Append(linkBefore + "<a class='Link' href='GOTOFIRMWAREUPDATE'>" + linkText + "</a>" + linkAfter);
                                 }
                                 this.g_wbMessage.Append("\r\n<br>");
                                 break;
@@ -1010,16 +1010,16 @@ namespace MAT.Application
             this._isvoipfirmwareupgrade = 0;
             if (this.SystemFlag && this.ReadData.isValidVoIPDCFirmware)
             {
-                foreach (UnitData data2 in this.UnitCol.Values)
+                foreach (UnitData unitData in this.UnitCol.Values)
                 {
                     // Bit 1 means some valid unit has update status "01", which shows the firmware
                     // update link. Bit 2 means status "02", which shows the program upgrade link.
                     // Both bits can be set in one run.
-                    if (data2.Valid && ("01".Equals(data2.ActVoIPDCUpdateStatus) || "01".Equals(data2.StbyVoIPDCUpdateStatus)))
+                    if (unitData.Valid && ("01".Equals(unitData.ActVoIPDCUpdateStatus) || "01".Equals(unitData.StbyVoIPDCUpdateStatus)))
                     {
                         this._isvoipfirmwareupgrade |= 1;
                     }
-                    if (data2.Valid && ("02".Equals(data2.ActVoIPDCUpdateStatus) || "02".Equals(data2.StbyVoIPDCUpdateStatus)))
+                    if (unitData.Valid && ("02".Equals(unitData.ActVoIPDCUpdateStatus) || "02".Equals(unitData.StbyVoIPDCUpdateStatus)))
                     {
                         this._isvoipfirmwareupgrade |= 2;
                     }
@@ -1032,20 +1032,20 @@ namespace MAT.Application
                     builder.Append(this.GetLocalMsg("L098"));
                     if (this.GetLocalMsg("L099").Length > 0)
                     {
-                        string str12 = this.GetLocalMsg("L099").Substring(0, this.GetLocalMsg("L099").IndexOf(this.GetLocalMsg("L099_001")));
-                        string str13 = this.GetLocalMsg("L099_001");
-                        string str14 = this.GetLocalMsg("L099").Substring(str12.Length + str13.Length);
-                        builder.Append(str12 + "<a class='Link' href='#VoIPInformation'>" + str13 + "</a>" + str14);
+                        string linkBefore = this.GetLocalMsg("L099").Substring(0, this.GetLocalMsg("L099").IndexOf(this.GetLocalMsg("L099_001")));
+                        string linkText = this.GetLocalMsg("L099_001");
+                        string linkAfter = this.GetLocalMsg("L099").Substring(linkBefore.Length + linkText.Length);
+                        builder.Append(linkBefore + "<a class='Link' href='#VoIPInformation'>" + linkText + "</a>" + linkAfter);
                     }
                     builder.Append("\r\n<br>");
                     builder.Append("\r\n</div>");
                     this.g_wbMessage.Append("<br><font color=\"red\">" + this.GetLocalMsg("L100") + "</font>");
                     if (this.GetLocalMsg("L101").Length > 0)
                     {
-                        string str16 = this.GetLocalMsg("L101").Substring(0, this.GetLocalMsg("L101").IndexOf(this.GetLocalMsg("L101_001")));
-                        string str17 = this.GetLocalMsg("L101_001");
-                        string str18 = this.GetLocalMsg("L101").Substring(str16.Length + str17.Length);
-                        this.g_wbMessage.Append(str16 + "<a class='Link' href='GOTOFIRMWAREUPDATE'>" + str17 + "</a>" + str18);
+                        string linkBefore = this.GetLocalMsg("L101").Substring(0, this.GetLocalMsg("L101").IndexOf(this.GetLocalMsg("L101_001")));
+                        string linkText = this.GetLocalMsg("L101_001");
+                        string linkAfter = this.GetLocalMsg("L101").Substring(linkBefore.Length + linkText.Length);
+                        this.g_wbMessage.Append(linkBefore + "<a class='Link' href='GOTOFIRMWAREUPDATE'>" + linkText + "</a>" + linkAfter);
                     }
                     this.g_wbMessage.Append("\r\n<br>");
                 }
@@ -1057,20 +1057,20 @@ namespace MAT.Application
                     builder.Append(this.GetLocalMsg("L102"));
                     if (this.GetLocalMsg("L103").Length > 0)
                     {
-                        string str20 = this.GetLocalMsg("L103").Substring(0, this.GetLocalMsg("L103").IndexOf(this.GetLocalMsg("L103_001")));
-                        string str21 = this.GetLocalMsg("L103_001");
-                        string str22 = this.GetLocalMsg("L103").Substring(str20.Length + str21.Length);
-                        builder.Append(str20 + "<a class='Link' href='#VoIPInformation'>" + str21 + "</a>" + str22);
+                        string linkBefore = this.GetLocalMsg("L103").Substring(0, this.GetLocalMsg("L103").IndexOf(this.GetLocalMsg("L103_001")));
+                        string linkText = this.GetLocalMsg("L103_001");
+                        string linkAfter = this.GetLocalMsg("L103").Substring(linkBefore.Length + linkText.Length);
+                        builder.Append(linkBefore + "<a class='Link' href='#VoIPInformation'>" + linkText + "</a>" + linkAfter);
                     }
                     builder.Append("\r\n<br>");
                     builder.Append("\r\n</div>");
                     this.g_wbMessage.Append("<br><font color=\"red\">" + this.GetLocalMsg("L104") + "</font>");
                     if (this.GetLocalMsg("L105").Length > 0)
                     {
-                        string str24 = this.GetLocalMsg("L105").Substring(0, this.GetLocalMsg("L105").IndexOf(this.GetLocalMsg("L105_001")));
-                        string str25 = this.GetLocalMsg("L105_001");
-                        string str26 = this.GetLocalMsg("L105").Substring(str24.Length + str25.Length);
-                        this.g_wbMessage.Append(str24 + "<a class='Link' href='GOTOPROGRAMUPGRADE'>" + str25 + "</a>" + str26);
+                        string linkBefore = this.GetLocalMsg("L105").Substring(0, this.GetLocalMsg("L105").IndexOf(this.GetLocalMsg("L105_001")));
+                        string linkText = this.GetLocalMsg("L105_001");
+                        string linkAfter = this.GetLocalMsg("L105").Substring(linkBefore.Length + linkText.Length);
+                        this.g_wbMessage.Append(linkBefore + "<a class='Link' href='GOTOPROGRAMUPGRADE'>" + linkText + "</a>" + linkAfter);
                     }
                     this.g_wbMessage.Append("\r\n<br>");
                 }
@@ -1080,18 +1080,18 @@ namespace MAT.Application
                 List<string> list = new List<string>();
                 for (int index = 1; index <= 50; index++)
                 {
-                    string str28 = index.ToString("d2");
-                    if (this.UnitCol.ContainsKey(str28))
+                    string unitKey = index.ToString("d2");
+                    if (this.UnitCol.ContainsKey(unitKey))
                     {
-                        UnitData data3 = this.UnitCol[str28];
-                        for (int num8 = 0; num8 < 0x12; num8++)
+                        UnitData unitData = this.UnitCol[unitKey];
+                        for (int slotIndex = 0; slotIndex < 0x12; slotIndex++)
                         {
-                            string str31;
-                            string str32;
-                            string str30;
+                            string cardName;
+                            string setSt;
+                            string detail;
                             // Only slot indexes 2, 5, 8, 11, 14 and 17 (slots 3, 6, ..., 18) are
                             // checked. Entries are written as unit-slot, e.g. "03-06".
-                            switch (num8)
+                            switch (slotIndex)
                             {
                                 case 2:
                                 case 5:
@@ -1099,10 +1099,10 @@ namespace MAT.Application
                                 case 11:
                                 case 14:
                                 case 17:
-                                    this.GetSlotData(data3, num8, out str31, out str32, out str30);
-                                    if (Regex.IsMatch(str31.ToString(), "^HOFU"))
+                                    this.GetSlotData(unitData, slotIndex, out cardName, out setSt, out detail);
+                                    if (Regex.IsMatch(cardName.ToString(), "^HOFU"))
                                     {
-                                        list.Add(data3.No + "-" + string.Format("{0:D2}", (num8 + 1)));
+                                        list.Add(unitData.No + "-" + string.Format("{0:D2}", (slotIndex + 1)));
                                     }
                                     break;
                             }
@@ -1115,9 +1115,9 @@ namespace MAT.Application
                     builder.Append("\r\n<div class='CollisionIP'>");
                     builder.Append("\r\n<br>");
                     builder.Append(this.GetLocalMsg("L107"));
-                    foreach (string str34 in list)
+                    foreach (string entry in list)
                     {
-                        builder.Append("\r\n<br>&nbsp;" + str34);
+                        builder.Append("\r\n<br>&nbsp;" + entry);
                     }
                     builder.Append("\r\n<br>");
                     builder.Append("\r\n</div>");
