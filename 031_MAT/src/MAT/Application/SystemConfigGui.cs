@@ -1167,8 +1167,8 @@ namespace MAT.Application
                 {
                     if (this.UnitCol.ContainsKey(j.ToString("d2")))
                     {
-                        UnitData data2 = this.GetUnitData(j.ToString("d2"));
-                        if (data2.DualCPU.Length != 0)
+                        UnitData data = this.GetUnitData(j.ToString("d2"));
+                        if (data.DualCPU.Length != 0)
                         {
                             if (flag)
                             {
@@ -1181,13 +1181,13 @@ namespace MAT.Application
                             {
                                 str = "\r\n<tr>\r\n";
                             }
-                            if ("0".Equals(data2.DualCPU))
+                            if ("0".Equals(data.DualCPU))
                             {
-                                builder.Append(str + "<td>" + string.Format(this.GetLocalMsg("L138"), data2.No) + "</td><td>" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + " / " + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + "</td>");
+                                builder.Append(str + "<td>" + string.Format(this.GetLocalMsg("L138"), data.No) + "</td><td>" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + " / " + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + "</td>");
                             }
                             else
                             {
-                                builder.Append(str + "<td>" + string.Format(this.GetLocalMsg("L138"), data2.No) + "</td><td>" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + " / " + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + "</td>");
+                                builder.Append(str + "<td>" + string.Format(this.GetLocalMsg("L138"), data.No) + "</td><td>" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + " / " + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + "</td>");
                             }
                             builder.Append("\r\n</tr>");
                         }
@@ -1202,23 +1202,23 @@ namespace MAT.Application
             {
                 if (this.UnitCol.ContainsKey(k.ToString("d2")))
                 {
-                    UnitData data3 = this.GetUnitData(k.ToString("d2"));
-                    if (data3.DualCPU.Length != 0)
+                    UnitData data = this.GetUnitData(k.ToString("d2"));
+                    if (data.DualCPU.Length != 0)
                     {
-                        if ("0".Equals(data3.DualCPU))
+                        if ("0".Equals(data.DualCPU))
                         {
-                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data3.No + "'>" + data3.No + "</a>(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td><td>" + data3.CPUACTVersion + "</td>\r\n</tr>\r\n");
-                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data3.No + "'>" + data3.No + "</a>(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td><td>" + data3.CPUSTBYVersion + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data.No + "'>" + data.No + "</a>(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td><td>" + data.CPUACTVersion + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data.No + "'>" + data.No + "</a>(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td><td>" + data.CPUSTBYVersion + "</td>\r\n</tr>\r\n");
                         }
                         else
                         {
-                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data3.No + "'>" + data3.No + "</a>(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td><td>" + data3.CPUSTBYVersion + "</td>\r\n</tr>\r\n");
-                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data3.No + "'>" + data3.No + "</a>(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td><td>" + data3.CPUACTVersion + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data.No + "'>" + data.No + "</a>(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td><td>" + data.CPUSTBYVersion + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data.No + "'>" + data.No + "</a>(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td><td>" + data.CPUACTVersion + "</td>\r\n</tr>\r\n");
                         }
                     }
                     else
                     {
-                        builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data3.No + "'>" + data3.No + "</a></td><td>" + data3.CPUACTVersion + "</td>\r\n</tr>\r\n");
+                        builder.Append("<tr>\r\n<td><a class='Link' href='#UNIT" + data.No + "'>" + data.No + "</a></td><td>" + data.CPUACTVersion + "</td>\r\n</tr>\r\n");
                     }
                 }
             }
@@ -1239,83 +1239,83 @@ namespace MAT.Application
                 {
                     if (this.UnitCol.ContainsKey(m.ToString("d2")))
                     {
-                        string str4;
-                        string str5;
-                        UnitData data5 = this.GetUnitData(m.ToString("d2"));
-                        string str2 = "";
-                        switch (data5.status)
+                        string unitLabel;
+                        string primaryText;
+                        UnitData data = this.GetUnitData(m.ToString("d2"));
+                        string statusText = "";
+                        switch (data.status)
                         {
                             // "00", "10" and "20" share the L122 text. Codes not listed leave the
                             // status cell empty, and "21" depends on failover.
                             case "00":
                             case "10":
                             case "20":
-                                str2 = this.GetLocalMsg("L122");
+                                statusText = this.GetLocalMsg("L122");
                                 break;
 
                             case "01":
-                                str2 = this.GetLocalMsg("L123");
+                                statusText = this.GetLocalMsg("L123");
                                 break;
 
                             case "11":
-                                str2 = this.GetLocalMsg("L126");
+                                statusText = this.GetLocalMsg("L126");
                                 break;
 
                             case "12":
-                                str2 = this.GetLocalMsg("L127");
+                                statusText = this.GetLocalMsg("L127");
                                 break;
 
                             case "21":
                                 if (this.ReadData.failover)
                                 {
-                                    str2 = this.GetLocalMsg("L128");
+                                    statusText = this.GetLocalMsg("L128");
                                 }
                                 else
                                 {
-                                    str2 = this.GetLocalMsg("L124");
+                                    statusText = this.GetLocalMsg("L124");
                                 }
                                 break;
 
                             case "22":
-                                str2 = this.GetLocalMsg("L129");
+                                statusText = this.GetLocalMsg("L129");
                                 break;
 
                             case "23":
-                                str2 = this.GetLocalMsg("L130");
+                                statusText = this.GetLocalMsg("L130");
                                 break;
                         }
                         if (this.ReadData.failover)
                         {
-                            str4 = data5.No;
+                            unitLabel = data.No;
                             // In the failover layout unit "01" is labelled with L131 and secondary
                             // units with L132.
-                            if (data5.No == "01")
+                            if (data.No == "01")
                             {
-                                str4 = data5.No + this.GetLocalMsg("L131");
+                                unitLabel = data.No + this.GetLocalMsg("L131");
                             }
-                            else if (data5.secondary)
+                            else if (data.secondary)
                             {
-                                str4 = data5.No + this.GetLocalMsg("L132");
+                                unitLabel = data.No + this.GetLocalMsg("L132");
                             }
                             // A connection flag of "0" shows L122; any other value shows L135.
-                            if (data5.primaryConnect == "0")
+                            if (data.primaryConnect == "0")
                             {
-                                str5 = this.GetLocalMsg("L122");
+                                primaryText = this.GetLocalMsg("L122");
                             }
                             else
                             {
-                                str5 = this.GetLocalMsg("L135");
+                                primaryText = this.GetLocalMsg("L135");
                             }
-                            string str3 = this.GetLocalMsg("L122");
-                            if (data5.secondaryConnect != "0")
+                            string secondaryText = this.GetLocalMsg("L122");
+                            if (data.secondaryConnect != "0")
                             {
-                                str3 = this.GetLocalMsg("L135");
+                                secondaryText = this.GetLocalMsg("L135");
                             }
-                            builder.Append("<tr>\r\n<td>" + str4 + "</td><td>" + str2 + "</td><td>" + str5 + "</td><td>" + str3 + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td>" + unitLabel + "</td><td>" + statusText + "</td><td>" + primaryText + "</td><td>" + secondaryText + "</td>\r\n</tr>\r\n");
                         }
                         else
                         {
-                            builder.Append("<tr>\r\n<td>" + data5.No + "</td><td>" + str2 + "</td>\r\n</tr>\r\n");
+                            builder.Append("<tr>\r\n<td>" + data.No + "</td><td>" + statusText + "</td>\r\n</tr>\r\n");
                         }
                     }
                 }
@@ -1328,77 +1328,77 @@ namespace MAT.Application
                 builder.Append("\r\n<br>");
             }
             builder.Append("\r\n<table class='grid'>\r\n<tr>\r\n<th>" + this.GetLocalMsg("L020") + "</th><th>" + this.GetLocalMsg("L028") + "</th><th>" + this.GetLocalMsg("L021") + "</th><th>" + this.GetLocalMsg("L113") + "</th><th>" + this.GetLocalMsg("L112") + "</th>\r\n</tr>");
-            bool flag2 = true;
+            bool yellowRow = true;
             for (int n = 1; n <= 50; n++)
             {
-                string str7 = n.ToString("d2");
-                if (this.UnitCol.ContainsKey(str7))
+                string unitKey = n.ToString("d2");
+                if (this.UnitCol.ContainsKey(unitKey))
                 {
-                    UnitData data6 = this.UnitCol[str7];
-                    flag2 = !flag2;
-                    string str8 = flag2 ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
-                    string str9 = this.CreateHTMLIpAddStyle(data6.MaintIPAdr);
-                    string str10 = this.CreateHTMLIpAddStyle(data6.MaintstbyIPAdr);
+                    UnitData data = this.UnitCol[unitKey];
+                    yellowRow = !yellowRow;
+                    string rowStart = yellowRow ? "\r\n<tr class='BCYellow'>\r\n" : "\r\n<tr>\r\n";
+                    string ipCell = this.CreateHTMLIpAddStyle(data.MaintIPAdr);
+                    string stbyIpCell = this.CreateHTMLIpAddStyle(data.MaintstbyIPAdr);
                     // An empty DualCPU means a single CPU; "0" and "1" only change which CPU's
                     // address is listed first.
-                    if (data6.DualCPU.Length == 0)
+                    if (data.DualCPU.Length == 0)
                     {
-                        string str24 = this.CreateHTMLDefgwStyle(data6.No, data6.Maintdefgw, false);
-                        builder.Append(str8 + "<td rowspan='10'>" + str7 + "</td><td>" + this.GetLocalMsg("L051") + "</td>" + str9 + "<td>" + data6.MaintSubnetMask + "</td>" + str24 + "\r\n</tr>");
+                        string defgwCell = this.CreateHTMLDefgwStyle(data.No, data.Maintdefgw, false);
+                        builder.Append(rowStart + "<td rowspan='10'>" + unitKey + "</td><td>" + this.GetLocalMsg("L051") + "</td>" + ipCell + "<td>" + data.MaintSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
                     }
                     else
                     {
-                        string str16 = this.CreateHTMLDefgwStyle(data6.No, data6.Maintdefgw, true);
-                        int num6 = 0;
+                        string defgwCell = this.CreateHTMLDefgwStyle(data.No, data.Maintdefgw, true);
+                        int rowSpan = 0;
                         if (OPProperties.CompareVersion("K") >= 0)
                         {
-                            num6 = 12;
+                            rowSpan = 12;
                         }
                         else
                         {
-                            num6 = 11;
+                            rowSpan = 11;
                         }
                         // With DualCPU "0" the first row pairs L085 with the ACT data (L087). With
                         // "1" it pairs L085 with the standby data (L088).
-                        if ("0".Equals(data6.DualCPU))
+                        if ("0".Equals(data.DualCPU))
                         {
-                            builder.Append(str8 + "<td  rowspan='" + num6 + "'>" + str7 + "</td><td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td>" + str9 + "<td rowspan='2'>" + data6.MaintSubnetMask + "</td>" + str16 + "\r\n</tr>");
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td>" + str10 + "\r\n</tr>");
+                            builder.Append(rowStart + "<td  rowspan='" + rowSpan + "'>" + unitKey + "</td><td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td>" + ipCell + "<td rowspan='2'>" + data.MaintSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td>" + stbyIpCell + "\r\n</tr>");
                         }
                         else
                         {
-                            builder.Append(str8 + "<td  rowspan='" + num6 + "'>" + str7 + "</td><td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td>" + str10 + "<td rowspan='2'>" + data6.MaintSubnetMask + "</td>" + str16 + "\r\n</tr>");
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td>" + str9 + "\r\n</tr>");
+                            builder.Append(rowStart + "<td  rowspan='" + rowSpan + "'>" + unitKey + "</td><td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td>" + stbyIpCell + "<td rowspan='2'>" + data.MaintSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L051") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td>" + ipCell + "\r\n</tr>");
                         }
                     }
-                    str9 = this.CreateHTMLIpAddStyle(data6.VoIPAdr);
+                    ipCell = this.CreateHTMLIpAddStyle(data.VoIPAdr);
                     // Below version K a dual-CPU unit has one VoIP row. ReadUnitIPAdr asks for the
                     // standby VoIP address (0B1 with "140") only from version K.
-                    if ((data6.DualCPU.Length == 0) || (OPProperties.CompareVersion("K") < 0))
+                    if ((data.DualCPU.Length == 0) || (OPProperties.CompareVersion("K") < 0))
                     {
-                        string str25 = this.CreateHTMLDefgwStyle(data6.No, data6.VoIPdefgw, false);
-                        builder.Append(str8 + "<td>" + this.GetLocalMsg("L052") + "</td>" + str9 + "<td>" + data6.VoIPSubnetMask + "</td>" + str25 + "\r\n</tr>");
+                        string defgwCell = this.CreateHTMLDefgwStyle(data.No, data.VoIPdefgw, false);
+                        builder.Append(rowStart + "<td>" + this.GetLocalMsg("L052") + "</td>" + ipCell + "<td>" + data.VoIPSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
                     }
                     else
                     {
-                        str10 = this.CreateHTMLIpAddStyle(data6.VoIPStbyAdr);
-                        string str17 = this.CreateHTMLDefgwStyle(data6.No, data6.VoIPdefgw, true);
-                        if ("0".Equals(data6.DualCPU))
+                        stbyIpCell = this.CreateHTMLIpAddStyle(data.VoIPStbyAdr);
+                        string defgwCell = this.CreateHTMLDefgwStyle(data.No, data.VoIPdefgw, true);
+                        if ("0".Equals(data.DualCPU))
                         {
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td>" + str9 + "<td rowspan='2'>" + data6.VoIPSubnetMask + "</td>" + str17 + "\r\n</tr>");
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td>" + str10 + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")</td>" + ipCell + "<td rowspan='2'>" + data.VoIPSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")</td>" + stbyIpCell + "\r\n</tr>");
                         }
                         else
                         {
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td>" + str10 + "<td rowspan='2'>" + data6.VoIPSubnetMask + "</td>" + str17 + "\r\n</tr>");
-                            builder.Append(str8 + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td>" + str9 + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")</td>" + stbyIpCell + "<td rowspan='2'>" + data.VoIPSubnetMask + "</td>" + defgwCell + "\r\n</tr>");
+                            builder.Append(rowStart + "<td>" + this.GetLocalMsg("L052") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")</td>" + ipCell + "\r\n</tr>");
                         }
                     }
-                    for (int num7 = 0; num7 < 8; num7++)
+                    for (int rtpIndex = 0; rtpIndex < 8; rtpIndex++)
                     {
-                        int num8 = num7 + 1;
-                        string str11 = this.CreateHTMLIpAddStyle(data6.RTPIPAdr[num7]);
-                        builder.Append(str8 + "<td>" + this.GetLocalMsg("L053") + num8.ToString() + "</td>" + str11 + "<td></td><td></td>\r\n</tr>");
+                        int rtpNo = rtpIndex + 1;
+                        string rtpIpCell = this.CreateHTMLIpAddStyle(data.RTPIPAdr[rtpIndex]);
+                        builder.Append(rowStart + "<td>" + this.GetLocalMsg("L053") + rtpNo.ToString() + "</td>" + rtpIpCell + "<td></td><td></td>\r\n</tr>");
                     }
                 }
             }
