@@ -1417,90 +1417,90 @@ namespace MAT.Application
                 {
                     UnitData data = this.UnitCol[key];
                     builder.Append("\r\n<a name='UNIT" + key + "' class='h1'>" + this.GetLocalMsg("L090") + " " + key + "</a>");
-                    int num2 = 3;
+                    int chassisNo = 3;
                     for (int j = 1; j <= 3; j++)
                     {
-                        string[] strArray;
+                        string[] slotOrder;
                         if (j == 1)
                         {
                             // Chassis are drawn top-down as #3, #2, #1. Each array lists slots in
                             // left/right pairs per row, e.g. "13" and "16" share the first row of
                             // chassis #3. An even index opens a row with the slot number on the
                             // left; an odd index ends it with the number on the right.
-                            strArray = new string[] { "13", "16", "14", "17", "15", "18" };
+                            slotOrder = new string[] { "13", "16", "14", "17", "15", "18" };
                         }
                         else if (j == 2)
                         {
-                            strArray = new string[] { "07", "10", "08", "11", "09", "12" };
+                            slotOrder = new string[] { "07", "10", "08", "11", "09", "12" };
                         }
                         else
                         {
-                            strArray = new string[] { "01", "04", "02", "05", "03", "06" };
+                            slotOrder = new string[] { "01", "04", "02", "05", "03", "06" };
                         }
-                        builder.Append("\r\n<table>\r\n<tr>\r\n<td valign=top>\r\n<table border=0>\r\n<tr>\r\n<td class=\"Chassis\">#" + num2.ToString() + "</td>\r\n</tr>\r\n</table></td><td>\r\n<table border=1 cellspacing=0>\r\n<tr>\r\n<td>\r\n<table>");
-                        num2--;
-                        string str2 = "";
-                        string str3 = "";
-                        string str4 = "";
-                        string str5 = "";
+                        builder.Append("\r\n<table>\r\n<tr>\r\n<td valign=top>\r\n<table border=0>\r\n<tr>\r\n<td class=\"Chassis\">#" + chassisNo.ToString() + "</td>\r\n</tr>\r\n</table></td><td>\r\n<table border=1 cellspacing=0>\r\n<tr>\r\n<td>\r\n<table>");
+                        chassisNo--;
+                        string sync1Slot = "";
+                        string sync2Slot = "";
+                        string sync1Note = "";
+                        string sync2Note = "";
                         // Clock sync values are three characters: a two-digit slot number and a
                         // selector. "2" picks L117 (L118 for the second source) and anything else
                         // picks L115 (L116). The note is added under the card in that slot.
                         if (!string.IsNullOrEmpty(data.isdnSync1) && (data.isdnSync1.Length == 3))
                         {
-                            str2 = data.isdnSync1.Substring(0, 2);
+                            sync1Slot = data.isdnSync1.Substring(0, 2);
                             if (data.isdnSync1.Substring(2) == "2")
                             {
-                                str4 = this.GetLocalMsg("L117");
+                                sync1Note = this.GetLocalMsg("L117");
                             }
                             else
                             {
-                                str4 = this.GetLocalMsg("L115");
+                                sync1Note = this.GetLocalMsg("L115");
                             }
                         }
                         if (!string.IsNullOrEmpty(data.isdnSync2) && (data.isdnSync2.Length == 3))
                         {
-                            str3 = data.isdnSync2.Substring(0, 2);
+                            sync2Slot = data.isdnSync2.Substring(0, 2);
                             if (data.isdnSync2.Substring(2) == "2")
                             {
-                                str5 = this.GetLocalMsg("L118");
+                                sync2Note = this.GetLocalMsg("L118");
                             }
                             else
                             {
-                                str5 = this.GetLocalMsg("L116");
+                                sync2Note = this.GetLocalMsg("L116");
                             }
                         }
-                        for (int k = 0; k < strArray.Length; k++)
+                        for (int k = 0; k < slotOrder.Length; k++)
                         {
-                            string str6 = data.CardType[int.Parse(strArray[k]) - 1];
-                            string str7 = data.CssClass[int.Parse(strArray[k]) - 1];
-                            string str8 = "";
-                            if (str6 == "")
+                            string cardType = data.CardType[int.Parse(slotOrder[k]) - 1];
+                            string cssClass = data.CssClass[int.Parse(slotOrder[k]) - 1];
+                            string slotCell = "";
+                            if (cardType == "")
                             {
-                                str8 = "<br>";
+                                slotCell = "<br>";
                             }
                             else
                             {
                                 // The link targets the anchor written per unit and slot in the
                                 // line data table, e.g. "#0305".
-                                str8 = "\r\n<a class='Link' href='#" + data.No + strArray[k] + "'>" + str6;
-                                if (str2 == strArray[k])
+                                slotCell = "\r\n<a class='Link' href='#" + data.No + slotOrder[k] + "'>" + cardType;
+                                if (sync1Slot == slotOrder[k])
                                 {
-                                    str8 = str8 + "<br>" + str4;
+                                    slotCell = slotCell + "<br>" + sync1Note;
                                 }
-                                else if (str3 == strArray[k])
+                                else if (sync2Slot == slotOrder[k])
                                 {
-                                    str8 = str8 + "<br>" + str5;
+                                    slotCell = slotCell + "<br>" + sync2Note;
                                 }
-                                str8 = str8 + "</a>";
+                                slotCell = slotCell + "</a>";
                             }
                             if ((k % 2) == 0)
                             {
-                                builder.Append("\r\n<tr>\r\n<td>" + strArray[k] + "</td><td class='Slot " + str7 + "'>" + str8 + "\r\n</td>");
+                                builder.Append("\r\n<tr>\r\n<td>" + slotOrder[k] + "</td><td class='Slot " + cssClass + "'>" + slotCell + "\r\n</td>");
                             }
                             else
                             {
-                                builder.Append("<td class='Slot " + str7 + "'>" + str8 + "</td><td>" + strArray[k] + "</td>\r\n<tr>\r\n");
+                                builder.Append("<td class='Slot " + cssClass + "'>" + slotCell + "</td><td>" + slotOrder[k] + "</td>\r\n<tr>\r\n");
                             }
                         }
                         builder.Append("\r\n</table></td>\r\n</tr>\r\n</table></td>\r\n</tr>\r\n</table>");
@@ -1527,114 +1527,114 @@ namespace MAT.Application
                         // version table.
                         if (data.DualCPU.Length != 0)
                         {
-                            string str2;
-                            string str3;
-                            string str4;
-                            string str5;
-                            string str6;
-                            string str7;
-                            string str8;
-                            string str9;
-                            string str10;
-                            string str12;
-                            string str13;
+                            string firstLabel;
+                            string firstKind;
+                            string secondLabel;
+                            string firstVersion;
+                            string secondKind;
+                            string firstVersionCPU;
+                            string secondVersion;
+                            string firstStatus;
+                            string secondVersionCPU;
+                            string secondStatus;
+                            string statusText;
                             if ("0".Equals(data.DualCPU))
                             {
-                                str2 = i.ToString("d2") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")";
-                                str3 = data.ActVoIPDCKind;
-                                str5 = data.ActVoIPDCVersion;
-                                str7 = data.ActVoIPDCVersionCPU;
-                                str9 = data.ActVoIPDCUpdateStatus;
-                                str4 = i.ToString("d2") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")";
-                                str6 = data.StbyVoIPDCKind;
-                                str8 = data.StbyVoIPDCVersion;
-                                str10 = data.StbyVoIPDCVersionCPU;
-                                str12 = data.StbyVoIPDCUpdateStatus;
+                                firstLabel = i.ToString("d2") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L087") + ")";
+                                firstKind = data.ActVoIPDCKind;
+                                firstVersion = data.ActVoIPDCVersion;
+                                firstVersionCPU = data.ActVoIPDCVersionCPU;
+                                firstStatus = data.ActVoIPDCUpdateStatus;
+                                secondLabel = i.ToString("d2") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L088") + ")";
+                                secondKind = data.StbyVoIPDCKind;
+                                secondVersion = data.StbyVoIPDCVersion;
+                                secondVersionCPU = data.StbyVoIPDCVersionCPU;
+                                secondStatus = data.StbyVoIPDCUpdateStatus;
                             }
                             else
                             {
-                                str2 = i.ToString("d2") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")";
-                                str3 = data.StbyVoIPDCKind;
-                                str5 = data.StbyVoIPDCVersion;
-                                str7 = data.StbyVoIPDCVersionCPU;
-                                str9 = data.StbyVoIPDCUpdateStatus;
-                                str4 = i.ToString("d2") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")";
-                                str6 = data.ActVoIPDCKind;
-                                str8 = data.ActVoIPDCVersion;
-                                str10 = data.ActVoIPDCVersionCPU;
-                                str12 = data.ActVoIPDCUpdateStatus;
+                                firstLabel = i.ToString("d2") + "(" + this.GetLocalMsg("L085") + " " + this.GetLocalMsg("L088") + ")";
+                                firstKind = data.StbyVoIPDCKind;
+                                firstVersion = data.StbyVoIPDCVersion;
+                                firstVersionCPU = data.StbyVoIPDCVersionCPU;
+                                firstStatus = data.StbyVoIPDCUpdateStatus;
+                                secondLabel = i.ToString("d2") + "(" + this.GetLocalMsg("L086") + " " + this.GetLocalMsg("L087") + ")";
+                                secondKind = data.ActVoIPDCKind;
+                                secondVersion = data.ActVoIPDCVersion;
+                                secondVersionCPU = data.ActVoIPDCVersionCPU;
+                                secondStatus = data.ActVoIPDCUpdateStatus;
                             }
                             builder.Append("\r\n<tr>\r\n");
-                            builder.Append("<td>" + str2 + "</td>");
-                            str13 = "";
+                            builder.Append("<td>" + firstLabel + "</td>");
+                            statusText = "";
                             // Status codes "00", "01" and "02" map to texts. "WAIT,BUSY NOW" and
                             // unknown codes give an empty cell.
-                            switch (str9)
+                            switch (firstStatus)
                             {
                                 case "00":
-                                    str13 = this.GetLocalMsg("L033");
+                                    statusText = this.GetLocalMsg("L033");
                                     break;
 
                                 case "01":
-                                    str13 = this.GetLocalMsg("L096");
+                                    statusText = this.GetLocalMsg("L096");
                                     break;
 
                                 case "02":
-                                    str13 = this.GetLocalMsg("L097");
+                                    statusText = this.GetLocalMsg("L097");
                                     break;
 
                                 case "WAIT,BUSY NOW":
-                                    str13 = "";
+                                    statusText = "";
                                     break;
                             }
-                            builder.Append(string.Concat(new object[] { "<td>", str3, "</td><td>", str5, "</td><td>", str7, "</td><td>", str13, "</td>\r\n</tr>" }));
+                            builder.Append(string.Concat(new object[] { "<td>", firstKind, "</td><td>", firstVersion, "</td><td>", firstVersionCPU, "</td><td>", statusText, "</td>\r\n</tr>" }));
                             builder.Append("\r\n<tr>\r\n");
-                            builder.Append("<td>" + str4 + "</td>");
-                            str13 = "";
-                            switch (str12)
+                            builder.Append("<td>" + secondLabel + "</td>");
+                            statusText = "";
+                            switch (secondStatus)
                             {
                                 case "00":
-                                    str13 = this.GetLocalMsg("L033");
+                                    statusText = this.GetLocalMsg("L033");
                                     break;
 
                                 case "01":
-                                    str13 = this.GetLocalMsg("L096");
+                                    statusText = this.GetLocalMsg("L096");
                                     break;
 
                                 case "02":
-                                    str13 = this.GetLocalMsg("L097");
+                                    statusText = this.GetLocalMsg("L097");
                                     break;
 
                                 case "WAIT,BUSY NOW":
-                                    str13 = "";
+                                    statusText = "";
                                     break;
                             }
-                            builder.Append(string.Concat(new object[] { "<td>", str6, "</td><td>", str8, "</td><td>", str10, "</td><td>", str13, "</td>\r\n</tr>" }));
+                            builder.Append(string.Concat(new object[] { "<td>", secondKind, "</td><td>", secondVersion, "</td><td>", secondVersionCPU, "</td><td>", statusText, "</td>\r\n</tr>" }));
                         }
                         else
                         {
                             builder.Append("\r\n<tr>\r\n");
                             builder.Append("<td>" + i.ToString("d2") + "</td>");
-                            string str15 = "";
+                            string statusText = "";
                             switch (data.ActVoIPDCUpdateStatus)
                             {
                                 case "00":
-                                    str15 = this.GetLocalMsg("L033");
+                                    statusText = this.GetLocalMsg("L033");
                                     break;
 
                                 case "01":
-                                    str15 = this.GetLocalMsg("L096");
+                                    statusText = this.GetLocalMsg("L096");
                                     break;
 
                                 case "02":
-                                    str15 = this.GetLocalMsg("L097");
+                                    statusText = this.GetLocalMsg("L097");
                                     break;
 
                                 case "WAIT,BUSY NOW":
-                                    str15 = "";
+                                    statusText = "";
                                     break;
                             }
-                            builder.Append(string.Concat(new object[] { "<td>", data.ActVoIPDCKind, "</td><td>", data.ActVoIPDCVersion, "</td><td>", data.ActVoIPDCVersionCPU, "</td><td>", str15, "</td>\r\n</tr>" }));
+                            builder.Append(string.Concat(new object[] { "<td>", data.ActVoIPDCKind, "</td><td>", data.ActVoIPDCVersion, "</td><td>", data.ActVoIPDCVersionCPU, "</td><td>", statusText, "</td>\r\n</tr>" }));
                         }
                     }
                 }
