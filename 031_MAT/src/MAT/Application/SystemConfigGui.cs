@@ -1729,21 +1729,21 @@ namespace MAT.Application
                                         if (sD.IndexOf(':') > -1)
                                         {
                                             string[] strArray = sD.Split(new char[] { ':' });
-                                            StnData data3 = this.ipStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.MobileTerminal);
-                                            if (data3 != null)
+                                            StnData stnData = this.ipStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.MobileTerminal);
+                                            if (stnData != null)
                                             {
-                                                data3.IpAddress = StringCheck.ChangeIpAdress(strArray[0], true);
-                                                data3.Connect = strArray[1];
-                                                this.ColliIP.SetCollisionAdr(data3.IpAddress);
+                                                stnData.IpAddress = StringCheck.ChangeIpAdress(strArray[0], true);
+                                                stnData.Connect = strArray[1];
+                                                this.ColliIP.SetCollisionAdr(stnData.IpAddress);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        StnData data2 = this.ipStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.MobileTerminal);
-                                        if (data2 != null)
+                                        StnData stnData = this.ipStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.MobileTerminal);
+                                        if (stnData != null)
                                         {
-                                            data2.StnType = this.ConvTerminaltype(sD);
+                                            stnData.StnType = this.ConvTerminaltype(sD);
                                         }
                                     }
                                     break;
@@ -2837,8 +2837,8 @@ namespace MAT.Application
                                 UnitData unit = this.GetUnitData(key);
                                 for (int j = 1; j <= 0x12; j++)
                                 {
-                                    string str3 = j.ToString("d2");
-                                    CygnusFormat sDData = request.GetSDData("@SLOT", key + str3);
+                                    string slotNo = j.ToString("d2");
+                                    CygnusFormat sDData = request.GetSDData("@SLOT", key + slotNo);
                                     // A slot missing from the reply, or a failed one, ends the
                                     // whole read.
                                     if ((sDData == null) || (sDData.MSGCode != -1))
@@ -3077,24 +3077,24 @@ namespace MAT.Application
                         int num = 0;
                         while (num < request.Count)
                         {
-                            int num2 = request.MSGCode(num);
-                            if (num2 != -1)
+                            int msgCode = request.MSGCode(num);
+                            if (msgCode != -1)
                             {
-                                if (num2 != 4)
+                                if (msgCode != 4)
                                 {
                                     // Code 140 makes both versions of that slot the L067 text,
                                     // which CheckFirmwareDiff and the outdated-blade check treat
                                     // as unknown. Code 4 is passed over without an error. Any
                                     // other non-success code ends the read.
-                                    if (num2 == 140)
+                                    if (msgCode == 140)
                                     {
                                         string key = request.FD(num).Substring(0, 2);
                                         if (this.UnitCol.ContainsKey(key))
                                         {
-                                            UnitData data2 = this.UnitCol[key];
+                                            UnitData data = this.UnitCol[key];
                                             int index = int.Parse(request.FD(num).Substring(2, 2));
-                                            data2.FirmVersionOnCPU[index - 1] = this.GetLocalMsg("L067");
-                                            data2.Version[index - 1] = this.GetLocalMsg("L067");
+                                            data.FirmVersionOnCPU[index - 1] = this.GetLocalMsg("L067");
+                                            data.Version[index - 1] = this.GetLocalMsg("L067");
                                         }
                                     }
                                     else
@@ -3108,25 +3108,25 @@ namespace MAT.Application
                             }
                             else
                             {
-                                string str2 = request.FD(num).Substring(0, 2);
+                                string key = request.FD(num).Substring(0, 2);
                                 // A usable E80 reply is six characters long. Positions 2-3 hold
                                 // the version on the blade and positions 4-5 the version held on
                                 // the CPU, each written as "d.d". FD is unit then slot. Example:
                                 // FD "0305" with SD "002314" gives unit "03", slot index 4,
                                 // Version "2.3" and FirmVersionOnCPU "1.4".
-                                if (this.UnitCol.ContainsKey(str2) && (request.SD(num).Length == 6))
+                                if (this.UnitCol.ContainsKey(key) && (request.SD(num).Length == 6))
                                 {
-                                    UnitData data = this.UnitCol[str2];
-                                    int num4 = int.Parse(request.FD(num).Substring(2, 2));
-                                    string str3 = request.SD(num).Substring(2, 2);
-                                    string str4 = request.SD(num).Substring(4, 2);
+                                    UnitData data = this.UnitCol[key];
+                                    int index = int.Parse(request.FD(num).Substring(2, 2));
+                                    string bladeVersion = request.SD(num).Substring(2, 2);
+                                    string cpuVersion = request.SD(num).Substring(4, 2);
                                     // "FF" in the blade field leaves the blade version unchanged;
                                     // the CPU-held version is still stored.
-                                    if ("FF" != str3)
+                                    if ("FF" != bladeVersion)
                                     {
-                                        data.Version[num4 - 1] = str3.Substring(0, 1) + "." + str3.Substring(1, 1);
+                                        data.Version[index - 1] = bladeVersion.Substring(0, 1) + "." + bladeVersion.Substring(1, 1);
                                     }
-                                    data.FirmVersionOnCPU[num4 - 1] = str4.Substring(0, 1) + "." + str4.Substring(1, 1);
+                                    data.FirmVersionOnCPU[index - 1] = cpuVersion.Substring(0, 1) + "." + cpuVersion.Substring(1, 1);
                                 }
                             }
                             num++;
@@ -3793,14 +3793,14 @@ namespace MAT.Application
                                 }
                                 else
                                 {
-                                    string str4 = request.FD(i);
-                                    if (str4 == "00")
+                                    string fd = request.FD(i);
+                                    if (fd == "00")
                                     {
                                         data.RTPIPAdr[0] = sD;
                                     }
                                     else
                                     {
-                                        int index = int.Parse(str4);
+                                        int index = int.Parse(fd);
                                         // For RTP addresses, FD "00" is entry 0 and "20" to "26"
                                         // are entries 1 to 7, found by subtracting 19 (0x13).
                                         // Example: "23" goes to RTPIPAdr[4]. The eight entries
@@ -3867,24 +3867,24 @@ namespace MAT.Application
                                 for (int i = 0; i < str.Length; i += 4)
                                 {
                                     string key = ((i / 4) + 1).ToString("d2");
-                                    string str3 = str.Substring(i, 2);
-                                    string str4 = str.Substring(i + 2, 1);
-                                    string str5 = str.Substring(i + 3, 1);
+                                    string unitStatus = str.Substring(i, 2);
+                                    string primaryFlag = str.Substring(i + 2, 1);
+                                    string secondaryFlag = str.Substring(i + 3, 1);
                                     // A status of "FF" means the unit is absent. It gets no
                                     // UnitData entry, so every later per-unit request and report
                                     // table skips it.
-                                    if (str3 != "FF")
+                                    if (unitStatus != "FF")
                                     {
                                         UnitData unitData = this.GetUnitData(key);
                                         unitData.Valid = true;
-                                        unitData.status = str3;
-                                        unitData.primaryConnect = str4;
-                                        unitData.secondaryConnect = str5;
+                                        unitData.status = unitStatus;
+                                        unitData.primaryConnect = primaryFlag;
+                                        unitData.secondaryConnect = secondaryFlag;
                                         // A status beginning with "1" marks this unit as
                                         // secondary. It also switches the whole summary into the
                                         // failover layout, with two extra connection columns in
                                         // the unit status table.
-                                        if (str3.Substring(0, 1) == "1")
+                                        if (unitStatus.Substring(0, 1) == "1")
                                         {
                                             this.ReadData.failover = true;
                                             unitData.secondary = true;
@@ -4024,14 +4024,14 @@ namespace MAT.Application
                                 // The second bitmap continues at port 0x400 (1024); for example
                                 // bit 5 of it is port "1029". Ports stop at 0x5FF (1535), the last
                                 // port the IP terminal table shows.
-                                int num3 = num2 + 0x400;
-                                if (num3 > 0x5ff)
+                                int portNo = num2 + 0x400;
+                                if (portNo > 0x5ff)
                                 {
                                     break;
                                 }
                                 if (str.Substring(num2, 1) == "1")
                                 {
-                                    portList.Add(num3.ToString("d4"));
+                                    portList.Add(portNo.ToString("d4"));
                                 }
                             }
                             break;
@@ -4532,12 +4532,12 @@ namespace MAT.Application
                                     else if (sD.IndexOf(':') > -1)
                                     {
                                         string[] strArray = sD.Split(new char[] { ':' });
-                                        StnData data2 = this.wirelessStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.Number);
-                                        if (data2 != null)
+                                        StnData stnData = this.wirelessStnCol.GetCM10DataFormData(fD, StringCheck.DataKind.Number);
+                                        if (stnData != null)
                                         {
-                                            data2.IpAddress = StringCheck.ChangeIpAdress(strArray[0], true);
-                                            data2.Connect = strArray[1];
-                                            this.ColliIP.SetCollisionAdr(data2.IpAddress);
+                                            stnData.IpAddress = StringCheck.ChangeIpAdress(strArray[0], true);
+                                            stnData.Connect = strArray[1];
+                                            this.ColliIP.SetCollisionAdr(stnData.IpAddress);
                                         }
                                     }
                                     break;
