@@ -1659,8 +1659,7 @@ namespace MAT.Application
             }
             catch
             {
-                string str = this.GetLocalMsg("MSG000");
-                MessageBox.Show(this, str, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, this.GetLocalMsg("MSG000"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -1846,8 +1845,7 @@ namespace MAT.Application
         /// </summary>
         private string GetLocalMsg(string Key)
         {
-            ResourceManager manager = Properties.Resources.ResourceManager;
-            return manager.GetString(Key);
+            return Properties.Resources.ResourceManager.GetString(Key);
         }
 
         public void GetReadFlag(out bool System, out bool Card, out bool Len, out bool LenIP)
@@ -2208,8 +2206,7 @@ namespace MAT.Application
                     request.AddtoList("@SLOT", key);
                 }
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SaveCardInfo);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveCardInfo));
         }
 
         private void ReadClockSynchronize()
@@ -2223,8 +2220,7 @@ namespace MAT.Application
                     request.AddtoList("@CLKC", key);
                 }
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SaveClockSynchronize);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveClockSynchronize));
         }
 
         private void ReadDualCPU()
@@ -2237,8 +2233,7 @@ namespace MAT.Application
             {
                 p.AddtoList("FB00", data.No + "17");
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SaveDualCPU);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.SaveDualCPU));
         }
 
         private void ReadIPtermial()
@@ -2258,8 +2253,7 @@ namespace MAT.Application
             {
                 p.AddtoList("1001", str);
             }
-            CallBackDelegate argev = new CallBackDelegate(this.IPtermial);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.IPtermial));
         }
 
         private void ReadIPtrunk()
@@ -2279,8 +2273,7 @@ namespace MAT.Application
             {
                 p.AddtoList("1002", str);
             }
-            CallBackDelegate argev = new CallBackDelegate(this.IPTrunk);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.IPTrunk));
         }
 
         private void ReadLenData()
@@ -2431,8 +2424,7 @@ namespace MAT.Application
             {
                 p.AddtoList("1003", str);
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SIPTrunk);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.SIPTrunk));
         }
 
         private void ReadStationType()
@@ -2442,8 +2434,7 @@ namespace MAT.Application
             {
                 request.AddtoList("FA01", data.Data.Replace("F", ""));
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SaveStationType);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveStationType));
         }
 
         private void ReadUnitDefgw()
@@ -2541,8 +2532,7 @@ namespace MAT.Application
             LISTREQUEST request = new LISTREQUEST();
             // One request returns the status of all 50 units as a single string.
             request.AddtoList("FB20", "0110");
-            CallBackDelegate argev = new CallBackDelegate(this.SaveUnitStatus);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveUnitStatus));
         }
 
         private void ReadUnitSubnetMask()
@@ -2562,32 +2552,28 @@ namespace MAT.Application
             LISTREQUEST request = new LISTREQUEST();
             request.AddtoList("FD03", "0100");
             request.AddtoList("FD03", "0101");
-            CallBackDelegate argev = new CallBackDelegate(this.SaveUsedIPTerminalPortList);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveUsedIPTerminalPortList));
         }
 
         private void ReadUsedIPTrunkPortList()
         {
             LISTREQUEST request = new LISTREQUEST();
             request.AddtoList("FD03", "02");
-            CallBackDelegate argev = new CallBackDelegate(this.SaveUsedIPTrunkPortList);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveUsedIPTrunkPortList));
         }
 
         private void ReadUsedSIPTrunkPortList()
         {
             LISTREQUEST request = new LISTREQUEST();
             request.AddtoList("FD03", "0301");
-            CallBackDelegate argev = new CallBackDelegate(this.SaveUsedSIPTrunkPortList);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveUsedSIPTrunkPortList));
         }
 
         private void ReadUsedWirelessPortList()
         {
             LISTREQUEST request = new LISTREQUEST();
             request.AddtoList("FD03", "04");
-            CallBackDelegate argev = new CallBackDelegate(this.SaveUsedWirelessPortList);
-            this.SendRequest(request, argev);
+            this.SendRequest(request, new CallBackDelegate(this.SaveUsedWirelessPortList));
         }
 
         private void ReadValidUnit()
@@ -2599,8 +2585,7 @@ namespace MAT.Application
             {
                 p.AddtoList("0B1" + i.ToString("d2"), "00");
             }
-            CallBackDelegate argev = new CallBackDelegate(this.SaveValidUnit);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.SaveValidUnit));
         }
 
         private void ReadVersion()
@@ -2754,8 +2739,7 @@ namespace MAT.Application
             {
                 p.AddtoList("1004", str);
             }
-            CallBackDelegate argev = new CallBackDelegate(this.Wireless);
-            this.SendRequest(p, argev);
+            this.SendRequest(p, new CallBackDelegate(this.Wireless));
         }
 
         private void SaveAlarm(CArgs Ca)
