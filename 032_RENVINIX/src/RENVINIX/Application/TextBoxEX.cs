@@ -148,7 +148,7 @@ namespace MAT.Application
             // Pattern -1 means no restriction, so every printable character is accepted.
             if ((RCPtn != -1))
             {
-                if (sup.Filter(RCPtn, (char)(e.KeyChar), false) == false)
+                if (sup.Filter(RCPtn, e.KeyChar, false) == false)
                 {
                     e.Handled = true;
                 }
