@@ -526,11 +526,11 @@ namespace MAT.Application
 					// the same row.
 					if (pos == "0")
 					{
-						Findctl = (Control)tlpSearch.GetControlFromPosition(cp.Column - 1, cp.Row);
+						Findctl = tlpSearch.GetControlFromPosition(cp.Column - 1, cp.Row);
 					}
 					else if (pos == "1")
 					{
-						Findctl = (Control)tlpSearch.GetControlFromPosition(cp.Column + 1, cp.Row);
+						Findctl = tlpSearch.GetControlFromPosition(cp.Column + 1, cp.Row);
 					}
 				}
 				if (tlpDt != null)
