@@ -598,14 +598,11 @@ namespace MAT.Application
         /// </summary>
         private string CreateHTMLDefgwStyle(string unit, string ipAdd, bool dual)
         {
-            string str;
             if (dual)
             {
-                str = this._setBothDefgw.Contains(unit) ? ("<td class='CollisionIP' rowspan='2'>" + ipAdd + "</td>") : ("<td rowspan='2'>" + ipAdd + "</td>");
-                return str;
+                return this._setBothDefgw.Contains(unit) ? ("<td class='CollisionIP' rowspan='2'>" + ipAdd + "</td>") : ("<td rowspan='2'>" + ipAdd + "</td>");
             }
-            str = this._setBothDefgw.Contains(unit) ? ("<td class='CollisionIP'>" + ipAdd + "</td>") : ("<td>" + ipAdd + "</td>");
-            return str;
+            return this._setBothDefgw.Contains(unit) ? ("<td class='CollisionIP'>" + ipAdd + "</td>") : ("<td>" + ipAdd + "</td>");
         }
 
         private string CreateHTMLIpAddStyle(string ipAdd)
