@@ -26,8 +26,7 @@ namespace MAT.Application
 
         public string[] Split(char K, string Str1)
         {
-            string[] STR = Str1.Split(K);
-            return STR;
+            return Str1.Split(K);
         }
 
     }
