@@ -293,13 +293,13 @@ namespace MAT.Application
                 if (url.IndexOf("GOTOPROGRAMUPGRADE") >= 0)
                 {
                     e.Cancel = true;
-                    CArgs args2 = new CArgs();
-                    args2.SetInArguments(new object[] { "ProgramUpgradeOnline.dll", true });
-                    this.SendMessage(0x40000006, ref args2);
-                    args2.In.Clear();
-                    args2.SetInArguments(new object[] { "ProgramUpgradeOnline.dll", true });
-                    this.SendMessage(0x4000000C, ref args2);
-                    args2.In.Clear();
+                    CArgs args = new CArgs();
+                    args.SetInArguments(new object[] { "ProgramUpgradeOnline.dll", true });
+                    this.SendMessage(0x40000006, ref args);
+                    args.In.Clear();
+                    args.SetInArguments(new object[] { "ProgramUpgradeOnline.dll", true });
+                    this.SendMessage(0x4000000C, ref args);
+                    args.In.Clear();
                 }
             }
         }
