@@ -310,10 +310,8 @@ namespace MAT.Application
         /// </summary>
         private bool AddToControl(Control c, Control obj)
         {
-            bool flag = true;
             if (c.InvokeRequired)
             {
-                Control control = c;
                 MethodInvoker method = delegate {
                     try
                     {
@@ -323,11 +321,11 @@ namespace MAT.Application
                     {
                     }
                 };
-                control.Invoke(method);
-                return flag;
+                c.Invoke(method);
+                return true;
             }
             c.Controls.Add(obj);
-            return flag;
+            return true;
         }
 
         /// <summary>
