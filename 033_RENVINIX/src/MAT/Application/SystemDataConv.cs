@@ -2494,8 +2494,7 @@ namespace MAT.Application
             // "(INITIAL?)" makes the last letter optional. There is no anchor, so a match anywhere
             // in SD counts. Any SD that merely contains text such as END, ERROR or WRONG is
             // treated as a device response.
-            bool result = Regex.IsMatch(strSD, ErrList);
-            return result;
+            return Regex.IsMatch(strSD, ErrList);
         }
 
         /// <summary>
