@@ -24,7 +24,7 @@ namespace MAT.Application
         /// </summary>
         private bool ExportScript(DataGridView grid)
         {
-            bool flag = false;
+            bool written = false;
             string fileName;
             // Only the grid named "dgvIpConfirm" gets the IP file name; any other grid is exported
             // under the TDM name.
@@ -43,17 +43,17 @@ namespace MAT.Application
             DateTime now = DateTime.Now;
             // Month and day, each two digits, are appended to the base name; for 3 July this gives
             // "0703", so the default name is the base name followed by "0703.csv".
-            string str3 = now.Month.ToString("d2") + now.Day.ToString("d2");
+            string monthDay = now.Month.ToString("d2") + now.Day.ToString("d2");
             SaveFileDialog dialog = new SaveFileDialog
             {
                 InitialDirectory = savefolder,
                 Filter = this.GetLocalMsg("L1001"),
-                FileName = fileName + str3 + ".csv",
+                FileName = fileName + monthDay + ".csv",
                 OverwritePrompt = true
             };
             if (dialog.ShowDialog() != DialogResult.OK)
             {
-                return flag;
+                return written;
             }
             // The chosen folder is saved before the write, so it is remembered even when the write
             // then fails.
@@ -70,17 +70,17 @@ namespace MAT.Application
                     string[] item = new string[] { row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString(), row.Cells[2].Value.ToString(), (row.Cells[3].Value == null) ? string.Empty : row.Cells[3].Value.ToString(), (row.Cells[4].Value == null) ? string.Empty : row.Cells[4].Value.ToString() };
                     list.Add(item);
                 }
-                flag = Script.Write(dialog.FileName, list, FileMode.Create, Encoding.Unicode);
+                written = Script.Write(dialog.FileName, list, FileMode.Create, Encoding.Unicode);
             }
             catch
             {
-                flag = false;
+                written = false;
             }
-            if (!flag)
+            if (!written)
             {
                 MessageBox.Show(Message.GetMessage("E037"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            return flag;
+            return written;
         }
         /// <summary>
         /// Returns true when the key is allowed for the given filter. Digits and backspace pass for
