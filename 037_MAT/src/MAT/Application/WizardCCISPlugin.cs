@@ -452,7 +452,7 @@ namespace MAT.Application
                 return;
             }
 
-            bool flag = true;
+            bool readTrunkFirst = true;
             //IPまたはTDM
             if (currentPage == Page.IP_CONFIRM)
             {
@@ -461,7 +461,7 @@ namespace MAT.Application
                 // directly.
                 if (string.IsNullOrEmpty(cboIpVChCnt.Text) && string.IsNullOrEmpty(txtIpStartTrunk.Text))
                 {
-                    flag = false;
+                    readTrunkFirst = false;
                 }
             }
             else
@@ -470,13 +470,13 @@ namespace MAT.Application
                 // IP_CONFIRM is treated as TDM here.
                 if (string.IsNullOrEmpty(cboTdmSlot.Text) && string.IsNullOrEmpty(cboTdmTrunkBlade.Text))
                 {
-                    flag = false;
+                    readTrunkFirst = false;
                 }
             }
             // The screen is locked before the read or write starts. Whatever runs after the switch
             // replies has to unlock it again.
             SetScreenEnable(false);
-            if (flag)
+            if (readTrunkFirst)
             {
                 //トランク読込
                 ReadTrunk();
