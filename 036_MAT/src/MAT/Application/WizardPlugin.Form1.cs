@@ -233,9 +233,9 @@ namespace MAT.Application
         }
         private void btn_Click(object sender, EventArgs e)
         {
-            Button tmp = (Button)sender;
+            Button button = (Button)sender;
             int page = actPage;
-            switch (tmp.Name)
+            switch (button.Name)
             {
                 case "btnLeft":
                     if (actPage == 0)
