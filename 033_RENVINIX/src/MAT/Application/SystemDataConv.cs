@@ -2915,7 +2915,7 @@ namespace MAT.Application
                                             // "010506". Slots outside 1..18 are logged as
                                             // NOT_WRITE.
                                             slot = (tmpint2 - getaBase) / getaUnit + getaOffset;
-                                            if (1 <= slot && slot <= 18)
+                                            if (ImpleConvUtil.SLOT_MIN <= slot && slot <= ImpleConvUtil.SLOT_MAX)
                                             {
                                                 if (Global.AddCmd("05", "0", string.Format("{0:00}{1:00}", tmpint, slot), new CmdItem(ImpleConvUtil.Cm050SD[mt]), Global.DATA_SOURCE.RESULT))
                                                 {
@@ -3121,7 +3121,7 @@ namespace MAT.Application
                                         }
                                         ImpleConvUtil.GetGetaCM10(tmpint2, tk, out getaBase, out getaOffset, out getaUnit);
                                         slot = (tmpint2 - getaBase) / getaUnit + getaOffset;
-                                        if (1 <= slot && slot <= 18)
+                                        if (ImpleConvUtil.SLOT_MIN <= slot && slot <= ImpleConvUtil.SLOT_MAX)
                                         {
                                             if (Global.AddCmd("05", "0", string.Format("{0:00}{1:00}", tmpint, slot), new CmdItem(ImpleConvUtil.Cm050SD[mt]), Global.DATA_SOURCE.RESULT))
                                             {
@@ -3316,7 +3316,7 @@ namespace MAT.Application
 
                 // Port numbers above 32 are not carried over. For example, fd "0307" gives AP "03"
                 // and port 8, which becomes "08".
-                if (32 < fdPort)
+                if (ImpleConvUtil.PORT_MAX < fdPort)
                 {
                     ImpleConvUtil.Log.SetErrorLog(EventLogState.NOT_WRITE, "07", yy, fd, Global.ConvBase["07"][yy][fd]);
                     return;
