@@ -480,11 +480,11 @@ namespace MAT.Application
                 {
                     // The command number comes from the unit plus 9; unit 1 gives "0410". This row
                     // passes only four values, leaving the fifth column unset.
-                    int i = int.Parse(unit) + 9;
+                    int cckSlot = int.Parse(unit) + 9;
 
                     // EXP-LT 情報
                     ComboData EXP = (ComboData)this.cboTdmClock.SelectedItem;
-                    this.dgvTdmConfirm.Rows.Add("04" + i.ToString("d2"), EXP.Data, slot, "");
+                    this.dgvTdmConfirm.Rows.Add("04" + cckSlot.ToString("d2"), EXP.Data, slot, "");
                 }
 
                 string speechChannel = this.cboTdmSChRoute.Text;
