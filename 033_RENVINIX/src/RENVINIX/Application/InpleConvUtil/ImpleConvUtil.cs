@@ -1016,7 +1016,7 @@ namespace MAT.Application.InpleConvUtil
         /// <returns></returns>
         private static string CreateHTMLCardConfig(string Unit)
         {
-            bool flag;
+            bool leftSlot;
             string HTMLString = "";
             int ch = 3;
 
@@ -1035,7 +1035,7 @@ namespace MAT.Application.InpleConvUtil
                 HTMLString += "<table><tr><td valign=top><table border=0><tr><td class=\"Chassis\">#" + ch.ToString() + "</td></tr></table></td>";
                 HTMLString += "<td><table border=1 cellspacing=0><tr><td><table>";
                 ch--;
-                flag = true;
+                leftSlot = true;
                 foreach (string slot in CardIt)
                 {
                     Pim = Unit + slot;
@@ -1059,7 +1059,7 @@ namespace MAT.Application.InpleConvUtil
                         cardSlot = "<div class='Slot cardName'>" + cardName + "</div>";
                     }
                     // Rows alternate: the left slot opens a row and the right slot closes it.
-                    if (flag)
+                    if (leftSlot)
                     {
                         HTMLString += "<tr><td>" + slot + "</td><td class='Slot " + cssclass + "'>" + cardSlot + "</td>";
                     }
@@ -1067,7 +1067,7 @@ namespace MAT.Application.InpleConvUtil
                     {
                         HTMLString += "<td class='Slot " + cssclass + "'>" + cardSlot + "</td><td>" + slot + "</td><tr>";
                     }
-                    flag = !flag;
+                    leftSlot = !leftSlot;
                 }
                 HTMLString += "</table></td></tr></table></td></tr></table>";
             }
