@@ -45,12 +45,24 @@ namespace MAT.Tests
                 int shown = pbx.Host.Messages.Count;
                 pbx.Host.MessageAnswer = DialogResult.Yes;
                 Act(reset, 0);
-                // The stand-in runs a backup for 2 seconds; the user cancels it on the progress window meanwhile.
+                // The stand-in runs a backup for 2 seconds. It is held (SIGSTOP) once the backup
+                // has started, so that the backup still runs, however busy the machine, when the
+                // user cancels it on the progress window.
                 Assert.True(PbxLine.Wait(() => pbx.Log.Contains("WRITE EC6 0 0"), 30000));
-                Form busy = null;
-                PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "Busy" && f.Visible)) != null, 10000);
-                PbxLine.Field<Button>(busy, "btnCancel").PerformClick();
-                Assert.Equal(NORREVO.Common.Message.GetMessage("M009"), pbx.Message(shown + 1, 60000));
+                int standIn = PbxLine.Field<System.Diagnostics.Process>(pbx, "standIn").Id;
+                System.Diagnostics.Process.Start("kill", "-STOP " + standIn).WaitForExit();
+                try
+                {
+                    Form busy = null;
+                    PbxLine.Wait(() => (busy = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "Busy" && f.Visible)) != null, 10000);
+                    PbxLine.Field<Button>(busy, "btnCancel").PerformClick();
+                    Assert.Equal(NORREVO.Common.Message.GetMessage("M009"), pbx.Message(shown + 1, 60000));
+                }
+                finally
+                {
+                    System.Diagnostics.Process.Start("kill", "-CONT " + standIn).WaitForExit();
+                }
+                Host.Pump(3000);
                 Assert.DoesNotContain("WRITE E02", pbx.Log);
             }
         }
