@@ -129,6 +129,43 @@ namespace MAT.Tests
 		}
 
 		[Fact]
+		public void StationMemory_ApplyPlacesAnAreaOnAFreeRunOnly()
+		{
+			// Big block 00 is held up to middle block 97 (3000, then 3020-3029 with 10 blocks each
+			// and 3029 with 6), big block 01 at 01-02 (3011): the two free blocks 98-99 at the end
+			// of 00 and the one at the start of 01 make no run of 3, so 3010's 3 blocks go to 01/03.
+			string[] seed = Enumerable.Range(0, 10).SelectMany(i => new[] { "F55 302" + i + " 2", "1000 0103" + (7 + i).ToString("d2") + " F302" + i,
+				"73 302" + i + " 00" + (2 + 10 * i).ToString("d2") + "1" + (i == 9 ? "06" : "10") }).Concat(new[] { "73 3011 0101102" }).ToArray();
+			using (SystemDataStandIn pbx = SpeedDialPbx(seed))
+			using (Host host = Connected(f =>
+			{
+				if (f is SubFormRangeSetting)
+				{
+					Drag(f, 3);
+					Get<ComboBox>(f, "cboAssign").SelectedIndex = 1;
+				}
+				else if (f is SubFormBigBlockSpecifying)
+					Get<ComboBox>(f, "cmbBlockNo").SelectedIndex = 0;
+				else
+					return;
+				Click(f, f is SubFormBigBlockSpecifying ? "btnExecute" : "btnOk");
+			}))
+			{
+				Form plugin = Open(host, "SpeedDial.dll");
+				Form memory = Page(plugin, "optMemoryArea", "formStationMemory");
+				Click(memory, "btnRead");
+				DataGridView grid = Get<DataGridView>(memory, "dgvStationMemory");
+				Assert.True(WaitFor(() => plugin.Enabled && grid.RowCount == 13, 240), string.Join(" | ", host.Messages));
+				Select(grid, "3010");
+				Click(memory, "btnRangeSetting");
+				host.MessageAnswer = DialogResult.Yes;
+				Click(memory, "btnApply");
+				Assert.True(WaitFor(() => plugin.Enabled && pbx.Lines().Any(l => l.StartsWith("WRITE 73 3010 "))));
+				Assert.Equal(new[] { "WRITE 73 3010 0103103" }, pbx.Lines().Where(l => l.StartsWith("WRITE 73 ")));
+			}
+		}
+
+		[Fact]
 		public void BigBlockKinds_ReadAndApplyWritesTheKinds_ConfirmWindowShowsTheFreeBlocks()
 		{
 			using (SystemDataStandIn pbx = SpeedDialPbx("08 111 0"))
