@@ -128,6 +128,38 @@ namespace MAT.Tests
 			}
 		}
 
+		// Down steps the FD by the option of the longest command prefix that has one: of the
+		// user's options for 16 (step 10) and 160 (step 2), 160's applies to command 160.
+		[Fact]
+		public void Console_StepUsesTheMostSpecificCommandOption()
+		{
+			string opt = Path.Combine(Host.AppDir, "userdb", "CommandUserOpt.dat");
+			File.WriteAllText(opt, "<ArrayOfOptionData>"
+				+ "<OptionData><cmd>16</cmd><nextFD mode=\"0\"><fdBase>10</fdBase><fdInterval>10</fdInterval></nextFD></OptionData>"
+				+ "<OptionData><cmd>160</cmd><nextFD mode=\"0\"><fdBase>10</fdBase><fdInterval>2</fdInterval></nextFD></OptionData>"
+				+ "</ArrayOfOptionData>");
+			try
+			{
+				using (PbxLine line = new PbxLine("160 1234 1111", "160 1236 3333", "160 1244 4444"))
+				{
+					CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+					PbxLine.Field<TextBox>(plugin, "tbxConsole").Focus();
+					Key(plugin, Keys.Escape);
+					Type(plugin, "160");
+					Key(plugin, Keys.Space);
+					Type(plugin, "1234");
+					Key(plugin, Keys.Return);
+					Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1234 : 1111"), 10000), Console(plugin));
+					Key(plugin, Keys.Down);
+					Assert.True(PbxLine.Wait(() => Console(plugin).Contains("160 > 1236 : 3333"), 10000), Console(plugin));
+				}
+			}
+			finally
+			{
+				File.Delete(opt);
+			}
+		}
+
 		// ENTER mode, chosen in Advanced (whose OK keeps the console's size): Return steps
 		// CMD > FD, then executes.
 		[Fact]
