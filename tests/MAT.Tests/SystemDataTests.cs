@@ -266,6 +266,28 @@ namespace MAT.Tests
 				Assert.StartsWith("\"1002\",\"000\",\"D020\"", lines[0]);
 			}
 		}
+		// The originating side may leave the other side's IP address empty: the confirmed commands
+		// then hold the point code (A80) but no address command (A81).
+		[Fact]
+		public void CcisWizard_AnEmptyAddressGivesNoAddressCommand()
+		{
+			using (Host host = new Host(SystemDataStandIn.Dialogs))
+			{
+				WizardCCISPlugin w = Ccis(host, "CCIS over IP");
+				IpBasic(w);
+				Get<TextBox>(w, "txtIpIp").Text = "";
+				Click(Get<Button>(w, "btnIpPage1Next"));
+				Click(Get<Button>(w, "btnIpPage2Next"));
+				Get<RadioButton>(w, "optIpcmA7yy26_2").Checked = true;
+				Click(Get<Button>(w, "btnIpPage3Next"));
+				Assert.Equal("IP_CONFIRM", Page(w));
+				string[] rows = Get<DataGridView>(w, "dgvIpConfirm").Rows.Cast<DataGridViewRow>()
+					.Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[2].Value).ToArray();
+				Assert.Contains(rows, r => r.StartsWith("A80 "));
+				Assert.DoesNotContain(rows, r => r.StartsWith("A81 ") || r.StartsWith("5B01 "));
+			}
+		}
+
 			static void Validate(Control c)
 		{
 			Invoke(c, "OnValidating", new System.ComponentModel.CancelEventArgs());
