@@ -105,6 +105,22 @@ namespace MAT.Tests
             }
         }
 
+        // Removing a digital trunk card (CCT, 050 code 42) deletes its speech path blade link
+        // (051) with the card, whichever card the detail screen showed last (none here).
+        [Fact]
+        public void Remove_ADigitalTrunkCardDeletesItsBladeLink()
+        {
+            using (PbxLine line = new PbxLine(Seed.Concat(Card("0105", "42")).Concat(new[] { "051 0105 01" }).ToArray()))
+            {
+                line.Host.MessageAnswer = DialogResult.Yes;
+                CardConfigGui gui = ReadUnit1(line);
+                Page(gui).CallMethods("Remove", "05", "");
+                Assert.True(PbxLine.Wait(() => line.Host.Messages.Contains(Msg("M004")), 60000), string.Join("|", line.Host.Messages));
+                Assert.Contains("DELETE 050 0105", line.Log);
+                Assert.Contains("DELETE 051 0105", line.Log);
+            }
+        }
+
         // The detail screen reads a trunk card's circuits (1000) and routes (3000); the
         // changed circuits and routes are written, the card restarted (E03) and the data copied
         // (@COPY to the standby unit).
