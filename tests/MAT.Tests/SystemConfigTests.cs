@@ -118,6 +118,23 @@ namespace MAT.Tests
         }
 
         [Fact]
+        public void Read_BothGatewaysOnUnit01_AnOlderCardOfUnit02IsStillReported()
+        {
+            // Unit 01 with both default gateways set, and a second unit 02 with an LC16 in slot 05
+            // whose firmware (1.4) is older than the one its CPU holds (2.3): the report names both,
+            // the gateways' finding does not end the card check at unit 01.
+            using (PbxLine pbx = new PbxLine(System01.Concat(new[] { "0B101 02 192.168.2.254", "FB20 0110 00000000" + string.Concat(Enumerable.Repeat("FFFF", 48)),
+                "FB00 0203 J", "FB00 0217 2", "FB00 0205 118", "0B102 00 192.168.3.1", "050 0205 10",
+                "FB01 000205 01000000" + "05" + Hex("SN000000000002") + Hex("LOT001") + new string('0', 24) + "10" + new string('0', 12),
+                "E80 0205 001423" }).ToArray()))
+            {
+                string html = File.ReadAllText(Read(pbx, pbx.Open<SystemConfigGui>("SystemConfig.dll")));
+                Assert.Contains("Both default gateways (maintenance and VoIP) are set on these units:", html);
+                Assert.Contains("Some cards run older firmware than the CPU holds.", html);
+            }
+        }
+
+        [Fact]
         public void Read_AnAddressUsedTwice_IsReportedAsAConflict()
         {
             // The IP terminal on the address of the unit's IP card (192.168.2.10).
