@@ -200,8 +200,7 @@ namespace MAT.Tests
 			using (PbxLine line = new PbxLine())
 			{
 				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
-				int standIn = PbxLine.Field<System.Diagnostics.Process>(line, "standIn").Id;
-				System.Diagnostics.Process.Start("kill", "-STOP " + standIn).WaitForExit();
+				line.Hold(true);
 				try
 				{
 					Key(plugin, Keys.Escape);
@@ -219,7 +218,7 @@ namespace MAT.Tests
 				finally
 				{
 					AppDomain.CurrentDomain.UnhandledException -= caught;
-					System.Diagnostics.Process.Start("kill", "-CONT " + standIn).WaitForExit();
+					line.Hold(false);
 				}
 			}
 		}

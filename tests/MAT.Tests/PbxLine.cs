@@ -157,6 +157,12 @@ namespace MAT.Tests
 			}
 		}
 
+		/// <summary>Holds the stand-in (SIGSTOP), so that it answers nothing, or lets it go on (SIGCONT).</summary>
+		public void Hold(bool held)
+		{
+			Process.Start("kill", (held ? "-STOP " : "-CONT ") + standIn.Id).WaitForExit();
+		}
+
 		/// <summary>Pumps the UI thread until the condition holds (false after the timeout).</summary>
 		public static bool Wait(Func<bool> done, int ms)
 		{

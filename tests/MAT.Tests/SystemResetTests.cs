@@ -49,8 +49,7 @@ namespace MAT.Tests
                 // has started, so that the backup still runs, however busy the machine, when the
                 // user cancels it on the progress window.
                 Assert.True(PbxLine.Wait(() => pbx.Log.Contains("WRITE EC6 0 0"), 30000));
-                int standIn = PbxLine.Field<System.Diagnostics.Process>(pbx, "standIn").Id;
-                System.Diagnostics.Process.Start("kill", "-STOP " + standIn).WaitForExit();
+                pbx.Hold(true);
                 try
                 {
                     Form busy = null;
@@ -60,7 +59,7 @@ namespace MAT.Tests
                 }
                 finally
                 {
-                    System.Diagnostics.Process.Start("kill", "-CONT " + standIn).WaitForExit();
+                    pbx.Hold(false);
                 }
                 Host.Pump(3000);
                 Assert.DoesNotContain("WRITE E02", pbx.Log);
