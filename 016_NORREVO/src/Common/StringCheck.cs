@@ -378,14 +378,14 @@ namespace NORREVO.Common
             if (theGWArr.Length != 4)
             {
                 // ピリオドが足りないエラー
-                return SUBNET_PERIOD_ERR;
+                return GW_PERIOD_ERR;
             }
             // 各要素の文字数が3は超えていないか
             if ((theGWArr[0].Length > 3) || (theGWArr[1].Length > 3) ||
                 (theGWArr[2].Length > 3) || (theGWArr[3].Length > 3))
             {
                 // 桁数エラー
-                return SUBNET_DIGIT_ERR;
+                return GW_DIGIT_ERR;
             }
 
             // 空欄OKとする
@@ -399,7 +399,7 @@ namespace NORREVO.Common
                     (!Int32.TryParse(theGWArr[3], out chkGW[3])))
                 {
                     // 数字変換エラー
-                    return SUBNET_NUM_ERR;
+                    return GW_NUM_ERR;
                 }
 
                 // 各要素が0～255以内の値であるか
@@ -409,7 +409,7 @@ namespace NORREVO.Common
                     (chkGW[3] < 0) || (chkGW[3] > 255))
                 {
                     // 条件外の数値エラー
-                    return SUBNET_RNG_ERR;
+                    return GW_RNG_ERR;
                 }
 
                 // 0.0.0.0と255.255.255.255ではないか
@@ -417,7 +417,7 @@ namespace NORREVO.Common
                     ((chkGW[0] == 255) && (chkGW[1] == 255) && (chkGW[2] == 255) && (chkGW[3] == 255)))
                 {
                     // 0.0.0.0or255.255.255.255エラー
-                    return SUBNET_DUPLICATION_ERR;
+                    return GW_DUPLICATION_ERR;
                 }
             }
             // チェックＯＫ
