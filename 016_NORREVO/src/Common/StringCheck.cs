@@ -881,11 +881,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_TRUNK:
                     data = theData.Substring(1);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        // CheckNumString allows any number of digits, so a very long digit run
-                        // makes Int32.Parse throw OverflowException instead of returning false.
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 511)
                         {
                             return true;
@@ -897,10 +894,9 @@ namespace NORREVO.Common
                 case DataKind.DATA_IPCS:
                     data = theData.Substring(3);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
                         int _MaxLimit;
-                        top = Int32.Parse(data);
                         // The CS and IP-CS upper limit depends on the version compare result: 255
                         // when CompareVersion("M") is zero or more, otherwise 127.
                         if (OPProperties.CompareVersion("M") >= 0)
@@ -917,9 +913,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_SIP_CONV:
                     data = theData.Substring(3);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 127)
                         {
                             return true;
@@ -930,9 +925,8 @@ namespace NORREVO.Common
 
                     data = theData.Substring(3);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 127)
                         {
                             return true;
@@ -943,9 +937,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_DSS:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 31)
                         {
                             return true;
@@ -956,9 +949,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_ATTCON:
                     data = theData.Substring(2);
 
-                    if(CheckNumString(data))
+                    if(CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 7)
                         {
                             return true;
@@ -978,9 +970,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_IDSENDER:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 3)
                         {
                             return true;
@@ -991,9 +982,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_PBR:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 15)
                         {
                             return true;
@@ -1004,9 +994,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_TAS:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 63)
                         {
                             return true;
@@ -1017,9 +1006,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_CLDU:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 63)
                         {
                             return true;
@@ -1030,9 +1018,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_EXTERMAL_EQUIPMENT_INTERFACE:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 31)
                         {
                             return true;
@@ -1043,9 +1030,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_EXTERMAL_KEY_INTERFACE:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 63)
                         {
                             return true;
@@ -1056,9 +1042,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_DAT:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 127)
                         {
                             return true;
@@ -1069,9 +1054,8 @@ namespace NORREVO.Common
                 case DataKind.DATA_ADDON:
                     data = theData.Substring(2);
 
-                    if (CheckNumString(data))
+                    if (CheckNumString(data) && Int32.TryParse(data, out top))
                     {
-                        top = Int32.Parse(data);
                         if (0 <= top && top <= 31)
                         {
                             return true;
