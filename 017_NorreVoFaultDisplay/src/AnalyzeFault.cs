@@ -1367,11 +1367,11 @@ namespace NorreVo.FaultDisplay
 			else if ("03".Equals(fk004akind) || "04".Equals(fk004akind)){
 				// 別番詳細
 				lbl = ToString(_data[23], CONV_DECIMAL);
-				sb.Append(" " + PadLeftDAN(lbl, 2, '0'));
+				sb.Append(" " + lbl.PadLeft(2, '0'));
 				
 				// 局番号
 				string kyokuno = ToString(GetBytes("07,08", new byte[] { _data[25], _data[24] }), CONV_DECIMAL);
-				sb.Append(" " + PadLeftDAN(kyokuno, 3, '0') + "\r\n");
+				sb.Append(" " + kyokuno.PadLeft(3, '0') + "\r\n");
 			}
 			else{
 				sb.Append(" " + ToString(new byte[] { _data[23], _data[24] }, CONV_NONE) + "\r\n");

@@ -103,6 +103,14 @@ namespace MAT.Tests
             Assert.Contains("Trunk: 1000\r\n", new AnalyzeFault().ToFaultData(trunk).Detail);
         }
 
+        [Fact]
+        public void Detail_ShowsStationCodesFrom1000_OfAnIncomingCallNotice()
+        {
+            byte[] notice = Record(0x4A, 0x01, 0x02);
+            notice[22] = 0x03; notice[23] = 5; notice[24] = 0xE8; notice[25] = 0x03;
+            Assert.Contains("Call information: 05 1000\r\n", new AnalyzeFault().ToFaultData(notice).Detail);
+        }
+
         // Removes what an earlier read saved (the fault file is read-only once written).
         static void Forget(string folder, string name)
         {
