@@ -644,15 +644,11 @@ namespace MAT.Application
             // date, time or language lines are produced at all, and both outputs stay empty.
             if ((Boolean)label_menu_R2.Tag)
             {
+                HTML_string = titl;
                 // Only row 0 of Simlecom is read, so the table must hold at least one row. When
-                // TimeFlag is exactly "1", the clock line is emitted, and the section title is
-                // attached only in that case.
+                // TimeFlag is exactly "1", the clock line is emitted.
                 if (dtermSLT.Simlecom.Rows[0]["TimeFlag"].ToString().Equals("1"))
                 {
-                    // The section header is taken only in the TimeFlag branch. When TimeFlag is
-                    // not "1", the language and level lines that follow are appended to an empty
-                    // string and appear in the HTML with no header row before them.
-                    HTML_string = titl;
                     // CMDYY_TIME is a dummy command number with PC as its first data. It marks a
                     // clock setting in the report rather than a real command, and its message
                     // column carries the SS005 text.

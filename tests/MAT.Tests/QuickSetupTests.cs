@@ -98,6 +98,23 @@ namespace MAT.Tests
             }
         }
 
+        // With the clock left off, the date page's rows still open their own table under the header.
+        [Fact]
+        public void Confirm_ClockOff_DateRowsUnderTheHeader()
+        {
+            File.Delete(PbxFile("confirm.html"));
+            using (Host host = new Host())
+            {
+                QuickSetupPlugin qs = PbxLine.Open<QuickSetupPlugin>(host, "SimpleSetup.dll");
+                PbxLine.Click(qs, "button_Menu_Date");
+                Get<CheckBox>(qs, "checkBox_DateTime_1").Checked = false;
+                PbxLine.Click(qs, "button_DtaeTime_OK");
+                PbxLine.Click(qs, "button_Menu_Completion");
+                PbxLine.Click(qs, "button_Completion_Confirm");
+                Assert.Contains("<th>Message</th></tr><tr><td>0400</a></td>", File.ReadAllText(PbxFile("confirm.html")));
+            }
+        }
+
         // All clear deletes the system data (00 with CCC), waits and starts the backup.
         [Fact]
         public void AllClear_ClearsThenBacksUp()
