@@ -522,10 +522,10 @@ namespace MAT.Application
                             }
                             BusyStationList.Add(regs[0]);     // 使用中
                         }
-                        else if (PCP.ErrCD != 161)
-                        {
-                            return (PIMConst.RETERR);
-                        }
+                    }
+                    else if (PCP.ErrCD != 161)
+                    {
+                        return (PIMConst.RETERR);
                     }
                 }
             }

@@ -306,6 +306,19 @@ namespace MAT.Tests
 			}
 		}
 
+		// A busy list passes over a station whose state reply (8F56) does not read as such (here
+		// empty), as ZBS does, and lists the others.
+		[Fact]
+		public void BusyListsSkipUnreadableReplies()
+		{
+			using (PbxLine line = new PbxLine("8F54 0000 00 2101", "8F54 0001 00 2102", "8F55 2101 1", "8F55 2102 1", "8F5B 2101 000 001 00", "8F5B 2102 000 002 00",
+				"8F56 2101 00 0010 00", "8F56 2102"))
+			{
+				LISTREQUEST r = Send(line, new[] { "1", "ZBSL", "" });
+				Assert.Equal(new[] { "ZBSL 2101 1 01 02 01 -1" }, Rows(r));
+			}
+		}
+
 		// VoIP firmware: the list of units with VoIP (E83 10nn/11nn) and their versions (FCnn),
 		// an update started (E83 written with its processor), the update's result (E85).
 		[Fact]
