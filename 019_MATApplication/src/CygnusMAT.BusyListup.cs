@@ -1035,10 +1035,10 @@ namespace MAT.Application
                             TrunkCardType.AddList(rFD, "IPTRUNK");
                         }
                     }
-                    else if (PCP.ErrCD != 161)
-                    {
-                        return (PIMConst.RETERR);
-                    }
+                }
+                else if (PCP.ErrCD != 161)
+                {
+                    return (PIMConst.RETERR);
                 }
             }
 

@@ -306,16 +306,17 @@ namespace MAT.Tests
 			}
 		}
 
-		// A busy list passes over a station whose state reply (8F56) does not read as such (here
-		// empty), as ZBS does, and lists the others.
+		// A busy list passes over a station whose state reply (8F56) or a trunk whose mount reply
+		// (8F5B) does not read as such (here empty), as ZBS and the station mounts do, and lists
+		// the others.
 		[Fact]
 		public void BusyListsSkipUnreadableReplies()
 		{
 			using (PbxLine line = new PbxLine("8F54 0000 00 2101", "8F54 0001 00 2102", "8F55 2101 1", "8F55 2102 1", "8F5B 2101 000 001 00", "8F5B 2102 000 002 00",
-				"8F56 2101 00 0010 00", "8F56 2102"))
+				"8F56 2101 00 0010 00", "8F56 2102", "8F56 D000 00 0900 00", "8F56 D001 00 8005 00", "8F5B D000 000 001 00", "8F5B D001", "050 0102 30", "8F54 0900 00 4000"))
 			{
-				LISTREQUEST r = Send(line, new[] { "1", "ZBSL", "" });
-				Assert.Equal(new[] { "ZBSL 2101 1 01 02 01 -1" }, Rows(r));
+				LISTREQUEST r = Send(line, new[] { "1", "ZBSL", "" }, new[] { "1", "ZBTL", "" });
+				Assert.Equal(new[] { "ZBSL 2101 1 01 02 01 -1", "ZBTL 000 30 01 02 01 0900 4000 -1", "ZBTL 001     8005 005 -1" }, Rows(r));
 			}
 		}
 
