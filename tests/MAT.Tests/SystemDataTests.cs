@@ -502,6 +502,46 @@ namespace MAT.Tests
 				Assert.Empty(host.Main.OwnedForms.OfType<AvailableTrunkForm>());
 			}
 		}
+
+		/// <summary>
+		/// Writes a screen file CM99.xml (style 1: a grid of FD 00-03 with a right-aligned value
+		/// column; style 2: one check box) and opens its screen as the navi does (key "99n").
+		/// </summary>
+		static SystemDataPlugin Screen99(Host host, string key)
+		{
+			File.WriteAllText(Path.Combine(Host.AppDir, "database", "CM99.xml"), "<rcmds><rcmd><info>99</info><cmd>"
+				+ "<screen><style index=\"1\" sno=\"20\"><stitle>Grid</stitle><func>Grid</func></style><cmd>99</cmd><dt>"
+				+ "<fd><ctl ctype=\"7\" key=\"G99FD\"/><col key=\"G99FD\" colno=\"0\" colctlStyle=\"1\" cap=\"No.\"/><case><rng min=\"0\" max=\"3\"/></case><len fix=\"2\"/></fd>"
+				+ "<sd><ctl ctype=\"7\" key=\"G99SD\"/><col key=\"G99SD\" colno=\"1\" colctlStyle=\"0\" col_Align=\"2\" cap=\"Value\"/><len max=\"4\"/></sd></dt></screen>"
+				+ "<screen><style index=\"2\" sno=\"0\"><stitle>Check</stitle><func>Check</func></style><cmd>99</cmd><dt>"
+				+ "<fd><ctl ctype=\"0\" key=\"C99L\"/><case><val>00</val><lng>Flag</lng></case></fd>"
+				+ "<sd><ctl ctype=\"5\" key=\"C99CHK\"/><case><val>1</val><lng>On</lng></case></sd></dt></screen></cmd></rcmd></rcmds>");
+			SystemDataPlugin sd = Screen(host, "CM10 Trunk route");
+			sd.AutoMakeWindow(key);
+			Host.Pump(1500);
+			return sd;
+		}
+
+		// A grid column with both a number and an alignment keeps its place and takes the alignment.
+		[Fact]
+		public void SystemData_GridColumnKeepsItsNumberAndAlignment()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn())
+			using (Host host = pbx.Connected())
+			{
+				try
+				{
+					SystemDataPlugin sd = Screen99(host, "991");
+					DataGridView grid = Get<GridViewEx[]>(sd, "myGrid")[0];
+					Assert.Equal(new[] { "0 No. MiddleLeft", "1 Value MiddleRight" }, grid.Columns.Cast<DataGridViewColumn>()
+						.Select(c => c.Name + " " + c.HeaderText + " " + c.DefaultCellStyle.Alignment));
+				}
+				finally
+				{
+					File.Delete(Path.Combine(Host.AppDir, "database", "CM99.xml"));
+				}
+			}
+		}
 			[Fact]
 		public void F1_ShowsTheHelpOfEachScreen()
 		{
