@@ -522,7 +522,8 @@ namespace MAT.Tests
 			return sd;
 		}
 
-		// A grid column with both a number and an alignment keeps its place and takes the alignment.
+		// A grid column with both a number and an alignment keeps its place and takes the alignment,
+		// and a read shows its in-version cells as normal (not greyed).
 		[Fact]
 		public void SystemData_GridColumnKeepsItsNumberAndAlignment()
 		{
@@ -535,6 +536,8 @@ namespace MAT.Tests
 					DataGridView grid = Get<GridViewEx[]>(sd, "myGrid")[0];
 					Assert.Equal(new[] { "0 No. MiddleLeft", "1 Value MiddleRight" }, grid.Columns.Cast<DataGridViewColumn>()
 						.Select(c => c.Name + " " + c.HeaderText + " " + c.DefaultCellStyle.Alignment));
+					Click(sd.btnRead);
+					Assert.Equal(System.Drawing.SystemColors.Window, grid.Rows[0].Cells[1].InheritedStyle.BackColor);
 				}
 				finally
 				{

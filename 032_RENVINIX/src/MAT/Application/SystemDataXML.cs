@@ -874,7 +874,7 @@ namespace MAT.Application
                         }
                         if (xmlParent.GetAttribute("col_Align") != "")
                         {
-                            argXml.col = int.Parse(xmlParent.GetAttribute("col_Align"));
+                            argXml.col_Align = xmlParent.GetAttribute("col_Align");
                         }
                         if (xmlParent.GetAttribute("cap") != "")
                         {
