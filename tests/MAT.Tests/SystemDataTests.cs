@@ -545,6 +545,32 @@ namespace MAT.Tests
 				}
 			}
 		}
+
+		// Unchecking the only checked box empties the value, so a write deletes it.
+		[Fact]
+		public void SystemData_UncheckingTheLastBoxDeletesTheValue()
+		{
+			using (SystemDataStandIn pbx = new SystemDataStandIn())
+			using (Host host = pbx.Connected())
+			{
+				try
+				{
+					SystemDataPlugin sd = Screen99(host, "992");
+					CheckBox box = ((GroupCheckGp)sd.FindControl("C99CHK")).Get_CheckButton(0);
+					box.Checked = true;
+					Click(sd.btnWrite);
+					Assert.Contains("WRITE 99 00 1", pbx.Lines());
+					int before = pbx.Lines().Length;
+					box.Checked = false;
+					Click(sd.btnWrite);
+					Assert.Equal(new[] { "DELETE 99 00 " }, Sent(pbx, before));
+				}
+				finally
+				{
+					File.Delete(Path.Combine(Host.AppDir, "database", "CM99.xml"));
+				}
+			}
+		}
 			[Fact]
 		public void F1_ShowsTheHelpOfEachScreen()
 		{

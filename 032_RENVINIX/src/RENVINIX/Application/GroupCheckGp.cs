@@ -58,8 +58,7 @@ namespace MAT.Application
         public String GetTag()
         {
 
-            // When several boxes are checked the last one wins; with none checked iNo stays -1 and
-            // the indexer throws.
+            // When several boxes are checked the last one wins; with none checked the tag is "".
             int iNo = -1;
             for (int i = 0; i < Index; i++)
             {
@@ -68,7 +67,7 @@ namespace MAT.Application
                     iNo = i;
                 }
             }
-            return mychk[iNo].Tag.ToString ();
+            return iNo == -1 ? "" : mychk[iNo].Tag.ToString ();
 
         }
         public void SetFindTag(string Value)
