@@ -3886,10 +3886,10 @@ namespace MAT.Application
 						if (WizardMode && cXML.CMD == "30" && fd == "")
 						{
 							// On wizard screen "30", replies without fd are spread evenly over the
-							// nodes, so the row is the position inside each block. Example: 12
-							// replies over 4 nodes give 3 rows per node, and reply 7 lands on row
-							// 1.
-							int rows = PBX.Count / cXML.Count;
+							// nodes that were read, so the row is the position inside each block.
+							// Example: 12 replies over 4 nodes give 3 rows per node, and reply 7
+							// lands on row 1.
+							int rows = PBX.Count / new HashSet<int>(_CmdtoNodeidx.Values).Count;
 							row = i % rows;
 						}
 						else if (_CmdtoRowidx.ContainsKey(cmd + fd))
