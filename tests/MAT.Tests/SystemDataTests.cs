@@ -571,6 +571,7 @@ namespace MAT.Tests
 				}
 			}
 		}
+
 			[Fact]
 		public void F1_ShowsTheHelpOfEachScreen()
 		{
