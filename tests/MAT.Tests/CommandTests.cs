@@ -188,6 +188,26 @@ namespace MAT.Tests
 			File.Delete(conf);
 		}
 
+		// A key typed just as the parser shows the one before is shown too: each next key is
+		// queued behind the parser's display of the last one.
+		[Fact]
+		public void Console_KeyTypedWhileTheLastIsShown_IsShown()
+		{
+			using (PbxLine line = new PbxLine())
+			{
+				CommandPlugin plugin = line.Open<CommandPlugin>("Command.dll");
+				for (int i = 0; i < 2000; i++)
+				{
+					Type(plugin, "1");
+					System.Threading.Thread.Sleep(2);
+					plugin.BeginInvoke((MethodInvoker)(() => Type(plugin, "2")));
+					for (DateTime end = DateTime.Now.AddSeconds(2); Console(plugin).Length < 2 * i + 2 && DateTime.Now < end; )
+						System.Windows.Forms.Application.DoEvents();
+					Assert.True(Console(plugin).Length == 2 * i + 2, "key " + i + " not shown");
+				}
+			}
+		}
+
 		// Closing the console while its request waits for a PBX that does not answer
 		// (the stand-in held with SIGSTOP) ends the wait with no unhandled exception (which ends
 		// MATApp.exe; the test host lives on, so it is caught here).

@@ -85,10 +85,10 @@ namespace MAT.Application
             while (true == loopThread)
             {
                 // コマンド受信待ち
-                mrEvent.Reset();
-                // Reset comes before WaitOne, so a Set that arrives while the buffer is being
-                // drained is cleared. The loop only wakes on a Set that comes after this Reset.
+                // Reset comes after WaitOne and before the buffer is drained, so a key that is
+                // buffered and signalled while it is drained wakes the next WaitOne.
                 mrEvent.WaitOne();
+                mrEvent.Reset();
 
                 // コマンド解析
                 while (0 < buffer.Count())
