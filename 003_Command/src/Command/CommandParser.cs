@@ -238,8 +238,8 @@ namespace Command
 			finally
 			{
 				waitId = "";
-				// 待ち中にコンソールを閉じたとき (スレッド中止) は閉じた画面に触れない
-				if (!plugin.IsDisposed) plugin.ChangeWaitCursor(false);
+				// 待ち中にコンソールを閉じたとき (スレッド中止) は閉じる画面に触れない
+				if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0) plugin.ChangeWaitCursor(false);
 			}
 		}
 

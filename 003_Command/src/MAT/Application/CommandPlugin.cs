@@ -465,10 +465,11 @@ namespace MAT.Application
             {
                 components.Dispose();
             }
-            base.Dispose(disposing);
-            // This runs after the base Dispose has released the form. Any failure while stopping
-            // is only logged, so disposing a form whose thread never started does not throw.
+            // This runs before the base Dispose releases the form, so the parser thread is aborted
+            // while the console is whole. Any failure while stopping is only logged, so disposing a
+            // form whose thread never started does not throw.
             StopCommandParserThread();
+            base.Dispose(disposing);
         }
 
         #region Windows フォーム デザイナで生成されたコード
