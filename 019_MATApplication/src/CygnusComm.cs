@@ -386,16 +386,18 @@ namespace MAT.Application {
 
             if( !mRevRunning ) {
                 mRevRunning = true;
-                r = _Comm.PBXInput();
-                // Bytes are gathered in sr. offset marks the start of the next frame that has not
-                // been parsed yet.
-                sr.Position = sr.Length;
-                sr.Write( r, 0, r.Length );
 
                 int offset = 0;
                 bool firstEmptryFlg = false;
                 
                 try {
+                    // The first read is inside the try, so a read that throws still clears
+                    // mRevRunning in the finally block.
+                    r = _Comm.PBXInput();
+                    // Bytes are gathered in sr. offset marks the start of the next frame that has not
+                    // been parsed yet.
+                    sr.Position = sr.Length;
+                    sr.Write( r, 0, r.Length );
                     while (true) {
                         if (bufState == (int)State.RevSt.Normal) {
 
