@@ -46,8 +46,8 @@ namespace MAT.Application
 		private static ManualResetEvent connectDone = 
 			new ManualResetEvent(false);
         /// <summary>
-        /// Static and created again by each receive thread, so the most recent StartReceive owns
-        /// the event that Socket_ReceivedData sets.
+        /// Static and created again by each StartReceive before its receive thread starts, so the
+        /// most recent StartReceive owns the event that Socket_ReceivedData sets.
         /// </summary>
         public static ManualResetEvent mrEvent = null;
 
@@ -361,6 +361,9 @@ namespace MAT.Application
             // A new buffer for each connection; bytes from the earlier connection are not carried
             // over.
             this._receivedBytes = new MemoryStream();
+            // Made before the thread starts and the first receive is posted, so a receive that
+            // completes at once sets this connection's event.
+            mrEvent = new ManualResetEvent(false);
 
             t = new System.Threading.Thread(this.ReceiveDataThread);
             t.Start();
@@ -378,7 +381,6 @@ namespace MAT.Application
         {
             try
             {
-                mrEvent = new ManualResetEvent(false);
                 while (mSocket != null)
                 {
                     // Reset comes after the wait, so a Set that arrives while ReceiveData is
