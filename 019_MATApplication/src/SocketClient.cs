@@ -358,6 +358,13 @@ namespace MAT.Application
 
         public void StartReceive()
         {
+            // Ends the receive thread of the earlier connection first: one whose socket was closed
+            // while it waited is never woken, and its end disposes the buffer made below.
+            if (t != null)
+            {
+                t.Abort();
+                t.Join();
+            }
             // A new buffer for each connection; bytes from the earlier connection are not carried
             // over.
             this._receivedBytes = new MemoryStream();

@@ -359,6 +359,34 @@ namespace MAT.Tests
             File.Delete(settings);
         }
 
+        /// <summary>
+        /// PIM.exe's line watch finds a held PBX and then connects again: the receive thread of
+        /// the connection it left ends and is not left waiting for good.
+        /// </summary>
+        [Fact]
+        public void LineWatch_Reconnect_EarlierReceiveThreadEnds()
+        {
+            using (PbxLine pbx = new PbxLine(false))
+            using (frmMain main = new frmMain())
+            {
+                main.ConnectionAcount = "";
+                CygnusComm comm = new CygnusComm(main);
+                comm.Startup("TCP/IP");
+                // The port opens as CygnusComm.Connect opens it (the reads after it report to PAM).
+                Assert.Equal(0x1000, comm.Socket.Accept(new ComData { IPAddress = "127.0.0.1", IPPort = pbx.Port.ToString() }));
+                FieldInfo receive = typeof(SocketClient).GetField("t", BindingFlags.NonPublic | BindingFlags.Instance);
+                System.Threading.Thread first = (System.Threading.Thread)receive.GetValue(comm.Socket);
+                pbx.Hold(true);
+                // The first check finds the line down, the next one connects again.
+                comm.UpdateNetwork();
+                comm.UpdateNetwork();
+                pbx.Hold(false);
+                Assert.NotSame(first, receive.GetValue(comm.Socket));
+                Assert.True(first.Join(5000));
+                comm.Close();
+            }
+        }
+
         [Fact]
         public void Trace_ShowsPbxTraceText_CaptureFile()
         {
