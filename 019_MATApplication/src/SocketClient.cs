@@ -211,7 +211,7 @@ namespace MAT.Application
                 _Port = argComData.IPPort;
                 _connectErr = "";   //初期化
 
-                // Blocks until the connect callback runs or the user cancels.
+                // Blocks until the connect callback runs, BeginConnect throws or the user cancels.
                 NewSocket();
 
                 if (_Cancel)
@@ -299,16 +299,18 @@ namespace MAT.Application
 
             try
             {
-                // If BeginConnect throws, the callback never runs and connectDone is never set, so
-                // the WaitOne below would wait until a cancel.
+                // If BeginConnect throws, the callback never runs, so the catch records the error
+                // as the callback would and releases the WaitOne below itself.
                 mSocket.BeginConnect(this._ipEnd, callbackConnect, mSocket);
             }
             catch (Exception e)
             {
+                _connectErr = e is SocketException ? ((SocketException)e).ErrorCode.ToString() : e.Message;
                 if (Log.TransactionSt)
                 {
                     _Parent.oMain.DisplayTransaction(1, new string[] { e.ToString() });
                 }
+                connectDone.Set();
             }
             // Wait for connect.		
             connectDone.WaitOne();
