@@ -336,6 +336,13 @@ namespace MAT.Application
         /// <param name="ar"></param>
 		public void ConnectCallback(IAsyncResult ar)
 		{
+            // The connect of an earlier socket, which a cancel left and a new attempt replaced,
+            // closes that socket and leaves the new attempt's result and wait alone.
+            if (this.mSocket != null && ar.AsyncState != this.mSocket)
+            {
+                ((Socket)ar.AsyncState).Close();
+                return;
+            }
             // The finally block always releases the waiting connect thread, whether the connect
             // succeeds or fails.
             try
